@@ -1,0 +1,480 @@
+// Stand-in for the Unity engine: UnityEngine.GameObject, a named node holding components, with activation and lookups.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> m_Components = new List<Component>();
+        internal Transform m_Transform;
+        internal bool m_ActiveSelf = true;
+        internal bool m_DontDestroyOnLoad;
+        // An asset (a loaded prefab) lives outside the scene: no life-cycle messages, not found by Find.
+        internal bool m_IsAsset;
+        // A blank stand-in for a missing prefab: Find makes missing children, GetComponent adds what is asked for.
+        internal bool m_IsPlaceholder;
+        private string m_Tag = "Untagged";
+
+        public GameObject() : this("New Game Object")
+        {
+        }
+
+        public GameObject(string name) : this(name, false)
+        {
+        }
+
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            if (components != null)
+            {
+                foreach (Type t in components)
+                {
+                    AddComponent(t);
+                }
+            }
+        }
+
+        internal GameObject(string name, bool rectTransform)
+        {
+            this.name = name;
+            m_Transform = rectTransform ? new RectTransform() : new Transform();
+            m_Transform.m_GameObject = this;
+            m_Components.Add(m_Transform);
+            Lifecycle.Register(this);
+        }
+
+        public Transform transform
+        {
+            get { return m_Transform; }
+        }
+
+        public GameObject gameObject
+        {
+            get { return this; }
+        }
+
+        public int layer { get; set; }
+
+        public bool isStatic { get; set; }
+
+        public string tag
+        {
+            get { return m_Tag; }
+            set { m_Tag = value; }
+        }
+
+        public bool CompareTag(string tag)
+        {
+            return m_Tag == tag;
+        }
+
+        public bool activeSelf
+        {
+            get { return m_ActiveSelf; }
+        }
+
+        public bool activeInHierarchy
+        {
+            get
+            {
+                if (m_Destroyed || !m_ActiveSelf)
+                {
+                    return false;
+                }
+                Transform parent = m_Transform.parent;
+                return parent == null || parent.gameObject.activeInHierarchy;
+            }
+        }
+
+        internal bool IsAsset
+        {
+            get { return m_Transform.root.gameObject.m_IsAsset; }
+        }
+
+        // In the scene and active: the state in which behaviours get their messages.
+        internal bool IsLive
+        {
+            get { return !m_Destroyed && activeInHierarchy && !IsAsset; }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (m_Destroyed || m_ActiveSelf == value)
+            {
+                return;
+            }
+            bool wasLive = IsLive;
+            m_ActiveSelf = value;
+            Lifecycle.LiveStateChanged(this, wasLive);
+        }
+
+        // ---- components ----
+
+        public T AddComponent<T>()
+        {
+            return (T)(object)AddComponent(typeof(T));
+        }
+
+        public Component AddComponent(Type componentType)
+        {
+            return Lifecycle.AddComponent(this, componentType);
+        }
+
+        public T GetComponent<T>()
+        {
+            return (T)(object)GetComponent(typeof(T));
+        }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in m_Components)
+            {
+                if (!c.m_Destroyed && type.IsInstanceOfType(c))
+                {
+                    return c;
+                }
+            }
+            if (m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
+            {
+                return AddComponent(type);
+            }
+            return null;
+        }
+
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in m_Components)
+            {
+                if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type))
+                {
+                    return c;
+                }
+            }
+            return null;
+        }
+
+        public bool TryGetComponent<T>(out T component)
+        {
+            component = default(T);
+            foreach (Component c in m_Components)
+            {
+                if (!c.m_Destroyed && c is T)
+                {
+                    component = (T)(object)c;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public T[] GetComponents<T>()
+        {
+            List<T> result = new List<T>();
+            GetComponents(result);
+            return result.ToArray();
+        }
+
+        public void GetComponents<T>(List<T> results)
+        {
+            results.Clear();
+            foreach (Component c in m_Components)
+            {
+                if (!c.m_Destroyed && c is T)
+                {
+                    results.Add((T)(object)c);
+                }
+            }
+        }
+
+        public Component[] GetComponents(Type type)
+        {
+            List<Component> result = new List<Component>();
+            foreach (Component c in m_Components)
+            {
+                if (!c.m_Destroyed && type.IsInstanceOfType(c))
+                {
+                    result.Add(c);
+                }
+            }
+            return result.ToArray();
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return GetComponentInChildren<T>(false);
+        }
+
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        }
+
+        public Component GetComponentInChildren(Type type)
+        {
+            return GetComponentInChildren(type, false);
+        }
+
+        public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            if (!includeInactive && !activeInHierarchy)
+            {
+                return null;
+            }
+            foreach (Component c in m_Components)
+            {
+                if (!c.m_Destroyed && type.IsInstanceOfType(c))
+                {
+                    return c;
+                }
+            }
+            foreach (Transform child in m_Transform.m_Children)
+            {
+                Component found = child.gameObject.GetComponentInChildren(type, includeInactive);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        public T[] GetComponentsInChildren<T>()
+        {
+            return GetComponentsInChildren<T>(false);
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            List<T> result = new List<T>();
+            GetComponentsInChildren(includeInactive, result);
+            return result.ToArray();
+        }
+
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
+        {
+            results.Clear();
+            CollectInChildren(this, includeInactive, results);
+        }
+
+        public void GetComponentsInChildren<T>(List<T> results)
+        {
+            GetComponentsInChildren(false, results);
+        }
+
+        private static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> results)
+        {
+            if (!includeInactive && !go.activeInHierarchy)
+            {
+                return;
+            }
+            foreach (Component c in go.m_Components)
+            {
+                if (!c.m_Destroyed && c is T)
+                {
+                    results.Add((T)(object)c);
+                }
+            }
+            foreach (Transform child in go.m_Transform.m_Children)
+            {
+                CollectInChildren(child.gameObject, includeInactive, results);
+            }
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            return (T)(object)GetComponentInParent(typeof(T));
+        }
+
+        public Component GetComponentInParent(Type type)
+        {
+            for (Transform t = m_Transform; t != null; t = t.parent)
+            {
+                if (!t.gameObject.activeInHierarchy)
+                {
+                    continue;
+                }
+                foreach (Component c in t.gameObject.m_Components)
+                {
+                    if (!c.m_Destroyed && type.IsInstanceOfType(c))
+                    {
+                        return c;
+                    }
+                }
+            }
+            return null;
+        }
+
+        public T[] GetComponentsInParent<T>()
+        {
+            return GetComponentsInParent<T>(false);
+        }
+
+        public T[] GetComponentsInParent<T>(bool includeInactive)
+        {
+            List<T> result = new List<T>();
+            for (Transform t = m_Transform; t != null; t = t.parent)
+            {
+                if (!includeInactive && !t.gameObject.activeInHierarchy)
+                {
+                    continue;
+                }
+                foreach (Component c in t.gameObject.m_Components)
+                {
+                    if (!c.m_Destroyed && c is T)
+                    {
+                        result.Add((T)(object)c);
+                    }
+                }
+            }
+            return result.ToArray();
+        }
+
+        // ---- messages ----
+
+        public void SendMessage(string methodName)
+        {
+            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            SendMessage(methodName, null, options);
+        }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            if (!Lifecycle.SendMessageTo(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            }
+        }
+
+        public void BroadcastMessage(string methodName)
+        {
+            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName, object parameter)
+        {
+            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            bool received = Broadcast(this, methodName, parameter);
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+            }
+        }
+
+        private static bool Broadcast(GameObject go, string methodName, object parameter)
+        {
+            if (!go.activeInHierarchy)
+            {
+                return false;
+            }
+            bool received = Lifecycle.SendMessageTo(go, methodName, parameter);
+            foreach (Transform child in go.m_Transform.m_Children.ToArray())
+            {
+                received |= Broadcast(child.gameObject, methodName, parameter);
+            }
+            return received;
+        }
+
+        public void SendMessageUpwards(string methodName)
+        {
+            SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+        {
+            bool received = false;
+            for (Transform t = m_Transform; t != null; t = t.parent)
+            {
+                received |= Lifecycle.SendMessageTo(t.gameObject, methodName, value);
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+            }
+        }
+
+        // ---- global lookups ----
+
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return null;
+            }
+            if (name.IndexOf('/') >= 0)
+            {
+                bool fromRoot = name[0] == '/';
+                string path = fromRoot ? name.Substring(1) : name;
+                int slash = path.IndexOf('/');
+                string first = slash < 0 ? path : path.Substring(0, slash);
+                string rest = slash < 0 ? null : path.Substring(slash + 1);
+                foreach (GameObject go in Lifecycle.SceneObjects())
+                {
+                    if (go.m_Transform.parent != null && fromRoot)
+                    {
+                        continue;
+                    }
+                    if (go.name != first || !go.activeInHierarchy)
+                    {
+                        continue;
+                    }
+                    if (rest == null)
+                    {
+                        return go;
+                    }
+                    Transform found = go.m_Transform.FindPath(rest, false);
+                    if (found != null && found.gameObject.activeInHierarchy)
+                    {
+                        return found.gameObject;
+                    }
+                }
+                return null;
+            }
+            foreach (GameObject go in Lifecycle.SceneObjects())
+            {
+                if (go.name == name && go.activeInHierarchy)
+                {
+                    return go;
+                }
+            }
+            return null;
+        }
+
+        public static GameObject FindWithTag(string tag)
+        {
+            return FindGameObjectWithTag(tag);
+        }
+
+        public static GameObject FindGameObjectWithTag(string tag)
+        {
+            GameObject[] all = FindGameObjectsWithTag(tag);
+            return all.Length > 0 ? all[0] : null;
+        }
+
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            List<GameObject> result = new List<GameObject>();
+            foreach (GameObject go in Lifecycle.SceneObjects())
+            {
+                if (go.m_Tag == tag && go.activeInHierarchy)
+                {
+                    result.Add(go);
+                }
+            }
+            return result.ToArray();
+        }
+    }
+}

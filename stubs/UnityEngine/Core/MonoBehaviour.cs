@@ -1,0 +1,111 @@
+// Stand-in for the Unity engine: UnityEngine.MonoBehaviour, a scripted behaviour with coroutines and calls by name.
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_Awoken;
+        internal bool m_Started;
+        internal bool m_EnableSent;
+
+        public bool useGUILayout { get; set; }
+
+        public static void print(object message)
+        {
+            Debug.Log(message);
+        }
+
+        // ---- coroutines ----
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            return Lifecycle.StartCoroutine(this, routine, null);
+        }
+
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartCoroutine(methodName, null);
+        }
+
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            MethodInfo method = Lifecycle.FindMethod(GetType(), methodName, value != null ? 1 : 0);
+            if (method == null && value == null)
+            {
+                method = Lifecycle.FindMethod(GetType(), methodName, 1);
+            }
+            if (method == null || !typeof(IEnumerator).IsAssignableFrom(method.ReturnType))
+            {
+                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+                return null;
+            }
+            object[] args = method.GetParameters().Length == 1 ? new object[] { value } : null;
+            IEnumerator routine;
+            try
+            {
+                routine = (IEnumerator)method.Invoke(this, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+                return null;
+            }
+            return Lifecycle.StartCoroutine(this, routine, methodName);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            Lifecycle.StopCoroutines(this, c => c == routine);
+        }
+
+        public void StopCoroutine(IEnumerator routine)
+        {
+            Lifecycle.StopCoroutines(this, c => c.m_Root == routine);
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            Lifecycle.StopCoroutines(this, c => c.m_MethodName == methodName);
+        }
+
+        public void StopAllCoroutines()
+        {
+            Lifecycle.StopCoroutines(this, c => true);
+        }
+
+        // ---- calls by name ----
+
+        public void Invoke(string methodName, float time)
+        {
+            Lifecycle.AddInvoke(this, methodName, time, -1f);
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            Lifecycle.AddInvoke(this, methodName, time, repeatRate);
+        }
+
+        public void CancelInvoke()
+        {
+            Lifecycle.CancelInvoke(this, null);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Lifecycle.CancelInvoke(this, methodName);
+        }
+
+        public bool IsInvoking()
+        {
+            return Lifecycle.IsInvoking(this, null);
+        }
+
+        public bool IsInvoking(string methodName)
+        {
+            return Lifecycle.IsInvoking(this, methodName);
+        }
+    }
+}

@@ -1,0 +1,142 @@
+// Stand-in for the Unity engine: UnityEngine.Debug, logging to the console and to Application's log callbacks.
+using System;
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+    public enum LogType
+    {
+        Error = 0,
+        Assert = 1,
+        Warning = 2,
+        Log = 3,
+        Exception = 4
+    }
+
+    public static class Debug
+    {
+        private static readonly object s_Lock = new object();
+
+        public static bool isDebugBuild
+        {
+            get { return true; }
+        }
+
+        public static void Log(object message)
+        {
+            Write(LogType.Log, message, null);
+        }
+
+        public static void Log(object message, Object context)
+        {
+            Write(LogType.Log, message, null);
+        }
+
+        public static void LogFormat(string format, params object[] args)
+        {
+            Write(LogType.Log, string.Format(format, args), null);
+        }
+
+        public static void LogWarning(object message)
+        {
+            Write(LogType.Warning, message, null);
+        }
+
+        public static void LogWarning(object message, Object context)
+        {
+            Write(LogType.Warning, message, null);
+        }
+
+        public static void LogWarningFormat(string format, params object[] args)
+        {
+            Write(LogType.Warning, string.Format(format, args), null);
+        }
+
+        public static void LogError(object message)
+        {
+            Write(LogType.Error, message, null);
+        }
+
+        public static void LogError(object message, Object context)
+        {
+            Write(LogType.Error, message, null);
+        }
+
+        public static void LogErrorFormat(string format, params object[] args)
+        {
+            Write(LogType.Error, string.Format(format, args), null);
+        }
+
+        public static void LogException(Exception exception)
+        {
+            if (exception == null)
+            {
+                return;
+            }
+            Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? string.Empty);
+        }
+
+        public static void LogException(Exception exception, Object context)
+        {
+            LogException(exception);
+        }
+
+        public static void LogAssertion(object message)
+        {
+            Write(LogType.Assert, message, null);
+        }
+
+        public static void Assert(bool condition)
+        {
+            if (!condition)
+            {
+                Write(LogType.Assert, "Assertion failed", null);
+            }
+        }
+
+        public static void Assert(bool condition, object message)
+        {
+            if (!condition)
+            {
+                Write(LogType.Assert, message, null);
+            }
+        }
+
+        public static void DrawLine(Vector3 start, Vector3 end)
+        {
+        }
+
+        public static void DrawLine(Vector3 start, Vector3 end, Color color)
+        {
+        }
+
+        public static void Break()
+        {
+        }
+
+        private static void Write(LogType type, object message, string stackTrace)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            if (stackTrace == null)
+            {
+                stackTrace = type == LogType.Log ? string.Empty : new StackTrace(2, false).ToString();
+            }
+            lock (s_Lock)
+            {
+                if (type == LogType.Log)
+                {
+                    Console.Out.WriteLine(text);
+                }
+                else
+                {
+                    Console.Error.WriteLine(type + ": " + text);
+                    if (type == LogType.Exception && stackTrace.Length > 0)
+                    {
+                        Console.Error.WriteLine(stackTrace);
+                    }
+                }
+            }
+            Application.RaiseLog(text, stackTrace, type);
+        }
+    }
+}
