@@ -202,15 +202,17 @@ namespace UnityEngine
                 }
                 return go.m_Transform;
             }
-            if (type.IsDefined(typeof(DisallowMultipleComponent), true))
+            for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
             {
-                foreach (Component existing in go.m_Components)
+                if (!t.IsDefined(typeof(DisallowMultipleComponent), false))
                 {
-                    if (!existing.m_Destroyed && existing.GetType() == type)
-                    {
-                        Debug.LogWarning("Can't add component '" + type.Name + "' because it doesn't allow multiple instances of the same type.");
-                        return null;
-                    }
+                    continue;
+                }
+                Component existing = FindExisting(go, t);
+                if (existing != null)
+                {
+                    Debug.LogWarning("Can't add component '" + type.Name + "' to " + go.name + " because such a component is already added to the game object!");
+                    return null;
                 }
             }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))

@@ -58,6 +58,17 @@ namespace UnityEngine
             get { return !(m_Parent is RectTransform) && m_GameObject != null && Lifecycle.FindExisting(m_GameObject, typeof(Canvas)) != null; }
         }
 
+        // A root canvas covers the screen, in units shrunk by its scale factor.
+        private Vector2 RootCanvasSize
+        {
+            get
+            {
+                Canvas canvas = (Canvas)Lifecycle.FindExisting(m_GameObject, typeof(Canvas));
+                float scale = canvas.scaleFactor > 0f ? canvas.scaleFactor : 1f;
+                return new Vector2(Screen.width / scale, Screen.height / scale);
+            }
+        }
+
         public Vector2 anchorMin
         {
             get { return m_AnchorMin; }
@@ -78,7 +89,7 @@ namespace UnityEngine
 
         public Vector2 sizeDelta
         {
-            get { return IsRootCanvas ? new Vector2(Screen.width, Screen.height) : m_SizeDelta; }
+            get { return IsRootCanvas ? RootCanvasSize : m_SizeDelta; }
             set { m_SizeDelta = value; }
         }
 
@@ -128,7 +139,7 @@ namespace UnityEngine
                 Vector2 size;
                 if (IsRootCanvas)
                 {
-                    size = new Vector2(Screen.width, Screen.height);
+                    size = RootCanvasSize;
                 }
                 else
                 {

@@ -51,8 +51,18 @@ namespace UnityEngine
             }
         }
 
+        public delegate void WillRenderCanvases();
+
+        // Raised once a frame after LateUpdate (and by ForceUpdateCanvases): dirty graphics rebuild here.
+        public static event WillRenderCanvases willRenderCanvases;
+
         public static void ForceUpdateCanvases()
         {
+            WillRenderCanvases handler = willRenderCanvases;
+            if (handler != null)
+            {
+                handler();
+            }
         }
     }
 

@@ -139,6 +139,7 @@ namespace UnityEngine
             Lifecycle.RunInvokes();
             Lifecycle.RunCoroutines(false);
             Lifecycle.RunMessage("LateUpdate");
+            Canvas.ForceUpdateCanvases();
             Lifecycle.RunMessage("OnGUI");
             s_InEndOfFrame = true;
             try
