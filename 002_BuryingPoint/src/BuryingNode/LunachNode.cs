@@ -1,3 +1,4 @@
+using BuryingPoint.Core;
 using BuryingPoint.JsonMsg;
 using BuryingPoint.Network;
 

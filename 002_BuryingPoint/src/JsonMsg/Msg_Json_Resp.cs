@@ -1,3 +1,4 @@
+using BuryingPoint.Core;
 using System;
 using BuryingPoint.Network;
 

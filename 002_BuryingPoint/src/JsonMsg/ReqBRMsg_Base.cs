@@ -1,3 +1,5 @@
+using BuryingPoint.Core;
+
 namespace BuryingPoint.JsonMsg
 {
     /// <summary>
