@@ -160,9 +160,11 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
+        // Loads asked for before this frame; a load asked for while a scene is built waits for the next frame.
         internal static void ProcessPendingLoads()
         {
-            while (s_Pending.Count > 0)
+            int count = s_Pending.Count;
+            for (int i = 0; i < count && s_Pending.Count > 0; i++)
             {
                 PendingLoad load = s_Pending[0];
                 if (load.Operation != null && !load.Operation.allowSceneActivation)
@@ -198,7 +200,6 @@ namespace UnityEngine.SceneManagement
                     changed(old, scene);
                 }
             }
-            Debug.Log("Loaded scene " + sceneName);
             EngineLoop.RaiseBuildScene(sceneName);
             UnityAction<Scene, LoadSceneMode> loaded = sceneLoaded;
             if (loaded != null)
