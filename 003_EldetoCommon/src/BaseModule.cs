@@ -41,6 +41,7 @@ namespace Eldeto.Common
         unknow_error
     };
 
+#if false // duplicates of EM_EnterRoomMethod/EM_EnterRoomType (messages.cs) and EM_LoginWithCodeType (Eldeto_Common.cs)
     public enum EM_EnterRoomMethod : byte
     {
         /// <summary>
@@ -107,6 +108,7 @@ namespace Eldeto.Common
         /// </summary>
         ProtectionCode,
     }
+#endif
 
 
     /// <summary>
@@ -2381,7 +2383,7 @@ namespace Eldeto.Common
         }
 
         #region LORSANIX
-        public void DoTaskLORSANIXCheckCode(string mobile, ushort gameId)
+        public void DoTaskAHYDCheckCode(string mobile, ushort gameId)
         {
             MsgCmdItem[] items = new MsgCmdItem[] {
                 new MsgCmdItem(ID_LORSANIX_CHECKCODE, new CmdConnect(Pub.CENTER_SERVER_HOST, Pub.CENTER_SERVER_PORT), null, 10000, MsgCmdItem.CmdType.CMD_CONNECT, false),
@@ -2395,7 +2397,7 @@ namespace Eldeto.Common
             MsgCmdManager.Singleton.RunTask(items, new VarLORSANIXGetCheckCode(), false);
         }
 
-        public void DoTaskLORSANIXGetNewPassword(string mobile, string checkCode, ushort gameId)
+        public void DoTaskAHYDGetNewPassword(string mobile, string checkCode, ushort gameId)
         {
             MsgCmdItem[] items = new MsgCmdItem[] {
                 new MsgCmdItem(ID_LORSANIX_PSW, new CmdConnect(Pub.CENTER_SERVER_HOST, Pub.CENTER_SERVER_PORT), null, 10000, MsgCmdItem.CmdType.CMD_CONNECT, false),

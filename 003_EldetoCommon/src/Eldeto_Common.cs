@@ -923,7 +923,8 @@ namespace Eldeto.Common
 
         ByWeChat = 200,
         ByYDT = 201,
-        By360Web = 202
+        By360Web = 202,
+        EM_LoginType3rd_YiDianTong = ByYDT,
     };
 
     public enum EM_LoginWithCodeType
@@ -1464,6 +1465,8 @@ namespace Eldeto.Common
         Gold = 1,
         PropType = 3,
         HaveDayType = 6,
+        Coupon = 2,
+        TimeType = 4,
     }
 
     public enum EM_RoomKind

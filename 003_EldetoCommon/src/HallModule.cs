@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using Debug = UnityEngine.Debug;
+using Object = System.Object;
 
 
 
@@ -2309,7 +2310,7 @@ namespace Eldeto.Common
 			}
 			else
 			{
-				foreach (var item in HallLogic.table_users)
+				foreach (ST_Simple_TableUser_EX item in HallLogic.table_users)
 				{
 					if (item.userID == msg.UserData.dwUserId)
 					{
@@ -2424,7 +2425,7 @@ namespace Eldeto.Common
 				{
 					for (int j = 0; j < 4; j++)
 					{
-						foreach (var item in BaseSingleton<RoomManager>.Instance.AllNormalRooms[i][j])
+						foreach (ServerRoom item in BaseSingleton<RoomManager>.Instance.AllNormalRooms[i][j])
 						{
 							if (temp.ContainsKey(item.server_id))
 							{
@@ -2442,7 +2443,7 @@ namespace Eldeto.Common
 				for (int i = 0; i < 6; i++)
 				{
 
-					foreach (var item in BaseSingleton<RoomManager>.Instance.AllPrivateRooms[i])
+					foreach (ServerRoom item in BaseSingleton<RoomManager>.Instance.AllPrivateRooms[i])
 					{
 						if (temp.ContainsKey(item.server_id))
 						{

@@ -15,7 +15,7 @@ namespace Eldeto.Common
         /// <summary>
         /// Item payload of each packet. RefreshItems parses at most 1024 bytes of it.
         /// </summary>
-        protected byte[] itemsData = new byte[1024];
+        protected byte[] an = new byte[1024];
 
         protected CHeadBodyTail()
         {
@@ -94,7 +94,7 @@ namespace Eldeto.Common
                     msItems.Clear();
                     isGenerated = false;
                 }
-                msItems.AddRange(ItemsHelper.GetItemsWithCntVar<T>(bNum, itemsData, 1024));
+                msItems.AddRange(ItemsHelper.GetItemsWithCntVar<T>(bNum, an, 1024));
                 // Only the tail publishes the gathered items into this instance's own list.
                 if (isTail)
                 {

@@ -1,5 +1,5 @@
 using System.Collections;
-using Pub;
+using static Eldeto.Common.Pub;
 
 namespace Eldeto.Common
 {

@@ -1,4 +1,4 @@
-using Pub;				// 通讯ID
+using static Eldeto.Common.Pub;				// 通讯ID
 
 namespace Eldeto.Common
 {

@@ -338,7 +338,7 @@ namespace Eldeto.Common
 	/// <summary>
 	/// 可更新字段在此添加，别在下面写枚举了。
 	/// </summary>
-	public class Update_UserNewVIPInfo_Res : BasePacker
+	public partial class Update_UserNewVIPInfo_Res : BasePacker
 	{
 		public enum UPDATE_FLAG : int
 		{

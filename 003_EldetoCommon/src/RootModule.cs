@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;		//Marshal
 using System.IO;                            //Stream, MemoryStream
 using System.Threading;
-using Pub;
+using static Eldeto.Common.Pub;
 
 namespace Eldeto.Common
 {

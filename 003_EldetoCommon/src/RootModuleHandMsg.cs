@@ -1,6 +1,6 @@
 using System.IO;                            //Stream, MemoryStream
 using System.Runtime.InteropServices;		//Marshal
-using Pub;              //msg id
+using static Eldeto.Common.Pub;              //msg id
 
 namespace Eldeto.Common
 {

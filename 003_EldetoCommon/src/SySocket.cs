@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Eldeto.Common
 {
+#if false // duplicate of SocketConnPhase (Eldeto_Common.cs)
 	/// <summary>
 	/// Tracks how far a connect attempt got; the catch block in Connect_Main picks its fallback
 	/// from this value.
@@ -26,6 +27,7 @@ namespace Eldeto.Common
 		IP_LIST_DOING,	// 使用IP列表连接中
 		IP_LIST_DONE,	// 使用IP列表连接完成
 	}
+#endif
 	internal class SySocket
 	{
 		const int WSAENOTSOCKET = 10038;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
-using Pub;
+using static Eldeto.Common.Pub;
 using System.Reflection;
 using System.Text.RegularExpressions;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Pub;
+using static Eldeto.Common.Pub;
 namespace Eldeto.Common
 {
     #region 事件函数类型
@@ -65,7 +65,9 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         enChangeBind = 0x20,
         enGetVerifyCode = 0x40,
         enChkVerifyCode = 0x80,
-        enUnBindWireless = 0xff
+        enUnBindWireless = 0xff,
+        BIND = enBind,
+        MODIFY = enChangeBind
     }
 
     #region 游戏货币交换相关
@@ -129,6 +131,7 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         EnterRoom = 0,                  //进入房间的方式
         ServerSelectRoom = 1,           //
         RandomMatchServerSelectRoom = 2,//在具体哪个带场相同的房间里，匹配指定类型的牌
+        E_ENTERROOMMETHOD_SMART = 3,
     }
 
     /// <summary>
@@ -183,6 +186,12 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         HTEX_VARY_STYLE = 0x2000, // 更改类型 使用CHTexNotifyMsg的接收参数int1保存StyleID
         HTEX_LOGIN_DUPLICATE = 0x4000, // 登录成功,且在多个地方同时登录，请修改登录密码
         HTEX_ROOM_KICKED = 0x8000, // 因有玩家进入房间，而被挤掉座位的通知，填入 EM_CUT_REASON::CUTR_ROOM_KICKED
+        HTEX_OP_CUT = HTEX_CUTREASON,
+        HTEX_OP_KICK_OUT_FROMROOM = HTEX_KICKOUTTABLE_BYGM,
+        HTEX_OP_KCIK_OUT_BY_GM = HTEX_KICKOUTROOM_BYGM,
+        HTEX_OP_RELOAD_HINTMSG = HTEX_LOGIN_DUPLICATE,
+        HTEX_OP_CUSTOM_VIEW = HTEX_VARY_STYLE,
+        HTEX_OP_CUSTOM = HTEX_GAMEFRAME,
     }
 
     public enum EM_HTEX_STYLEID

@@ -1,0 +1,16 @@
+namespace Eldeto.Common
+{
+    /// <summary>
+    /// 踢人结果
+    /// </summary>
+    public enum EM_KickUser
+    {
+        ERROR_SEND_OK = 0,
+        ERROR_NO_POWER = 1,
+        ERROR_SELF_KICK = 2,
+        ERROR_USER_NOT_FOUND = 3,
+        ERROR_USER_PLAYING = 4,
+        ERROR_TARGET_BIG = 5,
+        ERROR_SEND_FAILED = 6,
+    }
+}
