@@ -104,7 +104,7 @@ namespace Eldeto.Common
             public TMsgIds[] m_ackMsgIdsAry;
 
             public TMsgNameIds(string name, byte idMain, byte idSub, bool isUiMsg)
-                : this(name, idMain, idSub, isUiMsg, null)
+                : this(name, idMain, idSub, isUiMsg, null, null)
             {
             }
 
@@ -114,7 +114,7 @@ namespace Eldeto.Common
                 this.name = name;
                 this.ids = new TMsgIds(idMain, idSub, isUiMsg, 0);
                 this.handler = handler;
-                this.m_ackMsgIdsAry = ackMsgIdsAry ?? new TMsgIds[0];
+                this.m_ackMsgIdsAry = ackMsgIdsAry;
             }
         }
 

@@ -1,77 +1,91 @@
+using System;
+using System.Text;
+using UnityEngine;
+
 namespace Eldeto.Common
 {
+    /// <summary>
+    /// 以密码的 MD5 登录: 与 WPServer_Login 同一布局，登录类型带 MD5 位，密码字段直接放 MD5
+    /// </summary>
     public class WPServer_Login_MD5 : BasePacker
     {
-        public const int _SIZE = 100;
+        /// <summary>
+        /// 2 (type) + 33 (password md5) + 49 (name) + 16 (bind code) + 65 (machine number) = 165 bytes.
+        /// </summary>
+        public const int _SIZE = 165;
 
-        private byte[] _m_newName = new byte[49];
-        private byte[] _PasswordMd5 = new byte[33];
-        public bool arg2;
-        private byte[] _LoginCode = new byte[16];
-        public bool MobileCode;
+        protected const ushort LOGIN_TYPE_VISITOR = 64;
+        protected const ushort LOGIN_TYPE_CLIENTIP = 128;
+        protected const ushort LOGIN_TYPE_MB_CK_CODE = 1024;
+        protected const ushort LOGIN_TYPE_MD5 = 16;
+        protected const ushort LOGIN_TYPE_IOS = 16384;
+
+        public ushort wLoginType;
+        protected byte[] psw = new byte[33];
+        protected byte[] name = new byte[49];
+        protected byte[] szBindCode = new byte[16];
+        protected byte[] szMachineNumber = new byte[65];
 
         public WPServer_Login_MD5()
         {
         }
 
-        public WPServer_Login_MD5(string m_newName, string PasswordMd5, bool arg2, string LoginCode, bool MobileCode)
+        public WPServer_Login_MD5(string name, string pswMd5, bool isVisitor, string bindcode, bool MBCKCode)
         {
-            this.m_newName = m_newName;
-            this.PasswordMd5 = PasswordMd5;
-            this.arg2 = arg2;
-            this.LoginCode = LoginCode;
-            this.MobileCode = MobileCode;
-        }
-
-        public string m_newName
-        {
-            get { return Utils.Utf8BytesToUtf8String(_m_newName); }
-            set
+            wLoginType = (ushort)(LOGIN_TYPE_CLIENTIP | LOGIN_TYPE_MD5
+                | (isVisitor ? LOGIN_TYPE_VISITOR : 0)
+                | (MBCKCode ? LOGIN_TYPE_MB_CK_CODE : 0));
+            if (Pub.RUNTIME_PLATFORM == RuntimePlatform.IPhonePlayer)
             {
-                System.Array.Clear(_m_newName, 0, _m_newName.Length);
-                byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
-                System.Array.Copy(data, _m_newName, data.Length < _m_newName.Length - 1 ? data.Length : _m_newName.Length - 1);
+                wLoginType |= LOGIN_TYPE_IOS;
+            }
+            Name = name ?? "";
+            Password = pswMd5 ?? "";
+
+            byte[] bindBytes = Encoding.ASCII.GetBytes(bindcode ?? "");
+            Array.Copy(bindBytes, szBindCode, bindBytes.Length < 16 ? bindBytes.Length : 16);
+
+            sbyte[] machineNum = new sbyte[65];
+            CSecurity.GetMachineNum(machineNum, Pub.DEVICE_NUMBER);
+            for (int i = 0; i < 65; ++i)
+            {
+                szMachineNumber[i] = (byte)machineNum[i];
             }
         }
 
-        public string PasswordMd5
+        public string Name
         {
-            get { return Utils.Utf8BytesToUtf8String(_PasswordMd5); }
-            set
-            {
-                System.Array.Clear(_PasswordMd5, 0, _PasswordMd5.Length);
-                byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
-                System.Array.Copy(data, _PasswordMd5, data.Length < _PasswordMd5.Length - 1 ? data.Length : _PasswordMd5.Length - 1);
-            }
+            get { return Utils.Utf8BytesToUtf8String(name); }
+            set { Utils.ArrayCopy(value, name); }
         }
 
-        public string LoginCode
+        public string Password
         {
-            get { return Utils.Utf8BytesToUtf8String(_LoginCode); }
-            set
-            {
-                System.Array.Clear(_LoginCode, 0, _LoginCode.Length);
-                byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
-                System.Array.Copy(data, _LoginCode, data.Length < _LoginCode.Length - 1 ? data.Length : _LoginCode.Length - 1);
-            }
+            get { return Utils.Utf8BytesToUtf8String(psw); }
+            set { Utils.ArrayCopy(value, psw); }
         }
 
         protected override void packMsgBody()
         {
-            packField(_m_newName);
-            packField(_PasswordMd5);
-            packField(arg2);
-            packField(_LoginCode);
-            packField(MobileCode);
+            packField(wLoginType);
+            packField(psw);
+            packField(name);
+            packField(szBindCode);
+            packField(szMachineNumber);
         }
 
         protected override void unpackMsgBody()
         {
-            unpackField(_m_newName);
-            unpackField(_PasswordMd5);
-            unpackField(ref arg2);
-            unpackField(_LoginCode);
-            unpackField(ref MobileCode);
+            unpackField(ref wLoginType);
+            unpackField(psw);
+            unpackField(name);
+            unpackField(szBindCode);
+            unpackField(szMachineNumber);
+        }
+
+        public override string ToString()
+        {
+            return string.Format("{0}: loginType={1}, name={2}, pwd=***", base.ToString(), wLoginType, Name);
         }
     }
 }

@@ -1,0 +1,106 @@
+// Stand-in for the game's proxy/hall server: the project's own reply packets, given the packing
+// side the client never needs (the client only unpacks them).
+using Eldeto.Common;
+
+namespace GameServer
+{
+    class ProxyRegAnswer : WPServer_ProxyReg_Ret
+    {
+        public ProxyRegAnswer(int res)
+        {
+            iRes = res;
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(iRes);
+        }
+    }
+
+    class ServerListAnswer : WPServer_ServerListRet
+    {
+        public ServerListAnswer()
+        {
+            count = 0;
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(count);
+            packField(listInfo);
+        }
+    }
+
+    class UserDataAnswer : WPServer_Login_UserData
+    {
+        public UserDataAnswer(HallAccount account)
+        {
+            _userID = account.UserId;
+            NickName = account.NickName;
+            eMoney = account.Money;
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(_userID);
+            packField(serverID);
+            packField(_userID);
+            packField((byte)(bSex | (bType << 1)));
+            packField(userLogo);
+            packField(wLoginType);
+            packField(eMoney);
+            packField(wSort);
+            packField(bIsBindMac);
+            packField(strNickName);
+            packField(lTotalTime);
+            packField(dwBeginExperience);
+            packField(dwThisExperience);
+            packField(dwCurrExperience);
+            packField(dwDegreeID);
+            packField(iCharms);
+            packField(bySerialNumberJY);
+            packField(byBFSessionID);
+            packField(iReliveTime);
+            packField(eBankMoney);
+            packField(eBankGold);
+            packField(IsAutoSaveBank);
+            packField(IsAutoSaveWallet);
+            packField(bNewVIP);
+            packField(bNewVIPActive);
+            packField(iNewVIPPoint);
+            packField(dbNewVIPExpireTime);
+            packField(iGoldIngots);
+            packField(iSumDayPlayTime);
+            packField(bIsBindMobile);
+            packField(bIsProtectPwd);
+            packField(bApexEnabled);
+            packField(bBeautifulUid);
+            packField(iMsgNum);
+            packField(dwFlag);
+            packField(bRichUser);
+            packField(byReserved1);
+            packField(wThirdLoginType);
+            packField(dwReserved2);
+            packField(dwCoupon);
+            packField(dwAvatarFrameId);
+        }
+    }
+
+    /// <summary>
+    /// The login request as the client packs it (WPServer_Login and WPServer_Login_MD5 share the layout).
+    /// </summary>
+    class LoginRequest : WPServer_Login
+    {
+        public const ushort TYPE_ID = LOGIN_TYPE_ID;
+        public const ushort TYPE_MD5 = LOGIN_TYPE_MD5;
+
+        protected override void unpackMsgBody()
+        {
+            unpackField(ref wLoginType);
+            unpackField(psw);
+            unpackField(name);
+            unpackField(szBindCode);
+            unpackField(szMachineNumber);
+        }
+    }
+}

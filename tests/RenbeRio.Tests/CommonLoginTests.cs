@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using Eldeto.Common;
+using GameServer;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// The hall stand-in on a free loopback port, configured into 003 the way 001's
+    /// BaseGameConfig.InitNetwork does (fixed proxy plus CommModule.SetSvrIpPort).
+    /// </summary>
+    public sealed class HallServerFixture : IDisposable
+    {
+        public static readonly HallAccount Account = new HallAccount("alice", "s3cret", 700123u, "Alice", 5000);
+
+        public readonly HallServer Server;
+
+        public HallServerFixture()
+        {
+            Server = new HallServer(new[] { Account });
+            Server.Start();
+
+            NetMsgHelper.Init();
+            NetMsgQueue queue = NetMsgQueue.Singleton;
+            CommModule.SetSvrIpPort("127.0.0.1", Server.Port, "127.0.0.1", Server.Port, 20160701u);
+            Pub.SetProxyIpPort("127.0.0.1", Server.Port);
+        }
+
+        public void Dispose()
+        {
+            CommModule.Disconnect();
+            Server.Stop();
+        }
+    }
+
+    public class CommonLoginTests : IClassFixture<HallServerFixture>
+    {
+        private readonly HallServerFixture fixture;
+
+        public CommonLoginTests(HallServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private static LoginInfo NameLogin(string name, string password)
+        {
+            return new LoginInfo
+            {
+                LoginAccountType = EM_LoginAccountType.Name,
+                LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
+                UserName = name,
+                Password = password,
+                PasswordMd5 = "",
+                LoginCode = "",
+            };
+        }
+
+        /// <summary>
+        /// Takes UI messages off NetMsgQueue until the login task reports its result.
+        /// </summary>
+        private static SCMLoginResult WaitLoginResult(int timeoutMs = 30000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < timeoutMs)
+            {
+                while (NetMsgQueue.Count > 0)
+                {
+                    MsgItem item = NetMsgQueue.Next;
+                    SCMLoginResult result = item == null ? null : item.msg as SCMLoginResult;
+                    if (result != null)
+                    {
+                        Assert.Equal(Msg.CMain, item.idMain);
+                        Assert.Equal(Msg.SCMLoginResult, item.idSub);
+                        return result;
+                    }
+                }
+                System.Threading.Thread.Sleep(20);
+            }
+            throw new TimeoutException("no SCMLoginResult within " + timeoutMs + " ms");
+        }
+
+        [Fact]
+        public void Login_AgainstHallStandIn_YieldsSuccessWithUserData()
+        {
+            NetMsgQueue.Clear();
+            CommModule.Login(NameLogin(HallServerFixture.Account.Name, HallServerFixture.Account.Password));
+
+            SCMLoginResult result = WaitLoginResult();
+
+            Assert.True(result.Success, result.ToString());
+            Assert.NotNull(result.UserData);
+            Assert.Equal(HallServerFixture.Account.UserId, result.UserData.userID);
+            Assert.Equal(HallServerFixture.Account.NickName, result.UserData.NickName);
+            Assert.Equal(0, result.LoginRet.iRes);
+        }
+
+        [Fact]
+        public void Login_WrongPassword_YieldsFailureWithServerCode()
+        {
+            NetMsgQueue.Clear();
+            CommModule.Login(NameLogin(HallServerFixture.Account.Name, "not-the-password"));
+
+            SCMLoginResult result = WaitLoginResult();
+
+            Assert.False(result.Success);
+            Assert.Equal(EM_ERROR_FLAG.ERR_RET_FAIL, result.ErrorFlag);
+            Assert.NotNull(result.LoginRet);
+            Assert.Equal((int)WPServer_Login_Ret._RES.INVALID_PASSWORD, result.LoginRet.iRes);
+        }
+    }
+}
