@@ -25,7 +25,7 @@ namespace Eldeto.Common
         public const byte ASS_GET_REG_INFO = 39;
         public const byte ASS_GET_RESULT = 89;
         public const byte ASS_GET_SAFEBOX_MONEY = 15;
-        public const byte ASS_GET_SERVER_LISTEX = 251;
+        public const byte ASS_GET_SERVER_LISTEX = 79;
         public const byte ASS_GET_VERSION = 30;
         public const byte ASS_GOODS = 51;
         public const byte ASS_GR_ASSIGN_CASH = 103;
@@ -61,9 +61,9 @@ namespace Eldeto.Common
         public const byte ASS_GR_SERVER_CUT_RESP = 47;
         public const byte ASS_GR_SERVER_INFO_EX = 44;
         public const byte ASS_GR_SET_BONUS_POOL = 122;
-        public const byte ASS_GR_TABLELOCK_CONFIG = 246;
+        public const byte ASS_GR_TABLELOCK_CONFIG = 196;
         public const byte ASS_GR_TABLESET_EXLIST = 245;
-        public const byte ASS_GR_TABLESET_LIST = 244;
+        public const byte ASS_GR_TABLESET_LIST = 195;
         public const byte ASS_GR_UPDATE_BONUS_POOL = 123;
         public const byte ASS_GR_USERDATA22 = 40;
         public const byte ASS_GR_VERIFYCODE = 6;

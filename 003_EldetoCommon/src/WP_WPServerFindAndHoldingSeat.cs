@@ -4,37 +4,37 @@ namespace Eldeto.Common
     {
         public const int _SIZE = 10;
 
-        public EM_FIND_SEAT CHENGE;
+        public EM_FIND_SEAT op;
         public byte lastTable;
         public byte lastChair;
-        public int arg3;
+        public int reserved;
 
         public WP_WPServerFindAndHoldingSeat()
         {
         }
 
-        public WP_WPServerFindAndHoldingSeat(EM_FIND_SEAT CHENGE, byte lastTable, byte lastChair, int arg3)
+        public WP_WPServerFindAndHoldingSeat(EM_FIND_SEAT op, byte lastTable, byte lastChair, int reserved)
         {
-            this.CHENGE = CHENGE;
+            this.op = op;
             this.lastTable = lastTable;
             this.lastChair = lastChair;
-            this.arg3 = arg3;
+            this.reserved = reserved;
         }
 
         protected override void packMsgBody()
         {
-            packField(CHENGE);
+            packField(op);
             packField(lastTable);
             packField(lastChair);
-            packField(arg3);
+            packField(reserved);
         }
 
         protected override void unpackMsgBody()
         {
-            unpackField(ref CHENGE);
+            unpackField(ref op);
             unpackField(ref lastTable);
             unpackField(ref lastChair);
-            unpackField(ref arg3);
+            unpackField(ref reserved);
         }
     }
 }

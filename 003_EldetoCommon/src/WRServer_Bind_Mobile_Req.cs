@@ -2,25 +2,25 @@ namespace Eldeto.Common
 {
     public class WRServer_Bind_Mobile_Req : BasePacker
     {
-        public const int _SIZE = 423;
+        public const int _SIZE = 183;
 
         public uint dwUserID;
-        private byte[] _strMobile = new byte[256];
+        private byte[] _strMobile = new byte[16];
         private byte[] _machineNumber = new byte[65];
-        private byte[] _arg3 = new byte[49];
-        private byte[] _arg4 = new byte[49];
+        private byte[] _reserved1 = new byte[49];
+        private byte[] _reserved2 = new byte[49];
 
         public WRServer_Bind_Mobile_Req()
         {
         }
 
-        public WRServer_Bind_Mobile_Req(uint dwUserID, string strMobile, string machineNumber, string arg3, string arg4)
+        public WRServer_Bind_Mobile_Req(uint dwUserID, string strMobile, string machineNumber, string reserved1, string reserved2)
         {
             this.dwUserID = dwUserID;
             this.strMobile = strMobile;
             this.machineNumber = machineNumber;
-            this.arg3 = arg3;
-            this.arg4 = arg4;
+            this.reserved1 = reserved1;
+            this.reserved2 = reserved2;
         }
 
         public string strMobile
@@ -45,25 +45,25 @@ namespace Eldeto.Common
             }
         }
 
-        public string arg3
+        public string reserved1
         {
-            get { return Utils.Utf8BytesToUtf8String(_arg3); }
+            get { return Utils.Utf8BytesToUtf8String(_reserved1); }
             set
             {
-                System.Array.Clear(_arg3, 0, _arg3.Length);
+                System.Array.Clear(_reserved1, 0, _reserved1.Length);
                 byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
-                System.Array.Copy(data, _arg3, data.Length < _arg3.Length - 1 ? data.Length : _arg3.Length - 1);
+                System.Array.Copy(data, _reserved1, data.Length < _reserved1.Length - 1 ? data.Length : _reserved1.Length - 1);
             }
         }
 
-        public string arg4
+        public string reserved2
         {
-            get { return Utils.Utf8BytesToUtf8String(_arg4); }
+            get { return Utils.Utf8BytesToUtf8String(_reserved2); }
             set
             {
-                System.Array.Clear(_arg4, 0, _arg4.Length);
+                System.Array.Clear(_reserved2, 0, _reserved2.Length);
                 byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
-                System.Array.Copy(data, _arg4, data.Length < _arg4.Length - 1 ? data.Length : _arg4.Length - 1);
+                System.Array.Copy(data, _reserved2, data.Length < _reserved2.Length - 1 ? data.Length : _reserved2.Length - 1);
             }
         }
 
@@ -72,8 +72,8 @@ namespace Eldeto.Common
             packField(dwUserID);
             packField(_strMobile);
             packField(_machineNumber);
-            packField(_arg3);
-            packField(_arg4);
+            packField(_reserved1);
+            packField(_reserved2);
         }
 
         protected override void unpackMsgBody()
@@ -81,8 +81,8 @@ namespace Eldeto.Common
             unpackField(ref dwUserID);
             unpackField(_strMobile);
             unpackField(_machineNumber);
-            unpackField(_arg3);
-            unpackField(_arg4);
+            unpackField(_reserved1);
+            unpackField(_reserved2);
         }
     }
 }
