@@ -498,6 +498,18 @@ namespace UnityEngine
             }
         }
 
+        internal static void DestroyAll()
+        {
+            foreach (GameObject root in SceneRoots())
+            {
+                DestroyNow(root);
+            }
+            s_Coroutines.Clear();
+            s_Invokes.Clear();
+            s_DestroyQueue.Clear();
+            s_PendingStart.RemoveAll(mb => mb.m_Destroyed);
+        }
+
         // ---- the frame ----
 
         internal static void RunStarts()

@@ -8,6 +8,7 @@ namespace UnityEngine
         WorldSpace = 2
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
         public RenderMode renderMode { get; set; }
@@ -51,6 +52,19 @@ namespace UnityEngine
             }
         }
 
+        // A root screen-space-overlay canvas sits in the middle of the screen, scaled by its scale factor,
+        // so that its world space is screen pixels.
+        internal void DriveRootTransform()
+        {
+            if (renderMode != RenderMode.ScreenSpaceOverlay || transform.parent != null)
+            {
+                return;
+            }
+            transform.localPosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            transform.localRotation = Quaternion.identity;
+            transform.localScale = new Vector3(scaleFactor, scaleFactor, scaleFactor);
+        }
+
         public delegate void WillRenderCanvases();
 
         // Raised once a frame after LateUpdate (and by ForceUpdateCanvases): dirty graphics rebuild here.
@@ -58,6 +72,14 @@ namespace UnityEngine
 
         public static void ForceUpdateCanvases()
         {
+            foreach (GameObject go in Lifecycle.SceneObjects())
+            {
+                Canvas canvas = (Canvas)Lifecycle.FindExisting(go, typeof(Canvas));
+                if (canvas != null)
+                {
+                    canvas.DriveRootTransform();
+                }
+            }
             WillRenderCanvases handler = willRenderCanvases;
             if (handler != null)
             {

@@ -160,6 +160,12 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
+        internal static void Reset()
+        {
+            s_Pending.Clear();
+            s_Active = new Scene(string.Empty, 0);
+        }
+
         // Loads asked for before this frame; a load asked for while a scene is built waits for the next frame.
         internal static void ProcessPendingLoads()
         {

@@ -169,6 +169,18 @@ namespace UnityEngine
             return true;
         }
 
+        // Ends the run: every object in the scene goes (DontDestroyOnLoad ones too, with OnDisable and OnDestroy),
+        // pending scene loads, coroutines, invokes and destroys are dropped and the quit request is cleared,
+        // so a host or a test can start the program again in the same process.
+        public static void Reset()
+        {
+            Lifecycle.DestroyAll();
+            SceneManagement.SceneManager.Reset();
+            Resources.Reset();
+            QuitRequested = false;
+            OpenedUrls.Clear();
+        }
+
         // ---- input for tests ----
 
         // Makes the key count as pressed in the next frame (GetKeyDown, GetKey) and released in the frame after (GetKeyUp).

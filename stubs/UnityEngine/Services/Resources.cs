@@ -11,6 +11,11 @@ namespace UnityEngine
         private static readonly string[] s_TextExtensions = { ".txt", ".json", ".bytes", ".xml", ".csv", ".html", ".htm", ".yaml", ".fnt", ".lua" };
         private static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
 
+        internal static void Reset()
+        {
+            s_Loaded.Clear();
+        }
+
         public static Object Load(string path)
         {
             return Load(path, typeof(Object));

@@ -90,6 +90,7 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class LayoutElement : UIBehaviour, ILayoutElement, ILayoutIgnorer
     {
         public virtual bool ignoreLayout { get; set; }
@@ -110,6 +111,7 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : UIBehaviour, ILayoutElement, ILayoutController
     {
         private static readonly List<LayoutGroup> s_Active = new List<LayoutGroup>();
@@ -568,6 +570,7 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class ContentSizeFitter : UIBehaviour, ILayoutController
     {
         public enum FitMode
@@ -679,6 +682,7 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(Canvas))]
     public class CanvasScaler : UIBehaviour
     {
         public enum ScaleMode
@@ -757,7 +761,7 @@ namespace UnityEngine.UI
                 scale = (float)Math.Pow(2, log);
             }
             canvas.scaleFactor = scale;
-            transform.localScale = new Vector3(scale, scale, scale);
+            canvas.DriveRootTransform();
         }
 
         private static void ApplyAll()
