@@ -36,7 +36,7 @@ namespace BestHTTP
 				}
 				catch (Exception e)
 				{
-					Console.Error.WriteLine(e);
+					UnityEngine.Debug.LogException(e);
 				}
 			}
 		}

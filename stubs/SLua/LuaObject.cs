@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Reflection;
 using KeraLua;
+using UnityEngine;
 
 namespace SLua
 {
@@ -126,6 +127,21 @@ namespace SLua
 				return;
 			}
 			LuaState.get(l).pushArray(L, a);
+		}
+
+		public static void pushValue(IntPtr l, Vector2 v)
+		{
+			pushValue(l, (object)v);
+		}
+
+		public static void pushValue(IntPtr l, Quaternion q)
+		{
+			pushValue(l, (object)q);
+		}
+
+		public static void pushValue(IntPtr l, Color c)
+		{
+			pushValue(l, (object)c);
 		}
 
 		public static void pushValue(IntPtr l, object o)
@@ -251,6 +267,61 @@ namespace SLua
 				return true;
 			}
 			throw badArg(L, p, "string");
+		}
+
+		public static bool checkType(IntPtr l, int p, out Vector2 v)
+		{
+			v = (Vector2)checkUnityValue(l, p, typeof(Vector2));
+			return true;
+		}
+
+		public static bool checkType(IntPtr l, int p, out Quaternion q)
+		{
+			q = (Quaternion)checkUnityValue(l, p, typeof(Quaternion));
+			return true;
+		}
+
+		public static bool checkType(IntPtr l, int p, out Color c)
+		{
+			c = (Color)checkUnityValue(l, p, typeof(Color));
+			return true;
+		}
+
+		// a Vector2 {x, y}, Quaternion {x, y, z, w} or Color {r, g, b, a} table, or the boxed value itself
+		static object checkUnityValue(IntPtr l, int p, Type t)
+		{
+			Lua L = Lua.FromIntPtr(l);
+			LuaState state = LuaState.get(l);
+			if (state.isObject(L, p) && t.IsInstanceOfType(state.objectAt(L, p)))
+			{
+				return state.objectAt(L, p);
+			}
+			object v = tableValue(L, p, t);
+			if (v == null)
+			{
+				throw badArg(L, p, t.Name);
+			}
+			return v;
+		}
+
+		static object tableValue(Lua L, int p, Type t)
+		{
+			if (t == typeof(Vector2))
+			{
+				float[] f = new float[2];
+				return LuaState.readFields(L, p, new[] { "x", "y" }, f) ? (object)new Vector2(f[0], f[1]) : null;
+			}
+			if (t == typeof(Quaternion))
+			{
+				float[] f = new float[4];
+				return LuaState.readFields(L, p, new[] { "x", "y", "z", "w" }, f) ? (object)new Quaternion(f[0], f[1], f[2], f[3]) : null;
+			}
+			if (t == typeof(Color))
+			{
+				float[] f = new float[4];
+				return LuaState.readFields(L, p, new[] { "r", "g", "b", "a" }, f) ? (object)new Color(f[0], f[1], f[2], f[3]) : null;
+			}
+			return null;
 		}
 
 		public static bool checkType<T>(IntPtr l, int p, out T o)
@@ -429,6 +500,18 @@ namespace SLua
 			if (v is IConvertible && typeof(IConvertible).IsAssignableFrom(t))
 			{
 				return Convert.ChangeType(v, t);
+			}
+			if (v is LuaTable && (t == typeof(Vector2) || t == typeof(Quaternion) || t == typeof(Color)))
+			{
+				LuaTable table = (LuaTable)v;
+				Lua tl = table.State.L;
+				table.push(tl);
+				object value = tableValue(tl, -1, t);
+				tl.Pop(1);
+				if (value != null)
+				{
+					return value;
+				}
 			}
 			if (t == typeof(byte[]) && v is ByteArray)
 			{

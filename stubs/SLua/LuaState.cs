@@ -6,6 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using KeraLua;
+using UnityEngine;
 
 namespace SLua
 {
@@ -18,7 +19,7 @@ namespace SLua
 		static LuaState mainState;
 		static Dictionary<IntPtr, LuaState> statemap = new Dictionary<IntPtr, LuaState>();
 
-		internal Lua L;
+		internal KeraLua.Lua L;
 		IntPtr handle;
 		int sluaRef;
 		int defaultMetaRef;
@@ -206,7 +207,7 @@ return slua
 			byte[] bytes = loadFile(fn, ref absoluteFn);
 			if (bytes == null)
 			{
-				Console.Error.WriteLine("Can't find " + fn);
+				UnityEngine.Debug.LogError("Can't find " + fn);
 				return null;
 			}
 			return doBuffer(bytes, "@" + absoluteFn);
@@ -227,7 +228,7 @@ return slua
 			}
 			string err = L.ToString(-1, false);
 			L.SetTop(top);
-			Console.Error.WriteLine(err);
+			UnityEngine.Debug.LogError(err);
 			return null;
 		}
 
@@ -607,10 +608,53 @@ return slua
 			{
 				pushArray(lua, (Array)o);
 			}
+			else if (o is Vector2)
+			{
+				Vector2 v = (Vector2)o;
+				pushFields(lua, "x", v.x, "y", v.y);
+			}
+			else if (o is Quaternion)
+			{
+				Quaternion q = (Quaternion)o;
+				pushFields(lua, "x", q.x, "y", q.y, "z", q.z, "w", q.w);
+			}
+			else if (o is Color)
+			{
+				Color c = (Color)o;
+				pushFields(lua, "r", c.r, "g", c.g, "b", c.b, "a", c.a);
+			}
 			else
 			{
 				pushObject(lua, o);
 			}
+		}
+
+		// a table of named numbers: pushFields(lua, "x", 1f, "y", 2f) gives {x = 1, y = 2}
+		static void pushFields(Lua lua, params object[] fields)
+		{
+			lua.CreateTable(0, fields.Length / 2);
+			for (int i = 0; i < fields.Length; i += 2)
+			{
+				lua.PushNumber((float)fields[i + 1]);
+				lua.SetField(-2, (string)fields[i]);
+			}
+		}
+
+		// reads the named numbers of a table (or fails when p is no table)
+		internal static bool readFields(Lua lua, int p, string[] names, float[] values)
+		{
+			if (lua.Type(p) != LuaType.Table)
+			{
+				return false;
+			}
+			int t = lua.AbsIndex(p);
+			for (int i = 0; i < names.Length; i++)
+			{
+				lua.GetField(t, names[i]);
+				values[i] = lua.IsNumber(-1) ? (float)lua.ToNumber(-1) : 0f;
+				lua.Pop(1);
+			}
+			return true;
 		}
 
 		internal void pushArray(Lua lua, Array a)

@@ -1,0 +1,25 @@
+// Stand-in for DOTween's ShortcutExtensions46: uGUI tweens (RectTransform, Text, CanvasGroup).
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+using UnityEngine;
+
+namespace DG.Tweening
+{
+	public static class ShortcutExtensions46
+	{
+		public static TweenerCore<Vector2, Vector2, VectorOptions> DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
+		{
+			TweenerCore<Vector2, Vector2, VectorOptions> t = new TweenerCore<Vector2, Vector2, VectorOptions>(() => target.anchoredPosition, x => target.anchoredPosition = x, endValue, duration);
+			t.plugOptions.snapping = snapping;
+			t.target = target;
+			return t;
+		}
+
+		public static TweenerCore<float, float, FloatOptions> DOFade(this CanvasGroup target, float endValue, float duration)
+		{
+			TweenerCore<float, float, FloatOptions> t = new TweenerCore<float, float, FloatOptions>(() => target.alpha, x => target.alpha = x, endValue, duration);
+			t.target = target;
+			return t;
+		}
+	}
+}
