@@ -2,6 +2,7 @@
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -11,6 +12,16 @@ namespace DG.Tweening
 		{
 			TweenerCore<Vector2, Vector2, VectorOptions> t = new TweenerCore<Vector2, Vector2, VectorOptions>(() => target.anchoredPosition, x => target.anchoredPosition = x, endValue, duration);
 			t.plugOptions.snapping = snapping;
+			t.target = target;
+			return t;
+		}
+
+		public static TweenerCore<Color, Color, ColorOptions> DOFade(this Text target, float endValue, float duration)
+		{
+			Color end = target.color;
+			end.a = endValue;
+			TweenerCore<Color, Color, ColorOptions> t = new TweenerCore<Color, Color, ColorOptions>(() => target.color, x => target.color = x, end, duration);
+			t.plugOptions.alphaOnly = true;
 			t.target = target;
 			return t;
 		}
