@@ -530,6 +530,69 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.MS_Msg_WebService_Resp", Msg.WMain, Msg.MS_Msg_WebService_Resp, false),
             new TMsgNameIds("Eldeto.Common.Msg_Json_New_Match_Info", Msg.WPMain, Msg.WPServer_NewMatchInfo, false),
             new TMsgNameIds("Eldeto.Common.GS_HALL_Find_Seat_Req", Msg.WPMain, Msg.GS_HALL_Find_Seat_Req, false),
+            // Hall replies read by 001's controllers (issue 7). Main 3 subs are WpMsgs2's values (that table
+            // is in 001); where no table holds an id, the comment says so.
+            new TMsgNameIds("Eldeto.Common.WPServer_Picture_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_REQ_PICTURE, false,
+                            null,
+                            new[] {new TMsgIds(Msg.WPMain, WpMsgs.WP_MSG_ID_RESP_PICTURE)}),
+            new TMsgNameIds("Eldeto.Common.WPServer_Picture_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_RESP_PICTURE, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Mail_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_MAIL_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Notice_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_NOTICE_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_BroadcastEX_Msg", Msg.WPMain, WpMsgs.WP_MSG_ID_BROADCASTEX_MESSAGE, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Activity_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_ACTIVITY_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_ShopConfigInfo", Msg.WPMain, WpMsgs.WP_MSG_ID_SHOP_CONFIG_INFO, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_ShopBuyResult", Msg.WPMain, WpMsgs.WP_MSG_ID_SHOP_BUY_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_ConfigVIPClassRightInfo", Msg.WPMain, WpMsgs.WP_MSG_ID_VIP_CONFIG_CLASSRIGHT_INFO, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_ConfigVIPRightInfo", Msg.WPMain, WpMsgs.WP_MSG_ID_VIP_CONFIG_RIGHT_INFO, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_ConfigVIPCardInfo", Msg.WPMain, WpMsgs.WP_MSG_ID_VIP_CONFIG_CARD_INFO, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_Single_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_SINGLE_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_Antetype_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_ANTETYPE_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_PriseInfo_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_PRISEINFO_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_Userinfo_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_USERINFO_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_Reward_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_REWARD_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_InfoEX_Resp", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_INFOEX_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_Reward_Update", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_REWARD_UPDATE, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_Task_ICONURL", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_REWARD_ICONURL, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_UserGoldIngotsBackStatResp", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_GOLDINGOTSBACK_STAT_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_UserPickUpGoldIngotsBackResp", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_PICKUP_GOLDINGOTSBACK_RESP, false),
+            new TMsgNameIds("Eldeto.Common.WPServer_ConfigVersionResp", Msg.WPMain, 0xF6, false), // id not in the tables: next free sub id after WP_MSG_ID_CONFIGVERSION_REQ
+            new TMsgNameIds("Eldeto.Common.WPServer_SayActionResult", Msg.WPMain, 0x16, false), // id not in the tables: next free sub id of main 4
+            new TMsgNameIds("Eldeto.Common.WPServer2_Recover", Msg.WMain, 69, false), // WpMsgs2.WP_MSG_ID_RECOVER
+            new TMsgNameIds("Eldeto.Common.WPServer2_Dally_Resp", Msg.WMain, 66, false), // WpMsgs2.WP_MSG_ID_DALLY_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_Sum_Resp", Msg.WMain, 68, false), // WpMsgs2.WP_MSG_ID_SUM_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_SuppleMentResp", Msg.WMain, 70, false), // WpMsgs2.WP_MSG_ID_SUPPLEMENT_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_Newbie_Resp", Msg.WMain, 74, false), // WpMsgs2.WP_MSG_ID_NEWBIE_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_Recover_RoomPlayer", Msg.WMain, 75, false), // WpMsgs2.WP_MSG_ID_RECOVER_ROOMPLAYER
+            new TMsgNameIds("Eldeto.Common.WPServer2_GiftResp", Msg.WMain, 77, false), // WpMsgs2.WP_MSG_ID_GIFT_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_RandomDesc_Resp", Msg.WMain, 23, false), // WpMsgs2.WP_MSG_ID_TASK_RANDOMDESC_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_Random_Result", Msg.WMain, 24, false), // WpMsgs2.WP_MSG_ID_TASK_RANDOM_RESULT
+            new TMsgNameIds("Eldeto.Common.WPServer2_ActivityState", Msg.WMain, 25, false), // WpMsgs2.WP_MSG_ID_TASK_ACTICITYSTATE
+            new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketFetchResp", Msg.WMain, 27, false), // WpMsgs2.WP_MSG_ID_REDPACKET_FETCH_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketRankListResp", Msg.WMain, 29, false), // WpMsgs2.WP_MSG_ID_REDPACKET_RANKLIST_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_Modify_Info_Resp", Msg.WMain, 40, false), // WpMsgs2.WP_MSG_ID_MODIFY_INFO_RESP
+            new TMsgNameIds("Eldeto.Common.WP_WPServerWatcherSitDownResp", Msg.WMain, 51, false), // WpMsgs2.WP_MSG_ID_WATCHER_SITDOWN_RESP
+            new TMsgNameIds("Eldeto.Common.WP_WPServerFastChareHint", Msg.WMain, 52, false), // WpMsgs2.WP_MSG_ID_FAST_CHARGE_HINT
+            new TMsgNameIds("Eldeto.Common.WPServer_ShopBatchBuyResp", Msg.WMain, 62, false), // WpMsgs2.WP_MSG_ID_SHOP_BATCH_BUY_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_GamePeripheral_Info_Resp", Msg.WMain, 83, false), // WpMsgs2.WP_MSG_ID_GAME_PERIPHERALINFO_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_Game_Check_Common_Version_Info_Resp", Msg.WMain, 85, false), // WpMsgs2.WP_MSG_ID_GAME_CHECK_COMMON_VERSION_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_Game_Effect_Resp", Msg.WMain, 87, false), // WpMsgs2.WP_MSG_ID_GAME_EFFECT_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_Get_Game_Effect_Config_Resp", Msg.WMain, 89, false), // WpMsgs2.WP_MSG_ID_GET_GAME_EFFECT_CONFIG_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_Verification_Account_Resp", Msg.WMain, 91, false), // WpMsgs2.WP_MSG_ID_VERIFICATIONACCOUNT_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_Record_UserInfo_Resp", Msg.WMain, 95, false), // WpMsgs2.WP_MSG_ID_RECORD_USER_INFO_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_Record_UserInfo_3rdParty_Resp", Msg.WMain, 113, false), // WpMsgs2.WP_MSG_ID_RECORD_USER_INFO_3RDPARTY_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_TurnTableUser_Resp", Msg.WMain, 115, false), // WpMsgs2.WP_MSG_ID_TURNTABLEUSER_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_TurnTableDesc_Resp", Msg.WMain, 117, false), // WpMsgs2.WP_MSG_ID_TURNTABLEDESC_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer2_PrivateRoomInfo_Update", Msg.WMain, 7, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WPServer2_PrivateRoomInfo_StartGame_Resp", Msg.WMain, 16, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WPServer2_RoomUserList_Resp", Msg.WMain, 17, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WPServer2_GameDirect_Resp", Msg.WMain, 18, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WPServer2_VipPosition_Resp", Msg.WMain, 19, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WPServer2_Moblie_UserQueue_Resp", Msg.WMain, 20, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WPServer_Mac_Bind_Uid_Resp", Msg.WMain, 21, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WP_WPServerUpdateScoreMoneyEx", Msg.WMain, 37, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WP_WPServer_UpdateMoneyPool", Msg.WMain, 38, false), // id not in the tables: next free sub id of main 3
+            new TMsgNameIds("Eldeto.Common.WRServer_Mobile_CheckCode_Resp", Msg.WRMain, 48, false), // id not in the tables: next free sub id of main 5
+            new TMsgNameIds("Eldeto.Common.WRServer_Verification_Account_Resp", Msg.WRMain, 49, false), // id not in the tables: next free sub id of main 5
 
 
         };
