@@ -569,6 +569,9 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.WPServer2_ActivityState", Msg.WMain, 25, false), // WpMsgs2.WP_MSG_ID_TASK_ACTICITYSTATE
             new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketFetchResp", Msg.WMain, 27, false), // WpMsgs2.WP_MSG_ID_REDPACKET_FETCH_RESP
             new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketRankListResp", Msg.WMain, 29, false), // WpMsgs2.WP_MSG_ID_REDPACKET_RANKLIST_RESP
+            new TMsgNameIds("Eldeto.Common.WPServer_Modify_Info_Req", Msg.WMain, 39, false,
+                            null,
+                            new[] {new TMsgIds(Msg.WMain, 40)}), // WpMsgs2.WP_MSG_ID_MODIFY_INFO_REQ, reply WP_MSG_ID_MODIFY_INFO_RESP
             new TMsgNameIds("Eldeto.Common.WPServer_Modify_Info_Resp", Msg.WMain, 40, false), // WpMsgs2.WP_MSG_ID_MODIFY_INFO_RESP
             new TMsgNameIds("Eldeto.Common.WP_WPServerWatcherSitDownResp", Msg.WMain, 51, false), // WpMsgs2.WP_MSG_ID_WATCHER_SITDOWN_RESP
             new TMsgNameIds("Eldeto.Common.WP_WPServerFastChareHint", Msg.WMain, 52, false), // WpMsgs2.WP_MSG_ID_FAST_CHARGE_HINT
