@@ -555,7 +555,7 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.WPServer_Task_ICONURL", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_REWARD_ICONURL, false),
             new TMsgNameIds("Eldeto.Common.WPServer_UserGoldIngotsBackStatResp", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_GOLDINGOTSBACK_STAT_RESP, false),
             new TMsgNameIds("Eldeto.Common.WPServer_UserPickUpGoldIngotsBackResp", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_PICKUP_GOLDINGOTSBACK_RESP, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_ConfigVersionResp", Msg.WPMain, 0xF6, false), // id not in the tables: next free sub id after WP_MSG_ID_CONFIGVERSION_REQ
+            new TMsgNameIds("Eldeto.Common.WPServer_ConfigVersionResp", Msg.WPMain, 0x17, false), // id not in the tables: next free sub id of main 4
             new TMsgNameIds("Eldeto.Common.WPServer_SayActionResult", Msg.WPMain, 0x16, false), // id not in the tables: next free sub id of main 4
             new TMsgNameIds("Eldeto.Common.WPServer2_Recover", Msg.WMain, 69, false), // WpMsgs2.WP_MSG_ID_RECOVER
             new TMsgNameIds("Eldeto.Common.WPServer2_Dally_Resp", Msg.WMain, 66, false), // WpMsgs2.WP_MSG_ID_DALLY_RESP
