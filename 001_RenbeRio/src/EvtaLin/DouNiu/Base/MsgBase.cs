@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using Eldeto.Common;
 using Eldeto.Game.Utility.Convert;
-using Eldeto.Common.Pub;
+using static Eldeto.Common.Pub;
 
 namespace EvtaLin.DouNiu.Base
 {
@@ -215,6 +215,23 @@ namespace EvtaLin.DouNiu.Base
 
                 return buff.ToString();
             }
+        }
+
+        /// <summary>
+        /// 字符串化:任意元素类型
+        /// </summary>
+        public static string ListToString<T>(T[] list)
+        {
+            if (null == list || list.Length <= 0)
+            {
+                return string.Empty;
+            }
+            object[] items = new object[list.Length];
+            for (int i = 0; i < list.Length; ++i)
+            {
+                items[i] = list[i];
+            }
+            return ListToString(items);
         }
 
         /// <summary>  

@@ -1,5 +1,6 @@
 using Eldeto.Game.MaJiang.Base;
 using Eldeto.Game.Utility.Convert;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 
 namespace Eldeto.Game.MaJiang.Base
 {

@@ -1,0 +1,4 @@
+/// <summary>
+/// 麻将界面动画完成回调
+/// </summary>
+public delegate void MJPUIDelegate();
