@@ -248,13 +248,6 @@ public class ButtonPanelUtil
         ArrayList paiList = new ArrayList();
         addToList(paiList, list_an);
         addToList(paiList, list_bu);
-        if (list_an != null)
-        {
-            for (int i = 1; i < list_an.Length; i++)
-            {
-                paiList.Add(MaJiangPai.Convert(list_an[i]));
-            }
-        }
         MaJiangPai[] paiArray = new MaJiangPai[paiList.Count];
         int j = 0;
         foreach (MaJiangPai pai in paiList)

@@ -73,7 +73,7 @@ public class Count : MonoBehaviour
     {
         try
         {
-            byte index = MJPUI.TurnSite((Orientation)UserIndex);
+            byte index = (byte)MJPUI.TurnSite((Orientation)UserIndex);
             m_Name = GamingData.CardPlayers[index].Nickname;
             m_UserId = GamingData.CardPlayers[index].Uid;
             m_AvatarIndex = GamingData.CardPlayers[index].AvatarIndex;
@@ -82,7 +82,7 @@ public class Count : MonoBehaviour
 
             // This reads the local player's total, not this panel's seat, so all panels pick the
             // same clip. A total of zero counts as a loss.
-            if (result.HuRstList[GamingData.CurrentIdx].ExtendDefine.TotalScore < 1)
+            if (result.HuRstList[(int)GamingData.CurrentIdx].ExtendDefine.TotalScore < 1)
             {
                 Singleton<AudioManager>.Instance.PlayXLCH("xl_11-0-0-8", SoundType.EFFECT, false);
             }
@@ -396,7 +396,7 @@ public class Count : MonoBehaviour
     /// </summary>
     private void ShowCount()
     {
-        byte index = MJPUI.TurnSite((Orientation)UserIndex);
+        byte index = (byte)MJPUI.TurnSite((Orientation)UserIndex);
         MjBaseResult res = result.HuRstList[index];
         SetUserInfo();
         SetTotalNum(res.Score);

@@ -8,7 +8,7 @@ using BuryingPoint;
 /// <summary>
 /// 游戏通用数据类
 /// </summary>
-public class GamingData
+public partial class GamingData
 {
 
     public static int LeaveCount = 0;           //计算本房间内本机连续掉线次数

@@ -52,7 +52,7 @@ public class MJPUI
         MJPUIPanel.Instance.UpdatePanel(true);
     }
 
-	public void Update(Orientation[] direct, MJPUIType [] type )
+	public void Update(Orientation[] direct, params MJPUIType [] type )
 	{
         List<SitDirection> site = new List<SitDirection>();
 		List<MJPUIType> ty = new List<MJPUIType>();

@@ -63,7 +63,7 @@ public class PaiOperation : MonoBehaviour
                 //好了，可以刷新了
                 for (int i = 0; i < 4; i++)
                 {
-                    RenbeRio.MjpUi.MJPUIhelper.DrawUpdate((SitDirection)(byte)i);                    
+                    MJPUIhelper.DrawUpdate((SitDirection)(byte)i);                    
                 }
                 mUpdateUi = true;
             }
@@ -78,25 +78,25 @@ public class PaiOperation : MonoBehaviour
     void Start()
     {
         // 注册UI操作接口
-        RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.CANNOT);
-        RenbeRio.MjpUi.MJPUIEventHandle cb = delegate(RenbeRio.MjpUi.MJPUIEvent ev)
+        MJPUIhelper.SetState(MJPUIOPState.CANNOT);
+        MJPUIEventHandle cb = delegate(MJPUIEvent ev)
         {
             switch (ev.type)
             {
-                case RenbeRio.MjpUi.MJPUIEvent.EVENT.SELECT:
+                case MJPUIEvent.EVENT.SELECT:
                     this.EvSelect(ev);
                     break;
-                case RenbeRio.MjpUi.MJPUIEvent.EVENT.UNSELECT:
+                case MJPUIEvent.EVENT.UNSELECT:
                     this.EvUnSelect(ev);
                     break;
-                case RenbeRio.MjpUi.MJPUIEvent.EVENT.OUTCARD:
+                case MJPUIEvent.EVENT.OUTCARD:
                     this.EvOutCard(ev);
                     break;
                 default:
                     break;
             }
         };
-        RenbeRio.MjpUi.MJPUIhelper.Regist(cb);
+        MJPUIhelper.Regist(cb);
     }
 
     //销毁时调用
@@ -111,7 +111,7 @@ public class PaiOperation : MonoBehaviour
         }
     }
 
-    void EvSelect(RenbeRio.MjpUi.MJPUIEvent ev)
+    void EvSelect(MJPUIEvent ev)
     {
         if (ev.value == null) return;
 
@@ -123,13 +123,13 @@ public class PaiOperation : MonoBehaviour
         {
             ButtonPanelUtil.GangAction(ev.value);
         }
-        if (ev.state == RenbeRio.MjpUi.MJPUIOPState.OUTCARD)
+        if (ev.state == MJPUIOPState.OUTCARD)
         {
             // Discarding keeps at most one selected tile.
             SelectedList.Clear();
             SelectedList.Add(ev.obj, ev.value);
         }
-        if (ev.state == RenbeRio.MjpUi.MJPUIOPState.MULTI)
+        if (ev.state == MJPUIOPState.MULTI)
         {
             // Dictionary.Add throws on a duplicate key, so the same tile object must not be
             // selected twice.
@@ -141,7 +141,7 @@ public class PaiOperation : MonoBehaviour
     /// 判断有没有玩家自己手里的牌，如果有，移除或者修改麻将牌
     /// </summary>
     /// <param name="ev"></param>
-    void EvUnSelect(RenbeRio.MjpUi.MJPUIEvent ev)
+    void EvUnSelect(MJPUIEvent ev)
     {
         // A null object clears the whole selection.
         if (ev.obj == null)
@@ -152,8 +152,8 @@ public class PaiOperation : MonoBehaviour
         {
             SelectedList.Remove(ev.obj);
         }
-        if (ev.state == RenbeRio.MjpUi.MJPUIOPState.MULTI ||
-            ev.state == RenbeRio.MjpUi.MJPUIOPState.UNSELECT)
+        if (ev.state == MJPUIOPState.MULTI ||
+            ev.state == MJPUIOPState.UNSELECT)
         {
             CheckSwapGray();
         }
@@ -162,7 +162,7 @@ public class PaiOperation : MonoBehaviour
     /// 手里的牌
     /// </summary>
     /// <param name="ev"></param>
-    void EvOutCard(RenbeRio.MjpUi.MJPUIEvent ev)
+    void EvOutCard(MJPUIEvent ev)
     {
         // Only the seat whose turn it is may discard.
         if (GamingData.SetTurn != GamingData.CurrentIdx) return;
@@ -171,7 +171,7 @@ public class PaiOperation : MonoBehaviour
         // After a win the tiles are greyed and nothing is played.
         if (HuUtil.hasHu)
         {
-            RenbeRio.MjpUi.MJPUIOp.Gray(null, true);
+            MJPUIOp.Gray(null, true);
             return;
         }
 
@@ -195,7 +195,7 @@ public class PaiOperation : MonoBehaviour
             }
             //断线重入的处理 上次出的牌和本次是否一样，如果时间久远了，则Ui会刷新
             mLastOutCard = ev.value;
-            RenbeRio.MjpUi.MJPUIhelper.Da(GamingData.CurrentIdx, ev.value, ev.obj);
+            MJPUIhelper.Da(GamingData.CurrentIdx, ev.value, ev.obj);
             PopPai.Show(GamingData.CurrentIdx, ev.value);
             MsgMjPlayCard msgMjPlayCard = new MsgMjPlayCard();
             msgMjPlayCard.Turn = GamingData.CurrentIdx;
@@ -204,7 +204,7 @@ public class PaiOperation : MonoBehaviour
         }));
         // Set at once rather than in the timer so no second tile can be discarded during the 0.1 s
         // wait.
-        RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.CANNOT);
+        MJPUIhelper.SetState(MJPUIOPState.CANNOT);
         Clock.ShowClock(GamingData.CurrentIdx, 0, 0);
     }
 
@@ -218,13 +218,13 @@ public class PaiOperation : MonoBehaviour
         if (SelectedList.Count >= 3)
         {
             //已选择三张牌，设置操作态为不可选择
-            RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.UNSELECT);
+            MJPUIhelper.SetState(MJPUIOPState.UNSELECT);
             ShowButton();
         }
         else
         {
             //还没有选择三张牌，设置操作态为可选择，灰掉不能选择的牌
-            RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.MULTI);
+            MJPUIhelper.SetState(MJPUIOPState.MULTI);
 
             List<MaJiangPaiTypes> iTypes = new List<MaJiangPaiTypes>();
             iTypes.Add(MaJiangPaiTypes.Wan);
@@ -301,7 +301,7 @@ public class PaiOperation : MonoBehaviour
         ChaTingUtil.FileDebug("ChaTing:listCount=" + list.Length + ",Data=" + str, FileLog.FromInfo);
         List<MaJiangPai> lightLists = new List<MaJiangPai>();
         lightLists.AddRange(list);
-        RenbeRio.MjpUi.MJPUIhelper.UnGray(lightLists);
+        MJPUIhelper.UnGray(lightLists);
         IsChaTing = true;
     }
     public static void EndChaTing()
@@ -313,16 +313,16 @@ public class PaiOperation : MonoBehaviour
 
     public static void HighLight(MaJiangPai pai)
     {
-        RenbeRio.MjpUi.MJPUIhelper.UnGray(new List<MaJiangPai>() { pai });
+        MJPUIhelper.UnGray(new List<MaJiangPai>() { pai });
     }
 
     public static void Gang(MaJiangPai[] list)
     {
         List<MaJiangPai> lightLists = new List<MaJiangPai>();
         lightLists.AddRange(list);
-        RenbeRio.MjpUi.MJPUIhelper.UnGray(lightLists);
+        MJPUIhelper.UnGray(lightLists);
         // RADIO lets exactly one kong tile be picked.
-        RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.RADIO);
+        MJPUIhelper.SetState(MJPUIOPState.RADIO);
         IsGang = true;
     }
     public static void EndGang()
@@ -332,7 +332,7 @@ public class PaiOperation : MonoBehaviour
         // After a kong, discarding is re-enabled only if the tile count allows it.
         if (CheckCanOutCardByNum())
         {
-            RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.OUTCARD);
+            MJPUIhelper.SetState(MJPUIOPState.OUTCARD);
         }
     }
 
@@ -366,7 +366,7 @@ public class PaiOperation : MonoBehaviour
 
             if (mUpdateUi)
             {
-                RenbeRio.MjpUi.MJPUIhelper.DrawUpdate(msgMjDealCards.Turn);
+                MJPUIhelper.DrawUpdate(msgMjDealCards.Turn);
             }
             return;
         }
@@ -388,7 +388,7 @@ public class PaiOperation : MonoBehaviour
                     //首先每四张一发，由下依次而上依次发，每发四张则依次展开放在本付牌的最底下
                     if (mUpdateUi)
                     {
-                        RenbeRio.MjpUi.MJPUIhelper.Fa(list.GetRange(i * 4, 4));
+                        MJPUIhelper.Fa(list.GetRange(i * 4, 4));
                     }
                 }
             }
@@ -397,9 +397,9 @@ public class PaiOperation : MonoBehaviour
             {
                 // With fewer than 13 tiles only the newest group is dealt. With 8 tiles: (8/4-1)*4
                 // = 4, so tiles 4-7.
-                RenbeRio.MjpUi.MJPUIhelper.Fa(list.GetRange((list.Count / 4 - 1) * 4, 4));
+                MJPUIhelper.Fa(list.GetRange((list.Count / 4 - 1) * 4, 4));
             }
-            RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.CANNOT);
+            MJPUIhelper.SetState(MJPUIOPState.CANNOT);
         }
     }
     /// <summary>
@@ -415,11 +415,11 @@ public class PaiOperation : MonoBehaviour
             //判断是否要设置为可出牌状态 手里的牌满足相应张数
             if (CheckCanOutCardByNum())
             {
-                RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.OUTCARD);
+                MJPUIhelper.SetState(MJPUIOPState.OUTCARD);
             }
             else
             {
-                RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.RADIO);
+                MJPUIhelper.SetState(MJPUIOPState.RADIO);
             }
         }
         // Waiting and kong hints end when the turn comes back to this player.
@@ -437,7 +437,7 @@ public class PaiOperation : MonoBehaviour
         // Called only when the turn really moves to another seat and no win is showing.
         if (HuUtil.hasHu == false && GamingData.SetTurn != msgTurn.NewTurn)
         {
-            RenbeRio.MjpUi.MJPUIhelper.Gray(null);
+            MJPUIhelper.Gray(null);
         }
         // Must be updated after the comparison above.
         GamingData.SetTurn = msgTurn.NewTurn;
@@ -463,7 +463,7 @@ public class PaiOperation : MonoBehaviour
         {
             //牌局的时候才有摸牌，那么当麻将可看的时候才有摸牌
             GamingData.CardPlayers[(int)card.Turn].pai.mopai = MaJiangPai.Convert(card.Card);
-            RenbeRio.MjpUi.MJPUIhelper.UnSelect();
+            MJPUIhelper.UnSelect();
 
             if (MaJiangGameModule.Instance.GameState == MjGameStateType.PlayCard)
             {
@@ -490,12 +490,12 @@ public class PaiOperation : MonoBehaviour
             }
             if (mUpdateUi)
             {
-                RenbeRio.MjpUi.MJPUIhelper.Fa(list);
+                MJPUIhelper.Fa(list);
             }
         }
         else if (mUpdateUi)
         {
-            RenbeRio.MjpUi.MJPUIhelper.Mo((SitDirection)card.Turn, GamingData.CardPlayers[(int)card.Turn].pai.mopai);
+            MJPUIhelper.Mo((SitDirection)card.Turn, GamingData.CardPlayers[(int)card.Turn].pai.mopai);
         }       
     }
     /// <summary>
@@ -528,21 +528,21 @@ public class PaiOperation : MonoBehaviour
         GamingData.CardPlayers[(int)card.Turn].pai.dachu.MjList.Add(mj);
         if (card.Turn == GamingData.CurrentIdx && GamingData.WatchMark != 2)
         {
-            RenbeRio.MjpUi.MJPUIhelper.Focus(null);
+            MJPUIhelper.Focus(null);
             ChaTingUtil.HideChaTing();
             //出的牌是自己的牌，麻将界面立即处理，处理的时候不是当前播出是断线重入方式进入的，只需要刷新当前Ui即可
             RemoveSelfMj(mj);
 
             //出牌与定时器出牌的冲突，如果收到出牌的消息了，定时器不再出牌
             mIsRealOut = true;
-            RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.RADIO);
+            MJPUIhelper.SetState(MJPUIOPState.RADIO);
             // Null means the local timer did not play this tile, for example after a reconnect, so
             // the discard is animated here instead.
             if (mLastOutCard == null)
             {
                 if (mUpdateUi)
                 {
-                    RenbeRio.MjpUi.MJPUIhelper.Da((SitDirection)card.Turn, mj, null);
+                    MJPUIhelper.Da((SitDirection)card.Turn, mj, null);
                 }
                 if (mUpdateUi)
                 {
@@ -552,7 +552,7 @@ public class PaiOperation : MonoBehaviour
             else if (mLastOutCard.MjType != mj.MjType || mLastOutCard.MjValue != mj.MjValue)
             {//描述处理不及时，且自动出牌的牌与服务端推送过来的不一样，出错，导致下发出牌
                 //断线重入的时候，有时候会出现修复了人家的牌后服务推送的牌和操作的牌不一样，导致个人牌出错的情况。
-                RenbeRio.MjpUi.MJPUIAnim.Instance.Clear();
+                MJPUIAnim.Instance.Clear();
                 if (mUpdateUi)
                 {
                     PopPai.Show(card.Turn, mj);
@@ -560,7 +560,7 @@ public class PaiOperation : MonoBehaviour
                 Timer.Wait(1f, new TimerHandle(delegate {
                     if (mUpdateUi)
                     {
-                        RenbeRio.MjpUi.MJPUIhelper.DrawUpdate(GamingData.CurrentIdx);
+                        MJPUIhelper.DrawUpdate(GamingData.CurrentIdx);
                     }
                 }));
             }
@@ -584,7 +584,7 @@ public class PaiOperation : MonoBehaviour
             }
             if (mUpdateUi)
             {
-                RenbeRio.MjpUi.MJPUIhelper.Da((SitDirection)card.Turn, mj, null);
+                MJPUIhelper.Da((SitDirection)card.Turn, mj, null);
             }
         }
         // Cleared after every discard so the next comparison starts fresh.
@@ -633,7 +633,7 @@ public class PaiOperation : MonoBehaviour
             {
                 GamingData.CardPlayers[(int)msgChooseCards.Idx].pai.mopai = null;
             }
-            RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.CANNOT);
+            MJPUIhelper.SetState(MJPUIOPState.CANNOT);
         }
         else
         {
@@ -641,7 +641,7 @@ public class PaiOperation : MonoBehaviour
             list.RemoveRange(0, 3);
         }
         //当前用户刷新每个点的麻将
-        RenbeRio.MjpUi.MJPUIhelper.DrawUpdate(msgChooseCards.Idx);
+        MJPUIhelper.DrawUpdate(msgChooseCards.Idx);
         Change3Cards.ShowHeap(GamingData.translateTheDir(msgChooseCards.Idx));
         //当前用户选择牌后中间显示等待牌局的字样 中间显示的随机数已选择的换牌看的状态
         if (msgChooseCards.Idx == GamingData.CurrentIdx && Change3Cards.HasShowHeapNum < 4)
@@ -707,7 +707,7 @@ public class PaiOperation : MonoBehaviour
         {
             if (mUpdateUi)
             {
-                RenbeRio.MjpUi.MJPUIhelper.DrawUpdate((SitDirection)j);
+                MJPUIhelper.DrawUpdate((SitDirection)j);
             }
         }
     }
@@ -719,20 +719,20 @@ public class PaiOperation : MonoBehaviour
     {
         Timer.Wait(1.0f, new TimerHandle(delegate
         {
-            RenbeRio.MjpUi.MJPUIhelper.Tidy(delegate()
+            MJPUIhelper.Tidy(delegate()
             {
                 List<MaJiangPai> list = GamingData.CardPlayers[(int)GamingData.CurrentIdx].pai.shouzhong.MjList;
                 list.Sort(MaJiangPaiDefaultComparer.Instance);
-                RenbeRio.MjpUi.MJPUIhelper.DrawUpdate(GamingData.CurrentIdx);
+                MJPUIhelper.DrawUpdate(GamingData.CurrentIdx);
                 // Swap selection is offered only for a full hand, with suits under three tiles
                 // greyed.
                 if (list.Count >= 13)
                 {
                     GreyMj(GetGreyType());
-                    RenbeRio.MjpUi.MJPUIhelper.SetState(RenbeRio.MjpUi.MJPUIOPState.MULTI);
+                    MJPUIhelper.SetState(MJPUIOPState.MULTI);
                     ShowLabel();
                 }
-                RenbeRio.MjpUi.MJPUIhelper.UnSelect();
+                MJPUIhelper.UnSelect();
             });
         }));
     }
@@ -796,7 +796,7 @@ public class PaiOperation : MonoBehaviour
         {
             greyLists.Add(mopai);
         }
-        RenbeRio.MjpUi.MJPUIhelper.Gray(greyLists);
+        MJPUIhelper.Gray(greyLists);
     }
     MaJiangPai getMJByObj(GameObject obj)
     {

@@ -47,8 +47,8 @@ public class TopBar : MonoBehaviour
     public void LeaveClick(GameObject obj)
     {
         //非旁观者离开时
-        if (MaJiangGameModule.Instance.GameState >= 1 &&
-            MaJiangGameModule.Instance.GameState <= 4 &&
+        if ((int)MaJiangGameModule.Instance.GameState >= 1 &&
+            (int)MaJiangGameModule.Instance.GameState <= 4 &&
             GamingData.WatchMark != 2)
         {
             // A seated player (WatchMark not 2) in game states 1 to 4 gets a confirmation panel
@@ -97,7 +97,7 @@ public class TopBar : MonoBehaviour
     public void RobotClick(GameObject obj)
     {
         // Auto-play cannot be toggled before game state 1.
-        if (MaJiangGameModule.Instance.GameState < 1)
+        if ((int)MaJiangGameModule.Instance.GameState < 1)
         {
             return;
         }
