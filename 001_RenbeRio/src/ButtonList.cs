@@ -225,8 +225,8 @@ public class ButtonList : MonoBehaviour {
 	public void ClickExit(){	
 		// The comparisons depend on the declaration order of GAME_STATE. A player, but not a
 		// watcher, who leaves during a game gets the tips panel instead of going back to the hall.
-		if ((PlayControl.GetInstance()._GAME_STATE_ >= PlayControl.GAME_STATE.START_GAME)
-			&& (PlayControl.GetInstance()._GAME_STATE_ < PlayControl.GAME_STATE.END_GAME)
+		if ((PlayControl.GetInstance()._GAME_STATE_ >= Eldeto.DDZ4P.emGameStateDDZ.gsBegin)
+			&& (PlayControl.GetInstance()._GAME_STATE_ < Eldeto.DDZ4P.emGameStateDDZ.gsEnd)
 			&& PlayControl.GetInstance()._IS_WATCHER_ == false) {
 			PlayControl.GetInstance().CreateTipsPanel();
 		} else {

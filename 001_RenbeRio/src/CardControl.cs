@@ -118,6 +118,6 @@ public class CardControl : MonoBehaviour {
 		_bIsSelected = false;
 		_bInsideBox = false;
 		_bIsStand = false;
-		_Ddir = PlayControl.Dirc.East;
+		_Ddir = 0;
 	}
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Eldeto.Common;
-using Eldeto.DDZ4P.DDZ4PMsgs;
+using static Eldeto.DDZ4P.DDZ4PMsgs;
 using Eldeto.DDZ4P;
 /// <summary>
 /// Builds a request struct and sends it under a main and sub message id. Every send method returns

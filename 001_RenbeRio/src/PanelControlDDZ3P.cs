@@ -1104,15 +1104,15 @@ public class PanelControlDDZ3P : MonoBehaviour
         //播放声音
         if (int.Parse(myRank.ToString()) == 1)
         {
-            AudioManager.Instance.PlayDDZ("Match_No1");
+            AudioManager.Instance.PlayDDZ("Match_No1", SoundType.EFFECT, false);
         }
         else if (int.Parse(myRank.ToString()) != 1 && int.Parse(rwimCnt.ToString()) > 0)
         {
-            AudioManager.Instance.PlayDDZ("Match_getReward");
+            AudioManager.Instance.PlayDDZ("Match_getReward", SoundType.EFFECT, false);
         }
         else if (int.Parse(myRank.ToString()) != 1 && int.Parse(rwimCnt.ToString()) == 0)
         {
-            AudioManager.Instance.PlayDDZ("Match_Lose");
+            AudioManager.Instance.PlayDDZ("Match_Lose", SoundType.EFFECT, false);
         }
         Dictionary<string, int> rewardImgNum = new Dictionary<string, int>();
 		// Maps reward names to the slot numbers 1 to 3 used in RewardNum and Img_Reward paths.
@@ -1353,7 +1353,7 @@ public class PanelControlDDZ3P : MonoBehaviour
 			// isWin is read only on the promotion prefab and must be present there.
 			if (int.Parse(isWin.ToString()) == 1)
 			{
-				AudioManager.Instance.PlayDDZ("Match_Upgrade");
+				AudioManager.Instance.PlayDDZ("Match_Upgrade", SoundType.EFFECT, false);
 			}
 		}
 		if (showTime > 0)
@@ -1444,13 +1444,13 @@ public class PanelControlDDZ3P : MonoBehaviour
 			string rewardStr = string.Empty;
 
 			rewardStr = string.Format("{0}{1}", rewardStr, getNum);
-			if (getName == EM_AwardType.coin)
+			if (getName == EM_AwardType.Gold)
 			{
 				rewardStr = string.Format("{0}金币", rewardStr);
-			}else if(getName == EM_AwardType.lottery)
+			}else if(getName == EM_AwardType.Coupon)
 			{
 				rewardStr = string.Format("{0}奖券", rewardStr);
-			}else if (getName == EM_AwardType.prizeFare)
+			}else if (getName == EM_AwardType.PhoneFee)
 			{
 				rewardStr = string.Format("{0}元话费", rewardStr);
 			}

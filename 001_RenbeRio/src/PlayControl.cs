@@ -6,12 +6,13 @@ using RenbeRio.Modules;
 using System.Linq;
 using RenbeRio.Manager;
 using RenbeRio.Helper;
-using Eldeto.DDZ4P.DDZ4PMsgs;
+using static Eldeto.DDZ4P.DDZ4PMsgs;
 using System;
 using Eldeto.DDZ4P;
 using RenbeRio;
 using Lunity;
 using Eldeto.Common;
+using Eldeto.gd;
 using BestHTTP.JSON;
 
 /// <summary>
@@ -2475,7 +2476,7 @@ public class PlayControl : MonoBehaviour {
         RandomMatchRoomInfo randomTableConfig = Lunity.HallLogicApi.GetRMMatchRoomInfo(HallLogic.CurrentRoom.server_id);
         if (randomTableConfig != null && !randomTableConfig.ChooseSeat)
         {
-            switch (Lunity.API.JudgeMoneyInGame(randomTableConfig.MinSitScore, randomTableConfig.MaxSitScore, randomTableConfig.JudgeMoney))
+            switch ((JudgeMoneyState)Lunity.API.JudgeMoneyInGame(randomTableConfig.MinSitScore, randomTableConfig.MaxSitScore, randomTableConfig.JudgeMoney))
             {
                 case JudgeMoneyState.Nomal:
                     Ready();
@@ -2650,11 +2651,11 @@ public class PlayControl : MonoBehaviour {
             {
                 if (user.userId == rev.iuserID)
                 {
-                    if (rev.MoneyType == EM_MONEY_TYPE.EM_MONEY_GOLD)
+                    if (rev.MoneyType == EM_MONEY_TYPE.GOLDMONEY)
                     {
                         user.Money = rev.i64ResultNum;
                     }
-                    else if (rev.MoneyType == EM_MONEY_TYPE.Em_Money_SCORE)
+                    else if (rev.MoneyType == EM_MONEY_TYPE.SCORE)
                     {
                         user.Score = rev.i64ResultNum;
                     }
@@ -2668,11 +2669,11 @@ public class PlayControl : MonoBehaviour {
             {
                 return;
             }
-            if (rev.MoneyType == EM_MONEY_TYPE.EM_MONEY_GOLD)
+            if (rev.MoneyType == EM_MONEY_TYPE.GOLDMONEY)
             {
                 users[pos].Money = rev.i64ResultNum;
             }
-            else if (rev.MoneyType == EM_MONEY_TYPE.Em_Money_SCORE)
+            else if (rev.MoneyType == EM_MONEY_TYPE.SCORE)
             {
                 users[pos].Score = rev.i64ResultNum;
             }
@@ -2782,14 +2783,14 @@ public class PlayControl : MonoBehaviour {
             curr_table_users.Remove(rev._userID);
         }
         // When the entering user is the local player, the whole table is rebuilt from
-        // HallLogic.table_users. The local player becomes a watcher when their status is enUser.
+        // HallLogic.table_users. The local player becomes a watcher when their status is Watching.
         if (rev._userID == HallLogic.m_selfinfo.dwUserID)
         {
             curr_table_users.Clear(); 
             _DZ_STATION = -1;
             _PLAY_ROUND_ = 0;
             OpenModePlay(null);
-            if (rev.PlayerStatus != EM_PlayerStatus.enUser)
+            if (rev.PlayerStatus != EM_PlayerStatus.Watching)
             {
                 PlayerAnimotionInit(pos);
                 curr_table_users.Clear();
@@ -2880,7 +2881,7 @@ public class PlayControl : MonoBehaviour {
             }
             
         }
-        else if (rev.PlayerStatus != EM_PlayerStatus.enUser)
+        else if (rev.PlayerStatus != EM_PlayerStatus.Watching)
         {
             PlayerAnimotionInit(pos, (pos == _DZ_STATION) ? true : false);
             user.Money = rev.Money;
@@ -3685,7 +3686,7 @@ public class PlayControl : MonoBehaviour {
     private void OnUpdateTally(MsgItem item)
     {
         WPServer_Update_Tally rev = (WPServer_Update_Tally)item.msg;
-        if (rev.MoneyType != EM_MONEY_TYPE.Em_Money_SCORE)
+        if (rev.MoneyType != EM_MONEY_TYPE.SCORE)
         {
             return;
         }
@@ -4167,7 +4168,7 @@ public class PlayControl : MonoBehaviour {
     //转换消息
     private object ConvertToStruct(byte[] data, Type msgType)
     {
-        var rev = Utils.BytesToStruct(data, msgType, 4);
+        var rev = Eldeto.Common.Utils.BytesToStruct(data, msgType, 4);
         RenbeRio.DebugLog.Log("DDZ4P_RECEIVE_MSG: {0}", rev.ToString());
         return rev;
     }

@@ -1857,11 +1857,11 @@ public class PlayControlDDZ3P : MonoBehaviour
 			{
 				if (value.userId == update.iuserID)
 				{
-					if (update.MoneyType == EM_MONEY_TYPE.EMMoneyTypeMoney)
+					if (update.MoneyType == EM_MONEY_TYPE.GOLDMONEY)
 					{
 						value.Money = update.i64ResultNum;
 					}
-					else if (update.MoneyType == EM_MONEY_TYPE.EMMoneyTypeScore)
+					else if (update.MoneyType == EM_MONEY_TYPE.SCORE)
 					{
 						value.Score = update.i64ResultNum;
 					}
@@ -1872,11 +1872,11 @@ public class PlayControlDDZ3P : MonoBehaviour
 		int station = GetStationFromUserId(update.iuserID);
 		if (station != 0)
 		{
-			if (update.MoneyType == EM_MONEY_TYPE.EMMoneyTypeMoney)
+			if (update.MoneyType == EM_MONEY_TYPE.GOLDMONEY)
 			{
 				users[station].Money = update.i64ResultNum;
 			}
-			else if (update.MoneyType == EM_MONEY_TYPE.EMMoneyTypeScore)
+			else if (update.MoneyType == EM_MONEY_TYPE.SCORE)
 			{
 				users[station].Score = update.i64ResultNum;
 			}
@@ -1991,7 +1991,7 @@ public class PlayControlDDZ3P : MonoBehaviour
 			_DZ_STATION = -1;
 			_PLAY_ROUND_ = 0;
 			OpenModePlay(null);
-			if (comeIn.PlayerStatus != EM_PlayerStatus.US_OBSERVER)
+			if (comeIn.PlayerStatus != EM_PlayerStatus.Watching)
 			{
 				PlayerAnimotionInit(station);
 				curr_table_users.Clear();
@@ -2042,12 +2042,12 @@ public class PlayControlDDZ3P : MonoBehaviour
 			}
 			// Handlers gated on m_changingTable run again once the local seat is rebuilt.
 			m_changingTable = false;
-			if (_GAME_STATE_ == GameStateType.Begin && comeIn.PlayerStatus != EM_PlayerStatus.US_OBSERVER)
+			if (_GAME_STATE_ == GameStateType.Begin && comeIn.PlayerStatus != EM_PlayerStatus.Watching)
 			{
 				ShowReadyPanel();
 			}
 		}
-		else if (comeIn.PlayerStatus != EM_PlayerStatus.US_OBSERVER)
+		else if (comeIn.PlayerStatus != EM_PlayerStatus.Watching)
 		{
 			PlayerAnimotionInit(station);
 			user.Money = comeIn.Money;
@@ -2497,7 +2497,7 @@ public class PlayControlDDZ3P : MonoBehaviour
 	private void OnUpdateTally(Eldeto.Common.MsgItem item)
 	{
 		Eldeto.Common.WPServer_Update_Tally tally = (Eldeto.Common.WPServer_Update_Tally)item.msg;
-		if (tally.MoneyType != EM_MONEY_TYPE.EMMoneyTypeScore)
+		if (tally.MoneyType != EM_MONEY_TYPE.SCORE)
 		{
 			return;
 		}

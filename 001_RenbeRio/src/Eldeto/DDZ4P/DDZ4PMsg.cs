@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using RenbeRio.Modules;
 using Eldeto.Common;
+using Eldeto.gd;
 using System.Runtime.InteropServices;
 
 namespace Eldeto.DDZ4P
@@ -11,7 +12,7 @@ namespace Eldeto.DDZ4P
     /// the order listed. The _SIZE constants follow from those field widths, so adding, removing or
     /// reordering a field means updating the other side and _SIZE together.
     /// </summary>
-    public class DDZ4PMsgs
+    public partial class DDZ4PMsgs
     {
         public const byte WGS_JY_DDZ4P_MSG = 18;
 

@@ -105,18 +105,18 @@ namespace RenbeRio.Modules
             float warningTime = msg.param1;
             switch (msg.StyleId)
             {
-                case EM_HTEX_STYLEID.YELLOW_NORMAL:     // 弹出黄窗-无按钮，有消失倒记时，倒记时到后消失
+                case EM_HTEX_STYLEID.HTEX_STYLE_DLG_OK:     // 弹出黄窗-无按钮，有消失倒记时，倒记时到后消失
                     PlayControl.GetInstance()._script_panel.CreateMsgShowPanel(msg.HintString, warningTime, null);
                     break;
-                case EM_HTEX_STYLEID.BLUE_CUSTOM_BTN: // 定义按钮个数，设置按钮文字 退出游戏/继续游戏
+                case EM_HTEX_STYLEID.HTEX_STYLE_DLG_OK_CANCEL: // 定义按钮个数，设置按钮文字 退出游戏/继续游戏
                     // Both buttons report back through HintMsgExConfirm, true for the first action
                     // and false for the second.
                     PlayControl.GetInstance()._script_panel.CreateMsgWithTwoBtn(msg.HintString, () => { HintMsgExConfirm(msg, true); }, () => { HintMsgExConfirm(msg, false); }, warningTime, true);
                     break;
-                case EM_HTEX_STYLEID.YELLOW_YES_NO:     // 弹出红窗 - 有两个按钮，分别为确认和取消
+                case EM_HTEX_STYLEID.HTEX_STYLE_DLG_YES_NO:     // 弹出红窗 - 有两个按钮，分别为确认和取消
                     PlayControl.GetInstance()._script_panel.CreateYesNoDialog(msg.HintString, () => { HintMsgExConfirm(msg, true); }, () => { HintMsgExConfirm(msg, false); }, warningTime);
                     break;
-                case EM_HTEX_STYLEID.JSON_INFO:         // 这个Style是用来处理Json
+                case EM_HTEX_STYLEID.HTEX_STYLE_GAME_MSG:         // 这个Style是用来处理Json
                     // Only JSON hints with strid 12 are handled. Other ids under this style are
                     // ignored.
                     if (msg.strid == 12)

@@ -97,10 +97,10 @@ namespace RenbeRio.Modules
             float times = msg.param1;
             switch (msg.StyleId)
             {
-                case EM_HTEX_STYLEID.HTSTYLE_POP_TIME:
+                case EM_HTEX_STYLEID.HTEX_STYLE_DLG_OK:
                     PlayControlDDZ3P.GetInstance()._script_panel.CreateMsgShowPanel(msg.HintString, times);
                     break;
-                case EM_HTEX_STYLEID.HTSYTLE_POP_TIME_OK_CANCEL:
+                case EM_HTEX_STYLEID.HTEX_STYLE_DLG_OK_CANCEL:
                     PlayControlDDZ3P.GetInstance()._script_panel.CreateMsgWithTwoBtn(msg.HintString, () =>
                     {
                         HintMsgExConfirm(msg, true);
@@ -109,7 +109,7 @@ namespace RenbeRio.Modules
                         HintMsgExConfirm(msg, false);
                     }, times, true);
                     break;
-                case EM_HTEX_STYLEID.HTSYTLE_POP_OK_CANCEL:
+                case EM_HTEX_STYLEID.HTEX_STYLE_DLG_YES_NO:
                     PlayControlDDZ3P.GetInstance()._script_panel.CreateYesNoDialog(msg.HintString, () =>
                     {
                         HintMsgExConfirm(msg, true);
@@ -118,7 +118,7 @@ namespace RenbeRio.Modules
                         HintMsgExConfirm(msg, false);
                     }, times);
                     break;
-                case EM_HTEX_STYLEID.HTSTYLE_POP_JSONINFO://比赛场排行版的弹出方式
+                case EM_HTEX_STYLEID.HTEX_STYLE_GAME_MSG://比赛场排行版的弹出方式
                     // Only strid 12 is handled for JSON pop-ups; other ids are dropped.
                     if (msg.strid == 12)
                     {

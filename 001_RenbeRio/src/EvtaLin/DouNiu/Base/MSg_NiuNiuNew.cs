@@ -418,7 +418,7 @@ namespace EvtaLin.DouNiu.Base
 
 	/// <summary>
 	/// Prop payment request. The four ints are written in the order userId, effectId, payNum, card,
-	/// and the constructor defaults the effect to ChangeCard.
+	/// and the constructor defaults the effect to EXCHANGE_ONE_CARD.
 	/// </summary>
 	public class Msg_QiangZhuang_PayProp : MsgBase {
 		public int iUserId;
@@ -428,7 +428,7 @@ namespace EvtaLin.DouNiu.Base
 
 		public Msg_QiangZhuang_PayProp() : base((uint)MsgIDs.MSG_NIUNIU_QIANGZHUANG_PAYPROP) { }
 
-		public Msg_QiangZhuang_PayProp(int userId, int payNum, int card, EM_PROP_EFFECT_ID effectId = EM_PROP_EFFECT_ID.ChangeCard) : base((uint)MsgIDs.MSG_NIUNIU_QIANGZHUANG_PAYPROP) {
+		public Msg_QiangZhuang_PayProp(int userId, int payNum, int card, EM_PROP_EFFECT_ID effectId = EM_PROP_EFFECT_ID.EXCHANGE_ONE_CARD) : base((uint)MsgIDs.MSG_NIUNIU_QIANGZHUANG_PAYPROP) {
 			iUserId = userId;
 			EffectId = effectId;
 			iPayNum = payNum;

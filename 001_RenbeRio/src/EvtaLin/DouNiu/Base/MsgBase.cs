@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using Eldeto.Common;
 using Eldeto.Game.Utility.Convert;
-using Eldeto.Common.Pub;
+using static Eldeto.Common.Pub;
 
 namespace EvtaLin.DouNiu.Base
 {
@@ -69,7 +69,7 @@ namespace EvtaLin.DouNiu.Base
             if (pkl != null)
             {
                 string msgStr = pkl.Dumps();
-                PackUtility.PackOnlyBytes(PackUtility.GetBytes(msgStr), 0, buff, ref offset);
+                PackUtility.PackOnlyBytes(PickleUtility.PK_ENCODING.GetBytes(msgStr), 0, buff, ref offset);
                 return true;
             }
             else

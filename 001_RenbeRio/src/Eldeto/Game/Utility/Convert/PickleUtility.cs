@@ -12,6 +12,9 @@ namespace Eldeto.Game.Utility.Convert
         /// 默认的序列化版本
         public const int PROTOCOL = 2;
 
+        /// 拼出的pickle串一个字符即一个字节
+        public static Encoding PK_ENCODING = Encoding.GetEncoding(28591);
+
         /// <summary>   
         /// 操作码的16进制表示
         /// </summary>   
@@ -82,7 +85,7 @@ namespace Eldeto.Game.Utility.Convert
                 byte[] tmp = new byte[PackFormatTypes.Len(PackFormatTypes.i)];
                 int offset = 0;
                 PackUtility.PackInto(PackFormatTypes.i, val, tmp, ref offset);
-                return PickleUtility.Opcode.BinInt + PackUtility.STR_ENCODING.GetString(tmp);
+                return PickleUtility.Opcode.BinInt + PK_ENCODING.GetString(tmp);
             }
 
             throw new ArgumentException("unrecognized integer format");
@@ -155,24 +158,24 @@ namespace Eldeto.Game.Utility.Convert
         }
 
         /// <summary>
-        /// Under 256 characters the string uses ShortBinstring with a one-byte length; longer
-        /// strings use BinString with a four-byte length. The length is val.Length, counted in
-        /// chars.
+        /// Under 256 bytes the string uses ShortBinstring with a one-byte length; longer
+        /// strings use BinString with a four-byte length. The length counts the text's bytes.
         /// </summary>
         public static string PkString(string val)
         {
-            int strLen = val.Length;
+            byte[] strBytes = PackUtility.STR_ENCODING.GetBytes(val);
+            int strLen = strBytes.Length;
             if (strLen < 256)
             {
                 return PickleUtility.Opcode.ShortBinstring
-                        + PackUtility.STR_ENCODING.GetString(new byte[] { (byte)strLen })
-                        + val;
+                        + PK_ENCODING.GetString(new byte[] { (byte)strLen })
+                        + PK_ENCODING.GetString(strBytes);
             }
 
             byte[] buff = new byte[PackFormatTypes.Len(PackFormatTypes.i)];
             int offset = 0;
             PackUtility.PackInto(PackFormatTypes.i, strLen, buff, ref offset);
-            return PickleUtility.Opcode.BinString + PackUtility.STR_ENCODING.GetString(buff) + val;
+            return PickleUtility.Opcode.BinString + PK_ENCODING.GetString(buff) + PK_ENCODING.GetString(strBytes);
         }
 
         /// <summary>

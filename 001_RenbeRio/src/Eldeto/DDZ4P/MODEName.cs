@@ -1,0 +1,7 @@
+namespace Eldeto.DDZ4P
+{
+    public enum MODEName
+    {
+        mnPlay = 0
+    }
+}
