@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using CARDType4P = Eldeto.DDZ4P.CARDType;
+using CARDType3P = Eldeto.DDZ3P.CARDType;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// Dou-di-zhu rules through the table scripts. Cards are colour * 100 + point: 1 is the ace,
+    /// 2 the two, 3..13 the rest, and 514/515 the jokers.
+    /// </summary>
+    public class DdzTests
+    {
+        private static List<int> Cards(params int[] cards)
+        {
+            return new List<int>(cards);
+        }
+
+        /// <summary>
+        /// Puts the scripts on one object, as the table scene does, and runs a frame so their Start
+        /// picks up the card-type script beside them.
+        /// </summary>
+        private static GameObject Table(params System.Type[] scripts)
+        {
+            var table = new GameObject("DdzTable");
+            foreach (var script in scripts)
+            {
+                table.AddComponent(script);
+            }
+            EngineLoop.Tick(0.02f);
+            return table;
+        }
+
+        [Fact]
+        public void PlayCardType4P_RecognisesEachShape()
+        {
+            var type = new GameObject("PlayCardType").AddComponent<PlayCardType>();
+
+            Assert.Equal(CARDType4P.ctOne, type.IsCanPlay(Cards(305)));
+            Assert.Equal(5, type.Value);
+            Assert.Equal(CARDType4P.ctTwo, type.IsCanPlay(Cards(305, 405)));
+            Assert.Equal(CARDType4P.ctSerial, type.IsCanPlay(Cards(103, 204, 305, 406, 107)));
+            Assert.Equal(CARDType4P.ctPlaneTwo, type.IsCanPlay(Cards(103, 203, 303, 104, 204, 304, 107, 207, 108, 208)));
+            Assert.Equal(CARDType4P.ctBomb4, type.IsCanPlay(Cards(109, 209, 309, 409)));
+            // A bomb of n cards is ctBomb4 + n - 4: five nines one step up, eleven nines ctBomb11.
+            Assert.Equal(CARDType4P.ctBomb4 + 1, type.IsCanPlay(Cards(109, 209, 309, 409, 109)));
+            Assert.Equal(CARDType4P.ctBomb11, type.IsCanPlay(Cards(109, 209, 309, 409, 109, 209, 309, 409, 109, 209, 309)));
+            Assert.Equal(CARDType4P.ctBombJ, type.IsCanPlay(Cards(514, 515, 514, 515)));
+            Assert.Equal(999, type.Value);
+            Assert.Equal(CARDType4P.ctError, type.IsCanPlay(Cards(103, 205)));
+            Assert.Equal(CARDType4P.ctError, type.IsCanPlay(Cards()));
+        }
+
+        [Fact]
+        public void PlayCardType3P_RecognisesEachShape()
+        {
+            var type = new GameObject("PlayCardTypeDDZ3P").AddComponent<PlayCardTypeDDZ3P>();
+
+            Assert.Equal(CARDType3P.ctOne, type.IsCanPlay(Cards(305)));
+            Assert.Equal(CARDType3P.ctTwo, type.IsCanPlay(Cards(305, 405)));
+            Assert.Equal(CARDType3P.ctThreeOne, type.IsCanPlay(Cards(107, 207, 307, 104)));
+            Assert.Equal(CARDType3P.ctSerial, type.IsCanPlay(Cards(103, 204, 305, 406, 107)));
+            Assert.Equal(CARDType3P.ctPlaneTwo, type.IsCanPlay(Cards(103, 203, 303, 104, 204, 304, 107, 207, 108, 208)));
+            Assert.Equal(CARDType3P.ctBomb4, type.IsCanPlay(Cards(109, 209, 309, 409)));
+            Assert.Equal(CARDType3P.ctBombJ, type.IsCanPlay(Cards(514, 515)));
+            Assert.Equal(CARDType3P.ctError, type.IsCanPlay(Cards(103, 205)));
+        }
+
+        [Fact]
+        public void Tips3P_OffersBeatingPlaysThenBombs()
+        {
+            var table = Table(typeof(PlayCardTypeDDZ3P), typeof(TipsLogicDDZ3P));
+            var tips = table.GetComponent<TipsLogicDDZ3P>();
+            var hand = Cards(303, 405, 108, 208, 110, 210, 310, 410);
+
+            // A pair of sevens: the pair of eights, the tens as a pair, then the tens as a bomb.
+            var hints = tips.GetCardListFromHandByList(hand, Cards(107, 207), CARDType3P.ctTwo);
+            Assert.Equal(new[] { Cards(8, 8), Cards(10, 10), Cards(10, 10, 10, 10) }, hints);
+
+            // Nothing beats a pair of twos but the bomb.
+            hints = tips.GetCardListFromHandByList(hand, Cards(102, 202), CARDType3P.ctTwo);
+            Assert.Equal(new[] { Cards(10, 10, 10, 10) }, hints);
+
+            // Without a bomb in hand there is no hint at all.
+            hints = tips.GetCardListFromHandByList(Cards(303, 405, 108, 208), Cards(102, 202), CARDType3P.ctTwo);
+            Assert.Empty(hints);
+        }
+    }
+}
