@@ -69,7 +69,7 @@ namespace EvtaLin.DouNiu.Base
             if (pkl != null)
             {
                 string msgStr = pkl.Dumps();
-                PackUtility.PackOnlyBytes(PackUtility.GetBytes(msgStr), 0, buff, ref offset);
+                PackUtility.PackOnlyBytes(PickleUtility.PK_ENCODING.GetBytes(msgStr), 0, buff, ref offset);
                 return true;
             }
             else
