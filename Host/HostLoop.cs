@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Threading;
+using RenbeRio;
+using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Host
+{
+    /// <summary>
+    /// The engine's part of a run: settings before any game code, the "Launch" scene with the Launcher,
+    /// the skeleton of each lobby scene the game loads, and the frames.
+    /// </summary>
+    public sealed class HostLoop
+    {
+        private readonly HostSettings mSettings;
+        private readonly TextWriter mOutput;
+        private volatile bool mStopRequested;
+
+        public HostLoop(HostSettings settings, TextWriter output)
+        {
+            mSettings = settings;
+            mOutput = output;
+        }
+
+        public string CurrentScene
+        {
+            get { return SceneManager.GetActiveScene().name; }
+        }
+
+        /// <summary>
+        /// The Hall scene is active and its Panel_Hall view is showing.
+        /// </summary>
+        public bool HallIsUp
+        {
+            get
+            {
+                if (CurrentScene != "Hall")
+                {
+                    return false;
+                }
+                JYHallView view = Singleton<UIViewManager>.Instance.Get<JYHallView>("Panel_Hall");
+                return view != null && view.IsShowing();
+            }
+        }
+
+        /// <summary>
+        /// Applies the settings, then asks for the "Launch" scene; the first frame builds it.
+        /// </summary>
+        public void Start()
+        {
+            EngineLoop.Platform = RuntimePlatform.WindowsPlayer;
+            EngineLoop.InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            EngineLoop.DataPath = mSettings.DataPath;
+            EngineLoop.StreamingAssetsPath = Path.Combine(mSettings.DataPath, "StreamingAssets");
+            EngineLoop.TemporaryCachePath = Path.Combine(mSettings.DataPath, "Temp");
+            EngineLoop.PersistentDataPath = mSettings.PersistentDataPath;
+            EngineLoop.ResourcesPath = mSettings.ResourcesPath;
+
+            VersionSetting versionSetting = ScriptableObject.CreateInstance<VersionSetting>();
+            versionSetting.UrlPrefix = mSettings.UrlPrefix;
+            VersionManager.mVersionSetter = versionSetting;
+
+            GameConfig.Instance.MainSvrIp = mSettings.ServerIp;
+            GameConfig.Instance.MainSvrPort = mSettings.ServerPort;
+            GameConfig.Instance.ProxySvrIp = mSettings.ProxyIp;
+            GameConfig.Instance.ProxySvrPort = mSettings.ProxyPort;
+
+            EngineLoop.BuildScene -= BuildScene;
+            EngineLoop.BuildScene += BuildScene;
+            SceneManager.LoadScene("Launch");
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds, Stop is called, the game quits or the time is up.
+        /// </summary>
+        public bool RunUntil(Func<bool> condition, double timeoutSeconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(timeoutSeconds);
+            while (!mStopRequested && !EngineLoop.QuitRequested && DateTime.UtcNow < end)
+            {
+                float frameSeconds = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 50);
+                EngineLoop.Tick(frameSeconds);
+                if (condition())
+                {
+                    return true;
+                }
+                Thread.Sleep((int)(frameSeconds * 1000f));
+            }
+            return condition();
+        }
+
+        public void Stop()
+        {
+            mStopRequested = true;
+        }
+
+        private void BuildScene(string sceneName)
+        {
+            mOutput.WriteLine("[host] scene: " + sceneName);
+            if (sceneName == "Launch")
+            {
+                new GameObject("Launcher").AddComponent<Launcher>();
+            }
+            else if (LobbyScene.IsLobbyScene(sceneName))
+            {
+                LobbyScene.Build();
+            }
+        }
+    }
+}
