@@ -57,32 +57,40 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// Takes UI messages off NetMsgQueue until the login task reports its result.
+        /// Takes UI messages off NetMsgQueue until one of type T arrives; returns it with its ids.
         /// </summary>
-        private static SCMLoginResult WaitLoginResult(int timeoutMs = 30000)
+        private static T WaitFor<T>(out MsgItem item, int timeoutMs = 30000) where T : class
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (sw.ElapsedMilliseconds < timeoutMs)
             {
                 while (NetMsgQueue.Count > 0)
                 {
-                    MsgItem item = NetMsgQueue.Next;
-                    SCMLoginResult result = item == null ? null : item.msg as SCMLoginResult;
-                    if (result != null)
+                    item = NetMsgQueue.Next;
+                    T msg = item == null ? null : item.msg as T;
+                    if (msg != null)
                     {
-                        Assert.Equal(Msg.CMain, item.idMain);
-                        Assert.Equal(Msg.SCMLoginResult, item.idSub);
-                        return result;
+                        return msg;
                     }
                 }
                 System.Threading.Thread.Sleep(20);
             }
-            throw new TimeoutException("no SCMLoginResult within " + timeoutMs + " ms");
+            throw new TimeoutException("no " + typeof(T).Name + " within " + timeoutMs + " ms");
+        }
+
+        private static SCMLoginResult WaitLoginResult()
+        {
+            MsgItem item;
+            SCMLoginResult result = WaitFor<SCMLoginResult>(out item);
+            Assert.Equal(Msg.CMain, item.idMain);
+            Assert.Equal(Msg.SCMLoginResult, item.idSub);
+            return result;
         }
 
         [Fact]
         public void Login_AgainstHallStandIn_YieldsSuccessWithUserData()
         {
+            Pub.SetProxyIpPort("127.0.0.1", fixture.Server.Port);
             NetMsgQueue.Clear();
             CommModule.Login(NameLogin(HallServerFixture.Account.Name, HallServerFixture.Account.Password));
 
@@ -98,6 +106,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void Login_WrongPassword_YieldsFailureWithServerCode()
         {
+            Pub.SetProxyIpPort("127.0.0.1", fixture.Server.Port);
             NetMsgQueue.Clear();
             CommModule.Login(NameLogin(HallServerFixture.Account.Name, "not-the-password"));
 
@@ -107,6 +116,30 @@ namespace RenbeRio.Tests
             Assert.Equal(EM_ERROR_FLAG.ERR_RET_FAIL, result.ErrorFlag);
             Assert.NotNull(result.LoginRet);
             Assert.Equal((int)WPServer_Login_Ret._RES.INVALID_PASSWORD, result.LoginRet.iRes);
+        }
+
+        [Fact]
+        public void ServerDropAfterLogin_ReportsDisconnectToUi()
+        {
+            using (HallServer server = new HallServer(new[] { HallServerFixture.Account }))
+            {
+                server.Start();
+                Pub.SetProxyIpPort("127.0.0.1", server.Port);
+                NetMsgQueue.Clear();
+                CommModule.Login(NameLogin(HallServerFixture.Account.Name, HallServerFixture.Account.Password));
+                Assert.True(WaitLoginResult().Success);
+
+                server.Stop();
+
+                MsgItem item;
+                SCMDisconnectOrHeartMissed missed = WaitFor<SCMDisconnectOrHeartMissed>(out item, 10000);
+                Assert.Equal(Msg.CMain, item.idMain);
+                Assert.Equal(Msg.SCMDisconnectOrHeartMissed, item.idSub);
+                Assert.True(missed.IsError);
+                Assert.Equal(SCMDisconnectOrHeartMissed.FailReason.Disconnect, missed.Reason);
+                Assert.Equal(EM_HeartBeatMissedReason.SocketDisconnect_Error, HallLogic.HeartBeatMissedReason);
+                Assert.False(SyComPacker.Singleton.Connected);
+            }
         }
     }
 }
