@@ -81,7 +81,7 @@ namespace Eldeto.Common
         public const byte ASS_MOBILE_ACTIVE_REST_PSWRET = 41;
         public const byte ASS_MOBILE_REST_PSWRET = 81;
         public const byte ASS_MODIFY_MOBILE_INFO = 17;
-        public const byte ASS_NEW_BIND_MOBILE = 250;
+        public const byte ASS_NEW_BIND_MOBILE = 46;
         public const byte ASS_PAYMODE = 95;
         public const byte ASS_QUERY_TRANS_STATE = 249;
         public const byte ASS_REGIST_USER = 2;
@@ -107,7 +107,7 @@ namespace Eldeto.Common
         public const byte ASS_USERDATA = 7;
         public const byte ASS_USERDATA_REFRESH = 83;
         public const byte ASS_USERLEFT = 55;
-        public const byte ASS_USER_ROOM_INFO = 247;
+        public const byte ASS_USER_ROOM_INFO = 49;
         public const byte COMMUNICATION = 2;
         public const byte MDM_GR_LOGON = 4;
         public const byte MDM_WR_LOGON = 5;
@@ -143,7 +143,7 @@ namespace Eldeto.Common
         public const byte WPSERVER_RESP_GET_LEVEL = 221;
         public const byte WPSERVER_RESP_GET_LEVEL2 = 223;
         public const byte WPSERVER_RESP_GET_LOGINPRISE = 161;
-        public const byte WPSERVER_RESP_GET_USERNEWVIPINFO = 246;
+        public const byte WPSERVER_RESP_GET_USERNEWVIPINFO = 104;
         public const byte WPSERVER_RESP_HALL_EXTERN_ACTIVES = 192;
         public const byte WPSERVER_RESP_HALL_QUEUE_CONFIRM = 227;
         public const byte WPSERVER_RESP_HOT_ROLL_MATCH_INFO = 213;
