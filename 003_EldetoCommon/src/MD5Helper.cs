@@ -1,3 +1,4 @@
+using System;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -20,6 +21,15 @@ namespace Eldeto.Common
                 }
                 return sb.ToString();
             }
+        }
+
+        /// <summary>
+        /// 链接签名: 用户号与当前时间(Unix 秒)的 MD5，时间由 time 带出
+        /// </summary>
+        public static string GetMD5SingleStr(string userId, out long time)
+        {
+            time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            return GetMD5Str(userId + time);
         }
     }
 }
