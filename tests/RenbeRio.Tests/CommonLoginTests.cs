@@ -141,5 +141,45 @@ namespace RenbeRio.Tests
                 Assert.False(SyComPacker.Singleton.Connected);
             }
         }
+
+        [Fact]
+        public void Framing_RepliesSplitAcrossReadsOrSharingOne_AreEachDecodedOnce()
+        {
+            WPServer_Login_Ret ret = new WPServer_Login_Ret();
+            ret.iRes = (int)WPServer_Login_Ret._RES.INVALID_PASSWORD;
+            ret.dwRetVal = (uint)WPServer_Login_Ret._RES2.MS_LOGIN_FAIL_PASSWORD;
+            byte[] body = ret.ToBytes();
+            byte[] frame = MsgPacket.Frame(Msg.WPMain, Msg.WPServer_Login_Ret, body, body.Length);
+            byte[] two = new byte[frame.Length * 2];
+            Array.Copy(frame, 0, two, 0, frame.Length);
+            Array.Copy(frame, 0, two, frame.Length, frame.Length);
+
+            for (int cut = 1; cut < two.Length; cut += 7)
+            {
+                var got = new System.Collections.Generic.List<WPServer_Login_Ret>();
+                MsgPacket pkt = new MsgPacket(null, 0, MsgPacketSource.RECEIVED);
+                MsgHandler handler = (idMain, idSub, obj) =>
+                {
+                    Assert.Equal(Msg.WPMain, idMain);
+                    Assert.Equal(Msg.WPServer_Login_Ret, idSub);
+                    got.Add((WPServer_Login_Ret)obj);
+                    return true;
+                };
+                byte[] first = new byte[cut];
+                byte[] rest = new byte[two.Length - cut];
+                Array.Copy(two, 0, first, 0, cut);
+                Array.Copy(two, cut, rest, 0, rest.Length);
+
+                pkt.Append(first, first.Length);
+                pkt.Unpack(handler, null);
+                pkt.Append(rest, rest.Length);
+                pkt.Unpack(handler, null);
+
+                Assert.Equal(2, got.Count);
+                Assert.All(got, r => Assert.Equal((int)WPServer_Login_Ret._RES.INVALID_PASSWORD, r.iRes));
+                Assert.All(got, r => Assert.Equal((uint)WPServer_Login_Ret._RES2.MS_LOGIN_FAIL_PASSWORD, r.dwRetVal));
+                Assert.Equal(0, pkt.realLen);
+            }
+        }
     }
 }
