@@ -2,6 +2,7 @@ using UnityEngine;
 using Eldeto.Common;
 using Eldeto.Game.Common;
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using System.Collections;
 using System.Collections.Generic;
 using Eldeto.Common.Net.Event;

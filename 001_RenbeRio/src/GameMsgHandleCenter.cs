@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 
 /// <summary>
 /// 这是游戏消息的总控

@@ -1,6 +1,7 @@
 using RenbeRio.Helper;
 using RenbeRio.Modules;
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using Eldeto.Game.Utility.Common;
 using System;
 using System.Collections;

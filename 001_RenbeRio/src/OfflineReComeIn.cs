@@ -1,5 +1,6 @@
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using System;
 using System.Collections.Generic;
 using System.Text;

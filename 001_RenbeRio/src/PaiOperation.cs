@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using Eldeto.Common;
 using System.Text;
 using System;

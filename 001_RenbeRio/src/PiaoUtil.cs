@@ -1,5 +1,6 @@
 using RenbeRio.Helper;
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using Eldeto.Game.Utility.Common;
 using UnityEngine;
 

@@ -1,4 +1,5 @@
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using UnityEngine;
 
 /// <summary>

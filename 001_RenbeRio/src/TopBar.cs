@@ -1,4 +1,5 @@
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using RenbeRio;
 using UnityEngine;
 using RenbeRio.Helper;

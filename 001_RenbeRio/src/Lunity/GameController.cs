@@ -5,6 +5,8 @@ using RenbeRio.Helper;
 using RenbeRio.Modules;
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
+using MsgFactory = EvtaLin.DouNiu.Base.MsgFactory;
 using UnityEngine;
 using UnityEngine.UI;
 

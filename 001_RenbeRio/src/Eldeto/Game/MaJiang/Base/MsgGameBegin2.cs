@@ -1,0 +1,41 @@
+using Eldeto.Game.Utility.Convert;
+using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
+
+namespace Eldeto.Game.MaJiang.Base
+{
+    /// <summary>
+    /// 牌局开始：庄家座位
+    /// </summary>
+    public class MsgGameBegin2 : MsgBase
+    {
+        private byte m_Banker;
+
+        public MsgGameBegin2()
+            : base(1048596u)
+        {
+        }
+
+        public SitDirection Banker
+        {
+            get { return (SitDirection)m_Banker; }
+            set { m_Banker = (byte)value; }
+        }
+
+        public override bool Pack(byte[] buff, ref int offset)
+        {
+            PackUtility.PackInto<byte>('B', m_Banker, buff, ref offset);
+            return true;
+        }
+
+        public override bool UnPack(byte[] buff, int offset)
+        {
+            m_Banker = PackUtility.UnPackFrom<byte>('B', buff, ref offset);
+            return true;
+        }
+
+        public override string ToString()
+        {
+            return string.Format("[MsgGameBegin2: MsgId={0}, Banker={1}]", m_MsgId, Banker);
+        }
+    }
+}
