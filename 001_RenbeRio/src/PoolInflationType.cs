@@ -1,0 +1,9 @@
+/// <summary>
+/// Stand-in for EasyObjectPool's PoolInflationType: how much a pool grows when it runs out,
+/// one object (INCREMENT) or as many as it holds (DOUBLE).
+/// </summary>
+public enum PoolInflationType
+{
+    INCREMENT,
+    DOUBLE
+}
