@@ -1,5 +1,4 @@
 using UnityEngine;
-using FileLog;
 
 /// <summary>
 /// Thin wrappers over Unity's Debug log calls.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using RenbeRio.Framework.SkinSystem;
 
 [ExecuteInEditMode]
 public class FlexibleUI : MonoBehaviour

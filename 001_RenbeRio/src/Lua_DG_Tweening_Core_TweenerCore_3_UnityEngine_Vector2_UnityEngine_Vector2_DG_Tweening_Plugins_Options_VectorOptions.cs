@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SLua;
+using DG.Tweening;
 using Object = UnityEngine.Object;
 /// <summary>
 /// Lua binding that exposes a Vector2 TweenerCore to scripts as "TweenerCore_Vector2". Every

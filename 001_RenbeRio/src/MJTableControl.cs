@@ -1698,7 +1698,7 @@ public class MJTableControl: MonoBehaviour
     // 获取当前音效类型
     public byte GetSoundType()
     {
-        return ObscuredPrefs.SoundType;
+        return (byte)ObscuredPrefs.GetInt("SoundType");
     }
 
     // 清除所有UI元素

@@ -29,12 +29,12 @@ class MJ_Setting : MonoBehaviour
         Toggle btn_1 = transform.Find("Toggle1").GetComponent<Toggle>();
         Toggle btn_2 = transform.Find("Toggle2").GetComponent<Toggle>();
         // Any SoundType other than 0 or 1 leaves both toggles as they were set in the scene.
-        if (ObscuredPrefs.SoundType == 0)//声优
+        if (ObscuredPrefs.GetInt("SoundType") == 0)//声优
         {
             btn_1.isOn = true;
             btn_2.isOn = false;
         }
-        else if (ObscuredPrefs.SoundType == 1)//合作
+        else if (ObscuredPrefs.GetInt("SoundType") == 1)//合作
         {
             btn_1.isOn = false;
             btn_2.isOn = true;
@@ -45,11 +45,11 @@ class MJ_Setting : MonoBehaviour
         btn_1.onValueChanged.AddListener((bool boolen)=> {
             if (boolen)
             {
-                ObscuredPrefs.SoundType = 0;
+                ObscuredPrefs.SetInt("SoundType", 0);
                 btn_1.isOn = true;
                 btn_2.isOn = false;
             }
-            else if(ObscuredPrefs.SoundType == 0)
+            else if(ObscuredPrefs.GetInt("SoundType") == 0)
             {
                 btn_1.isOn = true;
             }
@@ -57,11 +57,11 @@ class MJ_Setting : MonoBehaviour
         btn_2.onValueChanged.AddListener((bool boolen) => {
             if (boolen)
             {
-                ObscuredPrefs.SoundType = 1;
+                ObscuredPrefs.SetInt("SoundType", 1);
                 btn_1.isOn = false;
                 btn_2.isOn = true;
             }
-            else if (ObscuredPrefs.SoundType == 1)
+            else if (ObscuredPrefs.GetInt("SoundType") == 1)
             {
                 btn_2.isOn = true;
             }

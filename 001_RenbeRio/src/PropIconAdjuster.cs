@@ -1,5 +1,4 @@
 using RenbeRio.Helper;
-using RenbeRio.Tools;
 using UnityEngine;
 using UnityEngine.UI;
 

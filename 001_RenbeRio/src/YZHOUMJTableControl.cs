@@ -1397,7 +1397,7 @@ public class YZHOUMJTableControl : MonoBehaviour {
 
     public byte GetSoundType()
     {
-        return ObscuredPrefs.SoundType;
+        return (byte)ObscuredPrefs.GetInt("SoundType");
     }
 
     //聊天k键盘的表情消息显示

@@ -1,8 +1,5 @@
-    using Com.Google.Protobuf;
     using UnityEngine;
     using RenbeRio;
-    using RenbeRio.Utils;
-    using Eldeto.DDZ.Internal;
     using Eldeto.Common;
 
 namespace Eldeto.DDZ4P
