@@ -160,9 +160,17 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
+        internal static void Reset()
+        {
+            s_Pending.Clear();
+            s_Active = new Scene(string.Empty, 0);
+        }
+
+        // Loads asked for before this frame; a load asked for while a scene is built waits for the next frame.
         internal static void ProcessPendingLoads()
         {
-            while (s_Pending.Count > 0)
+            int count = s_Pending.Count;
+            for (int i = 0; i < count && s_Pending.Count > 0; i++)
             {
                 PendingLoad load = s_Pending[0];
                 if (load.Operation != null && !load.Operation.allowSceneActivation)
@@ -198,7 +206,6 @@ namespace UnityEngine.SceneManagement
                     changed(old, scene);
                 }
             }
-            Debug.Log("Loaded scene " + sceneName);
             EngineLoop.RaiseBuildScene(sceneName);
             UnityAction<Scene, LoadSceneMode> loaded = sceneLoaded;
             if (loaded != null)

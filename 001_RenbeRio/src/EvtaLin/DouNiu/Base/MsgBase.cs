@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using Eldeto.Common;
 using Eldeto.Game.Utility.Convert;
-using Eldeto.Common.Pub;
+using static Eldeto.Common.Pub;
 
 namespace EvtaLin.DouNiu.Base
 {
@@ -69,7 +69,7 @@ namespace EvtaLin.DouNiu.Base
             if (pkl != null)
             {
                 string msgStr = pkl.Dumps();
-                PackUtility.PackOnlyBytes(PackUtility.GetBytes(msgStr), 0, buff, ref offset);
+                PackUtility.PackOnlyBytes(PickleUtility.PK_ENCODING.GetBytes(msgStr), 0, buff, ref offset);
                 return true;
             }
             else
@@ -215,6 +215,23 @@ namespace EvtaLin.DouNiu.Base
 
                 return buff.ToString();
             }
+        }
+
+        /// <summary>
+        /// 字符串化:任意元素类型
+        /// </summary>
+        public static string ListToString<T>(T[] list)
+        {
+            if (null == list || list.Length <= 0)
+            {
+                return string.Empty;
+            }
+            object[] items = new object[list.Length];
+            for (int i = 0; i < list.Length; ++i)
+            {
+                items[i] = list[i];
+            }
+            return ListToString(items);
         }
 
         /// <summary>  
