@@ -2,9 +2,14 @@ namespace Eldeto.Common
 {
     public class WPServer_EnterRoomResp : BasePacker
     {
-        public const int _SIZE = 404;
+        public const int _SIZE = 412;
 
-        public int iRes;
+        /// <summary>
+        /// 进房结果 (EM_ERR_ENTER_ROOM)，0 为成功
+        /// </summary>
+        public int FlagError;
+        public int iSvrID_InOtherGS;
+        public int judgeMoney;
         public int BoxNumber;
         public byte Cut;
         public Msg_EnterRoom_Resp.EM_CUT_RETURN_TYPE CutReturnType;
@@ -62,12 +67,14 @@ namespace Eldeto.Common
 
         public bool Success
         {
-            get { return iRes == 0; }
+            get { return FlagError == 0; }
         }
 
         protected override void packMsgBody()
         {
-            packField(iRes);
+            packField(FlagError);
+            packField(iSvrID_InOtherGS);
+            packField(judgeMoney);
             packField(BoxNumber);
             packField(Cut);
             packField(CutReturnType);
@@ -111,7 +118,9 @@ namespace Eldeto.Common
 
         protected override void unpackMsgBody()
         {
-            unpackField(ref iRes);
+            unpackField(ref FlagError);
+            unpackField(ref iSvrID_InOtherGS);
+            unpackField(ref judgeMoney);
             unpackField(ref BoxNumber);
             unpackField(ref Cut);
             unpackField(ref CutReturnType);
