@@ -180,12 +180,15 @@ namespace Eldeto.Common
             ClientVersionUint = clientVersion;
         }
 
+        /// <summary>
+        /// 固定代理地址；地址为空或端口为 0 时取消固定
+        /// </summary>
         public static void SetProxyIpPort(string ip, int port)
         {
-            PROXY_SERVER_IP = ip;
+            PROXY_SERVER_IP = ip ?? "";
             PROXY_SERVER_PORT = port;
-            PROXY_SERVER_IP_DW = Utils.StringToIp(ip);
-            PROXY_IP_PORT_FIXED = true;
+            PROXY_SERVER_IP_DW = Utils.StringToIp(PROXY_SERVER_IP);
+            PROXY_IP_PORT_FIXED = !string.IsNullOrEmpty(ip) && port > 0;
         }
 
         /// <summary>
