@@ -17,6 +17,23 @@ namespace GameServer
         }
     }
 
+    class ProxyAnswer : WCServer_Client_Request_Proxy_Ret
+    {
+        public ProxyAnswer(uint ip, ushort port)
+        {
+            iRes = 0;
+            localIP = ip;
+            localPort = port;
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(iRes);
+            packField(localIP);
+            packField(localPort);
+        }
+    }
+
     class ServerListAnswer : WPServer_ServerListRet
     {
         public ServerListAnswer()

@@ -1,5 +1,6 @@
 // Stand-in for the game's proxy/hall server: listens on 127.0.0.1, speaks the client's framing
-// (4-byte head, body XORed with 0x7B) and answers the hall login from the accounts it was given.
+// (4-byte head, body XORed with 0x7B) and answers the hall login from the accounts it was given;
+// asked for a proxy as the center server, it names itself.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -131,6 +132,16 @@ namespace GameServer
 
         private void handle(NetworkStream stream, byte idMain, byte idSub, byte[] body)
         {
+            if (idMain == Msg.WCMain)
+            {
+                // As the center server: the proxy is this server itself.
+                if (idSub == Msg.WCServer_Client_Request_Proxy || idSub == Msg.WCServer_Client_Request_Proxy_Ex)
+                {
+                    send(stream, Msg.WCMain, Msg.WCServer_Client_Request_Proxy_Ret,
+                        new ProxyAnswer(Utils.StringToIp("127.0.0.1"), (ushort)Port).ToBytes());
+                }
+                return;
+            }
             if (idMain != Msg.WPMain)
             {
                 return;
@@ -196,12 +207,17 @@ namespace GameServer
 
         private void send(NetworkStream stream, byte idSub, byte[] body)
         {
-            byte[] frame = MsgPacket.Frame(Msg.WPMain, idSub, body, body.Length);
+            send(stream, Msg.WPMain, idSub, body);
+        }
+
+        private void send(NetworkStream stream, byte idMain, byte idSub, byte[] body)
+        {
+            byte[] frame = MsgPacket.Frame(idMain, idSub, body, body.Length);
             lock (stream)
             {
                 stream.Write(frame, 0, frame.Length);
             }
-            log("==> ({0},{1}) {2} bytes", Msg.WPMain, idSub, body.Length);
+            log("==> ({0},{1}) {2} bytes", idMain, idSub, body.Length);
         }
 
         private static bool readFully(NetworkStream stream, byte[] buf, int len)

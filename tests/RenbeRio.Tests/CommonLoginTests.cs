@@ -119,6 +119,22 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void Login_WithoutFixedProxy_TakesTheProxyTheCenterNames()
+        {
+            Pub.SetProxyIpPort("", 0);
+            Assert.False(Pub.PROXY_IP_PORT_FIXED);
+            NetMsgQueue.Clear();
+            CommModule.Login(NameLogin(HallServerFixture.Account.Name, HallServerFixture.Account.Password));
+
+            SCMLoginResult result = WaitLoginResult();
+
+            Assert.True(result.Success, result.ToString());
+            Assert.Equal("127.0.0.1", Pub.PROXY_SERVER_IP);
+            Assert.Equal(fixture.Server.Port, Pub.PROXY_SERVER_PORT);
+            Assert.Equal(HallServerFixture.Account.UserId, result.UserData.userID);
+        }
+
+        [Fact]
         public void ServerDropAfterLogin_ReportsDisconnectToUi()
         {
             using (HallServer server = new HallServer(new[] { HallServerFixture.Account }))
