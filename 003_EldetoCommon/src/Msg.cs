@@ -35,8 +35,8 @@ namespace Eldeto.Common
         public const byte MS_MSG_GoldIngots_Resp = 251;
         public const byte MS_Msg_WebService_Req = 250;
         public const byte MS_Msg_WebService_Resp = 249;
-        public const byte Msg_Json_CS_Req = 248;
-        public const byte Msg_Json_CS_Resp = 247;
+        public const byte Msg_Json_CS_Req = 129;
+        public const byte Msg_Json_CS_Resp = 128;
         public const byte Update_UserNewVIPInfo_Res = 104;
         public const byte WPServer2_RealName_Req = 92;
         public const byte WPServer2_RealName_Resp = 93;

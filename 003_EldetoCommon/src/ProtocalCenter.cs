@@ -107,7 +107,7 @@ namespace Eldeto.Common
         public const byte ASS_USERDATA = 7;
         public const byte ASS_USERDATA_REFRESH = 83;
         public const byte ASS_USERLEFT = 55;
-        public const byte ASS_USER_ROOM_INFO = 247;
+        public const byte ASS_USER_ROOM_INFO = 49;
         public const byte COMMUNICATION = 2;
         public const byte MDM_GR_LOGON = 4;
         public const byte MDM_WR_LOGON = 5;
