@@ -1,0 +1,68 @@
+// Stand-in for the game's hall server: a game room the hall can seat players in.
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class HallRoom
+    {
+        public ushort ServerId;
+        public ushort GameId;
+        public string Name;
+        public int MinMoney;
+        public int Tables;
+        public int Chairs;
+
+        /// <summary>
+        /// Seated user ids by (table, chair), both counted from 1.
+        /// </summary>
+        private readonly Dictionary<int, uint> mSeats = new Dictionary<int, uint>();
+
+        public HallRoom(ushort serverId, ushort gameId, string name, int minMoney, int tables = 10, int chairs = 4)
+        {
+            ServerId = serverId;
+            GameId = gameId;
+            Name = name;
+            MinMoney = minMoney;
+            Tables = tables;
+            Chairs = chairs;
+        }
+
+        /// <summary>
+        /// Seats the user at the first free chair (or at the seat already held) and returns false
+        /// when the room is full.
+        /// </summary>
+        public bool Seat(uint userId, out byte table, out byte chair)
+        {
+            lock (mSeats)
+            {
+                foreach (KeyValuePair<int, uint> seat in mSeats)
+                {
+                    if (seat.Value == userId)
+                    {
+                        table = (byte)(seat.Key / Chairs + 1);
+                        chair = (byte)(seat.Key % Chairs + 1);
+                        return true;
+                    }
+                }
+                for (int i = 0; i < Tables * Chairs; i++)
+                {
+                    if (!mSeats.ContainsKey(i))
+                    {
+                        mSeats[i] = userId;
+                        table = (byte)(i / Chairs + 1);
+                        chair = (byte)(i % Chairs + 1);
+                        return true;
+                    }
+                }
+            }
+            table = 0;
+            chair = 0;
+            return false;
+        }
+
+        public int Players
+        {
+            get { lock (mSeats) { return mSeats.Count; } }
+        }
+    }
+}

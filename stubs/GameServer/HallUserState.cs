@@ -1,0 +1,30 @@
+// Stand-in for the game's hall server: what the hall keeps for one account besides its purse
+// (safe box, bound mobile, mail box, sign-in days).
+using System;
+using System.Collections.Generic;
+using Eldeto.Common;
+
+namespace GameServer
+{
+    public class HallUserState
+    {
+        /// <summary>
+        /// Money held in the safe box; HallAccount.Money is the purse.
+        /// </summary>
+        public long Deposit;
+        public string SafeboxPassword = "";
+        public string Mobile = "";
+        public readonly List<MailDataManager.MailAttachItem> Mails = new List<MailDataManager.MailAttachItem>();
+
+        /// <summary>
+        /// Days signed in the current seven-day round, and the date of the last sign-in.
+        /// </summary>
+        public int SignedDays;
+        public DateTime LastSignDate = DateTime.MinValue;
+
+        public bool SignedToday
+        {
+            get { return LastSignDate.Date == DateTime.Today; }
+        }
+    }
+}
