@@ -10,7 +10,7 @@ using Eldeto.Common;
 
 namespace GameServer
 {
-    public class HallServer : IDisposable
+    public partial class HallServer : IDisposable
     {
         private readonly Dictionary<string, HallAccount> mAccounts = new Dictionary<string, HallAccount>();
         private readonly List<TcpClient> mClients = new List<TcpClient>();
@@ -131,6 +131,10 @@ namespace GameServer
 
         private void handle(NetworkStream stream, byte idMain, byte idSub, byte[] body)
         {
+            if (handleHall(stream, idMain, idSub, body))
+            {
+                return;
+            }
             if (idMain != Msg.WPMain)
             {
                 return;
