@@ -2,7 +2,7 @@ namespace Eldeto.Common
 {
     public class WPServer_EnterRoomResp : BasePacker
     {
-        public const int _SIZE = 404;
+        public const int _SIZE = 412;
 
         public int iRes;
         public int BoxNumber;
@@ -44,6 +44,8 @@ namespace Eldeto.Common
         public ushort wSort;
         public ushort wSuitPropID;
         public ushort wThisExperience;
+        public int iSvrID_InOtherGS;
+        public int judgeMoney;
 
         public WPServer_EnterRoomResp()
         {
@@ -58,6 +60,11 @@ namespace Eldeto.Common
                 byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
                 System.Array.Copy(data, _RetInfo, data.Length < _RetInfo.Length - 1 ? data.Length : _RetInfo.Length - 1);
             }
+        }
+
+        public EM_ERR_ENTER_ROOM FlagError
+        {
+            get { return (EM_ERR_ENTER_ROOM)iRes; }
         }
 
         public bool Success
@@ -107,6 +114,8 @@ namespace Eldeto.Common
             packField(wSort);
             packField(wSuitPropID);
             packField(wThisExperience);
+            packField(iSvrID_InOtherGS);
+            packField(judgeMoney);
         }
 
         protected override void unpackMsgBody()
@@ -151,6 +160,8 @@ namespace Eldeto.Common
             unpackField(ref wSort);
             unpackField(ref wSuitPropID);
             unpackField(ref wThisExperience);
+            unpackField(ref iSvrID_InOtherGS);
+            unpackField(ref judgeMoney);
         }
     }
 }

@@ -317,6 +317,7 @@ namespace GameServer
                     resp.roomID = table;
                     resp.roomStation = chair;
                     resp.eMoney = account.Money;
+                    resp.judgeMoney = room.MinMoney;
                     lock (state)
                     {
                         resp.eBankValue = state.Deposit;
