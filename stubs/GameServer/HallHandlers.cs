@@ -32,6 +32,12 @@ namespace GameServer
         /// </summary>
         public readonly Dictionary<int, string> PictureUrls = new Dictionary<int, string>();
 
+        /// <summary>
+        /// Common data type to the version the server holds; a type not listed is taken as up to
+        /// date with the client.
+        /// </summary>
+        public readonly Dictionary<int, int> CommonVersions = new Dictionary<int, int>();
+
         public HallUserState HallStateOf(uint userId)
         {
             lock (mHallStates)
@@ -112,6 +118,10 @@ namespace GameServer
             else if (isRequest<WPServer_Picture_Req>(idMain, idSub))
             {
                 answer = answerPicture(unpack<WPServer_Picture_Req>(body));
+            }
+            else if (isRequest<WPServer_Game_Check_Common_Version_Info_Req>(idMain, idSub))
+            {
+                answer = answerCommonVersion(unpack<WPServer_Game_Check_Common_Version_Info_Req>(body));
             }
             else if (isRequest<WP_WPServerGetWebSnReq>(idMain, idSub))
             {
@@ -359,6 +369,19 @@ namespace GameServer
                 return new WPServer_Picture_Resp(false, req.iPicID, "");
             }
             return new WPServer_Picture_Resp(true, req.iPicID, url);
+        }
+
+        private WPServer_Game_Check_Common_Version_Info_Resp answerCommonVersion(WPServer_Game_Check_Common_Version_Info_Req req)
+        {
+            int server;
+            lock (CommonVersions)
+            {
+                if (!CommonVersions.TryGetValue(req.dataType, out server))
+                {
+                    server = req.dataClient;
+                }
+            }
+            return new WPServer_Game_Check_Common_Version_Info_Resp(req.dataType, req.dataClient, server);
         }
 
         /// <summary>
