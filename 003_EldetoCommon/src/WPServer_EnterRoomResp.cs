@@ -4,12 +4,7 @@ namespace Eldeto.Common
     {
         public const int _SIZE = 412;
 
-        /// <summary>
-        /// 进房结果 (EM_ERR_ENTER_ROOM)，0 为成功
-        /// </summary>
-        public int FlagError;
-        public int iSvrID_InOtherGS;
-        public int judgeMoney;
+        public int iRes;
         public int BoxNumber;
         public byte Cut;
         public Msg_EnterRoom_Resp.EM_CUT_RETURN_TYPE CutReturnType;
@@ -49,6 +44,8 @@ namespace Eldeto.Common
         public ushort wSort;
         public ushort wSuitPropID;
         public ushort wThisExperience;
+        public int iSvrID_InOtherGS;
+        public int judgeMoney;
 
         public WPServer_EnterRoomResp()
         {
@@ -65,16 +62,19 @@ namespace Eldeto.Common
             }
         }
 
+        public EM_ERR_ENTER_ROOM FlagError
+        {
+            get { return (EM_ERR_ENTER_ROOM)iRes; }
+        }
+
         public bool Success
         {
-            get { return FlagError == 0; }
+            get { return iRes == 0; }
         }
 
         protected override void packMsgBody()
         {
-            packField(FlagError);
-            packField(iSvrID_InOtherGS);
-            packField(judgeMoney);
+            packField(iRes);
             packField(BoxNumber);
             packField(Cut);
             packField(CutReturnType);
@@ -114,13 +114,13 @@ namespace Eldeto.Common
             packField(wSort);
             packField(wSuitPropID);
             packField(wThisExperience);
+            packField(iSvrID_InOtherGS);
+            packField(judgeMoney);
         }
 
         protected override void unpackMsgBody()
         {
-            unpackField(ref FlagError);
-            unpackField(ref iSvrID_InOtherGS);
-            unpackField(ref judgeMoney);
+            unpackField(ref iRes);
             unpackField(ref BoxNumber);
             unpackField(ref Cut);
             unpackField(ref CutReturnType);
@@ -160,6 +160,8 @@ namespace Eldeto.Common
             unpackField(ref wSort);
             unpackField(ref wSuitPropID);
             unpackField(ref wThisExperience);
+            unpackField(ref iSvrID_InOtherGS);
+            unpackField(ref judgeMoney);
         }
     }
 }

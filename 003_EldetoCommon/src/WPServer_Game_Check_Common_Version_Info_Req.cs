@@ -9,10 +9,10 @@ namespace Eldeto.Common
         public int gameVersion;
         public int dataType;
         public int dataClient;
-        public int reserved1;
-        public int reserved2;
-        public int reserved3;
-        public int reserved4;
+        public int userData0;
+        public int userData1;
+        public int userData2;
+        public int userData3;
 
         public WPServer_Game_Check_Common_Version_Info_Req()
         {
@@ -28,13 +28,13 @@ namespace Eldeto.Common
         }
 
         public WPServer_Game_Check_Common_Version_Info_Req(uint userId, int gameId, int gameVersion, int dataType, int dataClient,
-            int reserved1, int reserved2, int reserved3, int reserved4)
+            int userData0, int userData1, int userData2, int userData3)
             : this(userId, (ushort)gameId, gameVersion, dataType, dataClient)
         {
-            this.reserved1 = reserved1;
-            this.reserved2 = reserved2;
-            this.reserved3 = reserved3;
-            this.reserved4 = reserved4;
+            this.userData0 = userData0;
+            this.userData1 = userData1;
+            this.userData2 = userData2;
+            this.userData3 = userData3;
         }
 
         protected override void packMsgBody()
@@ -44,10 +44,10 @@ namespace Eldeto.Common
             packField(gameVersion);
             packField(dataType);
             packField(dataClient);
-            packField(reserved1);
-            packField(reserved2);
-            packField(reserved3);
-            packField(reserved4);
+            packField(userData0);
+            packField(userData1);
+            packField(userData2);
+            packField(userData3);
         }
 
         protected override void unpackMsgBody()
@@ -57,10 +57,10 @@ namespace Eldeto.Common
             unpackField(ref gameVersion);
             unpackField(ref dataType);
             unpackField(ref dataClient);
-            unpackField(ref reserved1);
-            unpackField(ref reserved2);
-            unpackField(ref reserved3);
-            unpackField(ref reserved4);
+            unpackField(ref userData0);
+            unpackField(ref userData1);
+            unpackField(ref userData2);
+            unpackField(ref userData3);
         }
     }
 }

@@ -5,8 +5,8 @@ namespace Eldeto.Common
         public const int _SIZE = 165;
 
         public int iRes;
-        private byte[] _FailInfo = new byte[128];
         private byte[] _PswMD5 = new byte[33];
+        private byte[] _FailInfo = new byte[128];
 
         public WPServer_Mobile_Reset_Psw_Resp()
         {
@@ -26,6 +26,12 @@ namespace Eldeto.Common
         public string FailInfo
         {
             get { return Utils.Utf8BytesToUtf8String(_FailInfo); }
+            set
+            {
+                System.Array.Clear(_FailInfo, 0, _FailInfo.Length);
+                byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
+                System.Array.Copy(data, _FailInfo, data.Length < _FailInfo.Length - 1 ? data.Length : _FailInfo.Length - 1);
+            }
         }
 
         public bool Success

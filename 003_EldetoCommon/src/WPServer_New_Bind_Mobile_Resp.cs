@@ -14,6 +14,12 @@ namespace Eldeto.Common
         public string FailInfo
         {
             get { return Utils.Utf8BytesToUtf8String(_FailInfo); }
+            set
+            {
+                System.Array.Clear(_FailInfo, 0, _FailInfo.Length);
+                byte[] data = Utils.Utf8StringToUtf8Bytes(value ?? "");
+                System.Array.Copy(data, _FailInfo, data.Length < _FailInfo.Length - 1 ? data.Length : _FailInfo.Length - 1);
+            }
         }
 
         public bool Success

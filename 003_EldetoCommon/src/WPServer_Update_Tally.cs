@@ -1,40 +1,45 @@
 namespace Eldeto.Common
 {
     /// <summary>
-    /// 账目变动通知: 用户、变动类别、货币类型与变动后的数额
+    /// 账目更新：1 (main type) + 4 (user id) + 4 (money type) + 8 (new amount) = 17 bytes.
     /// </summary>
     public class WPServer_Update_Tally : BasePacker
     {
-        public const int _SIZE = 4 + 1 + 4 + 8;
+        public const int _SIZE = 17;
 
+        public byte byMainType;
         public int iUserID;
-        public EM_MAIN_TYPE MainType;
-        public EM_MONEY_TYPE MoneyType;
+        public int iMoneyType;
         public long i64ResultNum;
 
         public WPServer_Update_Tally()
         {
         }
 
+        public EM_MAIN_TYPE MainType
+        {
+            get { return (EM_MAIN_TYPE)byMainType; }
+        }
+
+        public EM_MONEY_TYPE MoneyType
+        {
+            get { return (EM_MONEY_TYPE)iMoneyType; }
+        }
+
         protected override void packMsgBody()
         {
+            packField(byMainType);
             packField(iUserID);
-            packField(MainType);
-            packField(MoneyType);
+            packField(iMoneyType);
             packField(i64ResultNum);
         }
 
         protected override void unpackMsgBody()
         {
+            unpackField(ref byMainType);
             unpackField(ref iUserID);
-            unpackField(ref MainType);
-            unpackField(ref MoneyType);
+            unpackField(ref iMoneyType);
             unpackField(ref i64ResultNum);
-        }
-
-        public override string ToString()
-        {
-            return string.Format("{0}: user={1}, main={2}, money={3}, result={4}", base.ToString(), iUserID, MainType, MoneyType, i64ResultNum);
         }
     }
 }

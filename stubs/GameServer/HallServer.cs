@@ -11,7 +11,7 @@ using Eldeto.Common;
 
 namespace GameServer
 {
-    public class HallServer : IDisposable
+    public partial class HallServer : IDisposable
     {
         private readonly Dictionary<string, HallAccount> mAccounts = new Dictionary<string, HallAccount>();
         private readonly List<TcpClient> mClients = new List<TcpClient>();
@@ -140,6 +140,10 @@ namespace GameServer
                     send(stream, Msg.WCMain, Msg.WCServer_Client_Request_Proxy_Ret,
                         new ProxyAnswer(Utils.StringToIp("127.0.0.1"), (ushort)Port).ToBytes());
                 }
+                return;
+            }
+            if (handleHall(stream, idMain, idSub, body))
+            {
                 return;
             }
             if (idMain != Msg.WPMain)
