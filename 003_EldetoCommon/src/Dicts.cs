@@ -659,55 +659,6 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.WRServer_Verification_Account_Resp", Msg.WRMain, 49, false), // id not in the tables: next free sub id of main 5
 
 
-            // Requests that 003's modules send and replies HallModule handles: main 4 ids from WpMsgs, main 3
-            // ids are WpMsgs2's values (that table is in 001).
-            new TMsgNameIds("Eldeto.Common.WPServer_ActivityEx_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_ACTIVITYEX_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_Activity_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_ACTIVITY_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_ConfigVersionReq", Msg.WPMain, WpMsgs.WP_MSG_ID_CONFIGVERSION_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_Mail_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_MAIL_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_PropConfigReq", Msg.WPMain, WpMsgs.WP_MSG_ID_PROP_CONFIG_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_ShopBuyReq", Msg.WPMain, WpMsgs.WP_MSG_ID_SHOP_BUY_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_ShopBuyWithStrReq", Msg.WPMain, WpMsgs.WP_MSG_ID_SHOP_BUY_WITH_STR_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_Task_Antetype_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_ANTETYPE_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_Task_Client_Trigger", Msg.WPMain, WpMsgs.WP_MSG_ID_CLIENT_TRIGGER, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_Task_Reward_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_REWARD_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_Task_Single_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_TASK_SINGLE_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_UseItemReqWithStr", Msg.WPMain, WpMsgs.WP_MSG_ID_USE_ITEM_STR_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_UserGoldIngotsBackStatReq", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_GOLDINGOTSBACK_STAT_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_UserPickUpGoldIngotsBackReq", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_PICKUP_GOLDINGOTSBACK_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_VIPConfigReq", Msg.WPMain, WpMsgs.WP_MSG_ID_VIP_CONFIG_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_VipModify_NickNameReq", Msg.WPMain, WpMsgs.WP_MSG_ID_VIP_MODIFY_NICKNAME_REQ, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_VipModify_NickNameResp", Msg.WPMain, WpMsgs.WP_MSG_ID_VIP_MODIFY_NICKNAME_RESP, false),
-            new TMsgNameIds("Eldeto.Common.WPServer_Dashifeng_Update", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_DASHIFENG_UPDATE, false),
-            new TMsgNameIds("Eldeto.Common.WP_WPServer_GetExtraInfo", Msg.WPMain, WpMsgs.WP_MSG_ID_GET_EXTRAINFO, false),
-            new TMsgNameIds("Eldeto.Common.WP_WPServer_RespExtraInfo", Msg.WPMain, WpMsgs.WP_MSG_ID_RESP_EXTRAINFO, false),
-            new TMsgNameIds("Eldeto.Common.WP_WPServer_UpdateSpecial", Msg.WPMain, WpMsgs.WP_MSG_ID_HALL_UPDATESPECIAL, false),
-            new TMsgNameIds("Eldeto.Common.WPServer2_Dally_Req", Msg.WMain, 65, false), // WpMsgs2.WP_MSG_ID_DALLY_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_GiftReq", Msg.WMain, 76, false), // WpMsgs2.WP_MSG_ID_GIFT_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_Newbie_Req", Msg.WMain, 73, false), // WpMsgs2.WP_MSG_ID_NEWBIE_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_Record_UserInfo_3rdParty_Req", Msg.WMain, 112, false), // WpMsgs2.WP_MSG_ID_RECORD_USER_INFO_3RDPARTY_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_Record_UserInfo_Req", Msg.WMain, 94, false), // WpMsgs2.WP_MSG_ID_RECORD_USER_INFO_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_RecoverReq", Msg.WMain, 71, false), // WpMsgs2.WP_MSG_ID_RECOVER_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketFetchReq", Msg.WMain, 26, false), // WpMsgs2.WP_MSG_ID_REDPACKET_FETCH_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketRankListReq", Msg.WMain, 28, false), // WpMsgs2.WP_MSG_ID_REDPACKET_RANKLIST_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_Sum_Req", Msg.WMain, 67, false), // WpMsgs2.WP_MSG_ID_SUM_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_SuppleMentEXReq", Msg.WMain, 72, false), // WpMsgs2.WP_MSG_ID_SUPPLEMENTEX_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_TurnTableDesc_Req", Msg.WMain, 116, false), // WpMsgs2.WP_MSG_ID_TURNTABLEDESC_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_TurnTableUser_Req", Msg.WMain, 114, false), // WpMsgs2.WP_MSG_ID_TURNTABLEUSER_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer2_Verification_Account_Req", Msg.WMain, 90, false), // WpMsgs2.WP_MSG_ID_VERIFICATIONACCOUNT_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_GamePeripheral_Info_Req", Msg.WMain, 82, false), // WpMsgs2.WP_MSG_ID_GAME_PERIPHERALINFO_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_Game_Check_Common_Version_Info_Req", Msg.WMain, 84, false), // WpMsgs2.WP_MSG_ID_GAME_CHECK_COMMON_VERSION_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_Game_Effect_Req", Msg.WMain, 86, false), // WpMsgs2.WP_MSG_ID_GAME_EFFECT_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_Get_Game_Effect_Config_Req", Msg.WMain, 88, false), // WpMsgs2.WP_MSG_ID_GET_GAME_EFFECT_CONFIG_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_GetLoginInfo_Req", Msg.WMain, 35, false), // WpMsgs2.WP_MSG_ID_GET_LOGIN_INFO_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_GetLoginInfo_Resp", Msg.WMain, 36, false), // WpMsgs2.WP_MSG_ID_GET_LOGIN_INFO_RESP
-            new TMsgNameIds("Eldeto.Common.WPServer_RandomDesc_Req", Msg.WMain, 22, false), // WpMsgs2.WP_MSG_ID_TASK_RANDOMDESC_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_ResetPSW_Req", Msg.WMain, 32, false), // WpMsgs2.WP_MSG_ID_RESETPSW_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_ShopBatchBuyReq", Msg.WMain, 61, false), // WpMsgs2.WP_MSG_ID_SHOP_BATCH_BUY_REQ
-            new TMsgNameIds("Eldeto.Common.WP_WPServerFindAndHoldingSeat", Msg.WMain, 48, false), // WpMsgs2.WP_MSG_ID_FIND_AND_HOLDINGSEAT
-            new TMsgNameIds("Eldeto.Common.WP_WPServerRoomUserStatsChanged", Msg.WMain, 49, false), // WpMsgs2.WP_MSG_ID_ROOM_USERSTATES_CHANGE
-            new TMsgNameIds("Eldeto.Common.WP_WPServerWatcherSitDownReq", Msg.WMain, 50, false), // WpMsgs2.WP_MSG_ID_WATCHER_SITDOWN_REQ
-            new TMsgNameIds("Eldeto.Common.WPServer_Update_Tally", Msg.WMain, 64, false), // WpMsgs2.WP_MSG_ID_UPDATETALLY
         };
 
         /// <summary>
