@@ -1,13 +1,10 @@
-// Stand-in for the Unity engine: AsyncOperation and the requests built on it.
-using System;
-
+// Stand-in for the Unity engine: AsyncOperation, the progress of a load a coroutine can wait on.
 namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
     {
-        internal float m_Progress;
-        internal bool m_IsDone;
-        private Action<AsyncOperation> m_Completed;
+        private float m_Progress;
+        private bool m_IsDone;
 
         public bool isDone
         {
@@ -21,34 +18,16 @@ namespace UnityEngine
 
         public bool allowSceneActivation { get; set; } = true;
 
-        public int priority { get; set; }
-
-        public event Action<AsyncOperation> completed
+        // Ready to activate: what a scene load reports while activation is held.
+        internal void Ready()
         {
-            add
-            {
-                if (m_IsDone)
-                {
-                    value(this);
-                }
-                else
-                {
-                    m_Completed += value;
-                }
-            }
-            remove { m_Completed -= value; }
+            m_Progress = 0.9f;
         }
 
         internal void Finish()
         {
             m_Progress = 1f;
             m_IsDone = true;
-            Action<AsyncOperation> handler = m_Completed;
-            m_Completed = null;
-            if (handler != null)
-            {
-                handler(this);
-            }
         }
     }
 }

@@ -187,7 +187,7 @@ namespace UnityEngine
         {
             if (Object.IsNull(go))
             {
-                throw new MissingReferenceException("The GameObject has been destroyed but you are still trying to access it.");
+                throw new ArgumentException("The GameObject has been destroyed but you are still trying to access it.");
             }
             if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface)
             {
@@ -217,12 +217,9 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                if (req.m_Type0 != null && FindExisting(go, req.m_Type0) == null)
                 {
-                    if (needed != null && FindExisting(go, needed) == null)
-                    {
-                        AddComponent(go, needed);
-                    }
+                    AddComponent(go, req.m_Type0);
                 }
             }
             Component c = (Component)Activator.CreateInstance(type, true);
@@ -641,11 +638,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour owner, string method)
         {
             s_Invokes.RemoveAll(e => e.Owner == (object)owner && (method == null || e.Method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return s_Invokes.Exists(e => e.Owner == (object)owner && (method == null || e.Method == method));
         }
 
         internal static void RunInvokes()

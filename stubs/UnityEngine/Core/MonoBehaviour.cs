@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: UnityEngine.MonoBehaviour, a scripted behaviour with coroutines and calls by name.
-using System;
 using System.Collections;
 using System.Reflection;
 
@@ -11,13 +10,6 @@ namespace UnityEngine
         internal bool m_Started;
         internal bool m_EnableSent;
 
-        public bool useGUILayout { get; set; }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
-
         // ---- coroutines ----
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -27,26 +19,16 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo method = Lifecycle.FindMethod(GetType(), methodName, value != null ? 1 : 0);
-            if (method == null && value == null)
-            {
-                method = Lifecycle.FindMethod(GetType(), methodName, 1);
-            }
+            MethodInfo method = Lifecycle.FindMethod(GetType(), methodName, 0);
             if (method == null || !typeof(IEnumerator).IsAssignableFrom(method.ReturnType))
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            object[] args = method.GetParameters().Length == 1 ? new object[] { value } : null;
             IEnumerator routine;
             try
             {
-                routine = (IEnumerator)method.Invoke(this, args);
+                routine = (IEnumerator)method.Invoke(this, null);
             }
             catch (TargetInvocationException e)
             {
@@ -91,21 +73,6 @@ namespace UnityEngine
         public void CancelInvoke()
         {
             Lifecycle.CancelInvoke(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Lifecycle.CancelInvoke(this, methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return Lifecycle.IsInvoking(this, null);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Lifecycle.IsInvoking(this, methodName);
         }
     }
 }

@@ -31,11 +31,6 @@ namespace UnityEngine
             m_Name = value;
         }
 
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
-        }
-
         // A field-by-field copy with its own identity (used for assets that are not GameObjects).
         internal Object CloneShallow()
         {
@@ -101,26 +96,6 @@ namespace UnityEngine
             return ObjectCloner.Clone(original, null, false, null, null);
         }
 
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return ObjectCloner.Clone(original, parent, false, null, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return ObjectCloner.Clone(original, parent, instantiateInWorldSpace, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return ObjectCloner.Clone(original, null, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return ObjectCloner.Clone(original, parent, true, position, rotation);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Instantiate((Object)original);
@@ -128,22 +103,12 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            return (T)Instantiate((Object)original, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, worldPositionStays);
+            return (T)ObjectCloner.Clone(original, parent, false, null, null);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation, parent);
+            return (T)ObjectCloner.Clone(original, null, true, position, rotation);
         }
 
         // ---- Destroy ----
@@ -177,11 +142,6 @@ namespace UnityEngine
             Destroy(obj, 0f);
         }
 
-        public static void DestroyObject(Object obj, float t)
-        {
-            Destroy(obj, t);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject;
@@ -193,54 +153,6 @@ namespace UnityEngine
             {
                 go.transform.root.gameObject.m_DontDestroyOnLoad = true;
             }
-        }
-
-        // ---- Find ----
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++)
-            {
-                result[i] = (T)all[i];
-            }
-            return result;
-        }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> result = new List<Object>();
-            foreach (GameObject go in Lifecycle.SceneObjects())
-            {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
-                if (type.IsInstanceOfType(go))
-                {
-                    result.Add(go);
-                }
-                foreach (Component c in go.m_Components)
-                {
-                    if (type.IsInstanceOfType(c))
-                    {
-                        result.Add(c);
-                    }
-                }
-            }
-            return result.ToArray();
         }
     }
 }

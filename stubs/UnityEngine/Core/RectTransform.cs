@@ -118,20 +118,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 anchoredPosition3D
-        {
-            get
-            {
-                Vector2 a = anchoredPosition;
-                return new Vector3(a.x, a.y, m_LocalPosition.z);
-            }
-            set
-            {
-                anchoredPosition = new Vector2(value.x, value.y);
-                m_LocalPosition.z = value.z;
-            }
-        }
-
         public Rect rect
         {
             get
@@ -230,10 +216,6 @@ namespace UnityEngine
             m_SizeDelta = delta;
             position[axis] = end ? -inset - size * (1f - m_Pivot[axis]) : inset + size * m_Pivot[axis];
             anchoredPosition = position;
-        }
-
-        public void ForceUpdateRectTransforms()
-        {
         }
     }
 }

@@ -20,7 +20,7 @@ namespace UnityEngine
             }
         }
 
-        public float this[int row, int column]
+        internal float this[int row, int column]
         {
             get { return m_Values == null ? 0f : m_Values[row * 4 + column]; }
             set
@@ -31,22 +31,12 @@ namespace UnityEngine
             }
         }
 
-        public static Matrix4x4 zero
+        internal static Matrix4x4 zero
         {
             get { return new Matrix4x4 { m_Values = new float[16] }; }
         }
 
-        public static Matrix4x4 identity
-        {
-            get
-            {
-                Matrix4x4 m = zero;
-                m.m_Values[0] = m.m_Values[5] = m.m_Values[10] = m.m_Values[15] = 1f;
-                return m;
-            }
-        }
-
-        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+        internal static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {
             Vector3 right = q * new Vector3(s.x, 0f, 0f);
             Vector3 up = q * new Vector3(0f, s.y, 0f);
@@ -60,7 +50,7 @@ namespace UnityEngine
             return m;
         }
 
-        public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
+        internal static Matrix4x4 Multiply(Matrix4x4 lhs, Matrix4x4 rhs)
         {
             Matrix4x4 result = zero;
             for (int r = 0; r < 4; r++)
@@ -86,23 +76,8 @@ namespace UnityEngine
                 this[2, 0] * point.x + this[2, 1] * point.y + this[2, 2] * point.z + this[2, 3]);
         }
 
-        public Vector3 MultiplyPoint(Vector3 point)
-        {
-            Vector3 p = MultiplyPoint3x4(point);
-            float w = this[3, 0] * point.x + this[3, 1] * point.y + this[3, 2] * point.z + this[3, 3];
-            return w == 0f || w == 1f ? p : p / w;
-        }
-
-        public Vector3 MultiplyVector(Vector3 vector)
-        {
-            return new Vector3(
-                this[0, 0] * vector.x + this[0, 1] * vector.y + this[0, 2] * vector.z,
-                this[1, 0] * vector.x + this[1, 1] * vector.y + this[1, 2] * vector.z,
-                this[2, 0] * vector.x + this[2, 1] * vector.y + this[2, 2] * vector.z);
-        }
-
         // Gauss-Jordan inverse; a singular matrix gives zero.
-        public Matrix4x4 inverse
+        internal Matrix4x4 inverse
         {
             get
             {

@@ -16,11 +16,6 @@ namespace UnityEngine
             }
         }
 
-        public static void InitState(int seed)
-        {
-            Random.seed = seed;
-        }
-
         // Both ends included.
         public static float Range(float min, float max)
         {
@@ -35,21 +30,6 @@ namespace UnityEngine
                 return min;
             }
             return s_Random.Next(min, max);
-        }
-
-        public static float value
-        {
-            get { return (float)s_Random.NextDouble(); }
-        }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                double angle = s_Random.NextDouble() * System.Math.PI * 2;
-                float r = (float)System.Math.Sqrt(s_Random.NextDouble());
-                return new Vector2((float)System.Math.Cos(angle) * r, (float)System.Math.Sin(angle) * r);
-            }
         }
     }
 }

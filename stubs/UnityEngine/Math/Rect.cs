@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine: UnityEngine.Rect, a rectangle value.
-using System;
-
 namespace UnityEngine
 {
-    public struct Rect : IEquatable<Rect>
+    public struct Rect
     {
         private float m_XMin;
         private float m_YMin;
@@ -16,14 +14,6 @@ namespace UnityEngine
             m_YMin = y;
             m_Width = width;
             m_Height = height;
-        }
-
-        public Rect(Vector2 position, Vector2 size)
-        {
-            m_XMin = position.x;
-            m_YMin = position.y;
-            m_Width = size.x;
-            m_Height = size.y;
         }
 
         public static Rect zero
@@ -48,18 +38,12 @@ namespace UnityEngine
             set { m_Width = value.x; m_Height = value.y; }
         }
 
-        public Vector2 center
-        {
-            get { return new Vector2(m_XMin + m_Width / 2f, m_YMin + m_Height / 2f); }
-            set { m_XMin = value.x - m_Width / 2f; m_YMin = value.y - m_Height / 2f; }
-        }
-
-        public Vector2 min
+        internal Vector2 min
         {
             get { return new Vector2(xMin, yMin); }
         }
 
-        public Vector2 max
+        internal Vector2 max
         {
             get { return new Vector2(xMax, yMax); }
         }
@@ -88,21 +72,6 @@ namespace UnityEngine
             set { m_Height = value - m_YMin; }
         }
 
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            return Contains(new Vector2(point.x, point.y));
-        }
-
-        public bool Overlaps(Rect other)
-        {
-            return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
-        }
-
         public static bool operator ==(Rect lhs, Rect rhs)
         {
             return lhs.m_XMin == rhs.m_XMin && lhs.m_YMin == rhs.m_YMin && lhs.m_Width == rhs.m_Width && lhs.m_Height == rhs.m_Height;
@@ -113,14 +82,9 @@ namespace UnityEngine
             return !(lhs == rhs);
         }
 
-        public bool Equals(Rect other)
-        {
-            return this == other;
-        }
-
         public override bool Equals(object other)
         {
-            return other is Rect && Equals((Rect)other);
+            return other is Rect && this == (Rect)other;
         }
 
         public override int GetHashCode()

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public struct Vector2 : IEquatable<Vector2>
+    public struct Vector2
     {
         public float x;
         public float y;
@@ -39,18 +39,11 @@ namespace UnityEngine
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
         public static Vector2 up { get { return new Vector2(0f, 1f); } }
-        public static Vector2 down { get { return new Vector2(0f, -1f); } }
-        public static Vector2 left { get { return new Vector2(-1f, 0f); } }
         public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
         public float magnitude
         {
             get { return (float)Math.Sqrt(x * x + y * y); }
-        }
-
-        public float sqrMagnitude
-        {
-            get { return x * x + y * y; }
         }
 
         public Vector2 normalized
@@ -62,42 +55,25 @@ namespace UnityEngine
             }
         }
 
-        public void Normalize()
-        {
-            this = normalized;
-        }
-
-        public void Set(float newX, float newY)
-        {
-            x = newX;
-            y = newY;
-        }
-
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
         {
             t = Mathf.Clamp01(t);
             return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
         }
 
-        public static Vector2 LerpUnclamped(Vector2 a, Vector2 b, float t)
-        {
-            return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
-        }
-
-        public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
-        {
-            Vector2 d = target - current;
-            float m = d.magnitude;
-            if (m <= maxDistanceDelta || m == 0f)
-            {
-                return target;
-            }
-            return current + d / m * maxDistanceDelta;
-        }
-
-        public static Vector2 Scale(Vector2 a, Vector2 b)
+        internal static Vector2 Scale(Vector2 a, Vector2 b)
         {
             return new Vector2(a.x * b.x, a.y * b.y);
+        }
+
+        internal static Vector2 Min(Vector2 lhs, Vector2 rhs)
+        {
+            return new Vector2(Math.Min(lhs.x, rhs.x), Math.Min(lhs.y, rhs.y));
+        }
+
+        internal static Vector2 Max(Vector2 lhs, Vector2 rhs)
+        {
+            return new Vector2(Math.Max(lhs.x, rhs.x), Math.Max(lhs.y, rhs.y));
         }
 
         public static float Dot(Vector2 lhs, Vector2 rhs)
@@ -110,38 +86,31 @@ namespace UnityEngine
             return (a - b).magnitude;
         }
 
-        public static float Angle(Vector2 from, Vector2 to)
+        public static Vector2 operator +(Vector2 a, Vector2 b)
         {
-            float d = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-            if (d < 1E-15f)
-            {
-                return 0f;
-            }
-            return (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
+            return new Vector2(a.x + b.x, a.y + b.y);
         }
 
-        public static Vector2 Min(Vector2 lhs, Vector2 rhs)
+        public static Vector2 operator -(Vector2 a, Vector2 b)
         {
-            return new Vector2(Math.Min(lhs.x, rhs.x), Math.Min(lhs.y, rhs.y));
+            return new Vector2(a.x - b.x, a.y - b.y);
         }
 
-        public static Vector2 Max(Vector2 lhs, Vector2 rhs)
+        public static Vector2 operator *(Vector2 a, float d)
         {
-            return new Vector2(Math.Max(lhs.x, rhs.x), Math.Max(lhs.y, rhs.y));
+            return new Vector2(a.x * d, a.y * d);
         }
 
-        public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator *(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
-        public static Vector2 operator /(Vector2 a, Vector2 b) { return new Vector2(a.x / b.x, a.y / b.y); }
-        public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
-        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-        public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-        public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
+        public static Vector2 operator /(Vector2 a, float d)
+        {
+            return new Vector2(a.x / d, a.y / d);
+        }
 
         public static bool operator ==(Vector2 lhs, Vector2 rhs)
         {
-            return (lhs - rhs).sqrMagnitude < 9.99999944E-11f;
+            float dx = lhs.x - rhs.x;
+            float dy = lhs.y - rhs.y;
+            return dx * dx + dy * dy < 9.99999944E-11f;
         }
 
         public static bool operator !=(Vector2 lhs, Vector2 rhs)
@@ -159,14 +128,9 @@ namespace UnityEngine
             return new Vector3(v.x, v.y, 0f);
         }
 
-        public bool Equals(Vector2 other)
-        {
-            return x.Equals(other.x) && y.Equals(other.y);
-        }
-
         public override bool Equals(object other)
         {
-            return other is Vector2 && Equals((Vector2)other);
+            return other is Vector2 && x.Equals(((Vector2)other).x) && y.Equals(((Vector2)other).y);
         }
 
         public override int GetHashCode()
@@ -177,11 +141,6 @@ namespace UnityEngine
         public override string ToString()
         {
             return string.Format("({0:F1}, {1:F1})", x, y);
-        }
-
-        public string ToString(string format)
-        {
-            return string.Format("({0}, {1})", x.ToString(format), y.ToString(format));
         }
     }
 }

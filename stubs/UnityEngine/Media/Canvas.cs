@@ -11,25 +11,19 @@ namespace UnityEngine
     [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
+        internal delegate void WillRenderCanvases();
+
+        // Raised once a frame after LateUpdate: canvas scalers, layout groups and dirty graphics update here.
+        internal static event WillRenderCanvases willRenderCanvases;
+
+        internal float scaleFactor = 1f;
+        internal int sortingOrder;
+
         public RenderMode renderMode { get; set; }
 
         public Camera worldCamera { get; set; }
 
-        public float scaleFactor { get; set; } = 1f;
-
-        public float planeDistance { get; set; } = 100f;
-
-        public bool overrideSorting { get; set; }
-
-        public int sortingOrder { get; set; }
-
-        public int sortingLayerID { get; set; }
-
-        public string sortingLayerName { get; set; } = "Default";
-
-        public bool pixelPerfect { get; set; }
-
-        public bool isRootCanvas
+        internal bool isRootCanvas
         {
             get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; }
         }
@@ -65,12 +59,7 @@ namespace UnityEngine
             transform.localScale = new Vector3(scaleFactor, scaleFactor, scaleFactor);
         }
 
-        public delegate void WillRenderCanvases();
-
-        // Raised once a frame after LateUpdate (and by ForceUpdateCanvases): dirty graphics rebuild here.
-        public static event WillRenderCanvases willRenderCanvases;
-
-        public static void ForceUpdateCanvases()
+        internal static void UpdateCanvases()
         {
             foreach (GameObject go in Lifecycle.SceneObjects())
             {
@@ -97,50 +86,15 @@ namespace UnityEngine
             get { return m_Alpha; }
             set { m_Alpha = Mathf.Clamp01(value); }
         }
-
-        public bool interactable { get; set; } = true;
-
-        public bool blocksRaycasts { get; set; } = true;
-
-        public bool ignoreParentGroups { get; set; }
     }
 
     public sealed class CanvasRenderer : Component
     {
-        private Color m_Color = Color.white;
-        private float m_Alpha = 1f;
-
-        public Texture alphaTexture { get; private set; }
-
-        public bool cull { get; set; }
+        private Texture m_AlphaTexture;
 
         public void SetAlphaTexture(Texture texture)
         {
-            alphaTexture = texture;
-        }
-
-        public void SetColor(Color color)
-        {
-            m_Color = color;
-        }
-
-        public Color GetColor()
-        {
-            return m_Color;
-        }
-
-        public void SetAlpha(float alpha)
-        {
-            m_Alpha = alpha;
-        }
-
-        public float GetAlpha()
-        {
-            return m_Alpha;
-        }
-
-        public void Clear()
-        {
+            m_AlphaTexture = texture;
         }
     }
 }

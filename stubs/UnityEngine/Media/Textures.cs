@@ -1,33 +1,14 @@
-// Stand-in for the Unity engine: textures, sprites, materials, shaders and fonts as plain holders of their values.
+// Stand-in for the Unity engine: textures, sprites, materials, shaders, fonts and text assets as plain holders of their values.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text;
 
 namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        ARGB4444 = 2,
         RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5,
-        RGB565 = 7,
-        ETC_RGB4 = 34
-    }
-
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1
+        RGBA32 = 4
     }
 
     public class Texture : Object
@@ -46,18 +27,13 @@ namespace UnityEngine
             get { return m_Height; }
             set { m_Height = value; }
         }
-
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-
-        public TextureWrapMode wrapMode { get; set; }
-
-        public int anisoLevel { get; set; } = 1;
     }
 
-    // Pixels are kept as Color32 values; encoding gives the raw pixels, not an image file format.
+    // Pixels are kept as Color32 values; encoding gives the size and the raw pixels, not an image file format.
     public sealed class Texture2D : Texture
     {
         private Color32[] m_Pixels;
+        private readonly TextureFormat m_Format;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true)
         {
@@ -67,11 +43,9 @@ namespace UnityEngine
         {
             m_Width = width;
             m_Height = height;
-            this.format = format;
+            m_Format = format;
             m_Pixels = new Color32[Math.Max(0, width * height)];
         }
-
-        public TextureFormat format { get; private set; }
 
         public Color32[] GetPixels32()
         {
@@ -87,38 +61,12 @@ namespace UnityEngine
             Array.Copy(colors, m_Pixels, colors.Length);
         }
 
-        public Color[] GetPixels()
+        private Color32 GetPixel(int x, int y)
         {
-            Color[] result = new Color[m_Pixels.Length];
-            for (int i = 0; i < result.Length; i++)
-            {
-                result[i] = m_Pixels[i];
-            }
-            return result;
+            return m_Pixels.Length == 0 ? new Color32() : m_Pixels[Mathf.Clamp(y, 0, m_Height - 1) * m_Width + Mathf.Clamp(x, 0, m_Width - 1)];
         }
 
-        public void SetPixels(Color[] colors)
-        {
-            Color32[] c32 = new Color32[colors.Length];
-            for (int i = 0; i < colors.Length; i++)
-            {
-                c32[i] = colors[i];
-            }
-            SetPixels32(c32);
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            if (m_Pixels.Length == 0)
-            {
-                return Color.clear;
-            }
-            x = Mathf.Clamp(x, 0, m_Width - 1);
-            y = Mathf.Clamp(y, 0, m_Height - 1);
-            return m_Pixels[y * m_Width + x];
-        }
-
-        public void SetPixel(int x, int y, Color color)
+        private void SetPixel(int x, int y, Color32 color)
         {
             if (x >= 0 && y >= 0 && x < m_Width && y < m_Height)
             {
@@ -130,18 +78,6 @@ namespace UnityEngine
         {
         }
 
-        public void Apply(bool updateMipmaps)
-        {
-        }
-
-        public bool Resize(int width, int height)
-        {
-            m_Width = width;
-            m_Height = height;
-            m_Pixels = new Color32[width * height];
-            return true;
-        }
-
         // Copies from the active render texture; the stand-in renders nothing, so the pixels read are clear.
         public void ReadPixels(Rect source, int destX, int destY)
         {
@@ -149,32 +85,34 @@ namespace UnityEngine
             {
                 for (int x = 0; x < (int)source.width; x++)
                 {
-                    SetPixel(destX + x, destY + y, Color.clear);
+                    SetPixel(destX + x, destY + y, new Color32());
                 }
             }
         }
 
-        // Lays the textures out in one row per shelf, returning each one's rectangle in UV space.
+        // Lays the textures out in shelves, left to right, and gives each one's rectangle in UV space.
         public Rect[] PackTextures(Texture2D[] textures, int padding, int maximumAtlasSize)
         {
             Rect[] rects = new Rect[textures.Length];
             int x = 0, y = 0, shelf = 0, width = 0;
-            List<int[]> places = new List<int[]>();
-            foreach (Texture2D t in textures)
+            int[][] places = new int[textures.Length][];
+            for (int i = 0; i < textures.Length; i++)
             {
+                Texture2D t = textures[i];
                 if (x > 0 && x + t.width > maximumAtlasSize)
                 {
                     x = 0;
                     y += shelf + padding;
                     shelf = 0;
                 }
-                places.Add(new[] { x, y });
+                places[i] = new[] { x, y };
                 x += t.width + padding;
                 shelf = Math.Max(shelf, t.height);
                 width = Math.Max(width, x - padding);
             }
-            int height = y + shelf;
-            Resize(Math.Max(1, width), Math.Max(1, height));
+            m_Width = Math.Max(1, width);
+            m_Height = Math.Max(1, y + shelf);
+            m_Pixels = new Color32[m_Width * m_Height];
             for (int i = 0; i < textures.Length; i++)
             {
                 Texture2D t = textures[i];
@@ -190,22 +128,7 @@ namespace UnityEngine
             return rects;
         }
 
-        public byte[] EncodeToPNG()
-        {
-            return Encode();
-        }
-
         public byte[] EncodeToJPG()
-        {
-            return Encode();
-        }
-
-        public byte[] EncodeToJPG(int quality)
-        {
-            return Encode();
-        }
-
-        private byte[] Encode()
         {
             byte[] data = new byte[8 + m_Pixels.Length * 4];
             BitConverter.GetBytes(m_Width).CopyTo(data, 0);
@@ -219,65 +142,20 @@ namespace UnityEngine
             }
             return data;
         }
-
-        // Reads back what Encode wrote; other data (real image files) leaves the texture as it is and answers false.
-        public bool LoadImage(byte[] data)
-        {
-            if (data == null || data.Length < 8)
-            {
-                return false;
-            }
-            int w = BitConverter.ToInt32(data, 0);
-            int h = BitConverter.ToInt32(data, 4);
-            if (w <= 0 || h <= 0 || data.Length != 8 + w * h * 4)
-            {
-                return false;
-            }
-            Resize(w, h);
-            for (int i = 0; i < m_Pixels.Length; i++)
-            {
-                m_Pixels[i] = new Color32(data[8 + i * 4], data[9 + i * 4], data[10 + i * 4], data[11 + i * 4]);
-            }
-            return true;
-        }
-
-        public static Texture2D whiteTexture
-        {
-            get
-            {
-                Texture2D t = new Texture2D(4, 4);
-                Color32[] white = new Color32[16];
-                for (int i = 0; i < white.Length; i++)
-                {
-                    white[i] = new Color32(255, 255, 255, 255);
-                }
-                t.SetPixels32(white);
-                return t;
-            }
-        }
     }
 
     public sealed class RenderTexture : Texture
     {
+        private readonly int m_Depth;
+
         public RenderTexture(int width, int height, int depth)
         {
             m_Width = width;
             m_Height = height;
-            this.depth = depth;
+            m_Depth = depth;
         }
-
-        public int depth { get; set; }
 
         public static RenderTexture active { get; set; }
-
-        public bool Create()
-        {
-            return true;
-        }
-
-        public void Release()
-        {
-        }
     }
 
     public sealed class Sprite : Object
@@ -288,16 +166,10 @@ namespace UnityEngine
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return Create(texture, rect, pivot, 100f);
-        }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
-        {
             Sprite s = new Sprite();
             s.m_Texture = texture;
             s.m_Rect = rect;
             s.m_Pivot = pivot;
-            s.pixelsPerUnit = pixelsPerUnit;
             return s;
         }
 
@@ -314,28 +186,6 @@ namespace UnityEngine
         public Rect rect
         {
             get { return m_Rect; }
-        }
-
-        public Rect textureRect
-        {
-            get { return m_Rect; }
-        }
-
-        public Vector2 pivot
-        {
-            get { return m_Pivot; }
-        }
-
-        public float pixelsPerUnit { get; private set; } = 100f;
-
-        public Vector4 border
-        {
-            get { return Vector4.zero; }
-        }
-
-        public Bounds bounds
-        {
-            get { return new Bounds(Vector3.zero, new Vector3(m_Rect.width / pixelsPerUnit, m_Rect.height / pixelsPerUnit, 0f)); }
         }
     }
 
@@ -355,146 +205,49 @@ namespace UnityEngine
             }
             return shader;
         }
-
-        public static int PropertyToID(string name)
-        {
-            return name.GetHashCode();
-        }
     }
 
     public class Material : Object
     {
+        private readonly Shader m_Shader;
         private readonly Dictionary<string, object> m_Properties = new Dictionary<string, object>();
 
         public Material(Shader shader)
         {
-            this.shader = shader;
+            m_Shader = shader;
             name = shader == null ? string.Empty : shader.name;
         }
-
-        public Material(Material source)
-        {
-            shader = source.shader;
-            name = source.name;
-            renderQueue = source.renderQueue;
-            foreach (KeyValuePair<string, object> p in source.m_Properties)
-            {
-                m_Properties[p.Key] = p.Value;
-            }
-        }
-
-        public Shader shader { get; set; }
 
         public int renderQueue { get; set; } = 2000;
 
         public Texture mainTexture
         {
-            get { return GetTexture("_MainTex"); }
-            set { SetTexture("_MainTex", value); }
+            get
+            {
+                object value;
+                return m_Properties.TryGetValue("_MainTex", out value) ? (Texture)value : null;
+            }
+            set { m_Properties["_MainTex"] = value; }
         }
 
-        public Color color
+        public void SetFloat(string name, float value)
         {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
+            m_Properties[name] = value;
         }
 
-        public bool HasProperty(string name)
+        public void SetVector(string name, Vector4 value)
         {
-            return m_Properties.ContainsKey(name);
+            m_Properties[name] = value;
         }
-
-        private T Get<T>(string name, T fallback)
-        {
-            object value;
-            return m_Properties.TryGetValue(name, out value) && value is T ? (T)value : fallback;
-        }
-
-        public void SetFloat(string name, float value) { m_Properties[name] = value; }
-        public float GetFloat(string name) { return Get(name, 0f); }
-        public void SetInt(string name, int value) { m_Properties[name] = (float)value; }
-        public int GetInt(string name) { return (int)Get(name, 0f); }
-        public void SetVector(string name, Vector4 value) { m_Properties[name] = value; }
-        public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
-        public void SetColor(string name, Color value) { m_Properties[name] = value; }
-        public Color GetColor(string name) { return Get(name, Color.white); }
-        public void SetTexture(string name, Texture value) { m_Properties[name] = value; }
-        public Texture GetTexture(string name) { return Get<Texture>(name, null); }
-
-        public void EnableKeyword(string keyword)
-        {
-            m_Properties["keyword:" + keyword] = true;
-        }
-
-        public void DisableKeyword(string keyword)
-        {
-            m_Properties.Remove("keyword:" + keyword);
-        }
-    }
-
-    public enum FontStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3
     }
 
     public sealed class Font : Object
     {
-        public Font()
-        {
-        }
-
-        public Font(string name)
-        {
-            this.name = name;
-        }
-
-        public Material material { get; set; }
-
-        public int fontSize { get; set; }
-
-        public bool dynamic
-        {
-            get { return true; }
-        }
-
-        public static event Action<Font> textureRebuilt;
-
-        public static Font CreateDynamicFontFromOSFont(string fontname, int size)
-        {
-            Font f = new Font(fontname);
-            f.fontSize = size;
-            return f;
-        }
-
-        public void RequestCharactersInTexture(string characters)
-        {
-        }
-
-        public void RequestCharactersInTexture(string characters, int size)
-        {
-        }
-
-        public void RequestCharactersInTexture(string characters, int size, FontStyle style)
-        {
-        }
     }
 
     public class TextAsset : Object
     {
         private readonly byte[] m_Bytes;
-
-        public TextAsset()
-        {
-            m_Bytes = new byte[0];
-        }
-
-        public TextAsset(string text)
-        {
-            m_Bytes = Encoding.UTF8.GetBytes(text ?? string.Empty);
-        }
 
         internal TextAsset(byte[] bytes)
         {

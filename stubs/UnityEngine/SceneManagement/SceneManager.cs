@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: UnityEngine.SceneManagement. Scenes are names; loading one clears the old scene's objects
 // and lets the host build the new one (EngineLoop.BuildScene), at the start of the next frame.
-using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -8,74 +7,21 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1
+        Single = 0
     }
 
     public struct Scene
     {
         private readonly string m_Name;
-        private readonly int m_Handle;
 
-        internal Scene(string name, int handle)
+        internal Scene(string name)
         {
             m_Name = name;
-            m_Handle = handle;
         }
 
         public string name
         {
             get { return m_Name; }
-        }
-
-        public int handle
-        {
-            get { return m_Handle; }
-        }
-
-        public int buildIndex
-        {
-            get { return -1; }
-        }
-
-        public bool isLoaded
-        {
-            get { return m_Name != null; }
-        }
-
-        public string path
-        {
-            get { return m_Name == null ? null : "Assets/Scenes/" + m_Name + ".unity"; }
-        }
-
-        public bool IsValid()
-        {
-            return m_Name != null;
-        }
-
-        public GameObject[] GetRootGameObjects()
-        {
-            return Lifecycle.SceneRoots().ToArray();
-        }
-
-        public static bool operator ==(Scene lhs, Scene rhs)
-        {
-            return lhs.m_Handle == rhs.m_Handle;
-        }
-
-        public static bool operator !=(Scene lhs, Scene rhs)
-        {
-            return lhs.m_Handle != rhs.m_Handle;
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Scene && ((Scene)other).m_Handle == m_Handle;
-        }
-
-        public override int GetHashCode()
-        {
-            return m_Handle;
         }
     }
 
@@ -84,59 +30,24 @@ namespace UnityEngine.SceneManagement
         private class PendingLoad
         {
             public string Name;
-            public LoadSceneMode Mode;
             public AsyncOperation Operation;
         }
 
         private static readonly List<PendingLoad> s_Pending = new List<PendingLoad>();
-        private static Scene s_Active = new Scene(string.Empty, 0);
-        private static int s_NextHandle = 1;
+        private static Scene s_Active = new Scene(string.Empty);
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static event UnityAction<Scene> sceneUnloaded;
-
-        public static event UnityAction<Scene, Scene> activeSceneChanged;
-
-        public static int sceneCount
-        {
-            get { return 1; }
-        }
 
         public static Scene GetActiveScene()
         {
             return s_Active;
         }
 
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!scene.IsValid())
-            {
-                return false;
-            }
-            Scene old = s_Active;
-            s_Active = scene;
-            UnityAction<Scene, Scene> changed = activeSceneChanged;
-            if (changed != null)
-            {
-                changed(old, scene);
-            }
-            return true;
-        }
-
-        public static Scene GetSceneByName(string name)
-        {
-            return s_Active.name == name ? s_Active : new Scene();
-        }
-
         public static void LoadScene(string sceneName)
         {
-            LoadScene(sceneName, LoadSceneMode.Single);
-        }
-
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
-        {
-            s_Pending.Add(new PendingLoad { Name = sceneName, Mode = mode });
+            s_Pending.Add(new PendingLoad { Name = sceneName });
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
@@ -148,22 +59,15 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             AsyncOperation op = new AsyncOperation();
-            op.m_Progress = 0.9f;
-            s_Pending.Add(new PendingLoad { Name = sceneName, Mode = mode, Operation = op });
-            return op;
-        }
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName)
-        {
-            AsyncOperation op = new AsyncOperation();
-            op.Finish();
+            op.Ready();
+            s_Pending.Add(new PendingLoad { Name = sceneName, Operation = op });
             return op;
         }
 
         internal static void Reset()
         {
             s_Pending.Clear();
-            s_Active = new Scene(string.Empty, 0);
+            s_Active = new Scene(string.Empty);
         }
 
         // Loads asked for before this frame; a load asked for while a scene is built waits for the next frame.
@@ -178,7 +82,7 @@ namespace UnityEngine.SceneManagement
                     return;
                 }
                 s_Pending.RemoveAt(0);
-                Load(load.Name, load.Mode);
+                Load(load.Name);
                 if (load.Operation != null)
                 {
                     load.Operation.Finish();
@@ -186,31 +90,21 @@ namespace UnityEngine.SceneManagement
             }
         }
 
-        private static void Load(string sceneName, LoadSceneMode mode)
+        private static void Load(string sceneName)
         {
             Scene old = s_Active;
-            Scene scene = new Scene(sceneName, s_NextHandle++);
-            if (mode == LoadSceneMode.Single)
+            Lifecycle.UnloadSceneObjects();
+            UnityAction<Scene> unloaded = sceneUnloaded;
+            if (unloaded != null && !string.IsNullOrEmpty(old.name))
             {
-                Lifecycle.UnloadSceneObjects();
-                UnityAction<Scene> unloaded = sceneUnloaded;
-                if (unloaded != null && old.IsValid())
-                {
-                    unloaded(old);
-                }
-                s_Active = scene;
-                Time.LevelLoaded();
-                UnityAction<Scene, Scene> changed = activeSceneChanged;
-                if (changed != null)
-                {
-                    changed(old, scene);
-                }
+                unloaded(old);
             }
+            s_Active = new Scene(sceneName);
             EngineLoop.RaiseBuildScene(sceneName);
             UnityAction<Scene, LoadSceneMode> loaded = sceneLoaded;
             if (loaded != null)
             {
-                loaded(scene, mode);
+                loaded(s_Active, LoadSceneMode.Single);
             }
         }
     }

@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine: UnityEngine.Application, the player's platform, folders, log callbacks and quit.
 using System;
-using System.Diagnostics;
-using System.IO;
 
 namespace UnityEngine
 {
@@ -12,10 +10,7 @@ namespace UnityEngine
         WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
-        WebGLPlayer = 17
+        Android = 11
     }
 
     public enum NetworkReachability
@@ -23,15 +18,6 @@ namespace UnityEngine
         NotReachable = 0,
         ReachableViaCarrierDataNetwork = 1,
         ReachableViaLocalAreaNetwork = 2
-    }
-
-    public enum SystemLanguage
-    {
-        Chinese = 6,
-        English = 10,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-        Unknown = 42
     }
 
     public static class Application
@@ -44,15 +30,8 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
 
-        public static event LogCallback logMessageReceivedThreaded;
-
         // Old API: one handler, replaced by the next registration.
         public static void RegisterLogCallback(LogCallback handler)
-        {
-            s_RegisteredCallback = handler;
-        }
-
-        public static void RegisterLogCallbackThreaded(LogCallback handler)
         {
             s_RegisteredCallback = handler;
         }
@@ -66,11 +45,6 @@ namespace UnityEngine
             s_InLog = true;
             try
             {
-                LogCallback threaded = logMessageReceivedThreaded;
-                if (threaded != null)
-                {
-                    threaded(condition, stackTrace, type);
-                }
                 LogCallback registered = s_RegisteredCallback;
                 if (registered != null)
                 {
@@ -99,12 +73,7 @@ namespace UnityEngine
 
         public static bool isEditor
         {
-            get { return EngineLoop.Platform == RuntimePlatform.WindowsEditor || EngineLoop.Platform == RuntimePlatform.OSXEditor || EngineLoop.Platform == RuntimePlatform.LinuxEditor; }
-        }
-
-        public static bool isMobilePlatform
-        {
-            get { return EngineLoop.Platform == RuntimePlatform.Android || EngineLoop.Platform == RuntimePlatform.IPhonePlayer; }
+            get { return EngineLoop.Platform == RuntimePlatform.WindowsEditor || EngineLoop.Platform == RuntimePlatform.OSXEditor; }
         }
 
         public static bool isWebPlayer
@@ -113,11 +82,6 @@ namespace UnityEngine
         }
 
         public static bool isPlaying
-        {
-            get { return true; }
-        }
-
-        public static bool isFocused
         {
             get { return true; }
         }
@@ -152,39 +116,7 @@ namespace UnityEngine
             get { return EngineLoop.Version; }
         }
 
-        public static string identifier
-        {
-            get { return EngineLoop.Identifier; }
-        }
-
-        public static string bundleIdentifier
-        {
-            get { return EngineLoop.Identifier; }
-        }
-
-        public static string productName
-        {
-            get { return EngineLoop.ProductName; }
-        }
-
-        public static string companyName
-        {
-            get { return EngineLoop.CompanyName; }
-        }
-
-        public static string unityVersion
-        {
-            get { return "2018.1.0f2"; }
-        }
-
-        public static SystemLanguage systemLanguage
-        {
-            get { return SystemLanguage.ChineseSimplified; }
-        }
-
         public static int targetFrameRate { get; set; } = -1;
-
-        public static bool runInBackground { get; set; }
 
         public static string loadedLevelName
         {

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine: AssetBundle. The stand-in cannot read bundle files: loading one says so and gives null.
-using System;
-
 namespace UnityEngine
 {
     public class AssetBundle : Object
@@ -23,18 +21,7 @@ namespace UnityEngine
             return request;
         }
 
-        public static AssetBundle LoadFromMemory(byte[] binary)
-        {
-            Debug.LogWarning("AssetBundle.LoadFromMemory: the engine stand-in loads no asset bundles");
-            return null;
-        }
-
         public Object LoadAsset(string name)
-        {
-            return null;
-        }
-
-        public Object LoadAsset(string name, Type type)
         {
             return null;
         }
@@ -44,28 +31,11 @@ namespace UnityEngine
             return null;
         }
 
-        public AssetBundleRequest LoadAssetAsync(string name)
-        {
-            AssetBundleRequest request = new AssetBundleRequest();
-            request.Finish();
-            return request;
-        }
-
         public AssetBundleRequest LoadAllAssetsAsync()
         {
             AssetBundleRequest request = new AssetBundleRequest();
             request.Finish();
             return request;
-        }
-
-        public Object[] LoadAllAssets()
-        {
-            return new Object[0];
-        }
-
-        public string[] GetAllAssetNames()
-        {
-            return new string[0];
         }
 
         public void Unload(bool unloadAllLoadedObjects)
@@ -86,32 +56,15 @@ namespace UnityEngine
 
     public class AssetBundleRequest : AsyncOperation
     {
-        internal Object[] m_Assets = new Object[0];
-
-        public Object asset
-        {
-            get { return m_Assets.Length > 0 ? m_Assets[0] : null; }
-        }
-
         public Object[] allAssets
         {
-            get { return m_Assets; }
+            get { return new Object[0]; }
         }
     }
 
     public class AssetBundleManifest : Object
     {
-        public string[] GetAllAssetBundles()
-        {
-            return new string[0];
-        }
-
         public string[] GetAllDependencies(string assetBundleName)
-        {
-            return new string[0];
-        }
-
-        public string[] GetDirectDependencies(string assetBundleName)
         {
             return new string[0];
         }

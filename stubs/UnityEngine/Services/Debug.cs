@@ -17,17 +17,7 @@ namespace UnityEngine
     {
         private static readonly object s_Lock = new object();
 
-        public static bool isDebugBuild
-        {
-            get { return true; }
-        }
-
         public static void Log(object message)
-        {
-            Write(LogType.Log, message, null);
-        }
-
-        public static void Log(object message, Object context)
         {
             Write(LogType.Log, message, null);
         }
@@ -42,22 +32,7 @@ namespace UnityEngine
             Write(LogType.Warning, message, null);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            Write(LogType.Warning, message, null);
-        }
-
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            Write(LogType.Warning, string.Format(format, args), null);
-        }
-
         public static void LogError(object message)
-        {
-            Write(LogType.Error, message, null);
-        }
-
-        public static void LogError(object message, Object context)
         {
             Write(LogType.Error, message, null);
         }
@@ -74,44 +49,6 @@ namespace UnityEngine
                 return;
             }
             Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? string.Empty);
-        }
-
-        public static void LogException(Exception exception, Object context)
-        {
-            LogException(exception);
-        }
-
-        public static void LogAssertion(object message)
-        {
-            Write(LogType.Assert, message, null);
-        }
-
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-            {
-                Write(LogType.Assert, "Assertion failed", null);
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                Write(LogType.Assert, message, null);
-            }
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end)
-        {
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
-        }
-
-        public static void Break()
-        {
         }
 
         private static void Write(LogType type, object message, string stackTrace)

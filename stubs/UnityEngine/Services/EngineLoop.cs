@@ -24,12 +24,6 @@ namespace UnityEngine
 
         public static string Version { get; set; } = "1.0";
 
-        public static string Identifier { get; set; } = "com.example.player";
-
-        public static string ProductName { get; set; } = "Player";
-
-        public static string CompanyName { get; set; } = "DefaultCompany";
-
         public static int ScreenWidth { get; set; } = 1280;
 
         public static int ScreenHeight { get; set; } = 720;
@@ -139,7 +133,7 @@ namespace UnityEngine
             Lifecycle.RunInvokes();
             Lifecycle.RunCoroutines(false);
             Lifecycle.RunMessage("LateUpdate");
-            Canvas.ForceUpdateCanvases();
+            Canvas.UpdateCanvases();
             Lifecycle.RunMessage("OnGUI");
             s_InEndOfFrame = true;
             try
@@ -191,7 +185,7 @@ namespace UnityEngine
 
         public static void PressMouseButton(int button, Vector3 position)
         {
-            Input.mousePositionValue = position;
+            Input.s_MousePosition = position;
             Input.Press(KeyCode.Mouse0 + button);
         }
     }

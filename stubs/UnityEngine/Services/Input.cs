@@ -6,66 +6,65 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
         Escape = 27,
-        Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        Menu = 319,
-        Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6
+        Mouse0 = 323,
+        Mouse1 = 324,
+        Mouse2 = 325
     }
 
     public enum TouchPhase
     {
         Began = 0,
         Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4
+        Ended = 3
     }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
+        private Vector2 m_Position;
+        private TouchPhase m_Phase;
+
+        public Vector2 position
+        {
+            get { return m_Position; }
+            set { m_Position = value; }
+        }
+
+        public TouchPhase phase
+        {
+            get { return m_Phase; }
+            set { m_Phase = value; }
+        }
     }
 
     public static class Input
     {
-        private static readonly HashSet<KeyCode> s_Pressed = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> s_Queued = new HashSet<KeyCode>();
 
-        internal static Vector3 mousePositionValue;
+        internal static Vector3 s_MousePosition;
 
         internal static void Press(KeyCode key)
         {
             s_Queued.Add(key);
         }
 
-        // A key pressed for a frame goes down this frame and up the next.
+        // A pressed key goes down in the next frame and up in the frame after.
         internal static void BeginFrame()
         {
             s_Up.Clear();
             foreach (KeyCode key in s_Down)
             {
                 s_Up.Add(key);
-                s_Pressed.Remove(key);
+                s_Held.Remove(key);
             }
             s_Down.Clear();
             foreach (KeyCode key in s_Queued)
             {
                 s_Down.Add(key);
-                s_Pressed.Add(key);
+                s_Held.Add(key);
             }
             s_Queued.Clear();
         }
@@ -74,7 +73,7 @@ namespace UnityEngine
 
         public static Vector3 mousePosition
         {
-            get { return mousePositionValue; }
+            get { return s_MousePosition; }
         }
 
         public static int touchCount
@@ -85,21 +84,6 @@ namespace UnityEngine
         public static Touch GetTouch(int index)
         {
             throw new UnityException("Index out of bounds.");
-        }
-
-        public static bool anyKey
-        {
-            get { return s_Pressed.Count > 0; }
-        }
-
-        public static bool anyKeyDown
-        {
-            get { return s_Down.Count > 0; }
-        }
-
-        public static bool GetKey(KeyCode key)
-        {
-            return s_Pressed.Contains(key);
         }
 
         public static bool GetKeyDown(KeyCode key)
@@ -114,27 +98,17 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button)
         {
-            return GetKey(KeyCode.Mouse0 + button);
+            return s_Held.Contains(KeyCode.Mouse0 + button);
         }
 
         public static bool GetMouseButtonDown(int button)
         {
-            return GetKeyDown(KeyCode.Mouse0 + button);
+            return s_Down.Contains(KeyCode.Mouse0 + button);
         }
 
         public static bool GetMouseButtonUp(int button)
         {
-            return GetKeyUp(KeyCode.Mouse0 + button);
-        }
-
-        public static float GetAxis(string axisName)
-        {
-            return 0f;
-        }
-
-        public static bool GetButtonDown(string buttonName)
-        {
-            return false;
+            return s_Up.Contains(KeyCode.Mouse0 + button);
         }
     }
 }

@@ -16,11 +16,6 @@ namespace UnityEngine
 
         public static string ToJson(object obj)
         {
-            return ToJson(obj, false);
-        }
-
-        public static string ToJson(object obj, bool prettyPrint)
-        {
             if (obj == null)
             {
                 return string.Empty;
@@ -35,7 +30,7 @@ namespace UnityEngine
             return (T)FromJson(json, typeof(T));
         }
 
-        public static object FromJson(string json, Type type)
+        private static object FromJson(string json, Type type)
         {
             if (string.IsNullOrEmpty(json))
             {
@@ -51,11 +46,6 @@ namespace UnityEngine
             }
             FromJsonOverwrite(json, ref target);
             return target;
-        }
-
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            FromJsonOverwrite(json, ref objectToOverwrite);
         }
 
         private static void FromJsonOverwrite(string json, ref object target)

@@ -99,26 +99,10 @@ namespace UnityEngine
             return go;
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            T one = Load<T>(path);
-            return one == null ? new T[0] : new[] { one };
-        }
-
         public static ResourceRequest LoadAsync(string path)
         {
-            return LoadAsync(path, typeof(Object));
-        }
-
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object
-        {
-            return LoadAsync(path, typeof(T));
-        }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
             ResourceRequest request = new ResourceRequest();
-            request.m_Asset = Load(path, type);
+            request.m_Asset = Load(path, typeof(Object));
             request.Finish();
             return request;
         }

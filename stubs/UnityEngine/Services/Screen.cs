@@ -3,19 +3,10 @@ namespace UnityEngine
 {
     public enum ScreenOrientation
     {
-        Unknown = 0,
         Portrait = 1,
-        PortraitUpsideDown = 2,
         LandscapeLeft = 3,
         Landscape = 3,
-        LandscapeRight = 4,
         AutoRotation = 5
-    }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class Screen
@@ -30,13 +21,6 @@ namespace UnityEngine
             get { return EngineLoop.ScreenHeight; }
         }
 
-        public static float dpi
-        {
-            get { return 96f; }
-        }
-
-        public static bool fullScreen { get; set; }
-
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
 
         public static bool autorotateToPortrait { get; set; }
@@ -47,13 +31,6 @@ namespace UnityEngine
 
         public static bool autorotateToLandscapeRight { get; set; } = true;
 
-        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            EngineLoop.ScreenWidth = width;
-            EngineLoop.ScreenHeight = height;
-            fullScreen = fullscreen;
-        }
+        public static int sleepTimeout { get; set; } = -2;
     }
 }

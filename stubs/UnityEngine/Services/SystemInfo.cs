@@ -12,26 +12,6 @@ namespace UnityEngine
             get { return EngineLoop.DeviceModel; }
         }
 
-        public static string deviceName
-        {
-            get { return Environment.MachineName; }
-        }
-
-        public static string operatingSystem
-        {
-            get { return Environment.OSVersion.ToString(); }
-        }
-
-        public static int systemMemorySize
-        {
-            get { return 4096; }
-        }
-
-        public static int processorCount
-        {
-            get { return Environment.ProcessorCount; }
-        }
-
         // A stable id for this machine and user, unless the host sets one.
         public static string deviceUniqueIdentifier
         {

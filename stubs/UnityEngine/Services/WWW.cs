@@ -9,31 +9,26 @@ using System.Threading;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         private readonly string m_Url;
         private volatile bool m_Done;
         private byte[] m_Bytes = new byte[0];
         private string m_Error;
-        private readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>();
 
-        public WWW(string url) : this(url, null, null)
+        public WWW(string url) : this(url, null)
         {
         }
 
-        public WWW(string url, byte[] postData) : this(url, postData, null)
-        {
-        }
-
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        public WWW(string url, byte[] postData)
         {
             m_Url = url;
-            Thread worker = new Thread(() => Fetch(postData, headers));
+            Thread worker = new Thread(() => Fetch(postData));
             worker.IsBackground = true;
             worker.Start();
         }
 
-        private void Fetch(byte[] postData, Dictionary<string, string> headers)
+        private void Fetch(byte[] postData)
         {
             try
             {
@@ -45,27 +40,10 @@ namespace UnityEngine
                 }
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
                 request.Timeout = 30000;
-                if (headers != null)
-                {
-                    foreach (KeyValuePair<string, string> h in headers)
-                    {
-                        if (string.Equals(h.Key, "Content-Type", StringComparison.OrdinalIgnoreCase))
-                        {
-                            request.ContentType = h.Value;
-                        }
-                        else
-                        {
-                            request.Headers[h.Key] = h.Value;
-                        }
-                    }
-                }
                 if (postData != null)
                 {
                     request.Method = "POST";
-                    if (request.ContentType == null)
-                    {
-                        request.ContentType = "application/x-www-form-urlencoded";
-                    }
+                    request.ContentType = "application/x-www-form-urlencoded";
                     request.ContentLength = postData.Length;
                     using (Stream s = request.GetRequestStream())
                     {
@@ -103,14 +81,6 @@ namespace UnityEngine
 
         private void Read(HttpWebResponse response)
         {
-            lock (m_Headers)
-            {
-                foreach (string key in response.Headers.AllKeys)
-                {
-                    m_Headers[key.ToUpperInvariant()] = response.Headers[key];
-                }
-                m_Headers["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.StatusDescription;
-            }
             using (Stream s = response.GetResponseStream())
             using (MemoryStream ms = new MemoryStream())
             {
@@ -124,59 +94,9 @@ namespace UnityEngine
             get { return !m_Done; }
         }
 
-        public string url
-        {
-            get { return m_Url; }
-        }
-
-        public bool isDone
-        {
-            get { return m_Done; }
-        }
-
-        public float progress
-        {
-            get { return m_Done ? 1f : 0f; }
-        }
-
-        public string error
-        {
-            get { return m_Done ? m_Error : null; }
-        }
-
-        public byte[] bytes
-        {
-            get { return m_Done ? m_Bytes : new byte[0]; }
-        }
-
         public string text
         {
             get { return m_Done ? Encoding.UTF8.GetString(m_Bytes) : string.Empty; }
-        }
-
-        public Dictionary<string, string> responseHeaders
-        {
-            get
-            {
-                lock (m_Headers)
-                {
-                    return new Dictionary<string, string>(m_Headers);
-                }
-            }
-        }
-
-        public Texture2D texture
-        {
-            get
-            {
-                Texture2D t = new Texture2D(2, 2);
-                t.LoadImage(bytes);
-                return t;
-            }
-        }
-
-        public void Dispose()
-        {
         }
 
         public static string EscapeURL(string s)
@@ -213,11 +133,7 @@ namespace UnityEngine
 
         public static string UnEscapeURL(string s)
         {
-            return UnEscapeURL(s, Encoding.UTF8);
-        }
-
-        public static string UnEscapeURL(string s, Encoding e)
-        {
+            Encoding e = Encoding.UTF8;
             if (s == null)
             {
                 return null;
@@ -246,30 +162,6 @@ namespace UnityEngine
         private static bool IsHex(char c)
         {
             return (c >= '0' && c <= '9') || (c >= 'a' && c <= 'f') || (c >= 'A' && c <= 'F');
-        }
-    }
-
-    public sealed class WWWForm
-    {
-        private readonly StringBuilder m_Body = new StringBuilder();
-
-        public void AddField(string fieldName, string value)
-        {
-            if (m_Body.Length > 0)
-            {
-                m_Body.Append('&');
-            }
-            m_Body.Append(WWW.EscapeURL(fieldName)).Append('=').Append(WWW.EscapeURL(value));
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
-        }
-
-        public byte[] data
-        {
-            get { return Encoding.UTF8.GetBytes(m_Body.ToString()); }
         }
     }
 

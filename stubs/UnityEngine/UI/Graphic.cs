@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: uGUI graphics (Graphic, MaskableGraphic, Image, RawImage, Text), the vertex helper and mesh
-// effects. A dirty graphic rebuilds its vertices when the canvases update (after LateUpdate): OnPopulateMesh, then each
+// Stand-in for uGUI graphics: Graphic, MaskableGraphic, Image, RawImage, Text, the vertex helper and mesh effects.
+// A dirty graphic rebuilds its vertices when the canvases update (after LateUpdate): OnPopulateMesh, then each
 // IMeshModifier on the object.
 using System;
 using System.Collections.Generic;
@@ -7,41 +7,21 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public interface IMeshModifier
+    internal interface IMeshModifier
     {
         void ModifyMesh(VertexHelper verts);
     }
 
-    public interface ICanvasElement
+    internal interface ILayoutElement
     {
-        Transform transform { get; }
-
-        bool IsDestroyed();
-    }
-
-    public interface ILayoutElement
-    {
-        float minWidth { get; }
         float preferredWidth { get; }
-        float flexibleWidth { get; }
-        float minHeight { get; }
         float preferredHeight { get; }
-        float flexibleHeight { get; }
-        int layoutPriority { get; }
-
-        void CalculateLayoutInputHorizontal();
-
-        void CalculateLayoutInputVertical();
     }
 
-    public class VertexHelper : IDisposable
+    public class VertexHelper
     {
         private readonly List<UIVertex> m_Verts = new List<UIVertex>();
         private readonly List<int> m_Indices = new List<int>();
-
-        public VertexHelper()
-        {
-        }
 
         public int currentVertCount
         {
@@ -59,44 +39,21 @@ namespace UnityEngine.UI
             m_Indices.Clear();
         }
 
-        public void Dispose()
-        {
-            Clear();
-        }
-
-        public void PopulateUIVertex(ref UIVertex vertex, int i)
-        {
-            vertex = m_Verts[i];
-        }
-
         public void SetUIVertex(UIVertex vertex, int i)
         {
             m_Verts[i] = vertex;
         }
 
-        public void AddVert(Vector3 position, Color32 color, Vector2 uv0, Vector2 uv1, Vector3 normal, Vector4 tangent)
+        internal void AddVert(Vector3 position, Color32 color, Vector2 uv0)
         {
-            UIVertex v = new UIVertex();
+            UIVertex v = UIVertex.simpleVert;
             v.position = position;
             v.color = color;
             v.uv0 = uv0;
-            v.uv1 = uv1;
-            v.normal = normal;
-            v.tangent = tangent;
             m_Verts.Add(v);
         }
 
-        public void AddVert(Vector3 position, Color32 color, Vector2 uv0)
-        {
-            AddVert(position, color, uv0, Vector2.zero, Vector3.back, new Vector4(1f, 0f, 0f, -1f));
-        }
-
-        public void AddVert(UIVertex v)
-        {
-            m_Verts.Add(v);
-        }
-
-        public void AddTriangle(int idx0, int idx1, int idx2)
+        internal void AddTriangle(int idx0, int idx1, int idx2)
         {
             m_Indices.Add(idx0);
             m_Indices.Add(idx1);
@@ -112,18 +69,6 @@ namespace UnityEngine.UI
             }
             AddTriangle(start, start + 1, start + 2);
             AddTriangle(start + 2, start + 3, start);
-        }
-
-        public void AddUIVertexStream(List<UIVertex> verts, List<int> indices)
-        {
-            if (verts != null)
-            {
-                m_Verts.AddRange(verts);
-            }
-            if (indices != null)
-            {
-                m_Indices.AddRange(indices);
-            }
         }
 
         public void AddUIVertexTriangleStream(List<UIVertex> verts)
@@ -154,13 +99,13 @@ namespace UnityEngine.UI
     [DisallowMultipleComponent]
     [RequireComponent(typeof(CanvasRenderer))]
     [RequireComponent(typeof(RectTransform))]
-    public abstract class Graphic : UIBehaviour, ICanvasElement
+    public abstract class Graphic : UIBehaviour
     {
         private static readonly List<Graphic> s_Dirty = new List<Graphic>();
         private static Material s_DefaultMaterial;
 
         [SerializeField]
-        protected Material m_Material;
+        private Material m_Material;
         [SerializeField]
         private Color m_Color = Color.white;
         [SerializeField]
@@ -170,29 +115,12 @@ namespace UnityEngine.UI
         private CanvasRenderer m_CanvasRenderer;
         private readonly VertexHelper m_VertexHelper = new VertexHelper();
 
-        static Graphic()
-        {
-            Canvas.willRenderCanvases += RebuildDirty;
-        }
-
         // The vertices of the last rebuild, as a triangle list.
         internal readonly List<UIVertex> m_Mesh = new List<UIVertex>();
 
-        public static Material defaultGraphicMaterial
+        static Graphic()
         {
-            get
-            {
-                if (s_DefaultMaterial == null)
-                {
-                    s_DefaultMaterial = new Material(Shader.Find("UI/Default"));
-                }
-                return s_DefaultMaterial;
-            }
-        }
-
-        public virtual Material defaultMaterial
-        {
-            get { return defaultGraphicMaterial; }
+            Canvas.willRenderCanvases += RebuildDirty;
         }
 
         public virtual Color color
@@ -216,38 +144,19 @@ namespace UnityEngine.UI
 
         public virtual Material material
         {
-            get { return m_Material != null ? m_Material : defaultMaterial; }
-            set
-            {
-                if (m_Material != value)
-                {
-                    m_Material = value;
-                    SetMaterialDirty();
-                }
-            }
-        }
-
-        public virtual Material materialForRendering
-        {
-            get { return material; }
-        }
-
-        public virtual Texture mainTexture
-        {
-            get { return null; }
-        }
-
-        public int depth
-        {
             get
             {
-                int d = 0;
-                for (Transform t = transform; t != null; t = t.parent)
+                if (m_Material != null)
                 {
-                    d = d * 31 + t.GetSiblingIndex();
+                    return m_Material;
                 }
-                return d;
+                if (s_DefaultMaterial == null)
+                {
+                    s_DefaultMaterial = new Material(Shader.Find("UI/Default"));
+                }
+                return s_DefaultMaterial;
             }
+            set { m_Material = value; }
         }
 
         public RectTransform rectTransform
@@ -255,7 +164,7 @@ namespace UnityEngine.UI
             get { return transform as RectTransform; }
         }
 
-        public Canvas canvas
+        internal Canvas canvas
         {
             get { return GetComponentInParent<Canvas>(); }
         }
@@ -266,21 +175,10 @@ namespace UnityEngine.UI
             {
                 if (m_CanvasRenderer == null)
                 {
-                    m_CanvasRenderer = GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>();
+                    m_CanvasRenderer = GetComponent<CanvasRenderer>();
                 }
                 return m_CanvasRenderer;
             }
-        }
-
-        public virtual void SetAllDirty()
-        {
-            SetLayoutDirty();
-            SetVerticesDirty();
-            SetMaterialDirty();
-        }
-
-        public virtual void SetLayoutDirty()
-        {
         }
 
         public virtual void SetVerticesDirty()
@@ -292,19 +190,10 @@ namespace UnityEngine.UI
             }
         }
 
-        public virtual void SetMaterialDirty()
-        {
-        }
-
         protected override void OnEnable()
         {
             base.OnEnable();
-            SetAllDirty();
-        }
-
-        protected override void OnDisable()
-        {
-            base.OnDisable();
+            SetVerticesDirty();
         }
 
         public virtual void SetNativeSize()
@@ -313,43 +202,13 @@ namespace UnityEngine.UI
 
         public Vector2 PixelAdjustPoint(Vector2 point)
         {
-            Canvas c = canvas;
-            if (c == null || !c.pixelPerfect)
-            {
-                return point;
-            }
-            return RectTransformUtility.PixelAdjustPoint(point, transform, c);
+            return point;
         }
 
-        public Rect GetPixelAdjustedRect()
-        {
-            return rectTransform == null ? new Rect() : rectTransform.rect;
-        }
-
-        public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha)
-        {
-            canvasRenderer.SetColor(targetColor);
-        }
-
-        public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
-        {
-            canvasRenderer.SetAlpha(alpha);
-        }
-
-        public virtual bool Raycast(Vector2 sp, Camera eventCamera)
-        {
-            return isActiveAndEnabled;
-        }
-
-        public virtual void Rebuild()
-        {
-            UpdateGeometry();
-        }
-
-        protected virtual void UpdateGeometry()
+        internal virtual void UpdateGeometry()
         {
             m_VertexHelper.Clear();
-            if (rectTransform != null && rectTransform.rect.width >= 0f && rectTransform.rect.height >= 0f)
+            if (rectTransform != null)
             {
                 OnPopulateMesh(m_VertexHelper);
             }
@@ -367,7 +226,7 @@ namespace UnityEngine.UI
         // A plain quad over the rectangle in the graphic's colour.
         protected virtual void OnPopulateMesh(VertexHelper vh)
         {
-            Rect r = GetPixelAdjustedRect();
+            Rect r = rectTransform.rect;
             Color32 c = color;
             vh.Clear();
             vh.AddVert(new Vector3(r.xMin, r.yMin), c, new Vector2(0f, 0f));
@@ -391,7 +250,7 @@ namespace UnityEngine.UI
                 }
                 try
                 {
-                    g.Rebuild();
+                    g.UpdateGeometry();
                 }
                 catch (Exception e)
                 {
@@ -403,12 +262,6 @@ namespace UnityEngine.UI
 
     public abstract class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
-
-        public virtual Material GetModifiedMaterial(Material baseMaterial)
-        {
-            return baseMaterial;
-        }
     }
 
     public class Image : MaskableGraphic, ILayoutElement
@@ -416,19 +269,10 @@ namespace UnityEngine.UI
         public enum Type
         {
             Simple = 0,
-            Sliced = 1,
-            Tiled = 2,
-            Filled = 3
+            Sliced = 1
         }
 
-        public enum FillMethod
-        {
-            Horizontal = 0,
-            Vertical = 1,
-            Radial90 = 2,
-            Radial180 = 3,
-            Radial360 = 4
-        }
+        private const float PixelsPerUnit = 100f;
 
         [SerializeField]
         private Sprite m_Sprite;
@@ -446,7 +290,7 @@ namespace UnityEngine.UI
                 if (m_Sprite != value)
                 {
                     m_Sprite = value;
-                    SetAllDirty();
+                    SetVerticesDirty();
                 }
             }
         }
@@ -457,7 +301,7 @@ namespace UnityEngine.UI
             set
             {
                 m_OverrideSprite = value;
-                SetAllDirty();
+                SetVerticesDirty();
             }
         }
 
@@ -485,51 +329,16 @@ namespace UnityEngine.UI
             }
         }
 
-        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
-
-        public int fillOrigin { get; set; }
-
-        public bool fillClockwise { get; set; } = true;
-
-        public bool fillCenter { get; set; } = true;
-
-        public bool preserveAspect { get; set; }
-
-        public float alphaHitTestMinimumThreshold { get; set; }
-
         public override Material material
         {
             get { return base.material; }
             set { base.material = value; }
         }
 
-        public override Texture mainTexture
-        {
-            get { return overrideSprite == null ? null : overrideSprite.texture; }
-        }
-
-        public bool hasBorder
-        {
-            get { return false; }
-        }
-
+        // Sprite pixels per unit over the canvas' reference pixels per unit (both 100 here).
         public float pixelsPerUnit
         {
-            get
-            {
-                float spritePixelsPerUnit = overrideSprite != null ? overrideSprite.pixelsPerUnit : 100f;
-                Canvas c = canvas;
-                float reference = 100f;
-                if (c != null)
-                {
-                    CanvasScaler scaler = c.GetComponent<CanvasScaler>();
-                    if (scaler != null)
-                    {
-                        reference = scaler.referencePixelsPerUnit;
-                    }
-                }
-                return spritePixelsPerUnit / reference;
-            }
+            get { return PixelsPerUnit / PixelsPerUnit; }
         }
 
         // The sprite's size in pixels becomes the rectangle's size.
@@ -540,36 +349,26 @@ namespace UnityEngine.UI
             {
                 return;
             }
-            float w = s.rect.width / pixelsPerUnit;
-            float h = s.rect.height / pixelsPerUnit;
             rectTransform.anchorMax = rectTransform.anchorMin;
-            rectTransform.sizeDelta = new Vector2(w, h);
-            SetAllDirty();
+            rectTransform.sizeDelta = new Vector2(s.rect.width / pixelsPerUnit, s.rect.height / pixelsPerUnit);
+            SetVerticesDirty();
         }
 
-        public virtual void CalculateLayoutInputHorizontal()
+        float ILayoutElement.preferredWidth
         {
+            get { return overrideSprite == null ? 0f : overrideSprite.rect.width / pixelsPerUnit; }
         }
 
-        public virtual void CalculateLayoutInputVertical()
+        float ILayoutElement.preferredHeight
         {
+            get { return overrideSprite == null ? 0f : overrideSprite.rect.height / pixelsPerUnit; }
         }
-
-        public virtual float minWidth { get { return 0f; } }
-        public virtual float preferredWidth { get { return overrideSprite == null ? 0f : overrideSprite.rect.width / pixelsPerUnit; } }
-        public virtual float flexibleWidth { get { return -1f; } }
-        public virtual float minHeight { get { return 0f; } }
-        public virtual float preferredHeight { get { return overrideSprite == null ? 0f : overrideSprite.rect.height / pixelsPerUnit; } }
-        public virtual float flexibleHeight { get { return -1f; } }
-        public virtual int layoutPriority { get { return 0; } }
     }
 
     public class RawImage : MaskableGraphic
     {
         [SerializeField]
         private Texture m_Texture;
-        [SerializeField]
-        private Rect m_UVRect = new Rect(0f, 0f, 1f, 1f);
 
         public Texture texture
         {
@@ -583,44 +382,21 @@ namespace UnityEngine.UI
                 }
             }
         }
-
-        public Rect uvRect
-        {
-            get { return m_UVRect; }
-            set
-            {
-                m_UVRect = value;
-                SetVerticesDirty();
-            }
-        }
-
-        public override Texture mainTexture
-        {
-            get { return m_Texture; }
-        }
-
-        public override void SetNativeSize()
-        {
-            if (m_Texture != null && rectTransform != null)
-            {
-                rectTransform.anchorMax = rectTransform.anchorMin;
-                rectTransform.sizeDelta = new Vector2(m_Texture.width * m_UVRect.width, m_Texture.height * m_UVRect.height);
-            }
-        }
     }
 
     public class Text : MaskableGraphic, ILayoutElement
     {
         [SerializeField]
-        protected string m_Text = string.Empty;
+        private string m_Text = string.Empty;
+        [SerializeField]
+        private Font m_Font;
+        [SerializeField]
+        private int m_FontSize = 14;
 
         protected bool m_DisableFontTextureRebuiltCallback = false;
 
-        private Font m_Font;
-        private int m_FontSize = 14;
         private TextGenerator m_TextCache;
         private TextGenerator m_TextCacheForLayout;
-        protected static Material s_DefaultText;
 
         public virtual string text
         {
@@ -632,7 +408,6 @@ namespace UnityEngine.UI
                 {
                     m_Text = v;
                     SetVerticesDirty();
-                    SetLayoutDirty();
                 }
             }
         }
@@ -645,7 +420,7 @@ namespace UnityEngine.UI
                 if (m_Font != value)
                 {
                     m_Font = value;
-                    SetAllDirty();
+                    SetVerticesDirty();
                 }
             }
         }
@@ -663,39 +438,20 @@ namespace UnityEngine.UI
             }
         }
 
-        public FontStyle fontStyle { get; set; }
-
         public TextAnchor alignment { get; set; } = TextAnchor.UpperLeft;
-
-        public bool alignByGeometry { get; set; }
 
         public float lineSpacing { get; set; } = 1f;
 
-        public bool supportRichText { get; set; } = true;
-
         public bool resizeTextForBestFit { get; set; }
-
-        public int resizeTextMinSize { get; set; } = 10;
-
-        public int resizeTextMaxSize { get; set; } = 40;
-
-        public HorizontalWrapMode horizontalOverflow { get; set; }
-
-        public VerticalWrapMode verticalOverflow { get; set; }
 
         public TextGenerator cachedTextGenerator
         {
             get { return m_TextCache ?? (m_TextCache = new TextGenerator()); }
         }
 
-        public TextGenerator cachedTextGeneratorForLayout
+        private TextGenerator cachedTextGeneratorForLayout
         {
             get { return m_TextCacheForLayout ?? (m_TextCacheForLayout = new TextGenerator()); }
-        }
-
-        public override Texture mainTexture
-        {
-            get { return font != null && font.material != null ? font.material.mainTexture : null; }
         }
 
         public float pixelsPerUnit
@@ -711,23 +467,12 @@ namespace UnityEngine.UI
         {
             TextGenerationSettings settings = new TextGenerationSettings();
             settings.generationExtents = extents;
-            settings.font = font;
             settings.fontSize = fontSize;
-            settings.fontStyle = fontStyle;
-            settings.textAnchor = alignment;
-            settings.alignByGeometry = alignByGeometry;
             settings.scaleFactor = pixelsPerUnit;
+            settings.textAnchor = alignment;
             settings.color = color;
             settings.pivot = rectTransform == null ? new Vector2(0.5f, 0.5f) : rectTransform.pivot;
-            settings.richText = supportRichText;
             settings.lineSpacing = lineSpacing;
-            settings.resizeTextForBestFit = resizeTextForBestFit;
-            settings.resizeTextMinSize = resizeTextMinSize;
-            settings.resizeTextMaxSize = resizeTextMaxSize;
-            settings.updateBounds = false;
-            settings.horizontalOverflow = horizontalOverflow;
-            settings.verticalOverflow = verticalOverflow;
-            settings.generateOutOfBounds = true;
             return settings;
         }
 
@@ -744,8 +489,8 @@ namespace UnityEngine.UI
             {
                 return;
             }
-            Vector2 extents = rectTransform == null ? Vector2.zero : rectTransform.rect.size;
-            cachedTextGenerator.Populate(text, GetGenerationSettings(extents));
+            m_DisableFontTextureRebuiltCallback = true;
+            cachedTextGenerator.Populate(text, GetGenerationSettings(rectTransform.rect.size));
             IList<UIVertex> verts = cachedTextGenerator.verts;
             UIVertex[] quad = new UIVertex[4];
             for (int i = 0; i + 3 < verts.Count; i += 4)
@@ -756,46 +501,17 @@ namespace UnityEngine.UI
                 }
                 toFill.AddUIVertexQuad(quad);
             }
+            m_DisableFontTextureRebuiltCallback = false;
         }
-
-        public virtual void CalculateLayoutInputHorizontal()
-        {
-        }
-
-        public virtual void CalculateLayoutInputVertical()
-        {
-        }
-
-        public virtual float minWidth { get { return 0f; } }
 
         public virtual float preferredWidth
         {
             get { return cachedTextGeneratorForLayout.GetPreferredWidth(m_Text, GetGenerationSettings(Vector2.zero)) / pixelsPerUnit; }
         }
 
-        public virtual float flexibleWidth { get { return -1f; } }
-
-        public virtual float minHeight { get { return 0f; } }
-
-        public virtual float preferredHeight
+        float ILayoutElement.preferredHeight
         {
-            get
-            {
-                Vector2 extents = new Vector2(rectTransform == null ? 0f : rectTransform.rect.size.x, 0f);
-                return cachedTextGeneratorForLayout.GetPreferredHeight(m_Text, GetGenerationSettings(extents)) / pixelsPerUnit;
-            }
-        }
-
-        public virtual float flexibleHeight { get { return -1f; } }
-
-        public virtual int layoutPriority { get { return 0; } }
-
-        public void FontTextureChanged()
-        {
-            if (!m_DisableFontTextureRebuiltCallback)
-            {
-                SetVerticesDirty();
-            }
+            get { return cachedTextGeneratorForLayout.GetPreferredHeight(m_Text, GetGenerationSettings(Vector2.zero)) / pixelsPerUnit; }
         }
     }
 
@@ -836,13 +552,11 @@ namespace UnityEngine.UI
         public abstract void ModifyMesh(VertexHelper vh);
     }
 
-    // Adds a copy of every triangle behind the original, moved by effectDistance and tinted with effectColor.
+    // Adds a copy of every triangle behind the original, moved by one pixel right and down and tinted with effectColor.
     public class Shadow : BaseMeshEffect
     {
         [SerializeField]
         private Color m_EffectColor = new Color(0f, 0f, 0f, 0.5f);
-        [SerializeField]
-        private Vector2 m_EffectDistance = new Vector2(1f, -1f);
 
         public Color effectColor
         {
@@ -857,38 +571,19 @@ namespace UnityEngine.UI
             }
         }
 
-        public Vector2 effectDistance
+        internal static List<UIVertex> Offset(List<UIVertex> verts, Color32 color, float x, float y)
         {
-            get { return m_EffectDistance; }
-            set
+            List<UIVertex> shadow = new List<UIVertex>(verts.Count);
+            foreach (UIVertex source in verts)
             {
-                m_EffectDistance = value;
-                if (graphic != null)
-                {
-                    graphic.SetVerticesDirty();
-                }
-            }
-        }
-
-        public bool useGraphicAlpha { get; set; } = true;
-
-        protected void ApplyShadow(List<UIVertex> verts, Color32 color, float x, float y)
-        {
-            int count = verts.Count;
-            List<UIVertex> shadow = new List<UIVertex>(count);
-            for (int i = 0; i < count; i++)
-            {
-                UIVertex v = verts[i];
+                UIVertex v = source;
                 v.position = new Vector3(v.position.x + x, v.position.y + y, v.position.z);
                 Color32 c = color;
-                if (useGraphicAlpha)
-                {
-                    c.a = (byte)(c.a * verts[i].color.a / 255);
-                }
+                c.a = (byte)(c.a * source.color.a / 255);
                 v.color = c;
                 shadow.Add(v);
             }
-            verts.InsertRange(0, shadow);
+            return shadow;
         }
 
         public override void ModifyMesh(VertexHelper vh)
@@ -899,12 +594,14 @@ namespace UnityEngine.UI
             }
             List<UIVertex> verts = new List<UIVertex>();
             vh.GetUIVertexStream(verts);
-            ApplyShadow(verts, effectColor, effectDistance.x, effectDistance.y);
+            List<UIVertex> result = Offset(verts, effectColor, 1f, -1f);
+            result.AddRange(verts);
             vh.Clear();
-            vh.AddUIVertexTriangleStream(verts);
+            vh.AddUIVertexTriangleStream(result);
         }
     }
 
+    // Four shadows, one towards each corner.
     public class Outline : Shadow
     {
         public override void ModifyMesh(VertexHelper vh)
@@ -915,52 +612,19 @@ namespace UnityEngine.UI
             }
             List<UIVertex> verts = new List<UIVertex>();
             vh.GetUIVertexStream(verts);
-            List<UIVertex> original = new List<UIVertex>(verts);
             List<UIVertex> result = new List<UIVertex>();
-            float[][] offsets = { new[] { 1f, 1f }, new[] { 1f, -1f }, new[] { -1f, 1f }, new[] { -1f, -1f } };
-            foreach (float[] o in offsets)
-            {
-                List<UIVertex> copy = new List<UIVertex>(original);
-                ApplyShadow(copy, effectColor, effectDistance.x * o[0], effectDistance.y * o[1]);
-                result.AddRange(copy.GetRange(0, original.Count));
-            }
-            result.AddRange(original);
+            result.AddRange(Offset(verts, effectColor, 1f, 1f));
+            result.AddRange(Offset(verts, effectColor, 1f, -1f));
+            result.AddRange(Offset(verts, effectColor, -1f, 1f));
+            result.AddRange(Offset(verts, effectColor, -1f, -1f));
+            result.AddRange(verts);
             vh.Clear();
             vh.AddUIVertexTriangleStream(result);
-        }
-    }
-
-    public class PositionAsUV1 : BaseMeshEffect
-    {
-        public override void ModifyMesh(VertexHelper vh)
-        {
-            UIVertex v = new UIVertex();
-            for (int i = 0; i < vh.currentVertCount; i++)
-            {
-                vh.PopulateUIVertex(ref v, i);
-                v.uv1 = new Vector2(v.position.x, v.position.y);
-                vh.SetUIVertex(v, i);
-            }
-        }
-    }
-
-    [RequireComponent(typeof(RectTransform))]
-    public class Mask : UIBehaviour
-    {
-        public bool showMaskGraphic { get; set; } = true;
-
-        public RectTransform rectTransform
-        {
-            get { return transform as RectTransform; }
         }
     }
 
     [RequireComponent(typeof(RectTransform))]
     public class RectMask2D : UIBehaviour
     {
-        public RectTransform rectTransform
-        {
-            get { return transform as RectTransform; }
-        }
     }
 }
