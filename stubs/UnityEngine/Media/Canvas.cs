@@ -11,11 +11,6 @@ namespace UnityEngine
     [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
-        internal delegate void WillRenderCanvases();
-
-        // Raised once a frame after LateUpdate: canvas scalers, layout groups and dirty graphics update here.
-        internal static event WillRenderCanvases willRenderCanvases;
-
         internal float scaleFactor = 1f;
         internal int sortingOrder;
 
@@ -59,6 +54,8 @@ namespace UnityEngine
             transform.localScale = new Vector3(scaleFactor, scaleFactor, scaleFactor);
         }
 
+        // Once a frame after LateUpdate, as the engine does before rendering: root canvases, scalers, layout groups,
+        // then the graphics whose vertices changed.
         internal static void UpdateCanvases()
         {
             foreach (GameObject go in Lifecycle.SceneObjects())
@@ -69,11 +66,9 @@ namespace UnityEngine
                     canvas.DriveRootTransform();
                 }
             }
-            WillRenderCanvases handler = willRenderCanvases;
-            if (handler != null)
-            {
-                handler();
-            }
+            UI.CanvasScaler.ApplyAll();
+            UI.LayoutGroup.RebuildAll();
+            UI.Graphic.RebuildDirty();
         }
     }
 

@@ -118,11 +118,6 @@ namespace UnityEngine.UI
         // The vertices of the last rebuild, as a triangle list.
         internal readonly List<UIVertex> m_Mesh = new List<UIVertex>();
 
-        static Graphic()
-        {
-            Canvas.willRenderCanvases += RebuildDirty;
-        }
-
         public virtual Color color
         {
             get { return m_Color; }
@@ -237,7 +232,7 @@ namespace UnityEngine.UI
             vh.AddTriangle(2, 3, 0);
         }
 
-        private static void RebuildDirty()
+        internal static void RebuildDirty()
         {
             Graphic[] dirty = s_Dirty.ToArray();
             s_Dirty.Clear();

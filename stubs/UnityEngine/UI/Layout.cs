@@ -51,11 +51,6 @@ namespace UnityEngine.UI
         [SerializeField]
         private RectOffset m_Padding = new RectOffset();
 
-        static LayoutGroup()
-        {
-            Canvas.willRenderCanvases += RebuildAll;
-        }
-
         public RectOffset padding
         {
             get { return m_Padding; }
@@ -156,7 +151,7 @@ namespace UnityEngine.UI
             }
         }
 
-        private static void RebuildAll()
+        internal static void RebuildAll()
         {
             Rebuild(s_Active.ToArray());
         }
@@ -332,11 +327,6 @@ namespace UnityEngine.UI
 
         private static readonly List<CanvasScaler> s_Active = new List<CanvasScaler>();
 
-        static CanvasScaler()
-        {
-            Canvas.willRenderCanvases += ApplyAll;
-        }
-
         public ScaleMode uiScaleMode { get; set; }
 
         public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
@@ -375,7 +365,7 @@ namespace UnityEngine.UI
             canvas.DriveRootTransform();
         }
 
-        private static void ApplyAll()
+        internal static void ApplyAll()
         {
             foreach (CanvasScaler scaler in s_Active.ToArray())
             {
