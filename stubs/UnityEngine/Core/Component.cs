@@ -77,5 +77,10 @@ namespace UnityEngine
         {
             m_GameObject.SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            m_GameObject.SendMessage(methodName, value, options);
+        }
     }
 }

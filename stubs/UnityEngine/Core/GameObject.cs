@@ -135,7 +135,7 @@ namespace UnityEngine
             return null;
         }
 
-        internal T[] GetComponents<T>()
+        public T[] GetComponents<T>()
         {
             List<T> result = new List<T>();
             foreach (Component c in m_Components)
@@ -238,6 +238,11 @@ namespace UnityEngine
         }
 
         // ---- messages ----
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            SendMessage(methodName, null, options);
+        }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {

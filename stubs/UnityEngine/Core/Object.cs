@@ -154,5 +154,30 @@ namespace UnityEngine
                 go.transform.root.gameObject.m_DontDestroyOnLoad = true;
             }
         }
+
+        // Active objects in the scene with a component (or being a GameObject) of type T.
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            List<T> result = new List<T>();
+            foreach (GameObject go in Lifecycle.SceneObjects())
+            {
+                if (!go.activeInHierarchy)
+                {
+                    continue;
+                }
+                if (go is T)
+                {
+                    result.Add((T)(Object)go);
+                }
+                foreach (Component c in go.m_Components)
+                {
+                    if (!c.m_Destroyed && c is T)
+                    {
+                        result.Add((T)(Object)c);
+                    }
+                }
+            }
+            return result.ToArray();
+        }
     }
 }

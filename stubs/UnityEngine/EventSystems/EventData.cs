@@ -34,6 +34,8 @@ namespace UnityEngine.EventSystems
         public Vector2 position { get; set; }
 
         public Vector2 delta { get; set; }
+
+        public Vector2 scrollDelta { get; set; }
     }
 
     public struct RaycastResult
@@ -80,6 +82,11 @@ namespace UnityEngine.EventSystems
         void OnPointerClick(PointerEventData eventData);
     }
 
+    public interface IBeginDragHandler : IEventSystemHandler
+    {
+        void OnBeginDrag(PointerEventData eventData);
+    }
+
     public interface IDragHandler : IEventSystemHandler
     {
         void OnDrag(PointerEventData eventData);
@@ -88,6 +95,11 @@ namespace UnityEngine.EventSystems
     public interface IEndDragHandler : IEventSystemHandler
     {
         void OnEndDrag(PointerEventData eventData);
+    }
+
+    public interface IScrollHandler : IEventSystemHandler
+    {
+        void OnScroll(PointerEventData eventData);
     }
 
     public interface IUpdateSelectedHandler : IEventSystemHandler

@@ -25,7 +25,7 @@ namespace UnityEngine.Events
             m_Calls.Add(call);
         }
 
-        internal void Invoke()
+        public void Invoke()
         {
             foreach (Delegate d in m_Calls.ToArray())
             {
@@ -42,7 +42,7 @@ namespace UnityEngine.Events
             m_Calls.Add(call);
         }
 
-        internal void Invoke(T0 arg0)
+        public void Invoke(T0 arg0)
         {
             foreach (Delegate d in m_Calls.ToArray())
             {

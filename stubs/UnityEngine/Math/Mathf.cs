@@ -40,6 +40,27 @@ namespace UnityEngine
             return (float)Math.Ceiling(f);
         }
 
+        public static float Floor(float f)
+        {
+            return (float)Math.Floor(f);
+        }
+
+        // Halves go to the even neighbour, as in the engine.
+        public static float Round(float f)
+        {
+            return (float)Math.Round(f);
+        }
+
+        public static float Sign(float f)
+        {
+            return f >= 0f ? 1f : -1f;
+        }
+
+        public static float Pow(float f, float p)
+        {
+            return (float)Math.Pow(f, p);
+        }
+
         public static int CeilToInt(float f)
         {
             return (int)Math.Ceiling(f);
@@ -61,12 +82,12 @@ namespace UnityEngine
             return value < min ? min : (value > max ? max : value);
         }
 
-        internal static int Clamp(int value, int min, int max)
+        public static int Clamp(int value, int min, int max)
         {
             return value < min ? min : (value > max ? max : value);
         }
 
-        internal static float Clamp01(float value)
+        public static float Clamp01(float value)
         {
             return value < 0f ? 0f : (value > 1f ? 1f : value);
         }

@@ -68,8 +68,13 @@ namespace UnityEngine
             return Multiply(Multiply(AngleAxis(y, Vector3.up), AngleAxis(x, Vector3.right)), AngleAxis(z, Vector3.forward));
         }
 
+        public static Quaternion Euler(Vector3 euler)
+        {
+            return Euler(euler.x, euler.y, euler.z);
+        }
+
         // The inverse of Euler, each angle in [0, 360).
-        internal Vector3 eulerAngles
+        public Vector3 eulerAngles
         {
             get
             {

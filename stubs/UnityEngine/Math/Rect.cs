@@ -38,6 +38,11 @@ namespace UnityEngine
             set { m_Width = value.x; m_Height = value.y; }
         }
 
+        public Vector2 center
+        {
+            get { return new Vector2(m_XMin + m_Width / 2f, m_YMin + m_Height / 2f); }
+        }
+
         internal Vector2 min
         {
             get { return new Vector2(xMin, yMin); }

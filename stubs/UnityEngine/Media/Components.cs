@@ -7,7 +7,6 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         private const float OrthographicSize = 5f;
-        private const float NearClipPlane = 0.3f;
         private Rect m_Rect = new Rect(0f, 0f, 1f, 1f);
 
         public static Camera main
@@ -30,6 +29,12 @@ namespace UnityEngine
         }
 
         public RenderTexture targetTexture { get; set; }
+
+        public int cullingMask { get; set; } = -1;
+
+        public float nearClipPlane { get; set; } = 0.3f;
+
+        public float farClipPlane { get; set; } = 1000f;
 
         public Rect pixelRect
         {
@@ -62,7 +67,7 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 position)
         {
-            Vector3 origin = ScreenToWorldPoint(new Vector3(position.x, position.y, NearClipPlane));
+            Vector3 origin = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
             return new Ray(origin, transform.rotation * Vector3.forward);
         }
 
@@ -257,11 +262,13 @@ namespace UnityEngine
     {
         public Vector3 size { get; set; } = Vector3.one;
 
+        public Vector3 center { get; set; }
+
         // Slab test against the box in the collider's local space.
         internal override bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
         {
             hit = new RaycastHit();
-            Vector3 o = transform.InverseTransformPoint(ray.origin);
+            Vector3 o = transform.InverseTransformPoint(ray.origin) - center;
             Vector3 d = transform.InverseTransformVector(ray.direction);
             Vector3 half = size * 0.5f;
             float tMin = float.NegativeInfinity;
@@ -285,7 +292,7 @@ namespace UnityEngine
             {
                 return false;
             }
-            Vector3 point = transform.TransformPoint(o + d * Math.Max(tMin, 0f));
+            Vector3 point = transform.TransformPoint(o + d * Math.Max(tMin, 0f) + center);
             float distance = (point - ray.origin).magnitude;
             if (distance > maxDistance)
             {
@@ -304,6 +311,11 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        {
+            return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
         }
 
         // The nearest enabled collider on an active object in the layer mask.

@@ -16,13 +16,21 @@ namespace UnityEngine
     {
         Began = 0,
         Moved = 1,
-        Ended = 3
+        Ended = 3,
+        Canceled = 4
     }
 
     public struct Touch
     {
+        private int m_FingerId;
         private Vector2 m_Position;
         private TouchPhase m_Phase;
+
+        public int fingerId
+        {
+            get { return m_FingerId; }
+            set { m_FingerId = value; }
+        }
 
         public Vector2 position
         {

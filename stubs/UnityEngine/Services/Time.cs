@@ -9,6 +9,8 @@ namespace UnityEngine
 
         public static float deltaTime { get; private set; }
 
+        public static float unscaledDeltaTime { get; private set; }
+
         public static int frameCount { get; private set; }
 
         // Scales deltaTime and the advance of time; 0 stops them.
@@ -21,6 +23,7 @@ namespace UnityEngine
         internal static void BeginFrame(float dt)
         {
             frameCount++;
+            unscaledDeltaTime = dt < 0f ? 0f : dt;
             deltaTime = (dt < 0f ? 0f : dt) * s_TimeScale;
             time += deltaTime;
         }
