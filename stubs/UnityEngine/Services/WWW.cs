@@ -14,7 +14,6 @@ namespace UnityEngine
         private readonly string m_Url;
         private volatile bool m_Done;
         private byte[] m_Bytes = new byte[0];
-        private string m_Error;
 
         public WWW(string url) : this(url, null)
         {
@@ -57,21 +56,16 @@ namespace UnityEngine
             }
             catch (WebException e)
             {
+                // An error status still gives its body; a failed connection gives no text.
                 HttpWebResponse response = e.Response as HttpWebResponse;
                 if (response != null)
                 {
                     Read(response);
-                    m_Error = (int)response.StatusCode + " " + response.StatusDescription;
                     response.Close();
                 }
-                else
-                {
-                    m_Error = e.Message;
-                }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                m_Error = e.Message;
             }
             finally
             {
