@@ -1,4 +1,4 @@
-// Stand-in for the uGUI controls: Selectable, Button, Toggle/ToggleGroup, Slider, InputField, Dropdown.
+// Stand-in for the Unity engine, uGUI controls: Selectable, Button, Toggle/ToggleGroup, Slider, InputField, Dropdown.
 // Each keeps its value and raises its UnityEvents as the real control does when the value changes or it is clicked.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for uGUI graphics: Graphic, MaskableGraphic, Image, RawImage, Text, the vertex helper and mesh effects.
+// Stand-in for the Unity engine, uGUI graphics: Graphic, MaskableGraphic, Image, RawImage, Text, the vertex helper and mesh effects.
 // A dirty graphic rebuilds its vertices when the canvases update (after LateUpdate): OnPopulateMesh, then each
 // IMeshModifier on the object.
 using System;

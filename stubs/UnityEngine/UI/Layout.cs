@@ -1,4 +1,4 @@
-// Stand-in for uGUI layout: layout groups, LayoutUtility, LayoutRebuilder and CanvasScaler. Groups place their children
+// Stand-in for the Unity engine, uGUI layout: layout groups, LayoutUtility, LayoutRebuilder and CanvasScaler. Groups place their children
 // (anchored top-left, keeping the children's own sizes) when the canvases update, or at once through LayoutRebuilder.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for uGUI: ScrollRect (a holder of its content and viewport) and GraphicRaycaster
+// Stand-in for the Unity engine, uGUI: ScrollRect (a holder of its content and viewport) and GraphicRaycaster
 // (the graphics of a canvas under a screen point, topmost first).
 using System;
 using System.Collections.Generic;
