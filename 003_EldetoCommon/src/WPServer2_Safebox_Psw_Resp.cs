@@ -1,7 +1,7 @@
 namespace Eldeto.Common
 {
     /// <summary>
-    /// 保险箱设置或修改密码的回复：4 (state) .
+    /// 保险箱设置或修改密码的回复：4 bytes, the password state.
     /// </summary>
     public class WPServer2_Safebox_Psw_Resp : BasePacker
     {

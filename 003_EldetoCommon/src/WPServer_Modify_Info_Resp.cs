@@ -1,8 +1,8 @@
 namespace Eldeto.Common
 {
     /// <summary>
-    /// Reply to the second-version modify request; the same layout as WPServer_Modify_Info_Res:1 (step bits) + 4 (result
-    /// code) + 128 (failure text).
+    /// 第二版修改个人信息协议的回复, in the layout of WPServer_Modify_Info_Res: 1 (step bits) + 4
+    /// (result code) + 128 (failure text). BaseModule.OnModifyInfo reads it as the older reply.
     /// </summary>
     public class WPServer_Modify_Info_Resp : WPServer_Modify_Info_Res
     {
