@@ -103,6 +103,14 @@ namespace GameServer
             {
                 answer = answerSafeboxResetPsw(account);
             }
+            else if (isRequest<WPServer_AutoSave_Req>(idMain, idSub))
+            {
+                answer = answerAutoSave(account, BitConverter.ToUInt32(body, 0), BitConverter.ToUInt32(body, 4));
+            }
+            else if (isRequest<WPServer_ChangeLogo>(idMain, idSub))
+            {
+                answer = answerChangeLogo(account, BitConverter.ToInt16(body, 0), BitConverter.ToInt16(body, 2));
+            }
             else if (isRequest<WPServer_Modify_Info_Req>(idMain, idSub))
             {
                 answer = answerModifyInfo(account, unpack<WPServer_Modify_Info_Req>(body));
@@ -250,6 +258,58 @@ namespace GameServer
                 state.SafeboxPassword = "";
             }
             return new WPServer2_Safebox_ResetPsw_Resp(EM_SAFEBOX_RSTPSW_RESULT.SUCCESS);
+        }
+
+        /// <summary>
+        /// WPServer_AutoSave_Req body: u32 user id, u32 flags (bank/wallet auto-save on or off).
+        /// </summary>
+        private WPServer_AutoSave_Resp answerAutoSave(HallAccount account, uint userId, uint flag)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            if (userId != account.UserId)
+            {
+                return new AutoSaveAnswer(false, userId, flag, false, false, "用户不符");
+            }
+            lock (state)
+            {
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enSaveBank) != 0)
+                {
+                    state.AutoSaveBank = true;
+                }
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enUnSaveBank) != 0)
+                {
+                    state.AutoSaveBank = false;
+                }
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enSaveWallet) != 0)
+                {
+                    state.AutoSaveWallet = true;
+                }
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enUnSaveWallet) != 0)
+                {
+                    state.AutoSaveWallet = false;
+                }
+                return new AutoSaveAnswer(true, userId, flag, state.AutoSaveBank, state.AutoSaveWallet);
+            }
+        }
+
+        /// <summary>
+        /// WPServer_ChangeLogo body: i16 head, i16 frame; a zero leaves that one as it is.
+        /// </summary>
+        private WPServer_ChangeLogo_Resp answerChangeLogo(HallAccount account, short logo, short logoFrame)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            lock (state)
+            {
+                if (logoFrame != 0)
+                {
+                    state.LogoFrame = logoFrame;
+                }
+                else
+                {
+                    state.Logo = logo;
+                }
+            }
+            return new ChangeLogoAnswer(true, logo, logoFrame);
         }
 
         /// <summary>

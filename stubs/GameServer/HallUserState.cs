@@ -14,6 +14,10 @@ namespace GameServer
         public long Deposit;
         public string SafeboxPassword = "";
         public string Mobile = "";
+        public bool AutoSaveBank;
+        public bool AutoSaveWallet;
+        public short Logo;
+        public short LogoFrame;
         public readonly List<MailDataManager.MailAttachItem> Mails = new List<MailDataManager.MailAttachItem>();
 
         /// <summary>
