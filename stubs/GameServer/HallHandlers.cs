@@ -13,6 +13,7 @@ namespace GameServer
     {
         private const int SIGN_ROUND_DAYS = 7;
         private const int SIGN_AWARD_PER_DAY = 1000;
+        private const int DEFAULT_FRAME = 700;
 
         private readonly Dictionary<uint, HallUserState> mHallStates = new Dictionary<uint, HallUserState>();
         private readonly Dictionary<NetworkStream, HallAccount> mSessions = new Dictionary<NetworkStream, HallAccount>();
@@ -31,6 +32,11 @@ namespace GameServer
         /// Picture id to its url.
         /// </summary>
         public readonly Dictionary<int, string> PictureUrls = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The avatar frames on offer; frame 700 is everyone's default.
+        /// </summary>
+        public readonly List<AvatarFrameDataManager.AvatarFrameItem> AvatarFrames = new List<AvatarFrameDataManager.AvatarFrameItem>();
 
         /// <summary>
         /// Common data type to the version the server holds; a type not listed is taken as up to
@@ -293,7 +299,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// WPServer_ChangeLogo body: i16 head, i16 frame; a zero leaves that one as it is.
+        /// WPServer_ChangeLogo body: i16 head, i16 frame; a zero frame changes the head. A frame
+        /// must be owned, or be the default one.
         /// </summary>
         private WPServer_ChangeLogo_Resp answerChangeLogo(HallAccount account, short logo, short logoFrame)
         {
@@ -302,6 +309,10 @@ namespace GameServer
             {
                 if (logoFrame != 0)
                 {
+                    if (logoFrame != DEFAULT_FRAME && !state.OwnedFrames.Contains(logoFrame))
+                    {
+                        return new ChangeLogoAnswer(false, logo, logoFrame);
+                    }
                     state.LogoFrame = logoFrame;
                 }
                 else
@@ -470,6 +481,9 @@ namespace GameServer
                 case EM_JsonReqMsgType.SendReNameReq:
                     sendJson(stream, EM_JsonMsgType.ReNameResp, rename(account, JsonUtils.ToObject<Json_Req_ReName>(json)));
                     break;
+                case EM_JsonReqMsgType.GetAvatarFrameReq:
+                    sendJson(stream, EM_JsonMsgType.GetAvatarFrameResp, avatarFrameList(account));
+                    break;
                 case EM_JsonReqMsgType.RankingList:
                     sendJson(stream, EM_JsonMsgType.GetRankingList, rankList(JsonUtils.ToObject<Json_Req_RankingList>(json)));
                     break;
@@ -554,6 +568,30 @@ namespace GameServer
                 account.NickName = req.NickName;
             }
             resp.Name = req.NickName;
+            return resp;
+        }
+
+        /// <summary>
+        /// The frames on offer, marked -1 for the default one, 1 when the account owns it, else 0.
+        /// </summary>
+        private Json_AvatarFrameResp avatarFrameList(HallAccount account)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            Json_AvatarFrameResp resp = new Json_AvatarFrameResp();
+            resp.avatarFrame = new List<AvatarFrameDataManager.AvatarFrameItem>();
+            lock (state)
+            {
+                foreach (AvatarFrameDataManager.AvatarFrameItem frame in AvatarFrames)
+                {
+                    AvatarFrameDataManager.AvatarFrameItem item = new AvatarFrameDataManager.AvatarFrameItem();
+                    item.Id = frame.Id;
+                    item.date = frame.date;
+                    item.level = frame.level;
+                    item.name = frame.name;
+                    item.isOwn = frame.Id == DEFAULT_FRAME ? -1 : state.OwnedFrames.Contains(frame.Id) ? 1 : 0;
+                    resp.avatarFrame.Add(item);
+                }
+            }
             return resp;
         }
 

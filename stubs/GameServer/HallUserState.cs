@@ -18,6 +18,7 @@ namespace GameServer
         public bool AutoSaveWallet;
         public short Logo;
         public short LogoFrame;
+        public readonly HashSet<int> OwnedFrames = new HashSet<int>();
         public readonly List<MailDataManager.MailAttachItem> Mails = new List<MailDataManager.MailAttachItem>();
 
         /// <summary>
