@@ -117,6 +117,16 @@ namespace GameServer
             {
                 answer = answerChangeLogo(account, BitConverter.ToInt16(body, 0), BitConverter.ToInt16(body, 2));
             }
+            else if (isRequest<WPServer2_Verification_Account_Req>(idMain, idSub))
+            {
+                string name = unpack<WPServer2_Verification_Account_Req>(body).loginName;
+                bool known;
+                lock (mSessions)
+                {
+                    known = mAccounts.ContainsKey(name);
+                }
+                answer = new WPServer2_Verification_Account_Resp(known, known ? "" : "账号不存在");
+            }
             else if (isRequest<WPServer_Modify_Info_Req>(idMain, idSub))
             {
                 answer = answerModifyInfo(account, unpack<WPServer_Modify_Info_Req>(body));
