@@ -1,11 +1,9 @@
+// Stand-in for EasyObjectPool's Pool (the companion of LoopScrollRect): copies of one prefab kept
+// inactive under a root object, each marked with a PoolObject, handed out and taken back. It lives
+// here because it works on the project's PoolObject.
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Stand-in for EasyObjectPool's Pool (the companion of LoopScrollRect): copies of one prefab kept
-/// inactive under a root object, each marked with a PoolObject, handed out and taken back. It lives
-/// here because it works on the project's PoolObject.
-/// </summary>
 public class Pool
 {
     private Stack<PoolObject> available = new Stack<PoolObject>();
