@@ -9,3 +9,4 @@ namespace Eldeto.Common.Utility { }
 namespace Eldeto.Common.Tools { }
 namespace Eldeto.Common.Net.Event { }
 namespace Vip { }
+namespace RenbeRio.Tool { }
