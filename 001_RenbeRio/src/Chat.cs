@@ -1,6 +1,7 @@
 using UnityEngine;
 using Eldeto.Common;
 using RenbeRio;
+using Eldeto.Game.MaJiang.Base;
 
 public class Chat : MonoBehaviour
 {

@@ -37,7 +37,7 @@ public class OfflineReComeIn
 
         // Only these two return types mark the session as a reconnect and remember the room for
         // ChangeDesk.
-        if (ret.CutReturnType == EM_CUT_RETURN_TYPE.REENTER || ret.CutReturnType == EM_CUT_RETURN_TYPE.ENTER_AGAIN)
+        if (ret.CutReturnType == Msg_EnterRoom_Resp.EM_CUT_RETURN_TYPE.REENTER || ret.CutReturnType == Msg_EnterRoom_Resp.EM_CUT_RETURN_TYPE.RELOGIN)
         {
             ChangeDesk.LastRoomStation = ret.roomStation;
             ChangeDesk.LastRoomId = ret.roomID;

@@ -103,19 +103,19 @@ public class XLCH_SceneManage : BaseGameController
         float auto = msg.param1;
         switch (msg.StyleId)
         {
-            case EM_HTEX_STYLEID.STYLEID_2:
+            case EM_HTEX_STYLEID.HTEX_STYLE_DLG_OK:
                 //显示滚动条上的提示(1级提示)
                 GameRootPanel.CreateMsgShowPanel(msg.HintString, auto);
                 break;
-            case EM_HTEX_STYLEID.STYLEID_3:
+            case EM_HTEX_STYLEID.HTEX_STYLE_DLG_OK_CANCEL:
                 //显示各种提示对话框(退出等)
                 GameRootPanel.CreateHallTipsPanel(msg.HintString, () => { HintMsgExConfirm(msg, true); }, () => { HintMsgExConfirm(msg, false); }, auto, 1);
                 break;
-            case EM_HTEX_STYLEID.STYLEID_4:
+            case EM_HTEX_STYLEID.HTEX_STYLE_DLG_YES_NO:
                 //显示各种提示对话框(退出等)
                 GameRootPanel.CreateHallTipsPanel(msg.HintString, () => { HintMsgExConfirm(msg, true); }, () => { HintMsgExConfirm(msg, false); }, auto, 2);
                 break;
-            case EM_HTEX_STYLEID.STYLEID_5:
+            case EM_HTEX_STYLEID.HTEX_STYLE_GAME_MSG:
                 //显示提示在某个控件的下边
                 break;
         }
