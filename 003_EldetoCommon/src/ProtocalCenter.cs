@@ -25,7 +25,7 @@ namespace Eldeto.Common
         public const byte ASS_GET_REG_INFO = 39;
         public const byte ASS_GET_RESULT = 89;
         public const byte ASS_GET_SAFEBOX_MONEY = 15;
-        public const byte ASS_GET_SERVER_LISTEX = 251;
+        public const byte ASS_GET_SERVER_LISTEX = 79;
         public const byte ASS_GET_VERSION = 30;
         public const byte ASS_GOODS = 51;
         public const byte ASS_GR_ASSIGN_CASH = 103;
@@ -61,9 +61,9 @@ namespace Eldeto.Common
         public const byte ASS_GR_SERVER_CUT_RESP = 47;
         public const byte ASS_GR_SERVER_INFO_EX = 44;
         public const byte ASS_GR_SET_BONUS_POOL = 122;
-        public const byte ASS_GR_TABLELOCK_CONFIG = 246;
+        public const byte ASS_GR_TABLELOCK_CONFIG = 196;
         public const byte ASS_GR_TABLESET_EXLIST = 245;
-        public const byte ASS_GR_TABLESET_LIST = 244;
+        public const byte ASS_GR_TABLESET_LIST = 195;
         public const byte ASS_GR_UPDATE_BONUS_POOL = 123;
         public const byte ASS_GR_USERDATA22 = 40;
         public const byte ASS_GR_VERIFYCODE = 6;
@@ -107,7 +107,7 @@ namespace Eldeto.Common
         public const byte ASS_USERDATA = 7;
         public const byte ASS_USERDATA_REFRESH = 83;
         public const byte ASS_USERLEFT = 55;
-        public const byte ASS_USER_ROOM_INFO = 247;
+        public const byte ASS_USER_ROOM_INFO = 49;
         public const byte COMMUNICATION = 2;
         public const byte MDM_GR_LOGON = 4;
         public const byte MDM_WR_LOGON = 5;
