@@ -1,0 +1,35 @@
+namespace BuryingID
+{
+    public enum EM_ModuleId
+    {
+        ACTIVITY,
+        BANK,
+        BIND_WECHAT,
+        COUPON,
+        HALL,
+        HOTFIX,
+        INGAME,
+        LOGIN,
+        MAIL,
+        OTHER,
+        PHYSICAL_BUTTON,
+        PLAYERINFO,
+        POPUP,
+        RANK,
+        RECONNECT,
+        REDPACKET,
+        ROOM_LIST,
+        SCENE,
+        SET,
+        SHOP,
+        SIGN,
+        SUBGAME,
+        SUCCOUR,
+        TABLE_LIST,
+        TIP,
+        USER_INFO,
+        VIP,
+        WECHAT_OFFICIAL,
+        WECHAT_SHARE,
+    }
+}

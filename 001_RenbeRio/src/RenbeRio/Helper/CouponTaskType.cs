@@ -1,0 +1,10 @@
+namespace RenbeRio.Helper
+{
+    public enum CouponTaskType
+    {
+        Sign,
+        BindWechat,
+        JumpGame,
+        JumpRoom,
+    }
+}

@@ -1,0 +1,7 @@
+namespace RenbeRio.Helper
+{
+    public enum EM_GameCollectionType
+    {
+        Majhon,
+    }
+}

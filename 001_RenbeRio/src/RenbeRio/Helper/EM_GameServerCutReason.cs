@@ -1,0 +1,9 @@
+namespace RenbeRio.Helper
+{
+    public enum EM_GameServerCutReason
+    {
+        None,
+        Maintenance,
+        Other,
+    }
+}

@@ -1,0 +1,8 @@
+namespace RenbeRio.Helper
+{
+    public enum EM_SafeBoxType
+    {
+        Gold,
+        Jetton,
+    }
+}

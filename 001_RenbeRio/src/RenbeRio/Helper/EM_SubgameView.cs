@@ -1,0 +1,10 @@
+namespace RenbeRio.Helper
+{
+    public enum EM_SubgameView
+    {
+        Rooms,
+        RoomsShow,
+        RoomsHide,
+        MatchRoom,
+    }
+}

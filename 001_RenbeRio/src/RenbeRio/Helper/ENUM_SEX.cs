@@ -1,0 +1,8 @@
+namespace RenbeRio.Helper
+{
+    public enum ENUM_SEX
+    {
+        MALE,
+        FEMALE,
+    }
+}

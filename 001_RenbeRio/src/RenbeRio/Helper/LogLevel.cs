@@ -1,0 +1,10 @@
+namespace RenbeRio.Helper
+{
+    public enum LogLevel
+    {
+        DEBUG,
+        INFO,
+        WARING,
+        ERROR,
+    }
+}

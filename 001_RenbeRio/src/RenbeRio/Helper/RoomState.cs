@@ -1,0 +1,10 @@
+namespace RenbeRio.Helper
+{
+    public enum RoomState
+    {
+        Spare,
+        Common,
+        Crowd,
+        Full,
+    }
+}

@@ -1,0 +1,13 @@
+namespace RenbeRio.Helper
+{
+    public enum SharePlatform
+    {
+        WechatSession,
+        WechatTimeline,
+        QQ,
+        QZone,
+        AppStoreRating,
+        WECHAT,
+        TIMELINE,
+    }
+}

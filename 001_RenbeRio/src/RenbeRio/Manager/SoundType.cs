@@ -1,0 +1,8 @@
+namespace RenbeRio.Manager
+{
+    public enum SoundType
+    {
+        BG,
+        EFFECT,
+    }
+}

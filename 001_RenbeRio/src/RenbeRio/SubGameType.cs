@@ -1,0 +1,8 @@
+namespace RenbeRio
+{
+    public enum SubGameType
+    {
+        Buildin,
+        AssetBundle,
+    }
+}

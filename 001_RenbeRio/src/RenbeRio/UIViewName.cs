@@ -1,0 +1,7 @@
+namespace RenbeRio
+{
+    public enum UIViewName
+    {
+        Panel_Init,
+    }
+}
