@@ -824,15 +824,15 @@ internal class CommonManager
                 DebugLog.LogException("LaunchBuryingPoint exp:", ex);
             }
         }
-        // Platforms other than Android and iOS report None.
-        EM_Platform platform = EM_Platform.None;
+        // Platforms other than Android and iOS report Other.
+        EM_Platform platform = EM_Platform.Other;
         if (Application.platform == RuntimePlatform.Android)
         {
             platform = EM_Platform.Android;
         }
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            platform = EM_Platform.IOS;
+            platform = EM_Platform.Iphone;
         }
         // The ushort cast keeps the low 16 bits, so the reported channel is always 0 to 65535.
         int channel = (ushort)UtilPartUrl.Channel;

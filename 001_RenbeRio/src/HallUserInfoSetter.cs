@@ -20,7 +20,7 @@ public class HallUserInfoSetter : MonoBehaviour
     public GameObject View;
     public GameObject UserInfoPanel;
     public GameObject BtnOpenUserInfo;
-    public Helper.HelperSetAlpha SimpleUserInfoBG;
+    public RenbeRio.Helper.HelperSetAlpha SimpleUserInfoBG;
     public GameObject Blocker;
     public RectTransform SafeBoxBtn;
     public RectTransform CouponBtn;

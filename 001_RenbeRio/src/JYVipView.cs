@@ -1,4 +1,5 @@
 using DG.Tweening;
+using RenbeRio;
 using RenbeRio.Helper;
 using RenbeRio.Modules;
 using Eldeto.Common;

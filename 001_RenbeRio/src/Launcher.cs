@@ -23,7 +23,6 @@ using ProtoBuf;
 using Eldeto.Common;
 using UnityEngine;
 using UnityEngine.UI;
-using ErrorEventArgs = Eldeto.Common.ErrorEventArgs;
 using Object = System.Object;
 using Random = System.Random;
 using Screen = UnityEngine.Screen;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Lunity.API;
+using static Lunity.API;
 using RenbeRio;
 using System.IO;
 using RenbeRio.Helper;

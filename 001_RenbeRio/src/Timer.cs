@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using RenbeRio.Helper;
 
 /// <summary>
 /// Runs delayed callbacks from Update on the main thread. A single "Timer" GameObject is created on

@@ -10,50 +10,50 @@ public class UIHallViewRef_New : MonoInject
     /// The attribute string must match the prefab object name, not the field name. E.g. CouponNum
     /// binds to "QuanNum", so renaming the field is harmless but changing the string is not.
     /// </summary>
-    [Helpers.InspectorNameAttribute("GoldNum")]
+    [InspectorName("GoldNum")]
     public GameObject GoldNum;
-    [Helpers.InspectorNameAttribute("QuanNum")]
+    [InspectorName("QuanNum")]
     public GameObject CouponNum;
-    [Helpers.InspectorNameAttribute("Icon_jinbi")]
+    [InspectorName("Icon_jinbi")]
     public GameObject GoldIcon;
-    [Helpers.InspectorNameAttribute("Icon_quan")]
+    [InspectorName("Icon_quan")]
     public GameObject CouponIcon;
-    [Helpers.InspectorNameAttribute("Top")]
+    [InspectorName("Top")]
     public UIUserSimpleInfo Top;
-    [Helpers.InspectorNameAttribute("Btn_rank")]
+    [InspectorName("Btn_rank")]
     public GameObject BtnRank;
-    [Helpers.InspectorNameAttribute("Btn_qd")]
+    [InspectorName("Btn_qd")]
     public GameObject BtnSign;
-    [Helpers.InspectorNameAttribute("Btn_wechatOffical")]
+    [InspectorName("Btn_wechatOffical")]
     public GameObject Btn_wechatOffical;
-    [Helpers.InspectorNameAttribute("Btn_share")]
+    [InspectorName("Btn_share")]
     public GameObject Btn_share;
     /// <summary>
     /// These three fields share one name, each reading a different component type (HelperSetGray,
     /// Button, Image) from it.
     /// </summary>
-    [Helpers.InspectorNameAttribute("Button_wechat")]
+    [InspectorName("Button_wechat")]
     public RenbeRio.Helper.HelperSetGray WechatSetGray;
-    [Helpers.InspectorNameAttribute("Button_wechat")]
+    [InspectorName("Button_wechat")]
     public Button Btn_Wechat;
-    [Helpers.InspectorNameAttribute("Button_wechat")]
+    [InspectorName("Button_wechat")]
 
     public Image Btn_WechatImage;
-    [Helpers.InspectorNameAttribute("fx_hd")]
+    [InspectorName("fx_hd")]
     public Animation ActivityBtnAnim;
     /// <summary>
     /// fx_email is bound twice, once as an Animation and once as a GameObject. The GameObject is
     /// named as the mail red point.
     /// </summary>
-    [Helpers.InspectorNameAttribute("fx_email")]
+    [InspectorName("fx_email")]
     public Animation MailBtnAnim;
 
-    [Helpers.InspectorNameAttribute("hongdian")]
+    [InspectorName("hongdian")]
     public GameObject ActivityRedPoint;
-    [Helpers.InspectorNameAttribute("fx_email")]
+    [InspectorName("fx_email")]
     public GameObject MailRedPoint;
 
-    [Helpers.InspectorNameAttribute("Btn_email")]
+    [InspectorName("Btn_email")]
     public Image MailImage;
 
     /// <summary>
@@ -75,9 +75,9 @@ public class UIHallViewRef_New : MonoInject
     public CenterOnChild CenterOnChild;
     [NotInjectField]
     public Transform GameItemScrollDot;
-    [InspectorNameAttribute("Bind_flag")]
+    [InspectorName("Bind_flag")]
     public Transform Bind_flag;
-    [Helpers.InspectorNameAttribute("Activities")]
+    [InspectorName("Activities")]
     public HorizontalCenterOnChild OnChild;
     [NotInjectField]
     public GameObject Main;

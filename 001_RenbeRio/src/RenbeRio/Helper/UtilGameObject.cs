@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using RenbeRio;
 using System;
 using UnityEngine.UI;
-using Lunity.API;
+using static Lunity.API;
 using SLua;
 
 namespace RenbeRio.Helper

@@ -1,4 +1,3 @@
-using EM_SetName = Eldeto.Common.EM_Set_Operate;
 using UnityEngine;
 using UnityEngine.UI;
 using Eldeto.Common;

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using CodeStage.AntiCheat.ObscuredTypes;
 using SPG.PartUrl;
-using Eldeto.Common.Utils;
+using static Eldeto.Common.Utils;
 
 namespace RenbeRio.Modules
 {

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Eldeto.Common;
 using Newtonsoft.Json.Linq;
 using RenbeRio.Model;
-using RenbeRio.Singleton;
 
 namespace RenbeRio.Modules
 {
