@@ -185,7 +185,7 @@ public class Launcher : MonoBehaviour
         var matchDesConfig = Resources.Load<TextAsset>("Config/MatchDesConfig").text;
         var shareConfig = Resources.Load<TextAsset>("Config/ShareConfig").text;
 
-        CreateJsonMsg(shareConfig, EM_JsonMsgType.ShareConfig);
+        CreateJsonMsg(shareConfig, EM_JsonMsgType.Share);
     }
 
     [ContextMenu("ThirdLoginChange")]
@@ -209,7 +209,7 @@ public class Launcher : MonoBehaviour
     void GetMailData()
     {
         string emailJson = Resources.Load<TextAsset>("emailJson").text;
-        CreateJsonMsg(emailJson, EM_JsonMsgType.Json_Email_Config_Rep);
+        CreateJsonMsg(emailJson, EM_JsonMsgType.GetMailListResp);
     }
 
     [ContextMenu("exchangeList")]
@@ -217,7 +217,7 @@ public class Launcher : MonoBehaviour
     {
         string exchages =
             "{\"error\":\"\",\"code\":0,\"products\":{1\":[{\"pid\":1,\"facevalue\":70000,\"name\":\"7万金币 \",\"pay\":500,\"propid\":562,\"desc\":\"\"},{\"pid\":2,\"facevalue\":150000,\"name\":\"15万金币\",\"pay\":1000,\"propid\":562,\"desc\":\"\"},{\"pid\":3,\"facevalue\":320000,\"name\":\"32万金币\",\"pay\":2000,\"propid\":562,\"desc\":\"\"},{\"pid\":4,\"facevalue\":830000,\"name\":\"83万金币\",\"pay\":5000,\"propid\":562,\"desc\":\"\"},{\"pid\":5,\"facevalue\":1800000,\"name\":\"180万金币\",\"pay\":10000,\"propid\":562,\"desc\":\"\"},{\"pid\":6,\"facevalue\":9500000,\"name\":\" 950万金币\",\"pay\":50000,\"propid\":562,\"desc\":\"\"}],\"2\":[{\"pid\":1,\"facevalue\":5,\"name\":\"5元话费充值\",\"pay\":500,\"propid\":562,\"desc\":\"\"},{\"pid\":2,\"facevalue\":10,\"name\":\"10元话费充值\",\"pay\":1000,\"propid\":562,\"desc\":\"\"},{\"pid\":3,\"facevalue\":200,\"name\":\"200元话费充值\",\"pay\":2000,\"propid\":562,\"desc\":\"\"},{\"pid\":4,\"facevalue\":500,\"name\":\"500元话费充值\",\"pay\":5000,\"propid\":562,\"desc\":\"\"}],\"3\":[{\"pid\":1,\"facevalue\":300,\"name\":\"300元京东卡\",\"pay\":30000,\"propid\":562,\"desc\":\"\"},{\"pid\":2,\"facevalue\":500,\"name\":\"500元京东卡\",\"pay\":56000,\"propid\":562,\"desc\":\"\"}]}}";
-        CreateJsonMsg(exchages, EM_JsonMsgType.ExchangeProductList);
+        CreateJsonMsg(exchages, EM_JsonMsgType.GetCouponExchangeListResp);
     }
 
     [ContextMenu("exchangeRecord")]
@@ -225,7 +225,7 @@ public class Launcher : MonoBehaviour
     {
         string exchage =
             "[{\"Name\":\"300元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":1},{\"Name\":\"500元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":1},{\"Name\":\"300元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":1},{\"Name\":\"500元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":1},{\"Name\":\"15万金币\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":2},{\"Name\":\"500元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":123456789,\"Mobile\":\"12345678901\",\"Status\":0},{\"Name\":\"100元话费\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":1},{\"Name\":\"300元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":-1},{\"Name\":\"300元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":1},{\"Name\":\"500元京东卡\",\"create_time\":\"2018-10-23\",\"OrderID\":\"123456789\",\"Mobile\":\"12345678901\",\"Status\":1}]";
-        CreateJsonMsg(exchage, EM_JsonMsgType.ExchangeRecordList);
+        CreateJsonMsg(exchage, EM_JsonMsgType.GetExchangeRecordResp);
         
     }
 
@@ -233,7 +233,7 @@ public class Launcher : MonoBehaviour
     void VipUpdateTest()
     {
         string json = "{\"flag\":3,\"propType\":6}";
-        CreateJsonMsg(json, EM_JsonMsgType.Json_Vip_Update_Resp);
+        CreateJsonMsg(json, EM_JsonMsgType.GetVipListResp);
     }
 
     [ContextMenu("exchangeStock")]
@@ -245,7 +245,7 @@ public class Launcher : MonoBehaviour
         Msg_Json_Resp msg_Json_Resp = new Msg_Json_Resp();
         msg_Json_Resp.index = 1;
         msg_Json_Resp.count = 1;
-        msg_Json_Resp.msgType = (byte)EM_JsonMsgType.ExchangeRecordList;
+        msg_Json_Resp.msgType = (byte)EM_JsonMsgType.GetExchangeRecordResp;
         msg_Json_Resp.json = Utils.Utf8StringToGBKBytes(json);
         msg_Json_Resp.jsonLen = (short)msg_Json_Resp.json.Length;
         JsonMsgUnPacker.Instance.OnReceiveJsonMsg(msg_Json_Resp);
@@ -338,7 +338,7 @@ public class Launcher : MonoBehaviour
         });
         // A non-string argument resolves to the static object overload, so this list is serialised
         // with Json.NET before being split.
-        CreateJsonMsg(json, EM_JsonMsgType.RedPacketListInfoJson);
+        CreateJsonMsg(json, EM_JsonMsgType.RedPacketListResp);
     }
 
     void TestRp()
@@ -348,7 +348,7 @@ public class Launcher : MonoBehaviour
         rp.errorStr = string.Empty;
         rp.PropItems = new List<PropItem>();
         rp.PropItems.Add(new PropItem(EM_RewardType.EM_RewardType_Gold, PropTypeId.None, string.Empty, string.Empty, 5000000, string.Empty, string.Empty, string.Empty));
-        CreateJsonMsg(rp, EM_JsonMsgType.Json_GetRedPacketRewardResp);
+        CreateJsonMsg(rp, EM_JsonMsgType.GetRedPacketRewardResp);
     }
 
     [ContextMenu("WebShare")]
@@ -374,7 +374,7 @@ public class Launcher : MonoBehaviour
     void TestRank()
     {
         TextAsset testData = Singleton<ResourceManager>.Instance.LoadConfig("RankTest");
-        CreateJsonMsg3(testData.text, EM_JsonMsgType.HallRankInfo);
+        CreateJsonMsg3(testData.text, EM_JsonMsgType.GetRankingList);
     }
     /// <summary>
     /// Feeds an already-serialised JSON string through the multi-part path. It must stay identical
@@ -534,6 +534,6 @@ public class Launcher : MonoBehaviour
         // The rank manager's storage for this type and subtype is prepared before the message is
         // delivered to the unpacker.
         HallRankManager.Instance.InitDicData(json.RankType, json.SubType);
-        CreateJsonMsg(json, EM_JsonMsgType.HallRankInfo);
+        CreateJsonMsg(json, EM_JsonMsgType.GetRankingList);
     }
 }

@@ -136,7 +136,7 @@ public class LoadingSceneController : BaseSceneController
         var loginType = TSingleton<TLogin>.Singleton.CurLoginType3rd;
         switch (loginType)
         {
-            case EM_LoginType3rd.Wechat:
+            case EM_LoginType3rd.ByWeChat:
                 {
                     //如果微信安装了
                     if (HelperPlatform.HasWeChatInstalled() && !LoginModel.Singleton.NeedWeChatLoginTempCode())
@@ -161,7 +161,7 @@ public class LoadingSceneController : BaseSceneController
         if (UtilPartUrl.IsThirdChannel)
         {
             // Third-party channels are forced to account login before the view type is looked up.
-            LoginModel.Singleton.LoginAccountType = EM_LoginAccountType.Account;
+            LoginModel.Singleton.LoginAccountType = EM_LoginAccountType.Name;
         }
 
         var loginAccount = LoginModel.Singleton.LoginAccountType;
@@ -172,7 +172,7 @@ public class LoadingSceneController : BaseSceneController
             case EM_LoginViewType.NoAccoutRecord:
                 {
                     //如果是账号登录并且登录账户不为空
-                    if (loginAccount == EM_LoginAccountType.Account && !string.IsNullOrEmpty(TSingleton<TLogin>.Singleton.LoginInfos.UserName))
+                    if (loginAccount == EM_LoginAccountType.Name && !string.IsNullOrEmpty(TSingleton<TLogin>.Singleton.LoginInfos.UserName))
                     {
                         // An account login with a stored user name goes to auto login.
                         BuryAutoAccountLogin();

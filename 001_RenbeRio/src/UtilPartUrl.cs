@@ -57,15 +57,15 @@ public static class UtilPartUrl
     {
         switch (type)
         {
-            case EM_LoginType3rd.WXWorksDiamond:
+            case EM_LoginType3rd.ByWeChat:
                 return "weixin";
-            case EM_LoginType3rd.Xiaomi:
+            case EM_LoginType3rd.ByXiaomi:
                 return "xiaomi";
-            case EM_LoginType3rd.Huawei:
+            case EM_LoginType3rd.ByHuaWei:
                 return "huawei";
-            case EM_LoginType3rd.Oppo:
+            case EM_LoginType3rd.ByOppo:
                 return "oppo";
-            case EM_LoginType3rd.Vivo:
+            case EM_LoginType3rd.ByVivo:
                 return "vivo";
             default:
                 return "name";

@@ -20,7 +20,7 @@ public class LoginThirdSDKInfo
         {
             switch (LoginType)
             {
-                case Eldeto.Common.EM_LoginType3rd.WeChat:
+                case Eldeto.Common.EM_LoginType3rd.ByWeChat:
                     {
                         switch (errCode)
                         {
@@ -32,7 +32,7 @@ public class LoginThirdSDKInfo
                     }
                     break;
 
-                case Eldeto.Common.EM_LoginType3rd.XiaoMi:
+                case Eldeto.Common.EM_LoginType3rd.ByXiaomi:
                     {
                         switch (errCode)
                         {
@@ -46,7 +46,7 @@ public class LoginThirdSDKInfo
                     }
                     break;
 
-                case Eldeto.Common.EM_LoginType3rd.HuaWei:
+                case Eldeto.Common.EM_LoginType3rd.ByHuaWei:
                     {
                         switch(errCode)
                         {
@@ -60,7 +60,7 @@ public class LoginThirdSDKInfo
                     }
                     break;
                      
-                case Eldeto.Common.EM_LoginType3rd.Oppo:
+                case Eldeto.Common.EM_LoginType3rd.ByOppo:
                     {
                         switch(errCode)
                         {
@@ -73,7 +73,7 @@ public class LoginThirdSDKInfo
                     }
                     break;
 
-                case Eldeto.Common.EM_LoginType3rd.Vivo:
+                case Eldeto.Common.EM_LoginType3rd.ByVivo:
                     {
                         switch (errCode)
                         {

@@ -925,6 +925,11 @@ namespace Eldeto.Common
         ByYDT = 201,
         By360Web = 202,
         EM_LoginType3rd_YiDianTong = ByYDT,
+        LOGIN_HUAWEI = ByHuaWei,
+        LOGIN_OPPO = ByOppo,
+        LOGIN_VIVO = ByVivo,
+        LOGIN_WECHAT = ByWeChat,
+        LOGIN_XIAOMI = ByXiaomi,
     };
 
     public enum EM_LoginWithCodeType

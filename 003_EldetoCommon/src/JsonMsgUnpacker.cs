@@ -13,6 +13,11 @@ namespace Eldeto.Common
     public class JsonMsgUnPacker
     {
         /// <summary>
+        /// 分段消息每段 json 的字节数 (Msg_Json_Resp.json 的长度)
+        /// </summary>
+        public const int JsonSize = 1024 - 11 - 4;
+
+        /// <summary>
         /// 消息处理函数，返回table消息
         /// </summary>
         public delegate bool JsonMsgHandler(EM_JsonMsgType msgType, object obj);

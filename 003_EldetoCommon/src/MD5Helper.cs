@@ -21,5 +21,14 @@ namespace Eldeto.Common
                 return sb.ToString();
             }
         }
+
+        /// <summary>
+        /// 带时间的签名: str 与当前 Unix 秒数拼接后的 MD5，time 为所用秒数
+        /// </summary>
+        public static string GetMD5SingleStr(string str, out long time)
+        {
+            time = (long)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds;
+            return GetMD5Str(str + time);
+        }
     }
 }

@@ -83,16 +83,16 @@ namespace RenbeRio
                         // them.
                         switch (type)
                         {
-                            case EM_JsonMsgType.GetSignResp:
+                            case EM_JsonMsgType.GetSignListResp:
                                 // Each cast assumes the unpacker pairs this enum value with this
                                 // class. A mismatch throws InvalidCastException inside the
                                 // main-thread task, not in the unpacker callback.
                                 Messenger.Broadcast<Json_SignResp>(NetMsgType.JSON_GET_SIGN_LIST_RESP, (Json_SignResp)obj);
                                 break;
-                            case EM_JsonMsgType.GetSignInResp:
+                            case EM_JsonMsgType.SignInResp:
                                 Messenger.Broadcast<Json_SignInResp>(NetMsgType.JSON_GET_SIGN_IN_RESP, (Json_SignInResp)obj);
                                 break;
-                            case EM_JsonMsgType.GetCouponExchangeCardResp:
+                            case EM_JsonMsgType.GetCouponExchangeListResp:
                                 Messenger.Broadcast<Json_GetCouponExchangeListResp>(NetMsgType.JSON_GET_COUPON_EXCHANGE_LIST_RESP, (Json_GetCouponExchangeListResp)obj);
                                 break;
                             case EM_JsonMsgType.GetExchangeProductStockResp:
@@ -101,47 +101,47 @@ namespace RenbeRio
                             case EM_JsonMsgType.GetExchangeRecordResp:
                                 Messenger.Broadcast<Json_GetExchanegRecordResp>(NetMsgType.JSON_GET_EXCHANGE_RECORD_RESP, (Json_GetExchanegRecordResp)obj);
                                 break;
-                            case EM_JsonMsgType.ExchangeProductResultResp:
+                            case EM_JsonMsgType.GetExchangeProductResultResp:
                                 Messenger.Broadcast<Json_ExchanegProductResultResp>(NetMsgType.JSON_EXCHANGE_PRODUCT_RESULT_RESP, (Json_ExchanegProductResultResp)obj);
                                 break;
-                            case EM_JsonMsgType.GetVipResp:
+                            case EM_JsonMsgType.GetVipListResp:
                                 Messenger.Broadcast<Json_VipResp>(NetMsgType.JSON_GET_VIP_LIST_RESP, (Json_VipResp)obj);
                                 break;
-                            case EM_JsonMsgType.AvatarFrameGetList:
+                            case EM_JsonMsgType.GetAvatarFrameResp:
                                 Messenger.Broadcast<Json_AvatarFrameResp>(NetMsgType.GET_AVATAR_FRAME_LIST, (Json_AvatarFrameResp)obj);
                                 break;
                             case EM_JsonMsgType.GetSuccourResp:
                                 Messenger.Broadcast<Json_GetSuccourResp>(NetMsgType.JSON_GET_SUCCOUR_RESP, (Json_GetSuccourResp)obj);
                                 break;
-                            case EM_JsonMsgType.GetBindWechatResp:
+                            case EM_JsonMsgType.BindWechatResp:
                                 Messenger.Broadcast<Json_BindWechatResp>(NetMsgType.JSON_BIND_WECHAT_RESP, (Json_BindWechatResp)obj);
                                 break;
-                            case EM_JsonMsgType.GetWechatBindCodeResp:
+                            case EM_JsonMsgType.WechatBindCodeResp:
                                 Messenger.Broadcast<Json_GetWechatBindCodeResp>(NetMsgType.JSON_GET_WECHAT_BIND_CODE_RESP, (Json_GetWechatBindCodeResp)obj);
                                 break;
-                            case EM_JsonMsgType.Json_LoginUserInfoExResp:
+                            case EM_JsonMsgType.LoginUserInfoExResp:
                                 Messenger.Broadcast<ThirdUserInfo>(NetMsgType.JSON_LOGIN_USER_INFOEX_RESP, (ThirdUserInfo) obj);
                                 break;
-                            case EM_JsonMsgType.Json_RenameResp:
+                            case EM_JsonMsgType.ReNameResp:
                                 Messenger.Broadcast<Json_RenameResp>(NetMsgType.JSON_RENAME_RESP, (Json_RenameResp) obj);
                                 break;
-                            case EM_JsonMsgType.Json_CanModifyNameResp:
+                            case EM_JsonMsgType.CanModifyNameResp:
                                 Messenger.Broadcast<Json_CanModifyNameResp>(NetMsgType.JSON_CAN_MODIFY_NAME_RESP,
                                     (Json_CanModifyNameResp) obj);
                                 break;
-                            case EM_JsonMsgType.Json_Get_PushMessageResp:
+                            case EM_JsonMsgType.PushMessageResp:
                                 Messenger.Broadcast<Json_Get_PushMessageResp>(NetMsgType.JSON_GET_PUSH_MESSAGE_RESP,
                                     (Json_Get_PushMessageResp) obj);
                                 break;
-                            case EM_JsonMsgType.Json_RealNameResp:
+                            case EM_JsonMsgType.RealNameResp:
                                 Messenger.Broadcast<Json_RealNameResp>(NetMsgType.JSON_REALNAME_RESP,
                                     (Json_RealNameResp) obj);
                                 break;
-                            case EM_JsonMsgType.Json_RedPacketListResp:
+                            case EM_JsonMsgType.RedPacketListResp:
                                 Messenger.Broadcast<Json_RedPacketListResp>(NetMsgType.JSON_REDPACKET_LIST_RESP,
                                     (Json_RedPacketListResp)obj);
                                 break;
-                            case EM_JsonMsgType.Json_GetRedPacketRewardResp:
+                            case EM_JsonMsgType.GetRedPacketRewardResp:
                                 Messenger.Broadcast<Json_GetRedPacketRewardResp>(NetMsgType.JSON_GET_REDPACKET_REWARD_RESP,
                                     (Json_GetRedPacketRewardResp)obj);
                                 break;
@@ -151,7 +151,7 @@ namespace RenbeRio
                             case EM_JsonMsgType.GetMailRewardResp:
                                 Messenger.Broadcast<Json_GetMailRewardResp>(NetMsgType.JSON_GET_MAIL_REWARD_RESP, (Json_GetMailRewardResp)obj);
                                 break;
-                            case EM_JsonMsgType.Json_RankListResp:
+                            case EM_JsonMsgType.GetRankingList:
                                 Messenger.Broadcast<Json_RankListResp>(NetMsgType.JSON_GET_RANK_RESP, (Json_RankListResp)obj);
                                 break;
                             // Reply types not listed here are dropped without any event. A new
@@ -182,17 +182,17 @@ namespace RenbeRio
                         {
                             // obj is cast to string; a payload of any other type throws
                             // InvalidCastException inside the queued task.
-                            case EM_JsonMsgType.Json_ExchangeProductResourceResp:
+                            case EM_JsonMsgType.GS_UserInfoExListResp:
                                 Messenger.Broadcast<string>(NetMsgType.JSON_GET_GS_USER_INFOEX_LIST_RESP,
                                     (string)obj);
                                 break;
                             // GetSignResp is also handled by the object handler above, under
                             // JSON_GET_SIGN_LIST_RESP. This string form goes out under a different
                             // event, so a listener on one never receives the other.
-                            case EM_JsonMsgType.GetSignResp:
+                            case EM_JsonMsgType.GetSignListResp:
                                 Messenger.Broadcast<string>(NetMsgType.JSON_MSG_GET_SINGN_RESP, (string) obj);
                                 break;
-                            case EM_JsonMsgType.Json_Get_RandomMatch_RoomsEx_Resp:
+                            case EM_JsonMsgType.RandomMatchRoomListExResp:
                                 Messenger.Broadcast<string>(NetMsgType.JSON_MSG_RANDOM_MATCH_ROOMS_EX_RESP, (string)obj);
                                 break;
                             // String replies of any other type are dropped without an event.

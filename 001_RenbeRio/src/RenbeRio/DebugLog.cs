@@ -23,6 +23,11 @@ namespace RenbeRio
             Debugger.LogTimeErr(fmt, args);
         }
 
+        public static void LogException(string fmt, params object[] args)
+        {
+            Debugger.LogTimeException(fmt, args);
+        }
+
         public static void LogException(string fmt, Exception exp, params object[] args)
         {
             Debugger.LogTimeException(fmt, exp, args);

@@ -367,7 +367,7 @@ namespace RenbeRio.Modules
                     var loginType = login.ThirdLoginInfos.loginType3rd;
                     switch (loginType)
                     {
-                        case EM_LoginType3rd.WeChat:
+                        case EM_LoginType3rd.ByWeChat:
                             // Without the app installed, or when a temporary login code is needed,
                             // the silent re-login cannot run, so the player is sent to login.
                             if (!HelperPlatform.HasWeChatInstalled() || LoginModel.Singleton.NeedWeChatLoginTempCode())

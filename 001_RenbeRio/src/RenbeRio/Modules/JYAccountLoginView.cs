@@ -24,7 +24,7 @@ namespace RenbeRio.Modules
 
         private string mId;
         private string mPassword;
-        private EM_LoginAccountType mCurLoginAccountType = EM_LoginAccountType.AccountId;
+        private EM_LoginAccountType mCurLoginAccountType = EM_LoginAccountType.Id;
         /// <summary>
         /// True while the remembered-account dropdown is shown. Button_Switch uses it to toggle
         /// between the two modes.
@@ -74,7 +74,7 @@ namespace RenbeRio.Modules
             {
                 // Every show starts on numeric game-ID login; a user-name choice is not kept
                 // between openings.
-                LoginModel.Singleton.LoginAccountType = EM_LoginAccountType.AccountId;
+                LoginModel.Singleton.LoginAccountType = EM_LoginAccountType.Id;
                 mCurLoginAccountType = LoginModel.Singleton.LoginAccountType;
                 LoginViewInit();
             }
@@ -107,12 +107,12 @@ namespace RenbeRio.Modules
 
             switch (mCurLoginAccountType)
             {
-                case EM_LoginAccountType.UserName:
+                case EM_LoginAccountType.Name:
                     mPanel.IdInputField.contentType = InputField.ContentType.Standard;
                     // A limit of 0 means no length limit on a Unity InputField.
                     mPanel.IdInputField.characterLimit = 0;
                     break;
-                case EM_LoginAccountType.AccountId:
+                case EM_LoginAccountType.Id:
                     mPanel.IdInputField.contentType = InputField.ContentType.IntegerNumber;
                     // Ten digits, the width of a uint (max 4294967295); OnClickLogin parses the ID
                     // as a uint.
@@ -226,10 +226,10 @@ namespace RenbeRio.Modules
                         TSingleton<TLogin>.Singleton.DefaultAccount[mCurLoginAccountType].Update(string.Empty, string.Empty);
                         switch (mCurLoginAccountType)
                         {
-                            case EM_LoginAccountType.UserName:
+                            case EM_LoginAccountType.Name:
                                 TSingleton<TLogin>.Singleton.LoginInfos.UserName = string.Empty;
                                 break;
-                            case EM_LoginAccountType.AccountId:
+                            case EM_LoginAccountType.Id:
                                 // The numeric ID is cleared to 0, the counterpart of an empty user
                                 // name.
                                 TSingleton<TLogin>.Singleton.LoginInfos.UserId = 0;
@@ -269,12 +269,12 @@ namespace RenbeRio.Modules
             #region 输入框类型
             switch (mCurLoginAccountType)
             {
-                case EM_LoginAccountType.UserName:
+                case EM_LoginAccountType.Name:
                     mPanel.IdInputField.contentType = InputField.ContentType.Standard;
                     mPanel.IdInputField.characterLimit = 0;
                     mPanel.IdInputField.placeholder.GetComponent<Text>().text = "请输入用户名";
                     break;
-                case EM_LoginAccountType.AccountId:
+                case EM_LoginAccountType.Id:
                     mPanel.IdInputField.contentType = InputField.ContentType.IntegerNumber;
                     mPanel.IdInputField.characterLimit = 10;
                     mPanel.IdInputField.placeholder.GetComponent<Text>().text = "请输入游戏ID";
@@ -308,10 +308,10 @@ namespace RenbeRio.Modules
             #region 验证类型
             switch (mCurLoginAccountType)
             {
-                case EM_LoginAccountType.UserName:
+                case EM_LoginAccountType.Name:
                     result = UserInputValidator.ValidateAccount(id, out err, false, false);
                     break;
-                case EM_LoginAccountType.AccountId:
+                case EM_LoginAccountType.Id:
                     result = UserInputValidator.ValidateIdAccount(id, out err, false, false);
                     break;
             }
@@ -368,10 +368,10 @@ namespace RenbeRio.Modules
             #region 验证类型
             switch (mCurLoginAccountType)
             {
-                case EM_LoginAccountType.UserName:
+                case EM_LoginAccountType.Name:
                     result = UserInputValidator.ValidateAccountSimple(account, out sErr, false);
                     break;
-                case EM_LoginAccountType.AccountId:
+                case EM_LoginAccountType.Id:
                     result = UserInputValidator.ValidateIdAccount(account, out sErr, false, false);
                     break;
             }
@@ -514,10 +514,10 @@ namespace RenbeRio.Modules
             TSingleton<TLogin>.Singleton.LoginInfos.LoginAccountType = mCurLoginAccountType;
             switch (mCurLoginAccountType)
             {
-                case EM_LoginAccountType.UserName:
+                case EM_LoginAccountType.Name:
                     TSingleton<TLogin>.Singleton.LoginInfos.UserName = account;
                     break;
-                case EM_LoginAccountType.AccountId:
+                case EM_LoginAccountType.Id:
                     TSingleton<TLogin>.Singleton.LoginInfos.UserId = uint.Parse(account);
                     break;
             }

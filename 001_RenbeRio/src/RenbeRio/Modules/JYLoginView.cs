@@ -107,16 +107,16 @@ namespace RenbeRio.Modules
             switch (UtilPartUrl.Channel)
             {
                 case EM_Channel.xiaomi:
-                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.LT_XM);
+                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.ByXiaomi);
                     break;
                 case EM_Channel.huawei:
-                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.LT_HW);
+                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.ByHuaWei);
                     break;
                 case EM_Channel.oppo:
-                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.LT_OPPO);
+                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.ByOppo);
                     break;
                 case EM_Channel.vivo:
-                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.LT_VIVO);
+                    LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.ByVivo);
                     break;
             }
         }
@@ -152,7 +152,7 @@ namespace RenbeRio.Modules
             }
 
             // Only reached with consent given and WeChat installed.
-            LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.LT_WECHAT);
+            LoginThirdController.Singleton.DoTask(TaskType.LOGIN_3RD_GET_TEMPCODE, EM_LoginType3rd.ByWeChat);
         }
         #endregion
 
@@ -183,7 +183,7 @@ namespace RenbeRio.Modules
             wechatLoginInfo.UpdateToken(LoginModel.Singleton.WeChat_OpenId, LoginModel.Singleton.WeChat_AccessToken, LoginModel.Singleton.WeChat_RefreshToken);
             wechatLoginInfo.UpdateCode(string.Empty);
 
-            TSingleton<TLogin>.Singleton.CurLoginType3rd = EM_LoginType3rd.LT_WECHAT;
+            TSingleton<TLogin>.Singleton.CurLoginType3rd = EM_LoginType3rd.ByWeChat;
             TSingleton<TLogin>.Singleton.IsCurWechatLogin = true;
             TSingleton<TLogin>.Singleton.LoginWithThirdLoginInterface = true;
 

@@ -131,8 +131,8 @@ namespace RenbeRio.Modules
 			string text5 = CSecurity.DecryptRegisterPassword(text3);
 			
 			DebugLog.Log("register auto login userId = " + text);
-			LoginModel.Singleton.LoginAccountType = EM_LoginAccountType.USER_NAME;
-			EM_LoginAccountType accountType = EM_LoginAccountType.USER_NAME;
+			LoginModel.Singleton.LoginAccountType = EM_LoginAccountType.Name;
+			EM_LoginAccountType accountType = EM_LoginAccountType.Name;
 			TSingleton<TLogin>.Singleton.LoginInfos.LoginAccountType = accountType;
 			TSingleton<TLogin>.Singleton.LoginInfos.UserName = text2;
 			// The password is stored unencrypted with an empty MD5, so the login uses the plain
@@ -147,10 +147,10 @@ namespace RenbeRio.Modules
 			// accountType is fixed to USER_NAME above, so only the first case runs here.
 			switch(accountType)
 			{
-			case EM_LoginAccountType.USER_NAME:
+			case EM_LoginAccountType.Name:
 				TSingleton<TLogin>.Singleton.DefaultAccount[accountType].Update(text2, text5);
 				break;
-			case EM_LoginAccountType.USER_ID:
+			case EM_LoginAccountType.Id:
 				TSingleton<TLogin>.Singleton.DefaultAccount[accountType].Update(text.ToString(), text5);
 				break;
 			}

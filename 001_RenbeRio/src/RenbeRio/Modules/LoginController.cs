@@ -67,7 +67,7 @@ namespace RenbeRio.Modules
                 if(UtilPartUrl.IsThirdChannel) //ios渠道号问题
                 {
                     TSingleton<TLogin>.Singleton.LoginInfos.PswEncrypted = true;
-                    TSingleton<TLogin>.Singleton.LoginInfos.LoginAccountType = EM_LoginAccountType.Account;
+                    TSingleton<TLogin>.Singleton.LoginInfos.LoginAccountType = EM_LoginAccountType.Name;
                     PermanentModel.SelfInfo.IsThroughThirdInterfaceLogin = true;
                     TSingleton<TLogin>.Singleton.LoginWithThirdLoginInterface = true;
                 }
@@ -86,11 +86,11 @@ namespace RenbeRio.Modules
 
                         switch (loginAccountType)
                         {
-                            case EM_LoginAccountType.Account:
+                            case EM_LoginAccountType.Name:
                                 userId = TSingleton<TLogin>.Singleton.LoginInfos.UserName;
                                 break;
 
-                            case EM_LoginAccountType.UID:
+                            case EM_LoginAccountType.Id:
                                 userId = TSingleton<TLogin>.Singleton.LoginInfos.UserId.ToString();
                                 break;
                         }
@@ -316,10 +316,10 @@ namespace RenbeRio.Modules
                         TSingleton<TLogin>.Singleton.LoginInfos.LoginAccountType = curType;
                         switch (curType)
                         {
-                            case EM_LoginAccountType.Account:
+                            case EM_LoginAccountType.Name:
                                 TSingleton<TLogin>.Singleton.LoginInfos.UserName = arrays[i].Value[0].UserId;
                                 break;
-                            case EM_LoginAccountType.UID:
+                            case EM_LoginAccountType.Id:
                                 // uint.Parse throws when a stored UID record is not numeric.
                                 TSingleton<TLogin>.Singleton.LoginInfos.UserId = uint.Parse(arrays[i].Value[0].UserId);
                                 break;

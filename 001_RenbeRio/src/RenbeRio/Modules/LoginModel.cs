@@ -159,7 +159,7 @@ namespace RenbeRio.Modules
 
             switch (type)
             {
-                case EM_LoginAccountType.Account:
+                case EM_LoginAccountType.Name:
 
                     ObscuredPrefs.SetString(KEY_ACCOUNTS_RECORD, result);
 
@@ -174,7 +174,7 @@ namespace RenbeRio.Modules
 
         private void GetAccountsRecordFromLocal()
         {
-            GetAccountsRecordFromLocal(EM_LoginAccountType.Account);
+            GetAccountsRecordFromLocal(EM_LoginAccountType.Name);
 
             GetAccountsRecordFromLocal(EM_LoginAccountType.Id);
         }
@@ -187,7 +187,7 @@ namespace RenbeRio.Modules
             //Account
             switch (type)
             {
-                case EM_LoginAccountType.Account:
+                case EM_LoginAccountType.Name:
 
                     if (!ObscuredPrefs.HasKey(KEY_ACCOUNTS_RECORD))
                     {
@@ -346,7 +346,7 @@ namespace RenbeRio.Modules
         /// </summary>
         public EM_LoginAccountType LoginAccountType
         {
-            get { return (EM_LoginAccountType)ObscuredPrefs.GetInt(KEY_COMMON_LOGIN_TYPE, (int)EM_LoginAccountType.Account); }
+            get { return (EM_LoginAccountType)ObscuredPrefs.GetInt(KEY_COMMON_LOGIN_TYPE, (int)EM_LoginAccountType.Name); }
 
             set { ObscuredPrefs.SetInt(KEY_COMMON_LOGIN_TYPE, (int)value); }
         }
@@ -358,7 +358,7 @@ namespace RenbeRio.Modules
             if (LoginAccountRecords.Count <= 0)
             {
                 LoginViewTypes[EM_LoginAccountType.Id] = Helper.EM_LoginViewType.NoAccoutRecord;
-                LoginViewTypes[EM_LoginAccountType.Account] = Helper.EM_LoginViewType.NoAccoutRecord;
+                LoginViewTypes[EM_LoginAccountType.Name] = Helper.EM_LoginViewType.NoAccoutRecord;
                 return;
             }
 
@@ -375,15 +375,15 @@ namespace RenbeRio.Modules
                 LoginViewTypes[EM_LoginAccountType.Id] = Helper.EM_LoginViewType.ChangeAccount;
             }
 
-            LoginAccountRecords.TryGetValue(EM_LoginAccountType.Account, out infos);
+            LoginAccountRecords.TryGetValue(EM_LoginAccountType.Name, out infos);
 
             if (infos == null || infos.Count < 1)
             {
-                LoginViewTypes[EM_LoginAccountType.Account] = Helper.EM_LoginViewType.NoAccoutRecord;
+                LoginViewTypes[EM_LoginAccountType.Name] = Helper.EM_LoginViewType.NoAccoutRecord;
             }
             else
             {
-                LoginViewTypes[EM_LoginAccountType.Account] = Helper.EM_LoginViewType.ChangeAccount;
+                LoginViewTypes[EM_LoginAccountType.Name] = Helper.EM_LoginViewType.ChangeAccount;
             }
 
         }

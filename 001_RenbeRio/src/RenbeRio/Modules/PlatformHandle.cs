@@ -154,7 +154,7 @@ namespace RenbeRio.Modules
 			{
 				case EM_LoginType3rd.goodLuckDy:
 				case EM_LoginType3rd.mumuDy:
-				case EM_LoginType3rd.qq:
+				case EM_LoginType3rd.ByTencent:
 					loginingType = UtilPartUrl.LoginThirdType2String(loginType);
 					break;
 				case EM_LoginType3rd.goodLuckYy:
@@ -164,7 +164,7 @@ namespace RenbeRio.Modules
 				case EM_LoginType3rd.meitu:
 					loginingType = UtilPartUrl.LoginThirdType2String(loginType);
 					break;
-				case EM_LoginType3rd.weChat:
+				case EM_LoginType3rd.ByWeChat:
 					// Set on every platform before the native call, even where no login is
 					// started.
 					LoginModel.Singleton.WeChat_FirstLogin = true;
@@ -282,7 +282,7 @@ namespace RenbeRio.Modules
                                     {
                                         switch (TSingleton<TLogin>.Singleton.ThirdLoginInfos.loginType3rd)
                                         {
-                                            case EM_LoginType3rd.weChat:
+                                            case EM_LoginType3rd.ByWeChat:
                                                 openId = LoginModel.Singleton.WeChat_OpenId;
                                                 break;
                                         }

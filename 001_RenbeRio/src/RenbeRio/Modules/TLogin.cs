@@ -72,8 +72,8 @@ namespace RenbeRio.Modules
             // Update fills them.
             DefaultAccount = new Dictionary<EM_LoginAccountType, DefaultAccountInfo>()
             {
-                {EM_LoginAccountType.VISITOR,new DefaultAccountInfo(EM_LoginAccountType.VISITOR,string.Empty,string.Empty) },
-                {EM_LoginAccountType.USER,new DefaultAccountInfo(EM_LoginAccountType.USER,string.Empty,string.Empty) },
+                {EM_LoginAccountType.Id,new DefaultAccountInfo(EM_LoginAccountType.Id,string.Empty,string.Empty) },
+                {EM_LoginAccountType.Name,new DefaultAccountInfo(EM_LoginAccountType.Name,string.Empty,string.Empty) },
             };
         }
 

@@ -314,7 +314,7 @@ namespace RenbeRio.Modules
                 {
                     switch (login.ThirdLoginInfos.loginType3rd)
                     {
-                        case EM_LoginType3rd.EM_WECHAT:
+                        case EM_LoginType3rd.ByWeChat:
 
                             // WeChat relogin needs the app installed and no new temp code;
                             // otherwise the player goes back to login.
