@@ -47,6 +47,36 @@ namespace UnityEngine
             m_Pixels = new Color32[Math.Max(0, width * height)];
         }
 
+        // Takes the size from a PNG (IHDR) or JPEG (SOF) header; the pixels stay blank, as nothing is drawn.
+        public bool LoadImage(byte[] data)
+        {
+            if (data == null || data.Length < 24)
+            {
+                return false;
+            }
+            if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
+            {
+                Resize((data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19], (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23]);
+                return true;
+            }
+            for (int i = 2; data[0] == 0xFF && data[1] == 0xD8 && i + 8 < data.Length; i += 2 + ((data[i + 2] << 8) | data[i + 3]))
+            {
+                if (data[i] == 0xFF && data[i + 1] >= 0xC0 && data[i + 1] <= 0xC3)
+                {
+                    Resize((data[i + 7] << 8) | data[i + 8], (data[i + 5] << 8) | data[i + 6]);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private void Resize(int width, int height)
+        {
+            m_Width = width;
+            m_Height = height;
+            m_Pixels = new Color32[Math.Max(0, width * height)];
+        }
+
         public Color32[] GetPixels32()
         {
             return (Color32[])m_Pixels.Clone();

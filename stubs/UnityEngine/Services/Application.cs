@@ -116,6 +116,11 @@ namespace UnityEngine
             get { return EngineLoop.Version; }
         }
 
+        public static string identifier
+        {
+            get { return EngineLoop.Identifier; }
+        }
+
         public static int targetFrameRate { get; set; } = -1;
 
         public static string loadedLevelName

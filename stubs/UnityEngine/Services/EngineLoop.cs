@@ -24,6 +24,8 @@ namespace UnityEngine
 
         public static string Version { get; set; } = "1.0";
 
+        public static string Identifier { get; set; } = string.Empty;
+
         public static int ScreenWidth { get; set; } = 1280;
 
         public static int ScreenHeight { get; set; } = 720;

@@ -7,6 +7,11 @@ namespace UnityEngine
 {
     public static class SystemInfo
     {
+        public static string operatingSystem
+        {
+            get { return Environment.OSVersion.ToString(); }
+        }
+
         public static string deviceModel
         {
             get { return EngineLoop.DeviceModel; }

@@ -14,6 +14,7 @@ namespace UnityEngine
         private readonly string m_Url;
         private volatile bool m_Done;
         private byte[] m_Bytes = new byte[0];
+        private string m_Error;
 
         public WWW(string url) : this(url, null)
         {
@@ -57,6 +58,7 @@ namespace UnityEngine
             catch (WebException e)
             {
                 // An error status still gives its body; a failed connection gives no text.
+                m_Error = e.Message;
                 HttpWebResponse response = e.Response as HttpWebResponse;
                 if (response != null)
                 {
@@ -64,8 +66,9 @@ namespace UnityEngine
                     response.Close();
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                m_Error = e.Message;
             }
             finally
             {
@@ -86,6 +89,16 @@ namespace UnityEngine
         public override bool keepWaiting
         {
             get { return !m_Done; }
+        }
+
+        public string error
+        {
+            get { return m_Done ? m_Error : null; }
+        }
+
+        public byte[] bytes
+        {
+            get { return m_Done ? m_Bytes : new byte[0]; }
         }
 
         public string text

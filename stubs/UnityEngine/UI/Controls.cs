@@ -437,7 +437,12 @@ namespace UnityEngine.UI
             }
         }
 
-        private void RefreshShownValue()
+        // The option list is never drawn here, so there is nothing to close.
+        public void Hide()
+        {
+        }
+
+        public void RefreshShownValue()
         {
             OptionData data = m_Value >= 0 && m_Value < m_Options.Count ? m_Options[m_Value] : null;
             if (m_CaptionText != null)

@@ -39,6 +39,11 @@ namespace UnityEngine.UI
             m_Indices.Clear();
         }
 
+        public void PopulateUIVertex(ref UIVertex vertex, int i)
+        {
+            vertex = m_Verts[i];
+        }
+
         public void SetUIVertex(UIVertex vertex, int i)
         {
             m_Verts[i] = vertex;
