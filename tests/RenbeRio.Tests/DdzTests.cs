@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using Eldeto.Common;
+using Eldeto.Game.Utility.Convert;
+using EvtaLin.DouNiu.Base;
 using UnityEngine;
 using Xunit;
 using CARDType4P = Eldeto.DDZ4P.CARDType;
@@ -85,6 +88,62 @@ namespace RenbeRio.Tests
             // Without a bomb in hand there is no hint at all.
             hints = tips.GetCardListFromHandByList(Cards(303, 405, 108, 208), Cards(102, 202), CARDType3P.ctTwo);
             Assert.Empty(hints);
+        }
+
+        /// <summary>
+        /// A pickled message with no fields but its id, as the Lua side derives them.
+        /// </summary>
+        private sealed class OnlyIdMsg : MsgOnlyIdBase
+        {
+            public OnlyIdMsg(uint msgId) : base(msgId)
+            {
+                m_PyClassName = "OnlyIdMsg";
+            }
+        }
+
+        [Fact]
+        public void Pickle_BytesAbove0x7F_StayOneByte()
+        {
+            // The id 200 is one BinInt1 byte; it must reach the wire as that one byte.
+            var buff = new byte[64];
+            var offset = 0;
+            Assert.True(new OnlyIdMsg(200).Pack(buff, ref offset));
+            var body = new byte[offset];
+            System.Array.Copy(buff, body, offset);
+            Assert.Equal(200, PickleUtility.ParseIntMember(null, body, "nMsgID"));
+
+            // A string's length counts its bytes, not its characters.
+            var text = PickleUtility.PK_ENCODING.GetBytes(PickleUtility.PkString("牛牛"));
+            Assert.Equal(8, text.Length);
+            var at = 0;
+            Assert.Equal("牛牛", PickleUtility.UnPkString(text, ref at));
+        }
+
+        [Fact]
+        public void NiuNiu_MessagePackedAndReadBackThroughMsgFactory()
+        {
+            var sent = new Msg_Buttom_BroadCast { Seat = 3, Bottom = 0x01020380 };
+            var frame = new byte[64];
+            var end = sent.PackMe(frame);
+            Assert.Equal(17, end);
+            MsgFactory.RegisterMsgType(sent.MsgId, typeof(Msg_Buttom_BroadCast).FullName);
+
+            // The hall link frames it: main 18, sub 54, the body unmasked.
+            byte[] received = null;
+            var link = new MsgPacket(frame, end, MsgPacketSource.RECEIVED);
+            link.Unpack(null, (data, len, off, ids) =>
+            {
+                Assert.Equal(18, ids.ids.idMain);
+                Assert.Equal(54, ids.ids.idSub);
+                received = data;
+                return true;
+            });
+
+            var read = MsgFactory.PythonMsg_to_CSharp(new MsgItem(18, 54, received));
+            var broadcast = Assert.IsType<Msg_Buttom_BroadCast>(read);
+            Assert.Equal(5308435u, broadcast.MsgId);
+            Assert.Equal(3, broadcast.Seat);
+            Assert.Equal(0x01020380u, broadcast.Bottom);
         }
     }
 }
