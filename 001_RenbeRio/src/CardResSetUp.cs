@@ -85,7 +85,7 @@ public class CardResSetUp : MonoBehaviour
     /// <param name="type">牌的类型（正面，背面）</param>
     /// <param name="value">牌值</param>
     /// <returns></returns>
-	public string CreateCard(Move_Dirction dir, Card_Use pos, Card_Type type, int value)
+	public string CreateCard(Move_Dirction dir, Card_Use pos, Card_Type type, int value = 0)
 	{
 		Dirction = dir;
 		CardPos = pos;

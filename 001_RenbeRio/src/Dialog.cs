@@ -11,7 +11,7 @@ public class Dialog : MonoBehaviour
     /// <param name="msg"></param>
     /// <param name="target"></param>
     /// <param name="isOK">True 为只有一个确定按钮。False 为确定 取消。</param>
-    public static void Show(string msg, DialogXlch.ClickDelegate target, bool isOK)
+    public static void Show(string msg, DialogXlch.ClickDelegate target, bool isOK = true)
     {
         DialogXlch.Show(msg,target,  isOK);
     }

@@ -36,7 +36,7 @@ public class OfflineReComeIn
 
         // Only these two return types mark the session as a reconnect and remember the room for
         // ChangeDesk.
-        if (ret.CutReturnType == EM_CUT_RETURN_TYPE.REENTER || ret.CutReturnType == EM_CUT_RETURN_TYPE.ENTER_AGAIN)
+        if (ret.CutReturnType == EM_CUT_RETURN_TYPE.ReEnterRoom || ret.CutReturnType == EM_CUT_RETURN_TYPE.ReLogin)
         {
             ChangeDesk.LastRoomStation = ret.roomStation;
             ChangeDesk.LastRoomId = ret.roomID;
