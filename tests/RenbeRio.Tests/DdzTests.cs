@@ -1,5 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using Eldeto.Common;
+using Eldeto.DDZ3P;
+using Eldeto.DDZ4P;
 using Eldeto.Game.Utility.Convert;
 using EvtaLin.DouNiu.Base;
 using UnityEngine;
@@ -10,11 +15,90 @@ using CARDType3P = Eldeto.DDZ3P.CARDType;
 namespace RenbeRio.Tests
 {
     /// <summary>
+    /// A loopback game server the client's one connection (SyComPacker) is pointed at; it hands
+    /// back the card-game frames the table sends, unmasked.
+    /// </summary>
+    public sealed class DdzServer : IDisposable
+    {
+        private readonly TcpListener listener;
+        private readonly Socket client;
+
+        public DdzServer()
+        {
+            listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var accept = listener.AcceptSocketAsync();
+            if (!SyComPacker.Singleton.Reconnect("127.0.0.1", port))
+                throw new InvalidOperationException("SyComPacker could not connect to 127.0.0.1:" + port);
+            if (!accept.Wait(5000))
+                throw new TimeoutException("no connection on 127.0.0.1:" + port);
+            client = accept.Result;
+            client.ReceiveTimeout = 5000;
+        }
+
+        /// <summary>
+        /// Reads frames until one of main id 18 (the card game) arrives; returns its sub id and body.
+        /// </summary>
+        public byte[] ReadGameFrame(out byte idSub)
+        {
+            while (true)
+            {
+                var head = ReadExactly(MsgPacket.HEAD_SIZE);
+                var body = ReadExactly((head[0] | ((head[1] & 0x7F) << 8)) - MsgPacket.HEAD_SIZE);
+                for (var i = 0; i < body.Length; i++)
+                    body[i] ^= MsgPacket.XOR_KEY;
+                if (head[2] >> 2 == 18)
+                {
+                    idSub = head[3];
+                    return body;
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when nothing more arrives within the time.
+        /// </summary>
+        public bool IsQuiet(int ms)
+        {
+            return !client.Poll(ms * 1000, SelectMode.SelectRead);
+        }
+
+        private byte[] ReadExactly(int count)
+        {
+            var buf = new byte[count];
+            var got = 0;
+            while (got < count)
+            {
+                var n = client.Receive(buf, got, count - got, SocketFlags.None);
+                if (n == 0)
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                got += n;
+            }
+            return buf;
+        }
+
+        public void Dispose()
+        {
+            SyComPacker.Singleton.Disconnect();
+            client.Close();
+            listener.Stop();
+        }
+    }
+
+    /// <summary>
     /// Dou-di-zhu rules through the table scripts. Cards are colour * 100 + point: 1 is the ace,
     /// 2 the two, 3..13 the rest, and 514/515 the jokers.
     /// </summary>
-    public class DdzTests
+    public class DdzTests : IClassFixture<DdzServer>
     {
+        private readonly DdzServer server;
+
+        public DdzTests(DdzServer server)
+        {
+            this.server = server;
+        }
+
         private static List<int> Cards(params int[] cards)
         {
             return new List<int>(cards);
@@ -144,6 +228,62 @@ namespace RenbeRio.Tests
             Assert.Equal(5308435u, broadcast.MsgId);
             Assert.Equal(3, broadcast.Seat);
             Assert.Equal(0x01020380u, broadcast.Bottom);
+        }
+
+        [Fact]
+        public void Bid4P_CallGoesOutAsDdzCall()
+        {
+            Assert.True(MessageSendInterface.Singleton.sendCall(2));
+
+            byte idSub;
+            var body = server.ReadGameFrame(out idSub);
+            Assert.Equal(DDZ4PMsgs.DDZ_MSG_CALL, idSub);
+            var call = (DDZ4PMsgs._DDZ_Call)Eldeto.Common.Utils.BytesToStruct(body, typeof(DDZ4PMsgs._DDZ_Call), 0);
+            Assert.Equal(DDZ4PMsgs._DDZ_Call._SIZE, body.Length);
+            Assert.Equal(2, call.Score);
+        }
+
+        [Fact]
+        public void Play4P_PairGoesOutAsItsCardSlots()
+        {
+            var type = new GameObject("PlayCardType").AddComponent<PlayCardType>();
+            var pair = Cards(305, 405);
+            Assert.True(MessageSendInterface.Singleton.SendPlayCards(pair, type.IsCanPlay(pair)));
+
+            byte idSub;
+            var body = server.ReadGameFrame(out idSub);
+            Assert.Equal(DDZ4PMsgs.DDZ_MSG_PLAYCARD, idSub);
+            var play = (DDZ4PMsgs._DDZ_PlayCard)Eldeto.Common.Utils.BytesToStruct(body, typeof(DDZ4PMsgs._DDZ_PlayCard), 0);
+            // The fives (server point 2) of colours 3 and 4 fill slots 2*4+2 and 2*4+3.
+            var slots = new byte[DDZ4PMsgs.dMaxCardVariety * 4];
+            slots[10] = 1;
+            slots[11] = 1;
+            Assert.Equal(slots, play.PlayedCards.CardNums);
+            Assert.Equal(2, play.PlayedCards.CardSums[2]);
+            Assert.Equal(2, play.PlayedCards.TotalCardsNum);
+            Assert.Equal(CARDType4P.ctTwo, play.PlayedCards.Ct);
+
+            // The server's piles read back as the same cards.
+            var back = new List<int>();
+            MessageSendInterface.Singleton.ExchangeCardToMyCard(play.PlayedCards, back);
+            Assert.Equal(pair, back);
+        }
+
+        [Fact]
+        public void Play3P_PairGoesOutAsItsCardBits()
+        {
+            Assert.True(MessageSendDDZ3P.Singleton.SendPlayCards(Cards(305, 405)));
+
+            byte idSub;
+            var body = server.ReadGameFrame(out idSub);
+            Assert.Equal(49, idSub);
+            var play = (_DDZ3_UserPlayCard)Eldeto.Common.Utils.BytesToStruct(body, typeof(_DDZ3_UserPlayCard), 0);
+            // Row 3 (the fives), two bits a colour: suit 3 in column 3, suit 4 in column 2.
+            Assert.Equal(0x50000000, play.PlayCard.dwCards0);
+            Assert.Equal(0, play.PlayCard.dwCards1);
+            Assert.Equal(0, play.PlayCard.dwCards2);
+            Assert.Equal(0, play.PlayCard.wCards3);
+            Assert.Equal(2, play.PlayCardNums);
         }
     }
 }
