@@ -5,7 +5,7 @@ using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using Eldeto.Common;
 using System.Text;
 using System;
-using FileLogModel = Eldeto.Common.FileLog;
+using FileLogModel = FileLog;
 using System.Threading;
 using RenbeRio.Modules;
 using BuryingPoint;

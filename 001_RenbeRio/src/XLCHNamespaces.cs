@@ -10,3 +10,5 @@ namespace Eldeto.Common.Tools { }
 namespace Eldeto.Common.Net.Event { }
 namespace Vip { }
 namespace RenbeRio.Tool { }
+namespace RenbeRio.Net.JY { }
+namespace RenbeRio.Net.Package { }
