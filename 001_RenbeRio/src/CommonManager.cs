@@ -771,14 +771,14 @@ internal class CommonManager
         BuryingPoint.BuryingNode.ButtonNode.Singleton.OnClick<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)buttonId, des, string.Empty);
     }
 
-    public static void EventBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_EventId eventid, BuryingID.EM_ViewId fromViewId, string des = "")
+    public static void EventBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_EventId eventid, BuryingID.EM_ViewId fromViewId = BuryingID.EM_ViewId.NONE, string des = "")
     {
         BuryingPoint.BuryingNode.EventNode.Singleton.OnEvent<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)eventid, (int)fromViewId, des, string.Empty);
     }
 
-    public static void MsgBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_MsgId msgId, bool success, string des = "")
+    public static void MsgBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_MsgId msgId, bool success = true, string msgContent = "")
     {
-        BuryingPoint.BuryingNode.MsgNode.Singleton.OnMsg<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)msgId, success, des, string.Empty);
+        BuryingPoint.BuryingNode.MsgNode.Singleton.OnMsg<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)msgId, success, msgContent, string.Empty);
     }
 
     public static void ButtonBuryingClickAccount<T>(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_ButtonId buttonId, string des = "", T data = default(T))

@@ -38,8 +38,8 @@ public class HallUserInfoSetter : MonoBehaviour
 
     public void SetInfo(string avatarSprite, string name)
     {
-        Helper.UtilAtlas.SetSpriteName(UserAvatarBG, "Avatar_BGCommon", "UserHeadAtlas", true);
-        Helper.UtilAtlas.SetSpriteName(UserAvatar, avatarSprite, "UserHeadAtlas", true);
+        RenbeRio.Helper.UtilAtlas.SetSpriteName(UserAvatarBG, "Avatar_BGCommon", "UserHeadAtlas", true);
+        RenbeRio.Helper.UtilAtlas.SetSpriteName(UserAvatar, avatarSprite, "UserHeadAtlas", true);
 
         UserName.text = name;
     }
@@ -105,7 +105,7 @@ public class HallUserInfoSetter : MonoBehaviour
             // The back key restores the hidden View but, unlike a tap, does not refresh the table
             // list.
             if (View != null && HideView == true)
-                Helper.UtilGameObject.SetActiveself(View.gameObject, true);
+                RenbeRio.Helper.UtilGameObject.SetActiveself(View.gameObject, true);
             UserInfoPanel.SetActive(false);
             BtnOpenUserInfo.transform.eulerAngles = mArrowUp;
             SimpleUserInfoBG.Alpha = 1f;
@@ -122,7 +122,7 @@ public class HallUserInfoSetter : MonoBehaviour
         {
             if (View != null && HideView == true)
             {
-                Helper.UtilGameObject.SetActiveself(View.gameObject, true);
+                RenbeRio.Helper.UtilGameObject.SetActiveself(View.gameObject, true);
                 try
                 {
                     // Any failure here, such as a missing ViewHolder, is only logged, so the panel
@@ -146,7 +146,7 @@ public class HallUserInfoSetter : MonoBehaviour
         else
         {
             if (View != null && HideView == true)
-                Helper.UtilGameObject.SetActiveself(View.gameObject, false);
+                RenbeRio.Helper.UtilGameObject.SetActiveself(View.gameObject, false);
             UserInfoPanel.SetActive(true);
             BtnOpenUserInfo.transform.eulerAngles = mArrowDown;
             SimpleUserInfoBG.Alpha = 0f;

@@ -66,7 +66,7 @@ public class WechatBindResultView : RenbeRio.BaseView
         {
             case "Button_Cancle":
                 // Cancel clears the whole UIViewManager stack before hiding.
-                RenbeRio.Singleton<RenbeRio.UIViewManager>.Instance.StackClean();
+                RenbeRio.Singleton<UIViewManager>.Instance.StackClean();
                 this.Show(false, false, null);
                 break;
             case "Button_Confirm":

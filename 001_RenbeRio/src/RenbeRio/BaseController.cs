@@ -64,7 +64,7 @@ namespace RenbeRio
         // <param name="listen">是否 监听</param>
         // <param name="includeNetMsgHandler">是否作用于 NetMsgHandler</param>
         //
-        public void ListenMessage(bool listen, bool includeNetMsgHandler)
+        public void ListenMessage(bool listen, bool includeNetMsgHandler = false)
         {
             DebugLog.Log("ListenMessage: listen = " + listen + " , includeNetMsgHandler = " + includeNetMsgHandler);
             /* help to distinguish the message which should be handled by current controller */

@@ -25,7 +25,7 @@ namespace RenbeRio.Helper
         /// </summary>
         public void ApplicationQuit(float delayTime = 0f, Action callBack = null)
         {
-            LoginController.Singleton.DoTask(EventDefineLogin.TaskType.APPLICATION_QUIT);
+            LoginController.Singleton.DoTask(TaskType.APPLICATION_QUIT);
             QuitAction = callBack;
             Quit(delayTime);
         }

@@ -140,7 +140,7 @@ namespace RenbeRio.Modules
             // No pop-up is queued during a disconnect re-login.
             if (LoginModel.Singleton.IsDisconnectReLogin) return;
 
-            Singleton<RenbeRio.PopUpViewManager>.Instance.AddView(new ActivityPopView(hasData));
+            Singleton<PopUpViewManager>.Instance.AddView(new ActivityPopView(hasData));
         }
     }
 }

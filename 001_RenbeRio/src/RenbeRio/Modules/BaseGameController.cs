@@ -309,7 +309,7 @@ namespace RenbeRio.Modules
         {
             // The ok action runs only while the network is reachable. Tapping ok without a route
             // does nothing from here.
-            DialogMgr.ShowConfirmViewTwoBtn(content, okAction: () =>
+            DialogMgr.ShowConfirmViewTwoBtn(content, ok: () =>
             {
                 if (HasNet)
                     if (okAction != null)

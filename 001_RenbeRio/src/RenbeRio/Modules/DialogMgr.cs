@@ -135,7 +135,7 @@ namespace RenbeRio.Modules
         /// visible. bottomView is hidden for the dialog's lifetime. Only the default ok handler
         /// restores it, so a caller passing its own ok must restore bottomView itself.
         /// </summary>
-        public static ConfirmView ShowConfirmViewOneBtn(string content, Action ok, string title = "", string btnDes = "", bool canResponse = true, bool 
+        public static ConfirmView ShowConfirmViewOneBtn(string content, Action ok = null, string title = "", string btnDes = "", bool canResponse = true, bool 
             okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, Action showTimeHandler = null, BaseView bottomView = null)
         {
             ConfirmView view = Singleton<UIViewManager>.Instance.Get<ConfirmView>(ConfirmPrefabName);
@@ -180,7 +180,7 @@ namespace RenbeRio.Modules
         /// Same as ShowConfirmViewTwoBtn, but the styles are swapped: the left (cancel) button uses
         /// Confirm and the right (ok) button uses Decline.
         /// </summary>
-        public static ConfirmView ShowConfirmViewTwoBtnColorReverse(string content, Action ok, Action cancle, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
+        public static ConfirmView ShowConfirmViewTwoBtnColorReverse(string content, Action ok = null, Action cancle = null, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
         {
             ConfirmView view = Singleton<UIViewManager>.Instance.Get<ConfirmView>(ConfirmPrefabName);
             if (view == null)
@@ -239,7 +239,7 @@ namespace RenbeRio.Modules
         /// <summary>
         /// The left button is cancel (Decline style) and the right button is ok (Confirm style).
         /// </summary>
-        public static ConfirmView ShowConfirmViewTwoBtn(string content, Action ok, Action cancle, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
+        public static ConfirmView ShowConfirmViewTwoBtn(string content, Action ok = null, Action cancle = null, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
         {
             ConfirmView view = Singleton<UIViewManager>.Instance.Get<ConfirmView>(ConfirmPrefabName);
             if (view == null)

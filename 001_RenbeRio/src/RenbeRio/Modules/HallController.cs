@@ -405,7 +405,7 @@ namespace RenbeRio.Modules
         {
             CommModule.LogTime("{0}.OnTaskResult = {1}", this, taskResult);
             //进入房间失败
-            if (taskResult.TaskType == TaskType.HALL_ENTER_ROOM && !taskResult.Success)
+            if ((TaskType)taskResult.TaskType == TaskType.HALL_ENTER_ROOM && !taskResult.Success)
             {
                 // Only failed HALL_ENTER_ROOM results with null ObjData are reported; failures
                 // carrying ObjData are ignored here.

@@ -32,14 +32,14 @@ namespace RenbeRio.Modules
             this.mRef = this.mPrefab.GetComponent<UIUserInfoViewRef>();
             // The toggle item prefab is loaded only once and kept for later openings of this view.
             if (this.item == null)
-                this.item = RenbeRio.Singleton<RenbeRio.ResourceManager>.Instance.LoadPrefab("GameToggleItem", path1: "Prefabs/UISlots/");
+                this.item = RenbeRio.Singleton<ResourceManager>.Instance.LoadPrefab("GameToggleItem", path1: "Prefabs/UISlots/");
 
             // Handlers are registered once at creation, not on each activation, so they can fire
             // while the view is hidden. Hence the IsShowing checks in the handlers.
             this.AddNotifyHandler<TUserInfo>(RenbeRio.NotifyType.INIT_USERINFO_VIEW, this.OnInitView);
             this.AddNotifyHandler<Eldeto.Common._MS_MSG_Cash_Resp>(RenbeRio.NotifyType.UPDATE_CASH, this.OnUpdateCash);
             this.AddNotifyHandler<bool>(RenbeRio.NotifyType.REDRAW_VIEW, this.OnReDrawView);
-            this.AddNotifyHandler<RenbeRio.TUserInfoRequesResult>(RenbeRio.NotifyType.MODIFY_USERHEAD_RESULT, this.OnModifyUserHeadResult);
+            this.AddNotifyHandler<RenbeRio.Modules.TUserInfoRequesResult>(RenbeRio.NotifyType.MODIFY_USERHEAD_RESULT, this.OnModifyUserHeadResult);
             this.AddNotifyHandler<Eldeto.Common.WPServer_ChangeLogo_Resp>(RenbeRio.NotifyType.CHANGE_AVATAR_FRAME, this.OnChangeAvatarFrameResult);
             this.AddNotifyHandler<Eldeto.Common.Json_RenameResp>(RenbeRio.NotifyType.RENAME_RESULT, this.OnReNameResp);
             this.AddNotifyHandler(RenbeRio.NotifyType.UPDATE_WEALTH, this.OnUpdateWealth);
@@ -51,7 +51,7 @@ namespace RenbeRio.Modules
         public override void OnClose()
         {
             this.DelNotifyHandler<TUserInfo>(RenbeRio.NotifyType.INIT_USERINFO_VIEW, this.OnInitView);
-            this.DelNotifyHandler<RenbeRio.TUserInfoRequesResult>(RenbeRio.NotifyType.MODIFY_NICKNAME_RESULT, this.OnModifyNickNameResult);
+            this.DelNotifyHandler<RenbeRio.Modules.TUserInfoRequesResult>(RenbeRio.NotifyType.MODIFY_NICKNAME_RESULT, this.OnModifyNickNameResult);
             this.DelNotifyHandler<bool>(RenbeRio.NotifyType.REDRAW_VIEW, this.OnReDrawView);
             this.DelNotifyHandler<Eldeto.Common._MS_MSG_Cash_Resp>(RenbeRio.NotifyType.UPDATE_CASH, this.OnUpdateCash);
             this.DelNotifyHandler<Eldeto.Common.WPServer_ChangeLogo_Resp>(RenbeRio.NotifyType.CHANGE_AVATAR_FRAME, this.OnChangeAvatarFrameResult);
@@ -144,8 +144,8 @@ namespace RenbeRio.Modules
                     // This view is hidden first and the bottom view is pushed in its place, so the
                     // login screen does not stack on top of the profile panel.
                     this.Show(false, false, null);
-                    RenbeRio.Singleton<RenbeRio.UIViewManager>.Instance.Push(this.mBottomView);
-                    RenbeRio.Singleton<RenbeRio.UIViewManager>.Instance.ShowUI<RenbeRio.Modules.JYLoginView>("Panel_Login", false);
+                    RenbeRio.Singleton<UIViewManager>.Instance.Push(this.mBottomView);
+                    RenbeRio.Singleton<UIViewManager>.Instance.ShowUI<RenbeRio.Modules.JYLoginView>("Panel_Login", false);
                     break;
 
                 case "Button_Authentication":
@@ -158,8 +158,8 @@ namespace RenbeRio.Modules
                     break;
                 case "Button_Recharge":
                     this.Show(false, false, null);
-                    RenbeRio.Singleton<RenbeRio.UIViewManager>.Instance.Push(this.mBottomView);
-                    RenbeRio.Singleton<RenbeRio.UIViewManager>.Instance.ShowUI<RenbeRio.Modules.JYShopView>("Panel_VipRecharge", false);
+                    RenbeRio.Singleton<UIViewManager>.Instance.Push(this.mBottomView);
+                    RenbeRio.Singleton<UIViewManager>.Instance.ShowUI<RenbeRio.Modules.JYShopView>("Panel_VipRecharge", false);
                     break;
                 case "Button_Info":
 

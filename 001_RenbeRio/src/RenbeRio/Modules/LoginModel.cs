@@ -1,4 +1,5 @@
 using Eldeto.Common;
+using RenbeRio.Helper;
 using System;
 using System.Collections.Generic;
 using System.Text;

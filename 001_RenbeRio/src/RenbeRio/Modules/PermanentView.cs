@@ -823,7 +823,7 @@ namespace RenbeRio.Modules
         private void OnAutoSaveMoneyResult(TSafeBoxResult result)
         {
             // Only the auto-save result is toasted. Other results are ignored here.
-            if (result.res == EM_SAFEBOX_MONEYOP_RESP.SAFEBOX_RESP_AUTOSAVE_MONEY)
+            if (result.res == EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_SUCCESS)
             {
                 ToastMgr.Show("携带金币过多，自动存入" + result.deltaMoney + "金币到保险箱");
             }
@@ -840,13 +840,13 @@ namespace RenbeRio.Modules
             // Values not listed show nothing.
             switch (result)
             {
-                case EM_SAFEBOX_RSTPSW_RESULT.SIGN_RSTPSW_SUCCESS://保险箱密码重置成功
+                case EM_SAFEBOX_RSTPSW_RESULT.SUCCESS://保险箱密码重置成功
                     ToastMgr.Show("保险箱密码重置成功，新密码已发送短信至绑定手机");
                     break;
-                case EM_SAFEBOX_RSTPSW_RESULT.SIGN_RSTPSW_FAILED://保险箱密码重置失败
+                case EM_SAFEBOX_RSTPSW_RESULT.FAIL://保险箱密码重置失败
                     ToastMgr.Show("保险箱密码重置失败，请稍后再试");
                     break;
-                case EM_SAFEBOX_RSTPSW_RESULT.SIGN_RSTPSW_CANNT_SENDSMS://发送短信失败
+                case EM_SAFEBOX_RSTPSW_RESULT.FAIL_MSG://发送短信失败
                     ToastMgr.Show("发送短信失败，请稍后再试");
                     break;
             }
@@ -1142,7 +1142,7 @@ namespace RenbeRio.Modules
                     {
                         key = Eldeto.Common.HallLogic.m_selfinfo.dwUserID + "_" + BaseSingleton<Eldeto.Common.MailDataManager>.Instance.MailItems[i].Id + Contants.KEY_NOTICE;
                     }
-                    if (!HelperFile.IsContainsValueFromPlayerPrefs(RenbeRio.Helper.Contants.KEY_MAIL, key))
+                    if (!HelperFile.IsContainsValueFromPlayerPrefs(Contants.KEY_MAIL, key))
                     {
                         BaseSingleton<Eldeto.Common.MailDataManager>.Instance.MailItems[i].isRead = false;
                         return true;

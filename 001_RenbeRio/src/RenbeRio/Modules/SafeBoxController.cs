@@ -73,7 +73,7 @@ namespace RenbeRio.Modules
 				Notify(NotifyType.SAFEBOX_SAVE_MONEY, TSingleton<TSafeBoxResult>.Singleton);
 				Notify(NotifyType.HALL_UPDATE_SCORE);
 			}
-			if (msg.SafeboxOP == EM_SAFEBOX_OP.AUTO_SAVE)   //手动自动存
+			if (msg.SafeboxOP == EM_SAFEBOX_OP.SAVE_AUTO)   //手动自动存
 			{
 				Notify(NotifyType.SAFEBOX_AUTO_SAVE_MONEY, TSingleton<TSafeBoxResult>.Singleton);
 				Notify(NotifyType.HALL_UPDATE_SCORE);

@@ -398,7 +398,7 @@ namespace RenbeRio.Modules
             string tipStr = string.Empty;
             switch (result.res)
             {
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_SUCCESS:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_SUCCESS:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_success", result.deltaMoney, mSafeBoxInfo.SafeBox.CurrencyName);
                     ToastMgr.Show(tipStr, 0.2f, 20f, 2f, result.deltaMoney);
                     // OnActive(true) re-enables both buttons, requests fresh balances and clears
@@ -406,40 +406,40 @@ namespace RenbeRio.Modules
                     OnActive(true);
                     return;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_LACKOFBALANCE:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_MONEY_L:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_fail_lack", mSafeBoxInfo.SafeBox.CurrencyName);
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_ISINGAME:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_INGS:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_fail_inGame");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_WRONGPASSWORD:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_PASSWORD:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_fail_password");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_ISPLAYING:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_PLAYING:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_fail_inPlaying");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_ACCOUNT_FREEZE:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_LOCKED:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_fail_lock");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_NO_USER:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_OP_FAIL_NOUSER:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_fail_noUser");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_UNEXPECTED:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_EXCEPTION:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_fail_except");
                     break;
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_TOO_FAST:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_OP_FAIL_TOO_FAST:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_fail_tooFast");
                     break;
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_VIP_LEVEL_lIMIT:
+                case EM_SAFEBOX_MONEYOP_RESP.PROP_BANK_FAIL_VIPGRADE_LOW:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_vip_limit_level");
                     break;
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_NOT_SET:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_FAIL_FIRSTUSE_PSW_NULL:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_not_set_password");
                     // With no safe box password set, this view closes and the password setup view
                     // opens. The return skips the generic toast and the refresh below.
@@ -639,42 +639,42 @@ namespace RenbeRio.Modules
             switch (result.res)
             {
                 #region  存款结果
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_SAVESUCCESS:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_SUCCESS:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_save_success");
                     ToastMgr.Show(tipStr, 0.2f, 20f, 2f, result.deltaMoney, mSafeBoxInfo.SafeBox.CurrencyName);
                     OnActive(true);
                     return;
                 #endregion  存款结果
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_SAVEFAIL_LACKOFBALANCE:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_FAIL_MONEY_L:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_save_fail_lack", mSafeBoxInfo.SafeBox.CurrencyName);
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_SAVEFAIL_ISINGAME:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_FAIL_INGS:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_save_fail_inGame");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_SAVEFAIL_ISPLAYING:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_FAIL_PLAYING:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_save_fail_inPlaying");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_NO_USER:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_OP_FAIL_NOUSER:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_fail_noUser");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_SAVEFAIL_UNEXPECTED:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_FAIL_EXCEPTION:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_save_fail_except");
                     break;
 
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_SAVEFAIL_WRONGPASSWORD:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_FAIL_PASSWORD:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_save_fail_password");
                     break;
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_FAILURE_TOO_FAST:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_OP_FAIL_TOO_FAST:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_fail_tooFast");
                     break;
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_VIP_LEVEL_lIMIT:
+                case EM_SAFEBOX_MONEYOP_RESP.PROP_BANK_FAIL_VIPGRADE_LOW:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_draw_vip_limit_level");
                     break;
-                case EM_SAFEBOX_MONEYOP_RESP.EM_SAFEBOX_MONEYOP_RESP_NOT_SET:
+                case EM_SAFEBOX_MONEYOP_RESP.BANK_FAIL_FIRSTUSE_PSW_NULL:
                     tipStr = RenbeRio.Helper.HelperConfig.Get("safebox_not_set_password");
                     DialogMgr.ShowConfirmViewOneBtn(tipStr, () =>
                     {
@@ -828,7 +828,7 @@ namespace RenbeRio.Modules
             string strTip = string.Empty;
             switch (result)
             {
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_SUCCESS:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_SUCCESS:
                     strTip = RenbeRio.Helper.HelperConfig.Get("safebox_change_password_success");
                     ToastMgr.Show(strTip);
                     // Success closes the whole view. Every failure keeps it open and shows a
@@ -836,19 +836,19 @@ namespace RenbeRio.Modules
                     Show(false);
                     return;
 
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_INGAME:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_INGS:
                     strTip = RenbeRio.Helper.HelperConfig.Get("safebox_change_password_fail_inGame");
                     break;
 
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_OLD_ERROR:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_OLD:
                     strTip = RenbeRio.Helper.HelperConfig.Get("safebox_change_password_fail_oldWrong");
                     break;
 
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_NEW_ERROR:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_NEW_MIN_SIX:
                     strTip = RenbeRio.Helper.HelperConfig.Get("safebox_change_password_fail_newMin");
                     break;
 
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_BUSY:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_NETBUSY:
                     strTip = RenbeRio.Helper.HelperConfig.Get("safebox_change_password_fail_netBusy"); 
                     break;
 

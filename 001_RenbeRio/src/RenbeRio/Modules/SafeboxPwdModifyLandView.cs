@@ -176,24 +176,24 @@ namespace RenbeRio.Modules
             string tip = string.Empty;
             switch (result)
             {
-                case EM_SAFEBOX_PSW_STATE.em_SAFEBOX_PSW_STATE_OP_SUC:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_SUCCESS:
                     tip = HelperConfig.Get("safebox_change_password_success");
                     ToastMgr.Show(tip, 0.2f, 20, 2);
                     // Return, not break, so the shared failure toast below is not shown after
                     // success.
                     Show(false);
                     return;
-                case EM_SAFEBOX_PSW_STATE.em_SAFEBOX_PSW_STATE_ALREADY_JOIN_GAME:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_INGS:
 
                     tip = HelperConfig.Get("safebox_change_password_fail_inGame");
                     break;
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_OLD_PWD_WRONG:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_OLD:
                     tip = HelperConfig.Get("safebox_change_password_fail_oldWrong");
                     break;
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_NEW_PWD_MINI:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_NEW_MIN_SIX:
                     tip = HelperConfig.Get("safebox_change_password_fail_newMin");
                     break;
-                case EM_SAFEBOX_PSW_STATE.EM_SAFEBOX_PSW_STATE_DATA_BUSY:
+                case EM_SAFEBOX_PSW_STATE.BANK_CHGPSW_FAIL_NETBUSY:
                     tip = HelperConfig.Get("safebox_change_password_fail_netBusy");
                     break;
                 default:

@@ -148,7 +148,7 @@ namespace RenbeRio.Modules
                     }
                     DontShowPopUpView = true;
                     Show(false, false);
-                    RenbeRio.Singleton<RenbeRio.UIViewManager>.Instance.ShowUI<WechatBindResultView>("Panel_BindWechatResult", false).InitData(msg.Data.Tokens, msg.Data.UserInfos);
+                    RenbeRio.Singleton<UIViewManager>.Instance.ShowUI<WechatBindResultView>("Panel_BindWechatResult", false).InitData(msg.Data.Tokens, msg.Data.UserInfos);
                 }
                 else
                 {
