@@ -670,12 +670,12 @@ internal class CommonManager
                 }
             }
             if (tInfo.HasValue)
-                DoEnterRoomByGameId((ushort)tInfo.Value.Value.GameId, tInfo.Value.Key, EM_EnterRoomMethod.Math);
+                DoEnterRoomByGameId((ushort)tInfo.Value.Value.GameId, tInfo.Value.Key, EM_EnterRoomMethod.E_ENTERROOMMETHOD_SMART);
             else//进入默认场
             {
                 // Falls back to the lowest kind. dic must hold at least one entry here, since
                 // FirstOrDefault on an empty dictionary yields a null Value.
-                DoEnterRoomByGameId((ushort)dic.FirstOrDefault().Value.GameId, dic.FirstOrDefault().Key, EM_EnterRoomMethod.Math);
+                DoEnterRoomByGameId((ushort)dic.FirstOrDefault().Value.GameId, dic.FirstOrDefault().Key, EM_EnterRoomMethod.E_ENTERROOMMETHOD_SMART);
             }
         }
         return true;
@@ -687,7 +687,7 @@ internal class CommonManager
     /// <param name="pushView"></param>
     /// <param name="deltaGold"></param>
     /// <param name="gotoShop"></param>
-    public static void ShowRecommendRecharge(RenbeRio.BaseView pushView, int deltaGold, bool gotoShop = false)
+    public static void ShowRecommendRecharge(RenbeRio.BaseView pushView, long deltaGold, bool gotoShop = false)
     {
         if (gotoShop)
         {

@@ -144,12 +144,12 @@ public class JYBindPhoneView : BaseView
         {
             // byOP can carry both flags, so each is checked on its own. A confirmation closes the
             // view.
-            if (HelperFlag.flag_contain(msg.byOP, (Byte)EM_BIND_TYPE.EM_BIND_TYPE_CONFIRM))
+            if (HelperFlag.flag_contain(msg.byOP, (Byte)EM_BIND_TYPE.enBind))
             {
                 ToastMgr.Show("绑定手机号成功");
                 Show(false);
             }
-            if (HelperFlag.flag_contain(msg.byOP, (Byte)EM_BIND_TYPE.EM_BIND_TYPE_GET_CODE))
+            if (HelperFlag.flag_contain(msg.byOP, (Byte)EM_BIND_TYPE.enGetVerifyCode))
             {
                 mRef.GetCode_btn.interactable = false;
                 beffect.SetInteractable(false);

@@ -6,7 +6,7 @@ public class RedPacketPopView : PopUpView
 {
     private RedPacketItem mItem;
 
-	public RedPacketPopView(RedPacketItem item, bool needPop) : base(needPop)
+	public RedPacketPopView(RedPacketItem item, bool needPop = true) : base(needPop)
 	{
 		PopType = EM_PopSortType.RedPacket;
 		mItem = item;

@@ -327,7 +327,7 @@ public class SubGameManager : Singleton<SubGameManager>
         // Asks for confirmation only when the network enum is above NET_WIFI and the server size
         // is over 20. For example, size 35 on such a network prompts, while size 15 starts at
         // once. Cancelling does nothing.
-        if (netType > EM_NET_TYPE.NET_WIFI && subGame.ServerGameInfo.Size > 20)
+        if (netType > EM_NET_TYPE.WIFI && subGame.ServerGameInfo.Size > 20)
         {
             var gameSize = HelperConfig.Get("hotfix_download_tip", subGame.ServerGameInfo.Size);
             DialogMgr.ShowConfirmViewTwoBtn(gameSize, () =>
@@ -396,7 +396,7 @@ public class SubGameManager : Singleton<SubGameManager>
                 {
                     // Uses the key of the first match-room entry. An empty but non-null collection
                     // passes the key type's default.
-                    CommonManager.DoEnterRoomByGameId((UInt16)subGame.GameId, matchRoomDics.FirstOrDefault().Key, Eldeto.Common.EM_EnterRoomMethod.RandomEnter);
+                    CommonManager.DoEnterRoomByGameId((UInt16)subGame.GameId, matchRoomDics.FirstOrDefault().Key, Eldeto.Common.EM_EnterRoomMethod.RandomMatchServerSelectRoom);
                 }
                 else//再随机场
                 {

@@ -34,13 +34,13 @@ public class TableSceneController : BaseSceneController
         // Only TABLE and ROOM show a panel. PLAY only logs, and any other value shows nothing.
         switch (HallLogic.CurrentRoom.RoomView)
         {
-            case EM_ROOM_VIEW.EM_ROOM_VIEW_TABLE:
+            case EM_ROOM_VIEW.Tables:
                 Singleton<UIViewManager>.Instance.ShowUI<TableView>("Panel_Tables");
                 break;
-            case EM_ROOM_VIEW.EM_ROOM_VIEW_ROOM:
+            case EM_ROOM_VIEW.TableSection:
                 Singleton<UIViewManager>.Instance.ShowUI<TableSectionView>("Panel_TableSection");
                 break;
-            case EM_ROOM_VIEW.EM_ROOM_VIEW_PLAY:
+            case EM_ROOM_VIEW.IntoPlaying:
                 DebugLog.LogErr("[TableSceneController] HallLogic.CurrentRoom.RoomView Error: {0}: IntoPlaying", HallLogic.CurrentRoom.server_id);
                 break;
         }

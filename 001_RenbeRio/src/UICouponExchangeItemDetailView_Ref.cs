@@ -65,7 +65,7 @@ public class UICouponExchangeItemDetailView_Ref : MonoInject
                 Des.SetText(HelperConfig.Get("phonefee_exdes"));
                 break;
             // Fills the same fields as PhoneFee but uses a different description key.
-            case EM_ExchangeType.Entity:
+            case EM_ExchangeType.RealReward:
 
 
                 LimitNum.text = 0.ToString();

@@ -28,7 +28,7 @@ public class UICouponExchangeRecordItem : MonoInject
             case EM_ExchangeRecordStatus.Fail:
                 stateContent = "失败";
                 break;
-            case EM_ExchangeRecordStatus.Doing:
+            case EM_ExchangeRecordStatus.Exchanging:
                 stateContent = "兑换中";
                 break;
             case EM_ExchangeRecordStatus.Success:
@@ -37,7 +37,7 @@ public class UICouponExchangeRecordItem : MonoInject
             case EM_ExchangeRecordStatus.Delivered:
                 stateContent = "已发货";
                 break;
-            case EM_ExchangeRecordStatus.Unknown:
+            case EM_ExchangeRecordStatus.Unknow:
                 stateContent = "未知";
                 break;
         }

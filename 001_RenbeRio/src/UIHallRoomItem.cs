@@ -259,16 +259,16 @@ public class UIHallRoomItem : MonoBehaviour
 
             switch (matchSelfInfo.MatchType)
             {
-                case EM_MatchType.TimeAndPeople:
+                case EM_MatchType.Coupon:
                     MatchIcon.SetSpriteName("match_coupon", "RoomsAtlas");
                     break;
-                case EM_MatchType.GOLD:
+                case EM_MatchType.Gold:
                     MatchIcon.SetSpriteName("match_gold", "RoomsAtlas");
                     break;
-                case EM_MatchType.PHONE_FEE:
+                case EM_MatchType.PhoneFee:
                     MatchIcon.SetSpriteName("match_phonefee", "RoomsAtlas");
                     break;
-                case EM_MatchType.PHONE:
+                case EM_MatchType.RealAward:
                     MatchIcon.SetSpriteName("match_phone", "RoomsAtlas");
                     break;
 			    default:

@@ -57,13 +57,13 @@ internal class UIRoomKindItem_Ref : MonoInject
         {
             switch (Info.Kind)
             {
-                case EM_RoomKind.BaseScore5:
+                case EM_RoomKind.Rookie:
                     UserCount.text = (Info.UserCount * 2 + HelperRandom.Range(75, 101)).ToString();
                     break;
-                case EM_RoomKind.BaseScore10:
+                case EM_RoomKind.Elementary:
                     UserCount.text = (Info.UserCount * 2 + HelperRandom.Range(40, 76)).ToString();
                     break;
-                case EM_RoomKind.BaseScore20:
+                case EM_RoomKind.Intermediate:
                     UserCount.text = (Info.UserCount * 2 + HelperRandom.Range(10, 21)).ToString();
                     break;
                 default:

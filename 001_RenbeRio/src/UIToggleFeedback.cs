@@ -19,7 +19,7 @@ public class UIToggleFeedback : MonoBehaviour
                     Des.text = "账号问题";
                     break;
 
-                case EM_FeedbackSubject.Hall:
+                case EM_FeedbackSubject.Lobby:
                     Des.text = "大厅问题";
                     break;
 

@@ -378,8 +378,8 @@ public class VersionManager : Singleton<VersionManager>
         TextAnchor align = leftAlign ? TextAnchor.MiddleLeft : TextAnchor.MiddleCenter;
 
         DialogMgr.ShowConfirmViewTwoBtn(message, okCallback, cancelCallback, title: btnTitle,
-            leftCustomButtonTitle: leftCustomButtonTitle, rightCustomButtonTitle: rightCustomButtonTitle,
-            closeOutSide: true, destroyAfterActive: true, _textAnchor: align);
+            leftBtnDes: leftCustomButtonTitle, rightBtnDes: rightCustomButtonTitle,
+            canResponse: true, okAutoClose: true, anchor: align);
     }
 
     void ShowAlternativeUpdateTip()
@@ -438,8 +438,8 @@ public class VersionManager : Singleton<VersionManager>
 
         resultView =
             DialogMgr.ShowConfirmViewTwoBtn(message, okCallback, cancelCallback, title: btnTitle,
-                leftCustomButtonTitle: leftCustomButtonTitle, rightCustomButtonTitle: rightCustomButtonTitle,
-                closeOutSide: true, destroyAfterActive: true, _textAnchor: align);
+                leftBtnDes: leftCustomButtonTitle, rightBtnDes: rightCustomButtonTitle,
+                canResponse: true, okAutoClose: true, anchor: align);
         return resultView;
     }
 

@@ -133,6 +133,8 @@ namespace Eldeto.Common
         Coupon = 1,
         PhoneFare = 2,
         RealAward = 3,
+        Money = Gold,
+        Tick = Coupon,
     }
 
     public enum EM_MatchType
@@ -977,7 +979,10 @@ namespace Eldeto.Common
         Score = 0, // 积分房
         Gold, // 金币房
         Match, // 比赛房
-        Other // 大厅房(测试使用)
+        Other, // 大厅房(测试使用)
+        EM_RoomType_Money = Gold,
+        EM_RoomType_Score = Score,
+        EM_RoomType_TMatch = Match,
     }
 
     public enum ENUM_ACTION

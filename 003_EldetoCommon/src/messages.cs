@@ -85,7 +85,10 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
     {
         Gold = 1,        //刷新金币
         PhoneFee = 2,       //刷新话费
-        RealReward = 3      //获取实物奖品
+        RealReward = 3,     //获取实物奖品
+        EM_ExchangeType_Gold = Gold,
+        EM_ExchangeType_PhoneFee = PhoneFee,
+        EM_ExchangeType_TrueReward = RealReward,
     }
 
     public enum EM_ExchangeRecordStatus
@@ -293,6 +296,9 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         Richer = 1, //财富榜
         Profit = 2, //
         Gold = 3,   //金币榜
+        RichRank = Richer,
+        DayRank = Profit,
+        TodayRank = Gold,
     }
 
     // 财富榜栏目

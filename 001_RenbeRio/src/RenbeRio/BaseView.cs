@@ -296,9 +296,9 @@ namespace RenbeRio
             }
         }
         
-        public void Show(bool show, bool isPop = false, System.Action hideCB = null)
+        public void Show(bool isShow = true, bool isPop = false, System.Action action = null)
         {
-            this._DoShow(show, isPop, hideCB);
+            this._DoShow(isShow, isPop, action);
         }
         
         /// <summary>

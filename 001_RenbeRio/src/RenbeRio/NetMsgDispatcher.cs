@@ -283,8 +283,8 @@ namespace RenbeRio
                 // 无论使用这两个种方式， 如果用户位于游戏界面中，都要暂停处理收到来的消息
                 
 
-                    if (HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.HeartMissed ||
-                        HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.Disconnected)
+                    if (HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.BeatMissed_Once ||
+                        HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.SocketDisconnect_Normal)
                     {
                         // After a missed heartbeat or a disconnect in a game scene, only
                         // SCMDisconnectOrHeartMissed is let through. The exception is when

@@ -176,7 +176,7 @@ namespace RenbeRio.Helper
             return def;
         }
 
-        public static T Get<T>(string key, T def) where T : DataCacheSerialize, new()
+        public static T Get<T>(string key, T def = null) where T : DataCacheSerialize, new()
         {
             try
             {
@@ -317,7 +317,7 @@ namespace RenbeRio.Helper
         /// <summary>
         /// 读取Json信息
         /// </summary>
-        public static T LoadJson<T>(string key, T jsonObj) where T : class
+        public static T LoadJson<T>(string key, T jsonObj = null) where T : class
         {
             string path = Path(key);
             try

@@ -49,7 +49,7 @@ namespace RenbeRio.Helper {
             string url,
             Action successCB, 
             Action<object> failCB,
-            string hashCode, Action<long, long> progressCB = null 
+            string hashCode = "", Action<long, long> progressCB = null 
             )
         {
            if( Application.internetReachability==NetworkReachability.NotReachable)

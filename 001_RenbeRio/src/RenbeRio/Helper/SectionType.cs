@@ -1,7 +1,10 @@
 namespace RenbeRio.Helper
 {
-    public enum SectionType
+    /// <summary>
+    /// Table sections of a room, as TableModel keys them: Normal (0) holds every table.
+    /// </summary>
+    public static class SectionType
     {
-        Normal,
+        public const short Normal = 0;
     }
 }

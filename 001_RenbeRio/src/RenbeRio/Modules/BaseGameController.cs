@@ -316,8 +316,8 @@ namespace RenbeRio.Modules
                         okAction();
 
             },
-              cancelAction: cancleAction,
-              okDes: okBtnDes);
+              cancle: cancleAction,
+              rightBtnDes: okBtnDes);
         }
 
         private void HeartBeatMissed()
@@ -601,7 +601,7 @@ namespace RenbeRio.Modules
 
                     break;
 
-                case WP_Bank_Server_Cut.OP.GameServerDown:
+                case WP_Bank_Server_Cut.OP.EM_CUT_GAMESERVER:
 
                     var tipContent = HelperConfig.Get("game_server_cut_tip");
 

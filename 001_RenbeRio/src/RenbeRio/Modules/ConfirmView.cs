@@ -125,7 +125,7 @@ namespace RenbeRio.Modules
 
             // A null handler still registers the key, so this view takes the back key without
             // acting on it.
-            RegisterEscapeKey(isExceptionNoResponse: false, hanler: null);
+            RegisterEscapeKey(autoClose: false, callBack: null);
         }
 
         public override void OnActive(bool v)

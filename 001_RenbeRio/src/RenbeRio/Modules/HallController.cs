@@ -141,7 +141,7 @@ namespace RenbeRio.Modules
             {
                 case TaskType.HALL_ENTER_ROOM:
                     {
-                        return TaskEnterRoom((ushort)obj, 0, 1, EM_EnterRoomMethod.FromHall);
+                        return TaskEnterRoom((ushort)obj, 0, 1, EM_EnterRoomMethod.EnterRoom);
                     }
                 case TaskType.HALL_UPDATE_SCORE:
                     {
@@ -353,7 +353,7 @@ namespace RenbeRio.Modules
         /// </summary>
         void OnHallQueueJoinResp(WPServer_HallQueueJoinResult msg)
         {
-            if (msg.Result == WPServer_HallQueueJoinResult.RES.SUCCESS_WATING || msg.Result == WPServer_HallQueueJoinResult.RES.SUCCESS_DONE)
+            if (msg.Result == WPServer_HallQueueJoinResult.RES.eRes_SuccessIn || msg.Result == WPServer_HallQueueJoinResult.RES.eRes_AlreadyIn)
             {
                 mEnteringQueueRoom = true;
             }

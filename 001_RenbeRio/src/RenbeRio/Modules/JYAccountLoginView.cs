@@ -507,7 +507,7 @@ namespace RenbeRio.Modules
             //非快速登录
             TSingleton<TLogin>.Singleton.IsLoginWithCode = false;
             // Clears the quick-login code state, so this login uses the account fields.
-            TSingleton<TLogin>.Singleton.LoginInfos.LoginWithCodeType = EM_LoginWithCodeType.LWC_NONE;
+            TSingleton<TLogin>.Singleton.LoginInfos.LoginWithCodeType = EM_LoginWithCodeType.WithoutCode;
             TSingleton<TLogin>.Singleton.LoginInfos.LoginCode = string.Empty;
 
             //账号登录

@@ -711,7 +711,7 @@ namespace RenbeRio.Modules {
                 Singleton<UIViewManager>.Instance.ShowUI<SuccourView>("Panel_Succour", false).InitData(succourStr, msg.GoldNum);
             } else {
                 switch(msg.Result) {
-                    case EM_SuccourResp.MoreThanLimit:
+                    case EM_SuccourResp.GoldEnough:
                         string limitStr = HelperConfig.Get("succour_over_limit");
                         DialogMgr.ShowCommonConfirmView(limitStr, delegate () {
                             CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.SUCCOUR, BuryingID.EM_ViewId.SHOP, BuryingID.EM_ButtonId.SUCCOUR_click_goto_recharge, "救济超出次数，玩家点击了立即充值按钮");
@@ -719,10 +719,10 @@ namespace RenbeRio.Modules {
                             Singleton<UIViewManager>.Instance.ShowUI<JYShopView>("Panel_VipRecharge", false);
                         }, null, "立即充值");
                         break;
-                    case EM_SuccourResp.BeyondMaxRewardPerPlayer: //达到最大次数（不能领取）
+                    case EM_SuccourResp.TimesOver: //达到最大次数（不能领取）
                         ToastMgr.Show(HelperConfig.Get("succour_enough"));
                         break;
-                    case EM_SuccourResp.BindWeChatFailed: //未绑定微信（不能领取）
+                    case EM_SuccourResp.NotBindWechat: //未绑定微信（不能领取）
                         ToastMgr.Show(HelperConfig.Get("noBindWechat"));
                         break;
                     default:

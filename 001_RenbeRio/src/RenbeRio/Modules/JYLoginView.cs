@@ -175,7 +175,7 @@ namespace RenbeRio.Modules
             {
                 //发送登录验证请求
                 wechatLoginInfo = WeChatLoginInfo.Create(
-                    Singleton<VersionManager>.Instance.LocalVersionInfo.ClientMsgVersion,
+                    (uint)Singleton<VersionManager>.Instance.LocalVersionInfo.ClientMsgVersion,
                     //设备非模拟器
                     !HelperPlatform.IsEmulator(), false);
                 TSingleton<TLogin>.Singleton.ThirdLoginInfos = wechatLoginInfo;

@@ -140,7 +140,7 @@ namespace RenbeRio.Modules
 			TSingleton<TLogin>.Singleton.LoginInfos.PswEncrypted = false;
 			TSingleton<TLogin>.Singleton.LoginInfos.Password = text5;
 			TSingleton<TLogin>.Singleton.LoginInfos.PasswordMd5 = string.Empty;
-			TSingleton<TLogin>.Singleton.LoginInfos.LoginWithCodeType = EM_LoginWithCodeType.NONE;
+			TSingleton<TLogin>.Singleton.LoginInfos.LoginWithCodeType = EM_LoginWithCodeType.WithoutCode;
 			TSingleton<TLogin>.Singleton.LoginInfos.UserId = uint.Parse(text);
 			TSingleton<TLogin>.Singleton.LoginInfos.LoginCode = string.Empty;
 

@@ -32,7 +32,7 @@ namespace RenbeRio.Modules
             this.mRef = this.mPrefab.GetComponent<UIUserInfoViewRef>();
             // The toggle item prefab is loaded only once and kept for later openings of this view.
             if (this.item == null)
-                this.item = RenbeRio.Singleton<ResourceManager>.Instance.LoadPrefab("GameToggleItem", path1: "Prefabs/UISlots/");
+                this.item = RenbeRio.Singleton<ResourceManager>.Instance.LoadPrefab("GameToggleItem", path: "Prefabs/UISlots/");
 
             // Handlers are registered once at creation, not on each activation, so they can fire
             // while the view is hidden. Hence the IsShowing checks in the handlers.

@@ -168,7 +168,7 @@ namespace RenbeRio.Modules
                 case WP_Bank_Server_Cut.OP.Bank_Cut:
                     break;
 
-                case WP_Bank_Server_Cut.OP.Main_Cut:
+                case WP_Bank_Server_Cut.OP.EM_CUT_MAINSERVER:
                     if (VelnoLix.CurrentIsGameScene())
                     {
                         return;

@@ -47,7 +47,7 @@ namespace RenbeRio.Modules
                 // GameId is narrowed to ushort for the lookup. The map is expected to hold an
                 // EMRT_MATCH entry for this game.
                 var matchRoomsDic = RoomManager.Instance.GetRoomsTypeDicByGameId((ushort)cur.GameId);
-                InitAllRooms(matchRoomsDic[EM_RoomType.EMRT_MATCH]);
+                InitAllRooms(matchRoomsDic[EM_RoomType.Match]);
             }
             else
             {

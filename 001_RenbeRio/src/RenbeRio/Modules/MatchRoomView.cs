@@ -299,14 +299,14 @@ namespace RenbeRio.Modules
                         item.rankMax = 1;
                         // The index argument is the award's position inside its tier, starting at
                         // 0.
-                        CreateAward("iPhoneX", 1, MatchAwardType.Entity, 0, 1, 1, item);
+                        CreateAward("iPhoneX", 1, MatchAwardType.RealAward, 0, 1, 1, item);
                         CreateAward("1000奖券", 1000, MatchAwardType.Tick, 1, 1, 1, item);
                         CreateAward("1000000金币", 1000000, MatchAwardType.Money, 2, 1, 1, item);
                         break;
                     case 2:
                         item.rankMin = 2;
                         item.rankMax = 2;
-                        CreateAward("100元话费", 1000, MatchAwardType.Entity, 0, 2, 2, item);
+                        CreateAward("100元话费", 1000, MatchAwardType.RealAward, 0, 2, 2, item);
                         CreateAward("1000奖券", 1000, MatchAwardType.Tick, 1, 2, 2, item);
                         break;
                     case 3:

@@ -290,8 +290,8 @@ namespace RenbeRio.Modules
                     DialogMgr.ShowConfirmViewOneBtn(
                     msg.HintString,
                     null,
-                    showCancelBtn: true,
-                    showConfirmBtn: true,
+                    canResponse: true,
+                    okAutoClose: true,
                     showTime: showTime);
                 }
                 return;
@@ -374,11 +374,11 @@ namespace RenbeRio.Modules
             switch (msg.CutType)
             {
                 //大厅服务器断线
-                case WP_Bank_Server_Cut.OP.JYCut:
+                case WP_Bank_Server_Cut.OP.EM_CUT_MAINSERVER:
                     OnMainServerCut();
                     break;
                 //游戏服务器断线
-                case WP_Bank_Server_Cut.OP.GameCut:
+                case WP_Bank_Server_Cut.OP.EM_CUT_GAMESERVER:
                     OnGameServerCut();
                     break;
             }
@@ -406,7 +406,7 @@ namespace RenbeRio.Modules
                         {
                             HallController.Singleton.GameToHall();
                         },
-                        showCancelBtn: true);
+                        canResponse: true);
                 }
                 else
                 {
@@ -578,8 +578,8 @@ namespace RenbeRio.Modules
                 if (!this.mGotNetError)
                 {
                     this.mGotNetError = 
-                        HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.ReceiveTimeout
-                        || HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.DisconnectTCP
+                        HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.BeatMissed_Once
+                        || HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.SocketDisconnect_Error
                         || PermanentModel.BackgroundTimeOut;
                     if (this.mGotNetError)
                     {

@@ -242,7 +242,7 @@ namespace RenbeRio.Modules
                             CommonManager.DoEnterRoom((ushort)roomsTypeDicByGameId[type][0].server_id);
                             return;
                         }
-                        CommonManager.DoEnterRoomByGameId((ushort)curSelectSubGame.GameId, EM_EnterRoomType.EM_EnterRoomType_Score, EM_EnterRoomMethod.EM_EnterRoomMethod_PersonalSelect);
+                        CommonManager.DoEnterRoomByGameId((ushort)curSelectSubGame.GameId, EM_EnterRoomType.ScoreRoom, EM_EnterRoomMethod.EnterRoom);
                         return;
                     case EM_RoomType.EM_RoomType_Money:
                         CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.ROOM_LIST, BuryingID.EM_ViewId.ROOM, BuryingID.EM_ButtonId.ROOM_gold_game, string.Empty);
@@ -257,7 +257,7 @@ namespace RenbeRio.Modules
                             CommonManager.DoEnterRoom((ushort)roomsTypeDicByGameId[type][0].server_id);
                             return;
                         }
-                        CommonManager.DoEnterRoomByGameId((ushort)curSelectSubGame.GameId, EM_EnterRoomType.EM_EnterRoomType_Money, EM_EnterRoomMethod.EM_EnterRoomMethod_PersonalSelect);
+                        CommonManager.DoEnterRoomByGameId((ushort)curSelectSubGame.GameId, EM_EnterRoomType.GoldRoom, EM_EnterRoomMethod.EnterRoom);
                         return;
                     case EM_RoomType.EM_RoomType_TMatch:
                         CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.ROOM_LIST, BuryingID.EM_ViewId.ROOM, BuryingID.EM_ButtonId.ROOM_match_game, string.Empty);
@@ -493,7 +493,7 @@ namespace RenbeRio.Modules
             // The extra parameter is the game id and kind joined by "+"; for example, game 5, kind
             // 2 gives "5+2".
             CommonManager.ButtonBuryingClickAccount<string>(BuryingID.EM_ModuleId.ROOM_LIST, BuryingID.EM_ViewId.ROOM, BuryingID.EM_ButtonId.ROOM_click_random_match_room, "扩展参数：游戏id和选择类型id", info.GameId + "+" + (int)info.Kind);
-            CommonManager.DoEnterRoomByGameId((ushort)info.GameId, info.Kind, EM_EnterRoomMethod.EM_EnterRoomMethod_Random);
+            CommonManager.DoEnterRoomByGameId((ushort)info.GameId, info.Kind, EM_EnterRoomMethod.RandomMatchServerSelectRoom);
         }
 
         public void OnClickBackBtn()

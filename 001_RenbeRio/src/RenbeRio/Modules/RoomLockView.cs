@@ -60,7 +60,7 @@ namespace RenbeRio.Modules
             }
         }
 
-        public void SetViewType(EM_ViewType type, table_data table, int chairId)
+        public void SetViewType(EM_ViewType type, table_data table = null, int chairId = 0)
         {
             mViewType = type;
             mTableData = table;

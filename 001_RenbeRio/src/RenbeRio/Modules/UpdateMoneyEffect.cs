@@ -12,7 +12,7 @@ namespace RenbeRio.Modules
 
         public Image mImage;
 
-        public EM_MONEY_TYPE moneyType = EM_MONEY_TYPE.EM_MONEY_PLAYER;
+        public EM_MONEY_TYPE moneyType = EM_MONEY_TYPE.GOLDMONEY;
 
         public UpdateMoneyEffect(string name) : base(name)
         {
@@ -69,11 +69,11 @@ namespace RenbeRio.Modules
             // Any type other than gold point and gold ingots shows Money with its icon.
             switch (moneyType)
             {
-                case EM_MONEY_TYPE.EM_MONEY_GOLDPOINT:
+                case EM_MONEY_TYPE.GOLDPOINT:
                     mMoneyText.text = Util.NumToString(PermanentModel.SelfInfo.GoldPoint);
                     mImage.overrideSprite = ImageAltas.GetSprite("icon_jinquan");
                     break;
-                case EM_MONEY_TYPE.EM_MONEY_GOLDINGOTS:
+                case EM_MONEY_TYPE.GOLDINGOT:
                     mMoneyText.text = Util.NumToString(PermanentModel.SelfInfo.GoldIngots);
                     mImage.overrideSprite = ImageAltas.GetSprite("icon_yuanbao");
                     break;
