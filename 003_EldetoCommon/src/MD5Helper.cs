@@ -1,3 +1,4 @@
+using System;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -23,12 +24,12 @@ namespace Eldeto.Common
         }
 
         /// <summary>
-        /// 带时间的签名: str 与当前 Unix 秒数拼接后的 MD5，time 为所用秒数
+        /// 链接签名: 用户号与当前时间(Unix 秒)的 MD5，时间由 time 带出
         /// </summary>
-        public static string GetMD5SingleStr(string str, out long time)
+        public static string GetMD5SingleStr(string userId, out long time)
         {
-            time = (long)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds;
-            return GetMD5Str(str + time);
+            time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            return GetMD5Str(userId + time);
         }
     }
 }

@@ -81,7 +81,7 @@ namespace Eldeto.Common
         public const byte ASS_MOBILE_ACTIVE_REST_PSWRET = 41;
         public const byte ASS_MOBILE_REST_PSWRET = 81;
         public const byte ASS_MODIFY_MOBILE_INFO = 17;
-        public const byte ASS_NEW_BIND_MOBILE = 250;
+        public const byte ASS_NEW_BIND_MOBILE = 46;
         public const byte ASS_PAYMODE = 95;
         public const byte ASS_QUERY_TRANS_STATE = 249;
         public const byte ASS_REGIST_USER = 2;
@@ -143,7 +143,7 @@ namespace Eldeto.Common
         public const byte WPSERVER_RESP_GET_LEVEL = 221;
         public const byte WPSERVER_RESP_GET_LEVEL2 = 223;
         public const byte WPSERVER_RESP_GET_LOGINPRISE = 161;
-        public const byte WPSERVER_RESP_GET_USERNEWVIPINFO = 246;
+        public const byte WPSERVER_RESP_GET_USERNEWVIPINFO = 104;
         public const byte WPSERVER_RESP_HALL_EXTERN_ACTIVES = 192;
         public const byte WPSERVER_RESP_HALL_QUEUE_CONFIRM = 227;
         public const byte WPSERVER_RESP_HOT_ROLL_MATCH_INFO = 213;

@@ -13,6 +13,7 @@ namespace GameServer
     {
         private const int SIGN_ROUND_DAYS = 7;
         private const int SIGN_AWARD_PER_DAY = 1000;
+        private const int DEFAULT_FRAME = 700;
 
         private readonly Dictionary<uint, HallUserState> mHallStates = new Dictionary<uint, HallUserState>();
         private readonly Dictionary<NetworkStream, HallAccount> mSessions = new Dictionary<NetworkStream, HallAccount>();
@@ -31,6 +32,11 @@ namespace GameServer
         /// Picture id to its url.
         /// </summary>
         public readonly Dictionary<int, string> PictureUrls = new Dictionary<int, string>();
+
+        /// <summary>
+        /// The avatar frames on offer; frame 700 is everyone's default.
+        /// </summary>
+        public readonly List<AvatarFrameDataManager.AvatarFrameItem> AvatarFrames = new List<AvatarFrameDataManager.AvatarFrameItem>();
 
         /// <summary>
         /// Common data type to the version the server holds; a type not listed is taken as up to
@@ -102,6 +108,24 @@ namespace GameServer
             else if (isRequest<WPServer2_Safebox_ResetPsw_Req>(idMain, idSub))
             {
                 answer = answerSafeboxResetPsw(account);
+            }
+            else if (isRequest<WPServer_AutoSave_Req>(idMain, idSub))
+            {
+                answer = answerAutoSave(account, BitConverter.ToUInt32(body, 0), BitConverter.ToUInt32(body, 4));
+            }
+            else if (isRequest<WPServer_ChangeLogo>(idMain, idSub))
+            {
+                answer = answerChangeLogo(account, BitConverter.ToInt16(body, 0), BitConverter.ToInt16(body, 2));
+            }
+            else if (isRequest<WPServer2_Verification_Account_Req>(idMain, idSub))
+            {
+                string name = unpack<WPServer2_Verification_Account_Req>(body).loginName;
+                bool known;
+                lock (mSessions)
+                {
+                    known = mAccounts.ContainsKey(name);
+                }
+                answer = new WPServer2_Verification_Account_Resp(known, known ? "" : "账号不存在");
             }
             else if (isRequest<WPServer_Modify_Info_Req>(idMain, idSub))
             {
@@ -250,6 +274,63 @@ namespace GameServer
                 state.SafeboxPassword = "";
             }
             return new WPServer2_Safebox_ResetPsw_Resp(EM_SAFEBOX_RSTPSW_RESULT.SUCCESS);
+        }
+
+        /// <summary>
+        /// WPServer_AutoSave_Req body: u32 user id, u32 flags (bank/wallet auto-save on or off).
+        /// </summary>
+        private WPServer_AutoSave_Resp answerAutoSave(HallAccount account, uint userId, uint flag)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            if (userId != account.UserId)
+            {
+                return new AutoSaveAnswer(false, userId, flag, false, false, "用户不符");
+            }
+            lock (state)
+            {
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enSaveBank) != 0)
+                {
+                    state.AutoSaveBank = true;
+                }
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enUnSaveBank) != 0)
+                {
+                    state.AutoSaveBank = false;
+                }
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enSaveWallet) != 0)
+                {
+                    state.AutoSaveWallet = true;
+                }
+                if ((flag & (uint)WPServer_AutoSave_Req.FLAG.enUnSaveWallet) != 0)
+                {
+                    state.AutoSaveWallet = false;
+                }
+                return new AutoSaveAnswer(true, userId, flag, state.AutoSaveBank, state.AutoSaveWallet);
+            }
+        }
+
+        /// <summary>
+        /// WPServer_ChangeLogo body: i16 head, i16 frame; a zero frame changes the head. A frame
+        /// must be owned, or be the default one.
+        /// </summary>
+        private WPServer_ChangeLogo_Resp answerChangeLogo(HallAccount account, short logo, short logoFrame)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            lock (state)
+            {
+                if (logoFrame != 0)
+                {
+                    if (logoFrame != DEFAULT_FRAME && !state.OwnedFrames.Contains(logoFrame))
+                    {
+                        return new ChangeLogoAnswer(false, logo, logoFrame);
+                    }
+                    state.LogoFrame = logoFrame;
+                }
+                else
+                {
+                    state.Logo = logo;
+                }
+            }
+            return new ChangeLogoAnswer(true, logo, logoFrame);
         }
 
         /// <summary>
@@ -410,6 +491,9 @@ namespace GameServer
                 case EM_JsonReqMsgType.SendReNameReq:
                     sendJson(stream, EM_JsonMsgType.ReNameResp, rename(account, JsonUtils.ToObject<Json_Req_ReName>(json)));
                     break;
+                case EM_JsonReqMsgType.GetAvatarFrameReq:
+                    sendJson(stream, EM_JsonMsgType.GetAvatarFrameResp, avatarFrameList(account));
+                    break;
                 case EM_JsonReqMsgType.RankingList:
                     sendJson(stream, EM_JsonMsgType.GetRankingList, rankList(JsonUtils.ToObject<Json_Req_RankingList>(json)));
                     break;
@@ -494,6 +578,30 @@ namespace GameServer
                 account.NickName = req.NickName;
             }
             resp.Name = req.NickName;
+            return resp;
+        }
+
+        /// <summary>
+        /// The frames on offer, marked -1 for the default one, 1 when the account owns it, else 0.
+        /// </summary>
+        private Json_AvatarFrameResp avatarFrameList(HallAccount account)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            Json_AvatarFrameResp resp = new Json_AvatarFrameResp();
+            resp.avatarFrame = new List<AvatarFrameDataManager.AvatarFrameItem>();
+            lock (state)
+            {
+                foreach (AvatarFrameDataManager.AvatarFrameItem frame in AvatarFrames)
+                {
+                    AvatarFrameDataManager.AvatarFrameItem item = new AvatarFrameDataManager.AvatarFrameItem();
+                    item.Id = frame.Id;
+                    item.date = frame.date;
+                    item.level = frame.level;
+                    item.name = frame.name;
+                    item.isOwn = frame.Id == DEFAULT_FRAME ? -1 : state.OwnedFrames.Contains(frame.Id) ? 1 : 0;
+                    resp.avatarFrame.Add(item);
+                }
+            }
             return resp;
         }
 

@@ -24,11 +24,7 @@ namespace UnityEngine
 
         public static string Version { get; set; } = "1.0";
 
-        public static string Identifier { get; set; } = "com.example.player";
-
-        public static string ProductName { get; set; } = "Player";
-
-        public static string CompanyName { get; set; } = "DefaultCompany";
+        public static string Identifier { get; set; } = string.Empty;
 
         public static int ScreenWidth { get; set; } = 1280;
 
@@ -139,7 +135,7 @@ namespace UnityEngine
             Lifecycle.RunInvokes();
             Lifecycle.RunCoroutines(false);
             Lifecycle.RunMessage("LateUpdate");
-            Canvas.ForceUpdateCanvases();
+            Canvas.UpdateCanvases();
             Lifecycle.RunMessage("OnGUI");
             s_InEndOfFrame = true;
             try
@@ -191,7 +187,7 @@ namespace UnityEngine
 
         public static void PressMouseButton(int button, Vector3 position)
         {
-            Input.mousePositionValue = position;
+            Input.s_MousePosition = position;
             Input.Press(KeyCode.Mouse0 + button);
         }
     }

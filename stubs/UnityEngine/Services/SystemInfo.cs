@@ -7,29 +7,14 @@ namespace UnityEngine
 {
     public static class SystemInfo
     {
-        public static string deviceModel
-        {
-            get { return EngineLoop.DeviceModel; }
-        }
-
-        public static string deviceName
-        {
-            get { return Environment.MachineName; }
-        }
-
         public static string operatingSystem
         {
             get { return Environment.OSVersion.ToString(); }
         }
 
-        public static int systemMemorySize
+        public static string deviceModel
         {
-            get { return 4096; }
-        }
-
-        public static int processorCount
-        {
-            get { return Environment.ProcessorCount; }
+            get { return EngineLoop.DeviceModel; }
         }
 
         // A stable id for this machine and user, unless the host sets one.
