@@ -1,5 +1,6 @@
 using RenbeRio;
 using RenbeRio.Helper;
+using RenbeRio.Manager;
 using RenbeRio.Modules;
 using UnityEngine;
 

@@ -17,7 +17,6 @@ using RenbeRio.Sound;
 using RenbeRio.SuperGold;
 using RenbeRio.UI;
 using RenbeRio.UI.Panel;
-using RenbeRio.Util;
 using Newtonsoft.Json;
 using ProtoBuf;
 using Eldeto.Common;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using RenbeRio;
-using RenbeRio.Util;
 using RenbeRio.SuperGold;
 using RenbeRio.UI;
 

@@ -87,10 +87,6 @@ namespace RenbeRio.UI.Panel
 {
 }
 
-namespace RenbeRio.Util
-{
-}
-
 namespace RenbeRio.Utility
 {
 }

@@ -1,4 +1,3 @@
-using Eldeto.Common;
 using Newtonsoft.Json;
 
 namespace RenbeRio.Helper
@@ -10,7 +9,7 @@ namespace RenbeRio.Helper
         /// </summary>
         public static int GetStringByteCount_GBK(this string text)
         {
-            return string.IsNullOrEmpty(text) ? 0 : Utils.Utf8StringToGBKBytes(text).Length;
+            return string.IsNullOrEmpty(text) ? 0 : Eldeto.Common.Utils.Utf8StringToGBKBytes(text).Length;
         }
 
         public static T ToObject<T>(this string json)

@@ -2,7 +2,6 @@ using System;
 using RenbeRio.Helper;
 using RenbeRio.Helper.EventSystems;
 using RenbeRio.Manager;
-using RenbeRio.Util;
 using Eldeto.Common;
 using UnityEngine;
 
@@ -116,10 +115,10 @@ namespace RenbeRio.Modules
             BaseNetMsgHandler.RemoveListener<SCMDisconnectOrHeartMissed>(NetMsgType.SCM_HEARTBEAT_MISSED, OnHeartBeatMissed);
             BaseNetMsgHandler.RemoveGameMsgHandler(OnGameMsg);
 
-            BaseController.DelNotifyHandler(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
-            BaseController.DelNotifyHandler(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
+            BaseController.DelNotifyHandler<NotifyType>(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
+            BaseController.DelNotifyHandler<NotifyType>(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
 
-            BaseController.DelNotifyHandler(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
+            BaseController.DelNotifyHandler<NotifyType>(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
         }
 
         /// <summary>
@@ -131,10 +130,10 @@ namespace RenbeRio.Modules
             BaseNetMsgHandler.AddListener<SCMDisconnectOrHeartMissed>(NetMsgType.SCM_HEARTBEAT_MISSED, OnHeartBeatMissed);
             BaseNetMsgHandler.AddGameMsgHandler(OnGameMsg);
 
-            BaseController.AddNotifyHandler(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
-            BaseController.AddNotifyHandler(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
+            BaseController.AddNotifyHandler<NotifyType>(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
+            BaseController.AddNotifyHandler<NotifyType>(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
 
-            BaseController.AddNotifyHandler(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
+            BaseController.AddNotifyHandler<NotifyType>(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
         }
 
         private void OnApplicationPauseError(NotifyType type)
