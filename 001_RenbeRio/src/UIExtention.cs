@@ -52,7 +52,7 @@ public static class UIExtention
         {
             owner.StopCoroutine(running);
         }
-        if (!owner.isActiveAndEnabled || smooth <= 0)
+        if (!owner.enabled || !owner.gameObject.activeInHierarchy || smooth <= 0)
         {
             set(target);
             ShowPercent(percentText, target);
@@ -64,9 +64,10 @@ public static class UIExtention
 
     static IEnumerator Smooth(Object key, System.Func<float> get, System.Action<float> set, float target, float step, Text percentText)
     {
-        while (!Mathf.Approximately(get(), target))
+        while (get() != target)
         {
-            set(Mathf.MoveTowards(get(), target, step));
+            float current = get();
+            set(System.Math.Abs(target - current) <= step ? target : current + System.Math.Sign(target - current) * step);
             ShowPercent(percentText, get());
             yield return null;
         }
