@@ -45,20 +45,20 @@ internal class UIMatchRewardItem : MonoBehaviour
         int awardCount = Mathf.FloorToInt(award.count * rate);
         switch (award.AwardType)
         {
-            case EM_AwardType.COIN:
+            case EM_AwardType.Gold:
                 Reward.SetSpriteName("matchAward_gold", "MatchRoomAtlas");
                 RewardCount.text = "×" + awardCount;
                 break;
-            case EM_AwardType.COUPON:
+            case EM_AwardType.Coupon:
                 Reward.SetSpriteName("matchAward_coupon", "MatchRoomAtlas");
                 RewardCount.text = "×" + awardCount;
                 break;
-            case EM_AwardType.DUIHUAN:
+            case EM_AwardType.RealAward:
                 Reward.SetSpriteName("matchAward_phone", "MatchRoomAtlas");
                 // Exchange prizes show only their description, with no count.
                 RewardCount.text = award.des;
                 break;
-            case EM_AwardType.PHONEFEE:
+            case EM_AwardType.PhoneFee:
                 Reward.SetSpriteName("matchAward_phonefee", "MatchRoomAtlas");
                 RewardCount.text = awardCount + award.des;
                 break;

@@ -94,17 +94,17 @@ namespace RenbeRio.Modules
                 switch (Type)
                 {
                     #region 斗地主
-                    case EM_NNRuleID.EM_NNRULEID_1_3:
+                    case EM_NNRuleID.QiangZhuang:
                         sType = "抢庄";
                         break;
-                    case EM_NNRuleID.EM_NNRULEID_3_3:
+                    case EM_NNRuleID.HuanYiZhang:
                         sType = "换一张";
                         break;
-                    case EM_NNRuleID.EM_NNRULEID_7_3:
+                    case EM_NNRuleID.FengKuangJiaZhu:
                         sType = "加注";
                         break;
                     #endregion
-                    case EM_NNRuleID.EM_NNRULEID_8_3:
+                    case EM_NNRuleID.DuoBeiQiangZhuang:
                         sType = "多倍抢庄";
                         break;
                 }
@@ -126,7 +126,7 @@ namespace RenbeRio.Modules
         /// </summary>
         public static EM_NNRuleID IntToType(int itype)
         {
-            EM_NNRuleID type = EM_NNRuleID.EM_NNRULEID_1_3;
+            EM_NNRuleID type = EM_NNRuleID.QiangZhuang;
             type = (EM_NNRuleID)itype;
             return type;
         }
