@@ -166,7 +166,7 @@ IEndDragHandler, IDragHandler
     }
 
 
-    public void OnEndScroll(bool positive)
+    public void OnEndScroll(bool positive = true)
     {
         if (_loopScrollRect != null)
         {
@@ -303,7 +303,7 @@ IEndDragHandler, IDragHandler
     }
 
     [ContextMenu("ResetCenterChild")]
-    private void ResetCenterChild()
+    public void ResetCenterChild()
     {
         ResetCenterChild(true, true);
     }

@@ -105,7 +105,7 @@ namespace Lunity
             }
         }
 
-        public void ClearAssets(bool unloadBundle)
+        public void ClearAssets(bool unloadBundle = false)
         {
             assetsDict.Clear();
             if (unloadBundle)
