@@ -240,6 +240,7 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         HTEX_STRID_SUPER_ROOM_VIP_LIMIT = 21, // 超级场，VIP等级限制
 
         HTEX_STRID_PROPER_ROOM = 22, // 服务器建议更换房间		
+        HTEX_JUDGEMONEY = HTEX_STRID_RECHARGE,
     }
 
     public enum EM_ChangeLogoType
