@@ -136,7 +136,7 @@ public class CouponExchangeItemDetailView : BaseView
 
         string pic = StringUtils.Contact("couponExc_", mExchangeItem.UniqueId);
 
-        PropItem exchangePropItem = new PropItem(EM_RewardType.EM_Reward_Default, 0, mExchangeItem.Name,
+        PropItem exchangePropItem = new PropItem(EM_RewardType.CommonType, 0, mExchangeItem.Name,
         string.Empty, 1, string.Empty, pic, "ExchangeAtlas");
         List<PropItem> items = new List<PropItem>() { exchangePropItem };
 

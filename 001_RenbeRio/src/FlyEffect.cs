@@ -41,7 +41,7 @@ public class FlyEffect : MonoBehaviour
                 CommonIconAdjuster.AdjustWithLimitParam(CommonIconAdjuster.LimitVect*0.86f);
                 break;
 
-            case EM_RewardType.Prop:
+            case EM_RewardType.PropType:
                 Icon.SetSpriteName(((int)item.propIdType).ToString(), "PropAtlas");
                 CommonIconAdjuster.Adjust();
                 break;

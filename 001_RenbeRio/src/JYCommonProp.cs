@@ -43,7 +43,7 @@ public class JYCommonProp : MonoInject
                     break;
                 }
 
-            case EM_RewardType.COUPON:
+            case EM_RewardType.Coupon:
                 {
                     UtilAtlas.SetSpriteName(Icon, ((int)item.rewardType).ToString(), "PropAtlas");
                     // The coupon icon is fitted to 86% of the normal limit; for example, a 100×100
@@ -52,7 +52,7 @@ public class JYCommonProp : MonoInject
                     break;
                 }
 
-            case EM_RewardType.ITEM:
+            case EM_RewardType.PropType:
             case EM_RewardType.CARD_MATCH_TICKET:
                 {
                     // The sprite name is the numeric propIdType in PropAtlas, while COUPON uses

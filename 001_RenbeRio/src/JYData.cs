@@ -217,7 +217,7 @@ public class JYPropItem : MonoInject
             //3是钻石类型
             case EM_RewardType.DiamondType:
             //6是公用道具
-            case EM_RewardType.PublicPropType:
+            case EM_RewardType.PropType:
                 //图集中没有道具图片时，改用URL加载
                 if (UtilAtlas.GetSprite(data.Id.ToString(), "PropAtlas") == null)
                 {
@@ -258,7 +258,7 @@ public class JYPropItem : MonoInject
         {
 
             //0是其他类型
-            case EM_RewardType.None:
+            case EM_RewardType.CommonType:
                 // Type None takes its sprite and atlas names straight from the data.
                 UtilAtlas.SetSpriteName(Prop_icon, data.spriteName, data.atlasName);
                 CommonIconAdjuster.Adjust();
@@ -274,7 +274,7 @@ public class JYPropItem : MonoInject
             //3是钻石类型
             case EM_RewardType.DiamondType:
             //6是公用道具
-            case EM_RewardType.PublicPropType:
+            case EM_RewardType.PropType:
                 //图集中没有道具图片时，改用URL加载
                 if (UtilAtlas.GetSprite(((int)data.propIdType).ToString(), "PropAtlas") == null)
                 {

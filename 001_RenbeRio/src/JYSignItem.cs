@@ -24,11 +24,11 @@ public class JYSignItem : MonoInject
         // two types use propId. Any other reward type keeps the previous icon.
         switch ((EM_RewardType)signItem.awardType)
         {
-            case EM_RewardType.金币:
+            case EM_RewardType.Gold:
                 Icon.SetSpriteName(signItem.awardType.ToString(), "PropAtlas");
                 IconAdjuster.AdjustWithLimitParam(IconAdjuster.LimitVect * 0.86f);
                 break;
-            case EM_RewardType.物品:
+            case EM_RewardType.PropType:
             case EM_RewardType.祝福值:
                 Icon.SetSpriteName(signItem.propId.ToString(), "PropAtlas");
                 IconAdjuster.Adjust();

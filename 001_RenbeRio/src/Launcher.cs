@@ -346,7 +346,7 @@ public class Launcher : MonoBehaviour
         rp.Status = 0;
         rp.errorStr = string.Empty;
         rp.PropItems = new List<PropItem>();
-        rp.PropItems.Add(new PropItem(EM_RewardType.EM_RewardType_Gold, PropTypeId.None, string.Empty, string.Empty, 5000000, string.Empty, string.Empty, string.Empty));
+        rp.PropItems.Add(new PropItem(EM_RewardType.Gold, PropTypeId.None, string.Empty, string.Empty, 5000000, string.Empty, string.Empty, string.Empty));
         CreateJsonMsg(rp, EM_JsonMsgType.GetRedPacketRewardResp);
     }
 
@@ -509,7 +509,7 @@ public class Launcher : MonoBehaviour
             {
                 // The gold reward also scales with rank. With propNum 150000, rank 1 gets
                 // 3,000,000 and rank 20 gets 150,000.
-                prop = new PropItem(EM_RewardType.EM_RewardType_Gold, PropTypeId.None, propNum + "金币",
+                prop = new PropItem(EM_RewardType.Gold, PropTypeId.None, propNum + "金币",
                     string.Empty, propNum * (21 - i), string.Empty, string.Empty, string.Empty);
             }
             else

@@ -145,8 +145,8 @@ public class UIHallRankItem : MonoInject
                 commonIconAdjuster.Adjust();
                 break;
             }
-            case EM_RewardType.RewardIdProp:
-            case EM_RewardType.RewardIdVoucher: {
+            case EM_RewardType.PropType:
+            case EM_RewardType.Coupon: {
                 icon.gameObject.SetActive(true);
                 int idx = (int)reward.propIdType;
                 // propIdType 0 falls back to sprite 700, the same default as the frame.

@@ -1051,6 +1051,7 @@ namespace Eldeto.Common
         PROP_VIP_6_AVATAR_FRAME = 706,// Vip头像框
         PROP_VIP_7_AVATAR_FRAME = 707,// Vip头像框
         PROP_VIP_10_AVATAR_FRAME = 710,// Vip头像框
+        None = PROP_ID_NONE,
     };
 
     /// <summary>
@@ -1477,6 +1478,8 @@ namespace Eldeto.Common
         HaveDayType = 6,
         Coupon = 2,
         TimeType = 4,
+        EM_RewardType_None = CommonType,
+        RewardIconGold = Gold,
     }
 
     public enum EM_RoomKind

@@ -361,7 +361,7 @@ namespace RenbeRio.Modules
         public static void ShowGetGoldRewardView(int goldNum, string rewardDes = "", Action closeCb = null)
         {
             List<PropItem> propItems = new List<PropItem> {
-                new PropItem(EM_RewardType.REWARDTYPE_COIN, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty)
+                new PropItem(EM_RewardType.Gold, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty)
             };
             Singleton<UIViewManager>.Instance.ShowUI<GetRewardView>("Panel_GetReward", false).SetReward(propItems, rewardDes, closeCb);
         }
@@ -370,8 +370,8 @@ namespace RenbeRio.Modules
         {
             // Coin comes first and coupon second, which is the display order.
             List<PropItem> propItems = new List<PropItem> {
-                new PropItem(EM_RewardType.REWARDTYPE_COIN, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty),
-                new PropItem(EM_RewardType.REWARDTYPE_PROP, PropTypeId.PROP_SUIPIAN, couponNum + "奖券", string.Empty, couponNum, string.Empty, string.Empty, string.Empty)
+                new PropItem(EM_RewardType.Gold, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty),
+                new PropItem(EM_RewardType.PropType, PropTypeId.PROP_SUIPIAN, couponNum + "奖券", string.Empty, couponNum, string.Empty, string.Empty, string.Empty)
             };
             Singleton<UIViewManager>.Instance.ShowUI<GetRewardView>("Panel_GetReward", false).SetReward(propItems, rewardDes, closeCb);
         }

@@ -160,12 +160,12 @@ namespace RenbeRio.Modules
                 {
                     case EM_RewardType.REWARD_TABLE:
                         break;
-                    case EM_RewardType.REWARD_GOLD:
+                    case EM_RewardType.Gold:
                         // Only gold and discount coupons set the number. With several, the last
                         // one in the list wins.
                         mRef.Number.text = msg.PropItems[i].Num.ToString();
                         break;
-                    case EM_RewardType.REWARD_ITEM:
+                    case EM_RewardType.PropType:
                         if (msg.PropItems[i].propIdType == (int)PVPProp.PVP_PROP_DISCOUNT_COUPON)
                         {
                             mRef.Number.text = msg.PropItems[i].Num.ToString();
@@ -197,7 +197,7 @@ namespace RenbeRio.Modules
                     {
                         case EM_RewardType.REWARD_TABLE:
                             break;
-                        case EM_RewardType.REWARD_GOLD:
+                        case EM_RewardType.Gold:
                             if (null != hallView)
                             {
                                 var gold = hallView.GetGold();
@@ -214,7 +214,7 @@ namespace RenbeRio.Modules
                                 }
                             });
                             break;
-                        case EM_RewardType.REWARD_ITEM:
+                        case EM_RewardType.PropType:
                             if (mItems[i].propIdType == (int)PVPProp.PVP_PROP_DISCOUNT_COUPON)
                             {
                                 if (null != hallView)
