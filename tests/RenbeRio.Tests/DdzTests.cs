@@ -285,5 +285,33 @@ namespace RenbeRio.Tests
             Assert.Equal(0, play.PlayCard.wCards3);
             Assert.Equal(2, play.PlayCardNums);
         }
+
+        [Fact]
+        public void GameEnd4P_HandsAndScoresReadBackBySeat()
+        {
+            // The server's end message: seat 0 still holds a five and a joker, seat 2 won 6.
+            var end = new DDZ4PMsgs._DDZ_GameEnd20();
+            end.HandCards[0].CardNums[10] = 1;
+            end.HandCards[0].CardNums[52] = 1;
+            end.HandCards[0].TotalCardsNum = 2;
+            end.m_Reason = Eldeto.gd.EndReason.erNormal;
+            end.m_roomScoreMoney.UserNum = 4;
+            end.m_roomScoreMoney.iScore[0] = -2;
+            end.m_roomScoreMoney.iScore[1] = -2;
+            end.m_roomScoreMoney.iScore[2] = 6;
+            end.m_roomScoreMoney.iScore[3] = -2;
+            var body = end.ToBytes();
+            var frame = new byte[MsgPacket.HEAD_SIZE + body.Length];
+            Array.Copy(body, 0, frame, MsgPacket.HEAD_SIZE, body.Length);
+
+            // Read as PlayControl.ConvertToStruct reads the frame, past its 4-byte head.
+            var read = (DDZ4PMsgs._DDZ_GameEnd20)Eldeto.Common.Utils.BytesToStruct(frame, typeof(DDZ4PMsgs._DDZ_GameEnd20), 4);
+            Assert.Equal(Eldeto.gd.EndReason.erNormal, read.m_Reason);
+            Assert.Equal(new[] { -2, -2, 6, -2, 0, 0, 0, 0 }, read.m_roomScoreMoney.iScore);
+            var hand = new List<int>();
+            MessageSendInterface.Singleton.ExchangeCardToMyCard(read.HandCards[0], hand);
+            Assert.Equal(Cards(305, 514), hand);
+            Assert.Equal(0, read.HandCards[1].TotalCardsNum);
+        }
     }
 }

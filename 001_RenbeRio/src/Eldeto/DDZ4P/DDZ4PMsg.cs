@@ -264,8 +264,8 @@ namespace Eldeto.DDZ4P
 
             protected override void packMsgBody()
             {
-                // 104 equals CCardPile._SIZE. Only the pack side passes it.
-                packField(HandCards, (byte)104, false);
+                // One pile per seat, as the unpack side reads them.
+                packField(HandCards, (byte)4, false);
                 packField(m_Reason);
                 packField(m_roomScoreMoney);
                 packField(m_byRunAwayUser);
