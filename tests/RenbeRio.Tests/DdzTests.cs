@@ -155,6 +155,26 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void Tips4P_OffersBeatingPlaysThenBombs()
+        {
+            var table = Table(typeof(PlayCardType), typeof(TipsLogic));
+            var tips = table.GetComponent<TipsLogic>();
+            var hand = Cards(303, 405, 108, 208, 110, 210, 310, 410);
+
+            // A pair of sevens: the pair of eights, the tens as a pair, then the tens as a bomb.
+            var hints = tips.GetCardListFromHandByList(hand, Cards(107, 207), CARDType4P.ctTwo);
+            Assert.Equal(new[] { Cards(8, 8), Cards(10, 10), Cards(10, 10, 10, 10) }, hints);
+
+            // Nothing beats a pair of twos but the bomb.
+            hints = tips.GetCardListFromHandByList(hand, Cards(102, 202), CARDType4P.ctTwo);
+            Assert.Equal(new[] { Cards(10, 10, 10, 10) }, hints);
+
+            // Without a bomb in hand there is no hint at all.
+            hints = tips.GetCardListFromHandByList(Cards(303, 405, 108, 208), Cards(102, 202), CARDType4P.ctTwo);
+            Assert.Empty(hints);
+        }
+
+        [Fact]
         public void Tips3P_OffersBeatingPlaysThenBombs()
         {
             var table = Table(typeof(PlayCardTypeDDZ3P), typeof(TipsLogicDDZ3P));
