@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Eldeto.Common;
 using SLua;
 using Xunit;
 
@@ -18,7 +17,7 @@ namespace RenbeRio.Tests
         {
             return new Action<IntPtr>[]
             {
-                Lua_Eldeto_Common_CLuckyCoinConfig.reg,
+                Lua_Lunity_MessageItem.reg,
             };
         }
     }
@@ -51,31 +50,25 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
-        public void ScriptBuildsLuckyCoinConfigAndAsksForHighRankTables()
+        public void ScriptBuildsMessageItemsAndReadsThemBack()
         {
-            List<_GS_TableIndex_Range> ranges = new List<_GS_TableIndex_Range>
-            {
-                new _GS_TableIndex_Range { iBeginTableIndex = 1, iEndTableIndex = 10 },
-                new _GS_TableIndex_Range { iBeginTableIndex = 50, iEndTableIndex = 60 },
-            };
+            ByteArray buffer = new ByteArray(new byte[] { 1, 2, 3 });
             object ret = RunScript(@"
-local config = Eldeto.Common.CLuckyCoinConfig()
-local before = config:IsHighRankTable(5)
-config.vHighRankTable = ranges
-config.bEnabled = true
-return before, config:IsHighRankTable(5), config:IsHighRankTable(55), config:IsHighRankTable(30), config.bEnabled, config.fBuyTaskFeeRate
-", new Dictionary<string, object> { { "ranges", ranges } });
+local raw = Lunity.MessageItem(18, 54, buffer)
+local chat = Lunity.MessageItem(4, 86, 'hello')
+raw.subId = 55
+return raw.mainId, raw.subId, raw.parsed, raw.data, chat.parsed, chat.data
+", new Dictionary<string, object> { { "buffer", buffer } });
 
             object[] results = Assert.IsType<object[]>(ret);
-            Assert.Equal(new object[] { false, true, true, false, true, 1.0 }, results);
+            Assert.Equal(new object[] { 18.0, 55.0, false, buffer, true, "hello" }, results);
         }
 
         [Fact]
         public void WrongArgumentTypeComesBackAsLuaError()
         {
             object ret = RunScript(@"
-local config = Eldeto.Common.CLuckyCoinConfig()
-local ok, err = pcall(function() return config:IsHighRankTable('five') end)
+local ok, err = pcall(function() return Lunity.MessageItem('eighteen', 54, nil) end)
 return ok, err
 ", new Dictionary<string, object>());
 
