@@ -1,24 +1,24 @@
-using System;
 using UnityEngine;
+using System;
+using SLua;
 
 namespace Lunity
 {
-    /// <summary>
-    /// A component that runs Lua scripts in the shared Lua state.
-    /// </summary>
-    public class LuaBehaviour : MonoBehaviour
-    {
-        /// <summary>
-        /// Runs the script and hands its result to complete, when given.
-        /// </summary>
-        public object DoFile(string fn, Action<object> complete)
-        {
-            object ret = Lua.Inst.DoFile(fn);
-            if (complete != null)
-            {
-                complete(ret);
-            }
-            return ret;
-        }
-    }
+	/// <summary>
+	/// Base of the components that run a Lua script through the shared Lua instance.
+	/// </summary>
+	[CustomLuaClass]
+	public class LuaBehaviour : MonoBehaviour
+	{
+		/// <summary>
+		/// Runs the script fn and hands its result to complete, when one is given.
+		/// </summary>
+		public object DoFile(string fn, Action<object> complete)
+		{
+			object ret = Lua.Inst.DoFile(fn);
+			if(complete != null)
+				complete(ret);
+			return ret;
+		}
+	}
 }
