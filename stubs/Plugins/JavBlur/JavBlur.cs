@@ -1,6 +1,7 @@
-// Stand-in for JavBlur: a blur image-effect component; the project only holds it in a field.
+// Stand-in for JavBlur: a blur image-effect component; it holds the blur size set on it.
 using UnityEngine;
 
 public class JavBlur : MonoBehaviour
 {
+    public float blurSize;
 }

@@ -19,7 +19,7 @@ namespace UnityEngine
             }
         }
 
-        internal bool isActiveAndEnabled
+        public bool isActiveAndEnabled
         {
             get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; }
         }

@@ -43,6 +43,11 @@ namespace UnityEngine
             return m_GameObject.GetComponent<T>();
         }
 
+        public Component GetComponent(System.Type type)
+        {
+            return m_GameObject.GetComponent(type);
+        }
+
         public T[] GetComponents<T>()
         {
             return m_GameObject.GetComponents<T>();

@@ -437,9 +437,22 @@ namespace UnityEngine.UI
             }
         }
 
-        // The option list is never drawn here, so there is nothing to close.
+        // The option list is never drawn here, so there is nothing to open or close.
         public void Hide()
         {
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+        }
+
+        public virtual void OnSubmit(BaseEventData eventData)
+        {
+        }
+
+        public virtual void OnCancel(BaseEventData eventData)
+        {
+            Hide();
         }
 
         public void RefreshShownValue()

@@ -22,6 +22,9 @@ namespace UnityEngine.UI
         [SerializeField]
         private bool m_Horizontal = true;
 
+        // The content's place in the viewport, 0 at the bottom and 1 at the top, as the content's pivot moves.
+        public float verticalNormalizedPosition { get; set; } = 1f;
+
         public RectTransform content
         {
             get { return m_Content; }
