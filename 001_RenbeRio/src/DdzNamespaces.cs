@@ -3,7 +3,6 @@ namespace protocol { }
 namespace protocol.ddz { }
 namespace Eldeto.DDZ.Internal { }
 namespace Com.Google.Protobuf { }
-namespace RenbeRio.Utils { }
 namespace RenbeRio.Pool { }
 namespace RenbeRio.Interface { }
 namespace RenbeRio.Common { }

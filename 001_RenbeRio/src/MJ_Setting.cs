@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using RenbeRio.Utils;
 using Lunity;
 using RenbeRio;
 using CodeStage.AntiCheat.ObscuredTypes;

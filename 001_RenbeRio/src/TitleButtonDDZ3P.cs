@@ -3,7 +3,6 @@ using RenbeRio;
 using System.Collections.Generic;
 using Eldeto.Common;
 using Eldeto.DDZ.Internal;
-using RenbeRio.Utils;
 using UnityEngine.UI;
 using Com.Google.Protobuf;
 
