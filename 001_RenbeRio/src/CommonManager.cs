@@ -670,12 +670,12 @@ internal class CommonManager
                 }
             }
             if (tInfo.HasValue)
-                DoEnterRoomByGameId((ushort)tInfo.Value.Value.GameId, tInfo.Value.Key, EM_EnterRoomMethod.Math);
+                DoEnterRoomByGameId((ushort)tInfo.Value.Value.GameId, tInfo.Value.Key, EM_EnterRoomMethod.E_ENTERROOMMETHOD_SMART);
             else//进入默认场
             {
                 // Falls back to the lowest kind. dic must hold at least one entry here, since
                 // FirstOrDefault on an empty dictionary yields a null Value.
-                DoEnterRoomByGameId((ushort)dic.FirstOrDefault().Value.GameId, dic.FirstOrDefault().Key, EM_EnterRoomMethod.Math);
+                DoEnterRoomByGameId((ushort)dic.FirstOrDefault().Value.GameId, dic.FirstOrDefault().Key, EM_EnterRoomMethod.E_ENTERROOMMETHOD_SMART);
             }
         }
         return true;
@@ -687,7 +687,7 @@ internal class CommonManager
     /// <param name="pushView"></param>
     /// <param name="deltaGold"></param>
     /// <param name="gotoShop"></param>
-    public static void ShowRecommendRecharge(RenbeRio.BaseView pushView, int deltaGold, bool gotoShop = false)
+    public static void ShowRecommendRecharge(RenbeRio.BaseView pushView, long deltaGold, bool gotoShop = false)
     {
         if (gotoShop)
         {
@@ -771,14 +771,14 @@ internal class CommonManager
         BuryingPoint.BuryingNode.ButtonNode.Singleton.OnClick<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)buttonId, des, string.Empty);
     }
 
-    public static void EventBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_EventId eventid, BuryingID.EM_ViewId fromViewId, string des = "")
+    public static void EventBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_EventId eventid, BuryingID.EM_ViewId fromViewId = BuryingID.EM_ViewId.NONE, string des = "")
     {
         BuryingPoint.BuryingNode.EventNode.Singleton.OnEvent<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)eventid, (int)fromViewId, des, string.Empty);
     }
 
-    public static void MsgBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_MsgId msgId, bool success, string des = "")
+    public static void MsgBuryingPoint(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_MsgId msgId, bool success = true, string msgContent = "")
     {
-        BuryingPoint.BuryingNode.MsgNode.Singleton.OnMsg<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)msgId, success, des, string.Empty);
+        BuryingPoint.BuryingNode.MsgNode.Singleton.OnMsg<string>(PermanentModel.CurrentUserId_uint, (int)viewId, (int)moudleId, (int)msgId, success, msgContent, string.Empty);
     }
 
     public static void ButtonBuryingClickAccount<T>(BuryingID.EM_ModuleId moudleId, BuryingID.EM_ViewId viewId, BuryingID.EM_ButtonId buttonId, string des = "", T data = default(T))

@@ -133,6 +133,8 @@ namespace Eldeto.Common
         Coupon = 1,
         PhoneFare = 2,
         RealAward = 3,
+        Money = Gold,
+        Tick = Coupon,
     }
 
     public enum EM_MatchType
@@ -977,7 +979,10 @@ namespace Eldeto.Common
         Score = 0, // 积分房
         Gold, // 金币房
         Match, // 比赛房
-        Other // 大厅房(测试使用)
+        Other, // 大厅房(测试使用)
+        EM_RoomType_Money = Gold,
+        EM_RoomType_Score = Score,
+        EM_RoomType_TMatch = Match,
     }
 
     public enum ENUM_ACTION
@@ -1046,6 +1051,7 @@ namespace Eldeto.Common
         PROP_VIP_6_AVATAR_FRAME = 706,// Vip头像框
         PROP_VIP_7_AVATAR_FRAME = 707,// Vip头像框
         PROP_VIP_10_AVATAR_FRAME = 710,// Vip头像框
+        None = PROP_ID_NONE,
     };
 
     /// <summary>
@@ -1472,6 +1478,8 @@ namespace Eldeto.Common
         HaveDayType = 6,
         Coupon = 2,
         TimeType = 4,
+        EM_RewardType_None = CommonType,
+        RewardIconGold = Gold,
     }
 
     public enum EM_RoomKind

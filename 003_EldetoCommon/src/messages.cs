@@ -85,7 +85,10 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
     {
         Gold = 1,        //刷新金币
         PhoneFee = 2,       //刷新话费
-        RealReward = 3      //获取实物奖品
+        RealReward = 3,     //获取实物奖品
+        EM_ExchangeType_Gold = Gold,
+        EM_ExchangeType_PhoneFee = PhoneFee,
+        EM_ExchangeType_TrueReward = RealReward,
     }
 
     public enum EM_ExchangeRecordStatus
@@ -237,6 +240,7 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         HTEX_STRID_SUPER_ROOM_VIP_LIMIT = 21, // 超级场，VIP等级限制
 
         HTEX_STRID_PROPER_ROOM = 22, // 服务器建议更换房间		
+        HTEX_JUDGEMONEY = HTEX_STRID_RECHARGE,
     }
 
     public enum EM_ChangeLogoType
@@ -293,6 +297,9 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         Richer = 1, //财富榜
         Profit = 2, //
         Gold = 3,   //金币榜
+        RichRank = Richer,
+        DayRank = Profit,
+        TodayRank = Gold,
     }
 
     // 财富榜栏目

@@ -155,6 +155,26 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void Tips4P_OffersBeatingPlaysThenBombs()
+        {
+            var table = Table(typeof(PlayCardType), typeof(TipsLogic));
+            var tips = table.GetComponent<TipsLogic>();
+            var hand = Cards(303, 405, 108, 208, 110, 210, 310, 410);
+
+            // A pair of sevens: the pair of eights, the tens as a pair, then the tens as a bomb.
+            var hints = tips.GetCardListFromHandByList(hand, Cards(107, 207), CARDType4P.ctTwo);
+            Assert.Equal(new[] { Cards(8, 8), Cards(10, 10), Cards(10, 10, 10, 10) }, hints);
+
+            // Nothing beats a pair of twos but the bomb.
+            hints = tips.GetCardListFromHandByList(hand, Cards(102, 202), CARDType4P.ctTwo);
+            Assert.Equal(new[] { Cards(10, 10, 10, 10) }, hints);
+
+            // Without a bomb in hand there is no hint at all.
+            hints = tips.GetCardListFromHandByList(Cards(303, 405, 108, 208), Cards(102, 202), CARDType4P.ctTwo);
+            Assert.Empty(hints);
+        }
+
+        [Fact]
         public void Tips3P_OffersBeatingPlaysThenBombs()
         {
             var table = Table(typeof(PlayCardTypeDDZ3P), typeof(TipsLogicDDZ3P));
@@ -284,6 +304,34 @@ namespace RenbeRio.Tests
             Assert.Equal(0, play.PlayCard.dwCards2);
             Assert.Equal(0, play.PlayCard.wCards3);
             Assert.Equal(2, play.PlayCardNums);
+        }
+
+        [Fact]
+        public void GameEnd4P_HandsAndScoresReadBackBySeat()
+        {
+            // The server's end message: seat 0 still holds a five and a joker, seat 2 won 6.
+            var end = new DDZ4PMsgs._DDZ_GameEnd20();
+            end.HandCards[0].CardNums[10] = 1;
+            end.HandCards[0].CardNums[52] = 1;
+            end.HandCards[0].TotalCardsNum = 2;
+            end.m_Reason = Eldeto.gd.EndReason.erNormal;
+            end.m_roomScoreMoney.UserNum = 4;
+            end.m_roomScoreMoney.iScore[0] = -2;
+            end.m_roomScoreMoney.iScore[1] = -2;
+            end.m_roomScoreMoney.iScore[2] = 6;
+            end.m_roomScoreMoney.iScore[3] = -2;
+            var body = end.ToBytes();
+            var frame = new byte[MsgPacket.HEAD_SIZE + body.Length];
+            Array.Copy(body, 0, frame, MsgPacket.HEAD_SIZE, body.Length);
+
+            // Read as PlayControl.ConvertToStruct reads the frame, past its 4-byte head.
+            var read = (DDZ4PMsgs._DDZ_GameEnd20)Eldeto.Common.Utils.BytesToStruct(frame, typeof(DDZ4PMsgs._DDZ_GameEnd20), 4);
+            Assert.Equal(Eldeto.gd.EndReason.erNormal, read.m_Reason);
+            Assert.Equal(new[] { -2, -2, 6, -2, 0, 0, 0, 0 }, read.m_roomScoreMoney.iScore);
+            var hand = new List<int>();
+            MessageSendInterface.Singleton.ExchangeCardToMyCard(read.HandCards[0], hand);
+            Assert.Equal(Cards(305, 514), hand);
+            Assert.Equal(0, read.HandCards[1].TotalCardsNum);
         }
     }
 }

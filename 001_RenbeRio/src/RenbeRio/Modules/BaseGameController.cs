@@ -2,7 +2,6 @@ using System;
 using RenbeRio.Helper;
 using RenbeRio.Helper.EventSystems;
 using RenbeRio.Manager;
-using RenbeRio.Util;
 using Eldeto.Common;
 using UnityEngine;
 
@@ -116,10 +115,10 @@ namespace RenbeRio.Modules
             BaseNetMsgHandler.RemoveListener<SCMDisconnectOrHeartMissed>(NetMsgType.SCM_HEARTBEAT_MISSED, OnHeartBeatMissed);
             BaseNetMsgHandler.RemoveGameMsgHandler(OnGameMsg);
 
-            BaseController.DelNotifyHandler(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
-            BaseController.DelNotifyHandler(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
+            BaseController.DelNotifyHandler<NotifyType>(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
+            BaseController.DelNotifyHandler<NotifyType>(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
 
-            BaseController.DelNotifyHandler(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
+            BaseController.DelNotifyHandler<NotifyType>(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
         }
 
         /// <summary>
@@ -131,10 +130,10 @@ namespace RenbeRio.Modules
             BaseNetMsgHandler.AddListener<SCMDisconnectOrHeartMissed>(NetMsgType.SCM_HEARTBEAT_MISSED, OnHeartBeatMissed);
             BaseNetMsgHandler.AddGameMsgHandler(OnGameMsg);
 
-            BaseController.AddNotifyHandler(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
-            BaseController.AddNotifyHandler(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
+            BaseController.AddNotifyHandler<NotifyType>(NotifyType.LOGIN_TIMEOUT, OnLoginTimeOut);
+            BaseController.AddNotifyHandler<NotifyType>(NotifyType.THIRD_ACCOUNT_CHANGED, OnThirdAccountChanged);
 
-            BaseController.AddNotifyHandler(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
+            BaseController.AddNotifyHandler<NotifyType>(NotifyType.ON_APPLICATION_PAUSE_FALSE, OnApplicationPauseError);
         }
 
         private void OnApplicationPauseError(NotifyType type)
@@ -309,15 +308,15 @@ namespace RenbeRio.Modules
         {
             // The ok action runs only while the network is reachable. Tapping ok without a route
             // does nothing from here.
-            DialogMgr.ShowConfirmViewTwoBtn(content, okAction: () =>
+            DialogMgr.ShowConfirmViewTwoBtn(content, ok: () =>
             {
                 if (HasNet)
                     if (okAction != null)
                         okAction();
 
             },
-              cancelAction: cancleAction,
-              okDes: okBtnDes);
+              cancle: cancleAction,
+              rightBtnDes: okBtnDes);
         }
 
         private void HeartBeatMissed()
@@ -601,7 +600,7 @@ namespace RenbeRio.Modules
 
                     break;
 
-                case WP_Bank_Server_Cut.OP.GameServerDown:
+                case WP_Bank_Server_Cut.OP.EM_CUT_GAMESERVER:
 
                     var tipContent = HelperConfig.Get("game_server_cut_tip");
 

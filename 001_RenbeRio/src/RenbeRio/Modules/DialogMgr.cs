@@ -135,7 +135,7 @@ namespace RenbeRio.Modules
         /// visible. bottomView is hidden for the dialog's lifetime. Only the default ok handler
         /// restores it, so a caller passing its own ok must restore bottomView itself.
         /// </summary>
-        public static ConfirmView ShowConfirmViewOneBtn(string content, Action ok, string title = "", string btnDes = "", bool canResponse = true, bool 
+        public static ConfirmView ShowConfirmViewOneBtn(string content, Action ok = null, string title = "", string btnDes = "", bool canResponse = true, bool 
             okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, Action showTimeHandler = null, BaseView bottomView = null)
         {
             ConfirmView view = Singleton<UIViewManager>.Instance.Get<ConfirmView>(ConfirmPrefabName);
@@ -180,7 +180,7 @@ namespace RenbeRio.Modules
         /// Same as ShowConfirmViewTwoBtn, but the styles are swapped: the left (cancel) button uses
         /// Confirm and the right (ok) button uses Decline.
         /// </summary>
-        public static ConfirmView ShowConfirmViewTwoBtnColorReverse(string content, Action ok, Action cancle, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
+        public static ConfirmView ShowConfirmViewTwoBtnColorReverse(string content, Action ok = null, Action cancle = null, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
         {
             ConfirmView view = Singleton<UIViewManager>.Instance.Get<ConfirmView>(ConfirmPrefabName);
             if (view == null)
@@ -239,7 +239,7 @@ namespace RenbeRio.Modules
         /// <summary>
         /// The left button is cancel (Decline style) and the right button is ok (Confirm style).
         /// </summary>
-        public static ConfirmView ShowConfirmViewTwoBtn(string content, Action ok, Action cancle, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
+        public static ConfirmView ShowConfirmViewTwoBtn(string content, Action ok = null, Action cancle = null, string title = "", string leftBtnDes = "", string rightBtnDes = "", bool canResponse = true, bool okAutoClose = true, TextAnchor anchor = TextAnchor.MiddleCenter, float showTime = 0f, BaseView bottomView = null)
         {
             ConfirmView view = Singleton<UIViewManager>.Instance.Get<ConfirmView>(ConfirmPrefabName);
             if (view == null)
@@ -361,7 +361,7 @@ namespace RenbeRio.Modules
         public static void ShowGetGoldRewardView(int goldNum, string rewardDes = "", Action closeCb = null)
         {
             List<PropItem> propItems = new List<PropItem> {
-                new PropItem(EM_RewardType.REWARDTYPE_COIN, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty)
+                new PropItem(EM_RewardType.Gold, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty)
             };
             Singleton<UIViewManager>.Instance.ShowUI<GetRewardView>("Panel_GetReward", false).SetReward(propItems, rewardDes, closeCb);
         }
@@ -370,8 +370,8 @@ namespace RenbeRio.Modules
         {
             // Coin comes first and coupon second, which is the display order.
             List<PropItem> propItems = new List<PropItem> {
-                new PropItem(EM_RewardType.REWARDTYPE_COIN, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty),
-                new PropItem(EM_RewardType.REWARDTYPE_PROP, PropTypeId.PROP_SUIPIAN, couponNum + "奖券", string.Empty, couponNum, string.Empty, string.Empty, string.Empty)
+                new PropItem(EM_RewardType.Gold, PropTypeId.PROP_GONGZI, goldNum + "金币", string.Empty, goldNum, string.Empty, string.Empty, string.Empty),
+                new PropItem(EM_RewardType.PropType, PropTypeId.PROP_SUIPIAN, couponNum + "奖券", string.Empty, couponNum, string.Empty, string.Empty, string.Empty)
             };
             Singleton<UIViewManager>.Instance.ShowUI<GetRewardView>("Panel_GetReward", false).SetReward(propItems, rewardDes, closeCb);
         }

@@ -141,7 +141,7 @@ namespace RenbeRio.Modules
             {
                 case TaskType.HALL_ENTER_ROOM:
                     {
-                        return TaskEnterRoom((ushort)obj, 0, 1, EM_EnterRoomMethod.FromHall);
+                        return TaskEnterRoom((ushort)obj, 0, 1, EM_EnterRoomMethod.EnterRoom);
                     }
                 case TaskType.HALL_UPDATE_SCORE:
                     {
@@ -353,7 +353,7 @@ namespace RenbeRio.Modules
         /// </summary>
         void OnHallQueueJoinResp(WPServer_HallQueueJoinResult msg)
         {
-            if (msg.Result == WPServer_HallQueueJoinResult.RES.SUCCESS_WATING || msg.Result == WPServer_HallQueueJoinResult.RES.SUCCESS_DONE)
+            if (msg.Result == WPServer_HallQueueJoinResult.RES.eRes_SuccessIn || msg.Result == WPServer_HallQueueJoinResult.RES.eRes_AlreadyIn)
             {
                 mEnteringQueueRoom = true;
             }
@@ -405,7 +405,7 @@ namespace RenbeRio.Modules
         {
             CommModule.LogTime("{0}.OnTaskResult = {1}", this, taskResult);
             //进入房间失败
-            if (taskResult.TaskType == TaskType.HALL_ENTER_ROOM && !taskResult.Success)
+            if ((TaskType)taskResult.TaskType == TaskType.HALL_ENTER_ROOM && !taskResult.Success)
             {
                 // Only failed HALL_ENTER_ROOM results with null ObjData are reported; failures
                 // carrying ObjData are ignored here.

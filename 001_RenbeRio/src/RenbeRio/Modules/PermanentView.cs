@@ -290,8 +290,8 @@ namespace RenbeRio.Modules
                     DialogMgr.ShowConfirmViewOneBtn(
                     msg.HintString,
                     null,
-                    showCancelBtn: true,
-                    showConfirmBtn: true,
+                    canResponse: true,
+                    okAutoClose: true,
                     showTime: showTime);
                 }
                 return;
@@ -374,11 +374,11 @@ namespace RenbeRio.Modules
             switch (msg.CutType)
             {
                 //大厅服务器断线
-                case WP_Bank_Server_Cut.OP.JYCut:
+                case WP_Bank_Server_Cut.OP.EM_CUT_MAINSERVER:
                     OnMainServerCut();
                     break;
                 //游戏服务器断线
-                case WP_Bank_Server_Cut.OP.GameCut:
+                case WP_Bank_Server_Cut.OP.EM_CUT_GAMESERVER:
                     OnGameServerCut();
                     break;
             }
@@ -406,7 +406,7 @@ namespace RenbeRio.Modules
                         {
                             HallController.Singleton.GameToHall();
                         },
-                        showCancelBtn: true);
+                        canResponse: true);
                 }
                 else
                 {
@@ -578,8 +578,8 @@ namespace RenbeRio.Modules
                 if (!this.mGotNetError)
                 {
                     this.mGotNetError = 
-                        HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.ReceiveTimeout
-                        || HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.DisconnectTCP
+                        HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.BeatMissed_Once
+                        || HallLogic.HeartBeatMissedReason == EM_HeartBeatMissedReason.SocketDisconnect_Error
                         || PermanentModel.BackgroundTimeOut;
                     if (this.mGotNetError)
                     {
@@ -823,7 +823,7 @@ namespace RenbeRio.Modules
         private void OnAutoSaveMoneyResult(TSafeBoxResult result)
         {
             // Only the auto-save result is toasted. Other results are ignored here.
-            if (result.res == EM_SAFEBOX_MONEYOP_RESP.SAFEBOX_RESP_AUTOSAVE_MONEY)
+            if (result.res == EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_SUCCESS)
             {
                 ToastMgr.Show("携带金币过多，自动存入" + result.deltaMoney + "金币到保险箱");
             }
@@ -840,13 +840,13 @@ namespace RenbeRio.Modules
             // Values not listed show nothing.
             switch (result)
             {
-                case EM_SAFEBOX_RSTPSW_RESULT.SIGN_RSTPSW_SUCCESS://保险箱密码重置成功
+                case EM_SAFEBOX_RSTPSW_RESULT.SUCCESS://保险箱密码重置成功
                     ToastMgr.Show("保险箱密码重置成功，新密码已发送短信至绑定手机");
                     break;
-                case EM_SAFEBOX_RSTPSW_RESULT.SIGN_RSTPSW_FAILED://保险箱密码重置失败
+                case EM_SAFEBOX_RSTPSW_RESULT.FAIL://保险箱密码重置失败
                     ToastMgr.Show("保险箱密码重置失败，请稍后再试");
                     break;
-                case EM_SAFEBOX_RSTPSW_RESULT.SIGN_RSTPSW_CANNT_SENDSMS://发送短信失败
+                case EM_SAFEBOX_RSTPSW_RESULT.FAIL_MSG://发送短信失败
                     ToastMgr.Show("发送短信失败，请稍后再试");
                     break;
             }
@@ -1142,7 +1142,7 @@ namespace RenbeRio.Modules
                     {
                         key = Eldeto.Common.HallLogic.m_selfinfo.dwUserID + "_" + BaseSingleton<Eldeto.Common.MailDataManager>.Instance.MailItems[i].Id + Contants.KEY_NOTICE;
                     }
-                    if (!HelperFile.IsContainsValueFromPlayerPrefs(RenbeRio.Helper.Contants.KEY_MAIL, key))
+                    if (!HelperFile.IsContainsValueFromPlayerPrefs(Contants.KEY_MAIL, key))
                     {
                         BaseSingleton<Eldeto.Common.MailDataManager>.Instance.MailItems[i].isRead = false;
                         return true;
