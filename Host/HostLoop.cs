@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Threading;
-using RenbeRio;
-using RenbeRio.Modules;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -34,15 +32,15 @@ namespace Host
         /// </summary>
         public bool HallIsUp
         {
-            get
-            {
-                if (CurrentScene != "Hall")
-                {
-                    return false;
-                }
-                JYHallView view = Singleton<UIViewManager>.Instance.Get<JYHallView>("Panel_Hall");
-                return view != null && view.IsShowing();
-            }
+            get { return CurrentScene == "Hall" && PanelIsShowing("Panel_Hall"); }
+        }
+
+        /// <summary>
+        /// A view is showing when its panel object is active under the canvas' panel root.
+        /// </summary>
+        public static bool PanelIsShowing(string panelName)
+        {
+            return GameObject.Find(LobbyScene.PanelRootPath + "/" + panelName) != null;
         }
 
         /// <summary>

@@ -8,6 +8,8 @@ namespace Host
     /// </summary>
     public static class LobbyScene
     {
+        public const string PanelRootPath = "Canvas/UGUIPanels/Panels";
+
         private static readonly string[] sNames = { "Loading", "HallVersionCheck", "Hall", "Room", "Table", "GameLoading" };
 
         public static bool IsLobbyScene(string sceneName)
@@ -23,7 +25,8 @@ namespace Host
             new GameObject("Panels", typeof(RectTransform)).transform.SetParent(panels.transform, false);
             GameObject background = new GameObject("BG_UI", typeof(RectTransform));
             background.transform.SetParent(panels.transform, false);
-            background.AddComponent<UIBG>();
+            // UIBG is internal to the game's scripts; the scene names it by its class, as Unity scenes do.
+            background.AddComponent(typeof(JYScene).Assembly.GetType("UIBG", true));
 
             // Last, so the controller finds the canvas when JYScene wakes.
             new GameObject("Scene").AddComponent<JYScene>();
