@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Threading;
+using Eldeto.Common;
+using RenbeRio.Modules;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -64,6 +66,12 @@ namespace Host
             GameConfig.Instance.MainSvrPort = mSettings.ServerPort;
             GameConfig.Instance.ProxySvrIp = mSettings.ProxyIp;
             GameConfig.Instance.ProxySvrPort = mSettings.ProxyPort;
+
+            if (mSettings.SavedAccount != null)
+            {
+                LoginModel.Singleton.AddAccountInfo(EM_LoginAccountType.Account, DateTime.Now.Ticks, mSettings.SavedAccount, mSettings.SavedPassword);
+                PlayerPrefs.Save();
+            }
 
             EngineLoop.BuildScene -= BuildScene;
             EngineLoop.BuildScene += BuildScene;

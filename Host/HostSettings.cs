@@ -7,7 +7,7 @@ namespace Host
     /// What the player would take from its build and device, given as arguments:
     /// --url-prefix URL (download server), --server IP:PORT (main server), --proxy IP:PORT (defaults to the server),
     /// --persistent DIR, --data DIR (scratch folders by default), --resources DIR (the project's Resources folder by default),
-    /// --timeout SECONDS.
+    /// --timeout SECONDS, --saved-login ACCOUNT:PASSWORD (the account record a previous session left in the prefs).
     /// </summary>
     public sealed class HostSettings
     {
@@ -20,6 +20,8 @@ namespace Host
         public string DataPath;
         public string ResourcesPath;
         public double TimeoutSeconds = 120;
+        public string SavedAccount;
+        public string SavedPassword;
 
         public static HostSettings Parse(string[] args)
         {
@@ -46,6 +48,11 @@ namespace Host
                         break;
                     case "--resources":
                         settings.ResourcesPath = value;
+                        break;
+                    case "--saved-login":
+                        int colon = value.IndexOf(':');
+                        settings.SavedAccount = value.Substring(0, colon);
+                        settings.SavedPassword = value.Substring(colon + 1);
                         break;
                     case "--timeout":
                         settings.TimeoutSeconds = double.Parse(value);
