@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Threading;
-using RenbeRio;
+using Eldeto.Common;
 using RenbeRio.Modules;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -34,15 +34,15 @@ namespace Host
         /// </summary>
         public bool HallIsUp
         {
-            get
-            {
-                if (CurrentScene != "Hall")
-                {
-                    return false;
-                }
-                JYHallView view = Singleton<UIViewManager>.Instance.Get<JYHallView>("Panel_Hall");
-                return view != null && view.IsShowing();
-            }
+            get { return CurrentScene == "Hall" && PanelIsShowing("Panel_Hall"); }
+        }
+
+        /// <summary>
+        /// A view is showing when its panel object is active under the canvas' panel root.
+        /// </summary>
+        public static bool PanelIsShowing(string panelName)
+        {
+            return GameObject.Find(LobbyScene.PanelRootPath + "/" + panelName) != null;
         }
 
         /// <summary>
@@ -66,6 +66,12 @@ namespace Host
             GameConfig.Instance.MainSvrPort = mSettings.ServerPort;
             GameConfig.Instance.ProxySvrIp = mSettings.ProxyIp;
             GameConfig.Instance.ProxySvrPort = mSettings.ProxyPort;
+
+            if (mSettings.SavedAccount != null)
+            {
+                LoginModel.Singleton.AddAccountInfo(EM_LoginAccountType.Account, DateTime.Now.Ticks, mSettings.SavedAccount, mSettings.SavedPassword);
+                PlayerPrefs.Save();
+            }
 
             EngineLoop.BuildScene -= BuildScene;
             EngineLoop.BuildScene += BuildScene;
