@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Lunity;
 using RenbeRio;
+using Messenger = Lunity.Messenger;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 [SLua.CustomLuaClass]

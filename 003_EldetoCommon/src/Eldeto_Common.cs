@@ -87,7 +87,8 @@ namespace Eldeto.Common
         QUERY = 0,
         FETCH = 1,
         EM_QUERYLOGIN = 2,
-        EM_FETCHLOGIN = 3
+        EM_FETCHLOGIN = 3,
+        REQ_MORE = 4, // value not given by the code
     }
 
     public enum EM_OP_SIGNIN_RESP : int
@@ -124,7 +125,11 @@ namespace Eldeto.Common
         /// <summary>
         /// This value reuses the stand-up path. The player only stands up.
         /// </summary>
-        DAY_WIN_LIMIT = 8	//当日赢取上限,站起而已,代码重复利用
+        DAY_WIN_LIMIT = 8,	//当日赢取上限,站起而已,代码重复利用
+        // value not given by the code
+        TooLong = 9,
+        FinishedMaxCycle = 10,
+        BeDismissed = 11,
     }
 
     public enum MatchAwardType
@@ -437,7 +442,8 @@ namespace Eldeto.Common
         WIFI_CHINA_TELCOM = 0x66,	// WIFI 中国电信
         WIFI_CHINA_TIECOM = 0x67,	// WIFI 中国铁通
 
-        CNT_WIFI_END = 0x68	// 实际WIFI运营商类型
+        CNT_WIFI_END = 0x68,	// 实际WIFI运营商类型
+        CMCT = 0x05, // value not given by the code
     };
 
     // VIP位置
@@ -515,7 +521,14 @@ namespace Eldeto.Common
     {
         TableSection = 0,	// 桌子段落视图
         Tables = 1,	// 一桌桌子视图(桌子自定制的一套,标记比赛。。。)
-        IntoPlaying = 2	// 已经进入游戏的...视图(已经选定一桌了,快速开始后直接跳过)
+        IntoPlaying = 2,	// 已经进入游戏的...视图(已经选定一桌了,快速开始后直接跳过)
+        JUST_ENTER_GAME = IntoPlaying,
+        // value not given by the code
+        WITH_ALONE_UI_INDEXIDEN = 3,
+        WITH_WATING_UI_INDEXIDEN = 4,
+        HUNDRED = 5,
+        THOUSAND = 6,
+        MATCH = 7,
     }
 
     public enum EM_STATUS_CHANGE
@@ -932,6 +945,12 @@ namespace Eldeto.Common
         LOGIN_VIVO = ByVivo,
         LOGIN_WECHAT = ByWeChat,
         LOGIN_XIAOMI = ByXiaomi,
+        // value not given by the code
+        goodLuckDy = 203,
+        goodLuckYy = 204,
+        meitu = 205,
+        mumuDy = 206,
+        wangYi = 207,
     };
 
     public enum EM_LoginWithCodeType
@@ -1052,6 +1071,9 @@ namespace Eldeto.Common
         PROP_VIP_7_AVATAR_FRAME = 707,// Vip头像框
         PROP_VIP_10_AVATAR_FRAME = 710,// Vip头像框
         None = PROP_ID_NONE,
+        // value not given by the code
+        PROP_GONGZI = 711,
+        PROP_SUIPIAN = 712,
     };
 
     /// <summary>
@@ -1383,6 +1405,7 @@ namespace Eldeto.Common
         MAIL = 12,
         PERIPHERAL = 13,
         TALLY = 30,
+        MAIN_TYPE_ALIPAY = 31, // value not given by the code
     }
 
     public enum EM_MAIN_TYPE_WEBSERVICE : byte
@@ -1468,6 +1491,7 @@ namespace Eldeto.Common
     public enum EM_RedPacketType
     {
         RechargeBigUser = 2,
+        _REDPACKET_MATCH = 3, // value not given by the code
     }
 
     public enum EM_RewardType
@@ -1480,6 +1504,19 @@ namespace Eldeto.Common
         TimeType = 4,
         EM_RewardType_None = CommonType,
         RewardIconGold = Gold,
+        // value not given by the code
+        Diamond = 7,
+        DiamondType = Diamond,
+        Exp = 8,
+        VIP = 9,
+        ROOM_CARD = 10,
+        CARD_MATCH_TICKET = 11,
+        REWARD_TABLE = 12,
+        REWARD_TASK_SCORE_POINT = 13,
+        祝福值 = 14,
+        PointCardType = 15,
+        RewardIdPack = 16,
+        EM_RewardType_HeadBorder = 17,
     }
 
     public enum EM_RoomKind

@@ -250,7 +250,10 @@ namespace Eldeto.Common
             enUnSaveBank = (1 << 0),        // 改为手动存
             enSaveBank = (1 << 1),          // 保险柜自动存
             enUnSaveWallet = (1 << 2),      // 改为手动存
-            enSaveWallet = (1 << 3)         // 钱包自动存
+            enSaveWallet = (1 << 3),         // 钱包自动存
+            // value not given by the code
+            NONE = 0,
+            EXIT_CLASS_BOKING_BOX = (1 << 4),
         }
 
         // request params

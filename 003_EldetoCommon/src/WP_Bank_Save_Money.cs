@@ -107,6 +107,11 @@ namespace Eldeto.Common
         {
             EM_CUT_MAINSERVER, //与主服务器断开
             EM_CUT_GAMESERVER,//与游戏服务器断开
+            // value not given by the code
+            CUT_2 = 2,
+            Bank_Cut = 3,
+            SELF_BANK_CLOSE = 4,
+            VioluenceUserAccounts = 5,
         }
 
         public byte byCutType;		//结果

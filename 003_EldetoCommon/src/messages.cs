@@ -67,7 +67,9 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         enChkVerifyCode = 0x80,
         enUnBindWireless = 0xff,
         BIND = enBind,
-        MODIFY = enChangeBind
+        MODIFY = enChangeBind,
+        BT_MOBILE = enMobileLogin, // value not given by the code
+        BT_PASSWD = enGetVerifyCode, // value not given by the code
     }
 
     #region 游戏货币交换相关
@@ -78,7 +80,12 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         Gold = 1,           //金币
         Coupon = 2,         //奖券
         PhoneFee = 3,       //话费
-        RealAward = 4       //实物
+        RealAward = 4,       //实物
+        // value not given by the code
+        Diamond = 5,
+        GetMoney = 6,
+        Prop = 7,
+        VIP = 8,
     }
 
     public enum EM_ExchangeType
@@ -156,6 +163,17 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         JoinPrivateRoomPwdFail,     //加入带密码的私人牌位密码不对
         JoinPrivateRoomMoneyNotEnough,	//以可用货币数量进入带点数的私人房间，数量不足。
         JoinPrivateRoomMoneyOverFlow,	//以可用货币数量进入带点数的私人房间，数量超过非黄金场进入的条件。
+        ERR_ENTER_ROOM_OK = Success,
+        ERR_USER_IN_OTHER_GAMESVR = InOtherGS,
+        EEER_PLAYING_IN_OTHER_ROOM = InOtherGS,
+        // value not given by the code
+        ERR_ENTER_ROOM_ROOM_MAX_USER_ERROR = 12,
+        FullPlay = 13,
+        ERR_ENTER_ROOM_OUT_OF_RANGE = 14,
+        ERR_MINIG_CARD_ERROR = 15,
+        ERR_ENTER_ROOM_STATION_EXIST = 16,
+        ERR_ENTER_ROOM_USERGAMENUM_ERROR = 17,
+        ServiceFailure = 18,
     }
 
     public enum EM_FIND_SEAT : byte
@@ -214,6 +232,12 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
 
         // 判定框提醒类型
         HTEX_STYLE_JUDGE_MONEY = 0x06,
+        HTEXS_OTHERTIP = HTEX_STYLE_GAME_MSG,
+        HTEXS_OTHERVIEWTIP = HTEX_STYLE_SET_TIMEOUT,
+        HTEXS_OTHERVIEWBTNBOTH_SINGLESTR = HTEX_STYLE_DLG_OK,
+        HTEXS_OTHERVIEWBTNBOTH_CANCELSTR = HTEX_STYLE_DLG_OK_CANCEL,
+        HTEXS_OTHERVIEWBTNBOTH = HTEX_STYLE_DLG_YES_NO,
+        HTEXS_DISCONNECT = 0x07, // value not given by the code
     }
 
     public enum EM_HTEX_STRID
@@ -241,12 +265,25 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
 
         HTEX_STRID_PROPER_ROOM = 22, // 服务器建议更换房间		
         HTEX_JUDGEMONEY = HTEX_STRID_RECHARGE,
+        EM_HTEX_RECOMMEND_RECHARGE = HTEX_STRID_RECHARGE,
+        HTEX_STRID_MONEY_AUTORECHARGE = HTEX_STRID_RECHARGE,
+        HTEX_STRID_MONEY_TABLE_AUTOJUMP = HTEX_STRID_PROPER_TABLE,
+        HTEX_STRID_MONEY_TABLEQUEUE_AUTOJUMP = HTEX_STRID_PROPER_ROOM,
+        EM_HTEX_RECOMMEND_LESS_MONEY_ROOM = HTEX_STRID_PROPER_ROOM,
+        EM_HTEX_ENTER_ROOM_NO_ENOUGH_MONEY_VIP_CARD = HTEX_STRID_SUPER_ROOM_VIP_LIMIT,
+        // value not given by the code
+        EM_HTEX_RECOMMEND_LESS_MONEY_ROOM_2 = 23,
+        HTEX_ACCOUNT_NOT_ENOUGH = 24,
+        HTEX_YINGFEN_NOT_ENOUGH = 25,
+        HTEX_QUICK_GET_YF_BANDED = 26,
+        WillBlockAccount = 27,
     }
 
     public enum EM_ChangeLogoType
     {
         LOGO = 0,
         LOGO_FRAME = 1,
+        LOCLE_PHOTO = 2, // value not given by the code
     }
 
     public enum EM_COME_IN_ROOM_STATE
@@ -300,6 +337,10 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         RichRank = Richer,
         DayRank = Profit,
         TodayRank = Gold,
+        // value not given by the code
+        FishRate = 4,
+        GunRate = 5,
+        DayActive = 6,
     }
 
     // 财富榜栏目
@@ -344,7 +385,11 @@ namespace Eldeto.Common //这些类型不依赖于系统，也给系统用，独
         NORMAL = 1,      //普通场
         ADVANCED = 2,    //高级场
         MASTER = 3,       //大师场
-        COUNT = 4           //场类型人数
+        COUNT = 4,           //场类型人数
+        FT_CIVILIAN = NOVICE,
+        FT_LAND = NORMAL,
+        FT_RHR = ADVANCED,
+        FT_NOBLE = MASTER,
     }
 
     public enum EM_FREE_DAY : byte

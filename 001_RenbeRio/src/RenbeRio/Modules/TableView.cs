@@ -335,11 +335,11 @@ namespace RenbeRio.Modules
             {
                 if (msg.StrId == EM_HTEX_STRID.HTEX_STRID_MONEY_TABLE_AUTOJUMP)
                 {
-                    DialogMgr.RecommendRoomOrTable(this.QuickSeat, null, msg.param1 == 0);
+                    DialogMgr.RecommendRoomOrTable(this.QuickSeat, null, msg.param1 == 0, true);
                 }
                 else if (msg.StrId == EM_HTEX_STRID.HTEX_STRID_MONEY_TABLEQUEUE_AUTOJUMP)
                 {
-                    DialogMgr.RecommendRoomOrTable(CommonManager.EnterHallFromTable, null, msg.param1 == 0);
+                    DialogMgr.RecommendRoomOrTable(CommonManager.EnterHallFromTable, null, msg.param1 == 0, false);
                 }
                 else if (msg.StrId == EM_HTEX_STRID.HTEX_STRID_MONEY_AUTORECHARGE)
                 {
