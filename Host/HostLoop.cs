@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Eldeto.Common;
 using RenbeRio.Modules;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
 
 namespace Host
 {
@@ -16,6 +18,7 @@ namespace Host
     {
         private readonly HostSettings mSettings;
         private readonly TextWriter mOutput;
+        private readonly HashSet<string> mShownViews = new HashSet<string>();
         private volatile bool mStopRequested;
 
         public HostLoop(HostSettings settings, TextWriter output)
@@ -69,7 +72,7 @@ namespace Host
 
             if (mSettings.SavedAccount != null)
             {
-                LoginModel.Singleton.AddAccountInfo(EM_LoginAccountType.Account, DateTime.Now.Ticks, mSettings.SavedAccount, mSettings.SavedPassword);
+                LoginModel.Singleton.AddAccountInfo(EM_LoginAccountType.Name, DateTime.Now.Ticks, mSettings.SavedAccount, mSettings.SavedPassword);
                 PlayerPrefs.Save();
             }
 
@@ -88,6 +91,7 @@ namespace Host
             {
                 float frameSeconds = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 50);
                 EngineLoop.Tick(frameSeconds);
+                ReportViews();
                 if (condition())
                 {
                     return true;
@@ -100,6 +104,40 @@ namespace Host
         public void Stop()
         {
             mStopRequested = true;
+        }
+
+        /// <summary>
+        /// What the player does when it closes: OnApplicationQuit, then every object goes (OnDisable, OnDestroy).
+        /// </summary>
+        public void Shutdown()
+        {
+            Application.Quit();
+            foreach (GameObject go in Object.FindObjectsOfType<GameObject>())
+            {
+                if (go != null && go.transform.parent == null)
+                {
+                    Object.DestroyImmediate(go);
+                }
+            }
+        }
+
+        // Prints each view as it comes up under the panel root.
+        private void ReportViews()
+        {
+            HashSet<string> showing = new HashSet<string>();
+            GameObject root = GameObject.Find(LobbyScene.PanelRootPath);
+            if (root != null)
+            {
+                foreach (Transform child in root.transform)
+                {
+                    if (child.gameObject.activeSelf && showing.Add(child.name) && !mShownViews.Contains(child.name))
+                    {
+                        mOutput.WriteLine("[host] view: " + child.name);
+                    }
+                }
+            }
+            mShownViews.Clear();
+            mShownViews.UnionWith(showing);
         }
 
         private void BuildScene(string sceneName)

@@ -19,7 +19,17 @@ namespace Host
             };
             host.Start();
             bool hallUp = host.RunUntil(() => host.HallIsUp, settings.TimeoutSeconds);
-            Console.WriteLine(hallUp ? "[host] Hall is up: Panel_Hall" : "[host] stopped in scene " + host.CurrentScene);
+            if (hallUp)
+            {
+                Console.WriteLine("[host] Hall is up: Panel_Hall");
+            }
+            else
+            {
+                Console.WriteLine("[host] stopped in scene {0}{1}", host.CurrentScene, UnityEngine.EngineLoop.QuitRequested ? ": the game quit" : string.Empty);
+            }
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
             return hallUp ? 0 : 1;
         }
     }

@@ -13,8 +13,8 @@ namespace Eldeto.Common
         public string FailInfo = "";
         public int Timeout;
         public VarLogin TaskVarLogin;
-        public WPServer_Login_Ret LoginRet;
-        public WPServer_Login_UserData UserData;
+        public WPServer_Login_Ret LoginRet = new WPServer_Login_Ret();
+        public WPServer_Login_UserData UserData = new WPServer_Login_UserData();
 
         public SCMLoginResult(bool success)
         {

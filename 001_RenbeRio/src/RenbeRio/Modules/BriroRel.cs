@@ -69,7 +69,7 @@ namespace RenbeRio.Modules
             if (v)
             {
                 // Each show reruns the init task.
-                this.Controller.DoTask(TaskType.INIT, null);
+                this.Controller.DoTask(TaskType.INIT, (object)null);
             }
         }
 
@@ -99,7 +99,7 @@ namespace RenbeRio.Modules
             {
                 GameConfig.Instance.ConnectIp = (EM_ConnectIP)val;
                 GameConfig.Instance.InitNetwork();
-                this.Controller.DoTask(TaskType.INIT, null);
+                this.Controller.DoTask(TaskType.INIT, (object)null);
                 UtilGameObject.SetActiveself(this.mIPConnect, false);
                 UtilGameObject.SetActiveself(this.mCheckTip, true);
             });

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DownloadServer;
+using GameServer;
+using Host;
+using RenbeRio.Modules;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one start of the game showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class StartResult
+    {
+        public List<string> Scenes = new List<string>();
+        public bool AutoLoginShown;
+        public bool HallUp;
+        public bool LoginViewShown;
+        public bool LoginSucceeded;
+        public string LoginFailInfo;
+        public int LoginRes;
+        public string Output;
+    }
+
+    /// <summary>
+    /// One start of the game: the host's loop in a fresh application domain of this process, so each
+    /// start begins with the game's static state new, as a new player process would.
+    /// </summary>
+    public sealed class StartRun : MarshalByRefObject
+    {
+        public StartResult Run(string urlPrefix, int serverPort, string persistent, string account, string password, double timeoutSeconds)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = new HostSettings();
+            settings.UrlPrefix = urlPrefix;
+            settings.ServerPort = (ushort)serverPort;
+            settings.PersistentDataPath = persistent;
+            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
+            settings.SavedAccount = account;
+            settings.SavedPassword = password;
+            settings.FillDefaults();
+
+            StartResult result = new StartResult();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            host.RunUntil(() =>
+            {
+                result.AutoLoginShown |= HostLoop.PanelIsShowing("Panel_AutoLogin");
+                result.LoginViewShown = HostLoop.PanelIsShowing("Panel_Login");
+                return host.HallIsUp || result.LoginViewShown;
+            }, timeoutSeconds);
+            result.HallUp = host.HallIsUp;
+            TLoginResult login = TSingleton<TLoginResult>.Singleton;
+            result.LoginSucceeded = login.Success;
+            result.LoginFailInfo = login.FailInfo;
+            result.LoginRes = login.LoginRetMsg == null ? -1 : login.LoginRetMsg.iRes;
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            foreach (string line in result.Output.Split('\n'))
+            {
+                if (line.StartsWith("[host] scene: "))
+                {
+                    result.Scenes.Add(line.Substring("[host] scene: ".Length).Trim());
+                }
+            }
+            return result;
+        }
+    }
+
+    public class StartTests
+    {
+        private static StartResult StartInOwnDomain(string urlPrefix, int serverPort, string persistent, string account, string password)
+        {
+            string bin = Path.GetDirectoryName(new Uri(typeof(StartRun).Assembly.CodeBase).LocalPath);
+            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = bin };
+            AppDomain domain = AppDomain.CreateDomain("start-" + Guid.NewGuid().ToString("N"), null, setup);
+            try
+            {
+                StartRun run = (StartRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(StartRun).FullName);
+                return run.Run(urlPrefix, serverPort, persistent, account, password, 60);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>
+        /// A returning user's saved login: Launch, Loading with the version check against the download
+        /// stand-in, the auto-login view, the login at the hall stand-in, then the Hall scene's Panel_Hall.
+        /// The next start with a saved password the server no longer takes ends on the login view, with
+        /// the failure the code reports.
+        /// </summary>
+        [Fact]
+        public void SavedLoginReachesHallAndWrongSavedPasswordEndsOnLoginView()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
+            string persistent = Path.Combine(scratch, "persistent");
+            string files = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StartRun).Assembly.CodeBase).LocalPath), "files");
+            using (FileServer download = new FileServer(files, 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                List<string> served = new List<string>();
+                download.Served += (path, status) =>
+                {
+                    lock (served)
+                    {
+                        served.Add(status + " " + path);
+                    }
+                };
+                download.Start();
+                hall.Start();
+
+                StartResult ok = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "secret");
+                Assert.True(ok.HallUp, ok.Output);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall" }, ok.Scenes);
+                Assert.True(ok.AutoLoginShown);
+                Assert.True(ok.LoginSucceeded, ok.LoginFailInfo);
+                lock (served)
+                {
+                    Assert.Contains("200 /mobile/windows/solravan/1/VersionInfo.txt", served);
+                }
+
+                StartResult wrong = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "not-the-password");
+                Assert.False(wrong.HallUp, wrong.Output);
+                Assert.Equal(new[] { "Launch", "Loading" }, wrong.Scenes);
+                Assert.True(wrong.AutoLoginShown, wrong.Output);
+                Assert.True(wrong.LoginViewShown, wrong.Output);
+                Assert.False(wrong.LoginSucceeded);
+                Assert.Equal((int)Eldeto.Common.WPServer_Login_Ret._RES.INVALID_PASSWORD, wrong.LoginRes);
+                Assert.False(string.IsNullOrEmpty(wrong.LoginFailInfo));
+            }
+            Directory.Delete(scratch, true);
+        }
+    }
+}
