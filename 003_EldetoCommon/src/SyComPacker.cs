@@ -113,10 +113,15 @@ namespace Eldeto.Common
         }
 
         /// <summary>
-        /// 按消息自带的消息号(am)发送
+        /// 按消息自带的消息号(MsgItem 的 idMain/idSub, 或 am)发送
         /// </summary>
         public bool SendMsgUnknown(object obj)
         {
+            MsgItem item = obj as MsgItem;
+            if (item != null)
+            {
+                return SendMsgUnknownStruct(item.msg, item.idMain, item.idSub);
+            }
             MsgUnknownPacker packer = obj as MsgUnknownPacker;
             if (packer == null || packer.am == null)
             {

@@ -142,7 +142,7 @@ namespace GameServer
                 }
                 return;
             }
-            if (handleHall(stream, idMain, idSub, body))
+            if (handleGameFrame(stream, idMain, idSub, body) || handleHall(stream, idMain, idSub, body))
             {
                 return;
             }
