@@ -105,7 +105,14 @@ namespace RenbeRio.Tests
         }
     }
 
-    public class BuryingPointTests : IClassFixture<BuryingPointServer>
+    /// <summary>The analytics connection is one per process, so every class that sends records shares one server.</summary>
+    [CollectionDefinition("BuryingPoint")]
+    public class BuryingPointCollection : ICollectionFixture<BuryingPointServer>
+    {
+    }
+
+    [Collection("BuryingPoint")]
+    public class BuryingPointTests
     {
         private static readonly Encoding Gbk = Encoding.GetEncoding(936);
 
