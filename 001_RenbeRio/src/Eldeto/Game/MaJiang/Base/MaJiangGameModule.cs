@@ -144,7 +144,9 @@ namespace Eldeto.Game.MaJiang.Base
             }
             byte[] data = new byte[len];
             Array.Copy(buff, data, len);
-            return RoomModule.Singleton.SendMsgUnknownStruct(data, MSG_MAIN_ID, MSG_SUB_ID);
+            // PackMe already wrote the whole frame (head and scrambled body): it goes out as it is.
+            RoomModule.Singleton.SendData(data);
+            return true;
         }
 
         /// <summary>
