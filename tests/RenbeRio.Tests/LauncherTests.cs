@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using BuryingPoint;
+using Eldeto.Common;
 using Newtonsoft.Json.Linq;
 using RenbeRio;
 using RenbeRio.Modules;
@@ -28,6 +29,30 @@ namespace RenbeRio.Tests
         [Fact]
         public void LauncherAwakeRunsStartUpAndRequestsLoading()
         {
+            // Awake sets the process-wide server addresses and paths; the other classes' hall
+            // connections get theirs back afterwards.
+            string centerHost = Pub.CENTER_SERVER_HOST, registerHost = Pub.REGISTER_SERVER_IP, proxyIp = Pub.PROXY_SERVER_IP;
+            int centerPort = Pub.CENTER_SERVER_PORT, registerPort = Pub.REGISTER_SERVER_PORT, proxyPort = Pub.PROXY_SERVER_PORT;
+            bool proxyFixed = Pub.PROXY_IP_PORT_FIXED;
+            uint clientVersion = Pub.ClientVersionUint;
+            string dataPath = EngineLoop.DataPath, persistentDataPath = EngineLoop.PersistentDataPath, resourcesPath = EngineLoop.ResourcesPath;
+            try
+            {
+                RunLauncher();
+            }
+            finally
+            {
+                Pub.SetSvrIpPort(centerHost, centerPort, registerHost, registerPort, clientVersion);
+                Pub.SetProxyIpPort(proxyIp, proxyPort);
+                Pub.PROXY_IP_PORT_FIXED = proxyFixed;
+                EngineLoop.DataPath = dataPath;
+                EngineLoop.PersistentDataPath = persistentDataPath;
+                EngineLoop.ResourcesPath = resourcesPath;
+            }
+        }
+
+        private void RunLauncher()
+        {
             string scratch = Path.Combine(Path.GetTempPath(), "RenbeRioLauncher-" + Guid.NewGuid().ToString("N"));
             EngineLoop.Platform = RuntimePlatform.WindowsPlayer;
             EngineLoop.DataPath = Path.Combine(scratch, "Data");
@@ -40,6 +65,8 @@ namespace RenbeRio.Tests
             GameConfig.Instance.MainSvrPort = 1;
             GameConfig.Instance.ProxySvrIp = "127.0.0.1";
             GameConfig.Instance.ProxySvrPort = 1;
+            GameConfig.Instance.RegisterSvrIp = "127.0.0.1";
+            GameConfig.Instance.RegisterSvrPort = 1;
 
             // The engine logs an exception thrown by Awake and goes on; none may occur.
             StringBuilder exceptions = new StringBuilder();
