@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using Eldeto.Common;
 using RenbeRio.Manager;
+using RenbeRio.Modules;
 
 /// <summary>
 /// Settlement panel: each seat's remaining cards, money change and result flag, plus a 30-second
