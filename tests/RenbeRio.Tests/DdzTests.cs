@@ -290,6 +290,21 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void PlayControl_InvalidSetIsRefusedAndNothingGoesOut()
+        {
+            // The table object as built, before Start: the type check alone decides.
+            var table4P = new GameObject("DdzTable4P");
+            table4P.AddComponent<PlayCardType>();
+            Assert.False(table4P.AddComponent<PlayControl>().OnCheckAvi(Cards(103, 205)));
+
+            var table3P = new GameObject("DdzTable3P");
+            table3P.AddComponent<PlayCardTypeDDZ3P>();
+            Assert.False(table3P.AddComponent<PlayControlDDZ3P>().OnCheckAvi(Cards(103, 205)));
+
+            Assert.True(server.IsQuiet(300));
+        }
+
+        [Fact]
         public void Play3P_PairGoesOutAsItsCardBits()
         {
             Assert.True(MessageSendDDZ3P.Singleton.SendPlayCards(Cards(305, 405)));
