@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
 using Xunit;
@@ -32,6 +33,61 @@ namespace RenbeRio.Tests
                 data[i] ^= 123;
             }
             return new MsgItem(18, 54, data);
+        }
+
+        private static void Receive(MsgBase msg)
+        {
+            Assert.True(GameMsgHandleCenter.ReceiveAllMsgs(Frame(msg)));
+            Assert.False(MaJiangGameModule.Instance.IsOffline);
+        }
+
+        /// <summary>
+        /// Four seated players, the local one at East, and the module entered.
+        /// </summary>
+        private static void NewTable(MjGameStateType state)
+        {
+            GamingData.Init();
+            GamingData.CurrentIdx = SitDirection.East;
+            for (int i = 0; i < 4; i++)
+            {
+                GamingData.CardPlayers[i].leave = false;
+                GamingData.CardPlayers[i].Uid = 1000 + i;
+            }
+            GameMsgHandleCenter.Init();
+            MaJiangGameModule.Instance.EnterGame();
+            MaJiangGameModule.Instance.SetGameState(state);
+        }
+
+        private static List<MaJiangPai> Hand(SitDirection seat)
+        {
+            return GamingData.CardPlayers[(int)seat].pai.shouzhong.MjList;
+        }
+
+        [Fact]
+        public void Deal_ThirteenTilesReachTheHand()
+        {
+            NewTable(MjGameStateType.PlayCard);
+            MsgMjDealCards deal = new MsgMjDealCards();
+            deal.Turn = SitDirection.East;
+            byte[] cards = new byte[13];
+            for (int i = 0; i < 9; i++)
+            {
+                cards[i] = (byte)Card(MaJiangPaiTypes.Wan, i + 1);
+            }
+            for (int i = 9; i < 13; i++)
+            {
+                cards[i] = (byte)Card(MaJiangPaiTypes.Tong, i - 8);
+            }
+            deal.MyCards = new MjUICardList(cards);
+
+            Receive(deal);
+
+            List<MaJiangPai> hand = Hand(SitDirection.East);
+            Assert.Equal(13, hand.Count);
+            Assert.Equal(MaJiangPaiTypes.Wan, hand[0].MjType);
+            Assert.Equal(MaJiangPaiValues.V1, hand[0].MjValue);
+            Assert.Equal(MaJiangPaiTypes.Tong, hand[12].MjType);
+            Assert.Equal(MaJiangPaiValues.V4, hand[12].MjValue);
         }
 
         [Fact]
