@@ -31,7 +31,17 @@ namespace RenbeRio.Helper
         public void Record(string module, string tag, LogLevel level, string log)
         {
             WriteBuffer(Format(module, tag, level, log));
+            CheckListen();
+        }
+
+        protected virtual void CheckListen()
+        {
             FileLogListen.CheckListen();
+        }
+
+        protected virtual string Extension
+        {
+            get { return ".log"; }
         }
 
         public void WriteBuffer(string log)
@@ -50,8 +60,22 @@ namespace RenbeRio.Helper
         {
             lock (mBuffer)
             {
+                if (mFilePath != null || mBuffer.Length > 0)
+                {
+                    mBuffer.Append(Footer);
+                }
                 Flush();
             }
+        }
+
+        protected virtual string Header
+        {
+            get { return string.Empty; }
+        }
+
+        protected virtual string Footer
+        {
+            get { return string.Empty; }
         }
 
         void Flush()
@@ -62,7 +86,8 @@ namespace RenbeRio.Helper
             {
                 if (mFilePath == null)
                 {
-                    mFilePath = HelperFile.GetWritePath("Log/" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log");
+                    mFilePath = HelperFile.GetWritePath("Log/" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + Extension);
+                    mBuffer.Insert(0, Header);
                     Directory.CreateDirectory(Path.GetDirectoryName(mFilePath));
                 }
                 File.AppendAllText(mFilePath, mBuffer.ToString(), Encoding.UTF8);
@@ -73,7 +98,7 @@ namespace RenbeRio.Helper
             mBuffer.Length = 0;
         }
 
-        string Format(string module, string tag, LogLevel level, string log)
+        protected virtual string Format(string module, string tag, LogLevel level, string log)
         {
             return "[" + DateTime.Now.ToString("HH:mm:ss:ffff") + "][" + level + "][M:" + module + " T:" + tag + "] " + log + "\r\n";
         }

@@ -1,84 +1,48 @@
 using System;
-using System.IO;
-using System.Text;
 
 namespace RenbeRio.Helper
 {
     /// <summary>
-    /// Records log lines to an html page under Log/ in the write path, coloured by level. Lines are
-    /// buffered and written when WriteBuffer is called with an empty string (HtmlLogListen does so
-    /// every five seconds), when the buffer grows large, and at End, which also closes the page.
+    /// Records log lines to an html page under Log/ in the write path, coloured by level, buffered as
+    /// LogFileAdapt does (HtmlLogListen flushes every five seconds); End also closes the page.
     /// </summary>
-    public class LogHtmlAdapt : ILogAdaptation
+    public class LogHtmlAdapt : LogFileAdapt
     {
-        static private LogHtmlAdapt mFlog = null;
-        private const int BufferMax = 8192;
-        private readonly StringBuilder mBuffer = new StringBuilder();
-        private string mFilePath;
+        static private LogHtmlAdapt mHlog = null;
 
         public LogHtmlAdapt() { }
-        public static LogHtmlAdapt Instance
+        public static new LogHtmlAdapt Instance
         {
             get
             {
-                if (mFlog == null)
-                    mFlog = new LogHtmlAdapt();
+                if (mHlog == null)
+                    mHlog = new LogHtmlAdapt();
 
-                return mFlog;
+                return mHlog;
             }
         }
 
-        public void Record(string module, string tag, LogLevel level, string log)
+        protected override void CheckListen()
         {
-            WriteBuffer(Format(module, tag, level, log));
             HtmlLogListen.CheckListen();
         }
 
-        public void WriteBuffer(string log)
+        protected override string Extension
         {
-            lock (mBuffer)
-            {
-                mBuffer.Append(log);
-                if (mBuffer.Length > 0 && (string.IsNullOrEmpty(log) || mBuffer.Length > BufferMax))
-                {
-                    Flush();
-                }
-            }
+            get { return ".html"; }
         }
 
-        public void End()
+        protected override string Header
         {
-            lock (mBuffer)
-            {
-                if (mFilePath != null || mBuffer.Length > 0)
-                {
-                    mBuffer.Append("</body></html>\r\n");
-                }
-                Flush();
-            }
+            get { return "<html><head><meta charset=\"utf-8\"></head><body style=\"font-family:monospace\">\r\n"; }
         }
 
-        void Flush()
+        protected override string Footer
         {
-            if (mBuffer.Length == 0)
-                return;
-            try
-            {
-                if (mFilePath == null)
-                {
-                    mFilePath = HelperFile.GetWritePath("Log/" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".html");
-                    Directory.CreateDirectory(Path.GetDirectoryName(mFilePath));
-                    mBuffer.Insert(0, "<html><head><meta charset=\"utf-8\"></head><body style=\"font-family:monospace\">\r\n");
-                }
-                File.AppendAllText(mFilePath, mBuffer.ToString(), Encoding.UTF8);
-            }
-            catch (Exception)
-            {
-            }
-            mBuffer.Length = 0;
+            get { return "</body></html>\r\n"; }
         }
 
-        string Format(string module, string tag, LogLevel level, string log)
+        protected override string Format(string module, string tag, LogLevel level, string log)
         {
             string color;
             switch (level)
