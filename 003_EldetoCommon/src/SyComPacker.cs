@@ -207,9 +207,7 @@ namespace Eldeto.Common
 
         private void onDisconnect(bool success, Pub.SocketResult errId)
         {
-            // A receive thread that Close is aborting may still report its end after a new connect
-            // has begun: that is not a drop of the new connection.
-            if (m_closing || (Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0)
+            if (m_closing)
             {
                 return;
             }

@@ -121,6 +121,8 @@ namespace RenbeRio.Tests
         [Fact]
         public void Login_WithoutFixedProxy_TakesTheProxyTheCenterNames()
         {
+            // A login of another test class saves its own stand-in as today's center server: this one names its own.
+            Pub.SetCurrentIpPort("127.0.0.1", fixture.Server.Port);
             Pub.SetProxyIpPort("", 0);
             Assert.False(Pub.PROXY_IP_PORT_FIXED);
             NetMsgQueue.Clear();
