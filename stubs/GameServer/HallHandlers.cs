@@ -411,6 +411,7 @@ namespace GameServer
                     resp.judgeMoney = room.MinMoney;
                     lock (state)
                     {
+                        state.Room = room;
                         resp.eBankValue = state.Deposit;
                         resp.bHasBankPsw = (byte)(state.SafeboxPassword.Length > 0 ? 1 : 0);
                     }

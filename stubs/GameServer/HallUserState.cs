@@ -27,6 +27,11 @@ namespace GameServer
         public int SignedDays;
         public DateTime LastSignDate = DateTime.MinValue;
 
+        /// <summary>
+        /// The room the account was last seated in.
+        /// </summary>
+        public HallRoom Room;
+
         public bool SignedToday
         {
             get { return LastSignDate.Date == DateTime.Today; }
