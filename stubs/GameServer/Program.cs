@@ -35,6 +35,7 @@ namespace GameServer
             }
 
             HallServer server = new HallServer(accounts, port);
+            server.Tables[Ddz4PTable.GameId] = new Ddz4PTable();
             if (!quiet)
             {
                 server.Log = Console.Out;

@@ -7,6 +7,8 @@ using Eldeto.DDZ3P;
 using Eldeto.DDZ4P;
 using Eldeto.Game.Utility.Convert;
 using EvtaLin.DouNiu.Base;
+using GameServer;
+using RenbeRio.Modules;
 using UnityEngine;
 using Xunit;
 using CARDType4P = Eldeto.DDZ4P.CARDType;
@@ -335,6 +337,8 @@ namespace RenbeRio.Tests
             end.m_roomScoreMoney.iScore[1] = -2;
             end.m_roomScoreMoney.iScore[2] = 6;
             end.m_roomScoreMoney.iScore[3] = -2;
+            end.m_roomScoreMoney.iMaxTotalMoney = 100000;
+            end.m_byRunAwayUser = 3;
             var body = end.ToBytes();
             var frame = new byte[MsgPacket.HEAD_SIZE + body.Length];
             Array.Copy(body, 0, frame, MsgPacket.HEAD_SIZE, body.Length);
@@ -343,10 +347,266 @@ namespace RenbeRio.Tests
             var read = (DDZ4PMsgs._DDZ_GameEnd20)Eldeto.Common.Utils.BytesToStruct(frame, typeof(DDZ4PMsgs._DDZ_GameEnd20), 4);
             Assert.Equal(Eldeto.gd.EndReason.erNormal, read.m_Reason);
             Assert.Equal(new[] { -2, -2, 6, -2, 0, 0, 0, 0 }, read.m_roomScoreMoney.iScore);
+            // The last fields too: the read is cut at the packet's _SIZE.
+            Assert.Equal(100000, read.m_roomScoreMoney.iMaxTotalMoney);
+            Assert.Equal(3, read.m_byRunAwayUser);
             var hand = new List<int>();
             MessageSendInterface.Singleton.ExchangeCardToMyCard(read.HandCards[0], hand);
             Assert.Equal(Cards(305, 514), hand);
             Assert.Equal(0, read.HandCards[1].TotalCardsNum);
+        }
+    }
+    /// <summary>
+    /// A hall stand-in with a room of the four-player game and its table, a client logged in and
+    /// seated there, and the game's table scene the way the client builds it: the scene objects the
+    /// scripts look up, and the table object with the scripts and its scene controller.
+    /// </summary>
+    public sealed class Ddz4PTableFixture : IDisposable
+    {
+        public const ushort ServerId = 4401;
+
+        public readonly HallAccount Account = new HallAccount("dora", "pa55word", 800457u, "Dora", 100000);
+        public readonly HallServer Server;
+        public readonly Ddz4PTable Table = new Ddz4PTable(7);
+        public readonly PlayControl Play;
+        private readonly List<GameObject> mScene = new List<GameObject>();
+
+        public Ddz4PTableFixture()
+        {
+            Server = new HallServer(new[] { Account });
+            Server.Rooms.Add(new HallRoom(ServerId, Ddz4PTable.GameId, "四人场", 1000));
+            Server.Tables[Ddz4PTable.GameId] = Table;
+            Server.Start();
+
+            NetMsgHelper.Init();
+            NetMsgQueue queue = NetMsgQueue.Singleton;
+            CommModule.SetSvrIpPort("127.0.0.1", Server.Port, "127.0.0.1", Server.Port, 20160701u);
+            Pub.SetProxyIpPort("127.0.0.1", Server.Port);
+            NetMsgQueue.Clear();
+            CommModule.Login(new LoginInfo
+            {
+                LoginAccountType = EM_LoginAccountType.Name,
+                LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
+                UserName = Account.Name,
+                Password = Account.Password,
+                PasswordMd5 = "",
+                LoginCode = "",
+            });
+            SCMLoginResult login = HallFixture.WaitFor<SCMLoginResult>(30000);
+            if (!login.Success)
+            {
+                throw new InvalidOperationException("login to the hall stand-in failed: " + login);
+            }
+
+            // The hall's room list, as the unpacker hands it on (the stand-in hall sends none): a
+            // ServerNode is 82 bytes, ip, port, users, most users, flags, server id, game id, name.
+            WPServer_ServerListRet list = new WPServer_ServerListRet();
+            list.count = 1;
+            BitConverter.GetBytes((ushort)40).CopyTo(list.listInfo, 10);
+            BitConverter.GetBytes(ServerId).CopyTo(list.listInfo, 14);
+            BitConverter.GetBytes(Ddz4PTable.GameId).CopyTo(list.listInfo, 16);
+            SyComPacker.Singleton.handleMessages(Msg.WPMain, Msg.WPServer_ServerListRet, list);
+
+            // Seated before the table scene loads, as the hall does it.
+            CommModule.EnterRoom(ServerId, Ddz4PTable.GameId);
+            WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+            if (!entered.Success)
+            {
+                throw new InvalidOperationException("not seated: " + entered.RetInfo);
+            }
+            HallFixture.WaitUntil(() => HallLogic.CurrentRoom != null && HallLogic.CurrentRoom.GameID == Ddz4PTable.GameId, "the four-player room current");
+            NetMsgQueue.Clear();
+
+            SubGameInfo game = new SubGameInfo { PkgName = Contants.PKGNAME_FOURDDZ, GameId = Ddz4PTable.GameId };
+            JYHallModel.Singleton.CurSelectSubGame = Singleton<SubGameFactory>.Instance.GetOrCreate(game, game, SubGameType.Buildin);
+            // The card prefab's face parts, as its inspector links them; the animations the scene
+            // loads by a path that does not name a prefab.
+            GameObject card = Resources.Load<GameObject>("Prefebs/CardNewBig");
+            CardCreateNew face = card.GetComponent<CardCreateNew>();
+            card.GetComponent<UnityEngine.UI.Image>();
+            face.Card_BG = card.transform.Find("Card_BG").gameObject;
+            face.Card_Type_big = card.transform.Find("Card_Type_big").gameObject;
+            face.Card_Type_sml = card.transform.Find("Card_Type_sml").gameObject;
+            face.Card_point = card.transform.Find("Card_point").gameObject;
+            Resources.Load<GameObject>("VFX/dizhu/dizhu").GetComponent<Animator>();
+            Resources.Load<GameObject>("VFX/nonmin/nongmi").GetComponent<Animator>();
+
+            // The game's messages reach the scene through the dispatcher the first use of the
+            // handlers makes, started as the init scene starts it.
+            BaseNetMsgHandler.Init();
+            if (NetMsgDispatcher.Singleton == null)
+            {
+                // An engine reset in an earlier test ended the one made then.
+                new GameObject("Messenger").AddComponent<NetMsgDispatcher>();
+            }
+            NetMsgDispatcher.Singleton.OnStart();
+            // SettleScript reads its clock's text from the clock's children.
+            SceneObject("UGUIPanels").transform.Find("SettlePanel/Clock").GetComponent<UnityEngine.UI.Text>();
+            foreach (string name in new[] { "PlayerNode", "TableInfo", "HandCard", "Panels", "ChatNode", "ServerInfo" })
+            {
+                SceneObject(name);
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                // Each seat's clock shows its seconds in a text below it.
+                SceneObject("CardPlay" + i).transform.Find("Clock").GetComponent<UnityEngine.UI.Text>();
+            }
+            GameObject table = new GameObject("DDZ4P");
+            mScene.Add(table);
+            table.SetActive(false);
+            table.AddComponent<DDZ4P_SceneManage>();
+            table.AddComponent<PlayCardType>();
+            table.AddComponent<TipsLogic>();
+            TitleButton tabs = table.AddComponent<TitleButton>();
+            GameObject title = SceneObject("Title");
+            tabs._ListTitleButton = new List<UnityEngine.UI.Button>();
+            for (int i = 1; i <= 5; i++)
+            {
+                tabs._ListTitleButton.Add(title.transform.Find("Button_" + i).GetComponent<UnityEngine.UI.Button>());
+            }
+            table.AddComponent<PlayerNodeShow>();
+            table.AddComponent<SettleScript>();
+            PanelControl panel = table.AddComponent<PanelControl>();
+            panel.root = SceneObject("Panel_Root");
+            panel.root_panel = SceneObject("Panel_Panels");
+            Play = table.AddComponent<PlayControl>();
+            Play.OtherImage = SceneObject("OtherImage").GetComponent<ImageTitle>();
+            Play.CardImage = SceneObject("CardImage");
+            table.SetActive(true);
+            EngineLoop.Tick(0.02f);
+            if (PlayControl.GetInstance() != Play)
+            {
+                throw new InvalidOperationException("the table scene did not start");
+            }
+        }
+
+        /// <summary>
+        /// A scene object standing for one the table scene holds: its children and their
+        /// components come into being as the scripts look them up.
+        /// </summary>
+        private GameObject SceneObject(string name)
+        {
+            GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/DDZ4P/" + name));
+            go.name = name;
+            mScene.Add(go);
+            return go;
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds.
+        /// </summary>
+        public static void TickUntil(Func<bool> condition, string what)
+        {
+            if (!EngineLoop.TickUntil(condition, 0.02f, 10f))
+            {
+                throw new TimeoutException(what + " not within 10 s");
+            }
+        }
+
+        public void Dispose()
+        {
+            // The scene goes; the dispatcher stays, as it outlives scenes.
+            foreach (GameObject go in mScene)
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+            }
+            CommModule.Disconnect();
+            Server.Stop();
+        }
+    }
+
+    /// <summary>
+    /// The client against the four-player table stand-in, through the scene controller and
+    /// PlayControl as the program joins them.
+    /// </summary>
+    public class Ddz4PTableTests : IClassFixture<Ddz4PTableFixture>
+    {
+        private readonly Ddz4PTableFixture fixture;
+        private readonly PlayControl play;
+
+        public Ddz4PTableTests(Ddz4PTableFixture fixture)
+        {
+            this.fixture = fixture;
+            play = fixture.Play;
+        }
+
+        private bool PanelShown(string name)
+        {
+            return play._script_panel.root.transform.Find(name).gameObject.activeSelf;
+        }
+
+        /// <summary>
+        /// Readies the player and bids 3 when the bidding comes round: the player is the banker with
+        /// the back cards in hand and leads after the hidden-hand choice. A round still on is first
+        /// played out on trust.
+        /// </summary>
+        private Ddz4PGame BankerOfANewRound(out int seat)
+        {
+            Ddz4PGame game = fixture.Table.GameOf(fixture.Server, fixture.Server.Rooms[0], fixture.Account.UserId, out seat);
+            if (game.State == emGameStateDDZ.gsPlaying)
+            {
+                play.SendTrust(true);
+                Ddz4PTableFixture.TickUntil(() => play._GAME_STATE_ == emGameStateDDZ.gsEnd, "the round before played out");
+            }
+
+            play.ClickReady();
+            Ddz4PTableFixture.TickUntil(() => play.Player1.Count == Ddz4PGame.HandSize && play._script_panel.GetCallScorePanel(), "the deal and the player's turn to bid");
+            play.sendCallScore(3);
+            Ddz4PTableFixture.TickUntil(() => play._DZ_STATION == 1 && play._script_panel.GetPlayModelPanel(), "the bid won");
+            Assert.Equal(Ddz4PGame.HandSize + Ddz4PGame.BackSize, play.Player1.Count);
+            Assert.Equal(seat, game.Banker);
+            play.sendSelectMode(0);
+            Ddz4PTableFixture.TickUntil(() => play._GAME_STATE_ == emGameStateDDZ.gsPlaying && PanelShown("ActionPanel"), "the banker's lead");
+            return game;
+        }
+
+        [Fact]
+        public void Client_BidsAndPlaysAgainstTheTable()
+        {
+            int seat;
+            Ddz4PGame game = BankerOfANewRound(out seat);
+
+            // The lowest pair in hand; 33 cards over 15 points hold one.
+            List<int> pair = null;
+            for (int point = 0; pair == null; point++)
+            {
+                List<int> same = play.Player1.FindAll(c => MessageSendInterface.Singleton.ExchangeMyCardToCard(c) % 100 == point);
+                if (same.Count >= 2)
+                {
+                    pair = same.GetRange(0, 2);
+                }
+            }
+            Assert.True(play.OnCheckAvi(pair));
+
+            // The cards leave the hand when the table's answer comes; the seats it plays answer in
+            // turn and the lead or the next play comes back to the player.
+            Ddz4PTableFixture.TickUntil(() => play.Player1.Count == Ddz4PGame.HandSize + Ddz4PGame.BackSize - 2 && PanelShown("ActionPanel"), "the table's answer");
+            Assert.Equal(seat, game.Turn);
+            Assert.Equal(emGameStateDDZ.gsPlaying, game.State);
+            Assert.Equal(game.CardsLeft(seat), play.Player1.Count);
+        }
+
+        [Fact]
+        public void GameEnd_SettlesAndShowsEachSeatsMoney()
+        {
+            int seat;
+            int purse = fixture.Account.Money;
+            Ddz4PGame game = BankerOfANewRound(out seat);
+
+            // On trust the table plays the player's seat too, to the end of the round.
+            play.SendTrust(true);
+            Ddz4PTableFixture.TickUntil(() => play._GAME_STATE_ == emGameStateDDZ.gsEnd && PanelShown("SettlePanel"), "the game end");
+
+            Assert.Equal(emGameStateDDZ.gsEnd, game.State);
+            Assert.Equal(0, game.Money[0] + game.Money[1] + game.Money[2] + game.Money[3]);
+            Assert.Equal(game.Money[seat], fixture.Account.Money - purse);
+            Transform settle = GameObject.Find("UGUIPanels").transform.Find("SettlePanel");
+            for (int s = 0; s < Ddz4PGame.Seats; s++)
+            {
+                // The player sits at chair 1: seat s shows at position s + 1.
+                string shown = settle.Find("winNum" + (s + 1)).GetComponent<UnityEngine.UI.Text>().text;
+                Assert.Equal(game.Money[s] >= 0 ? "<color=#fbab02>+" + game.Money[s] + "</color>" : "<color=#9c9c9c>" + game.Money[s] + "</color>", shown);
+            }
         }
     }
 }

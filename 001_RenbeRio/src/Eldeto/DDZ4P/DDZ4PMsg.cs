@@ -240,9 +240,9 @@ namespace Eldeto.DDZ4P
         {
             /// <summary>
             /// Four hand piles at 104 each make 416. Adding EndReason (4), ROOM_ScoreMoney._SIZE
-            /// (97) and the runaway byte (1) gives 518.
+            /// (100) and the runaway byte (1) gives 521.
             /// </summary>
-            public const int _SIZE = 518;
+            public const int _SIZE = 521;
 
             /// <summary>
             /// The four slots are filled in the constructor so that unpacking writes into existing
@@ -797,7 +797,7 @@ namespace Eldeto.DDZ4P
 
     public class ROOM_ScoreMoney : BasePacker
     {
-        public const int _SIZE = 97;
+        public const int _SIZE = 100;
         public byte UserNum;
         public byte[] roomStations = new byte[8];
         /// <summary>

@@ -1,0 +1,106 @@
+// Stand-in for the game server's four-player dou-di-zhu tables: the frames of the players a room of
+// the game seats, read and answered with the game's own packets (main GameServerToClient.DDZ, subs
+// DDZMsgDefine); each (room, table) plays one Ddz4PGame.
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using Eldeto.Common;
+using Eldeto.DDZ4P;
+
+namespace GameServer
+{
+    public class Ddz4PTable : IGameTable
+    {
+        /// <summary>
+        /// The game the four-player table scripts play (PlayControl's GameID 44).
+        /// </summary>
+        public const ushort GameId = 44;
+
+        private readonly Dictionary<string, Ddz4PGame> mGames = new Dictionary<string, Ddz4PGame>();
+        private readonly Random mRandom;
+
+        public Ddz4PTable(int seed)
+        {
+            mRandom = new Random(seed);
+        }
+
+        public Ddz4PTable() : this(Environment.TickCount)
+        {
+        }
+
+        /// <summary>
+        /// The game at the player's table, made on first use.
+        /// </summary>
+        public Ddz4PGame GameOf(HallServer server, HallRoom room, uint userId, out int seat)
+        {
+            byte table;
+            byte chair;
+            if (!room.Seat(userId, out table, out chair))
+            {
+                seat = -1;
+                return null;
+            }
+            seat = chair - 1;
+            string key = room.ServerId + "/" + table;
+            lock (mGames)
+            {
+                Ddz4PGame game;
+                if (!mGames.TryGetValue(key, out game))
+                {
+                    game = new Ddz4PGame(server, mRandom);
+                    mGames[key] = game;
+                }
+                return game;
+            }
+        }
+
+        public bool Handle(HallServer server, NetworkStream stream, HallAccount account, HallRoom room, byte idMain, byte idSub, byte[] body)
+        {
+            bool ready = idMain == Msg.WPMain && idSub == Msg.WPServer_Room_IamReady;
+            if (!ready && idMain != (byte)GameServerToClient.DDZ)
+            {
+                return false;
+            }
+            int seat;
+            Ddz4PGame game = GameOf(server, room, account.UserId, out seat);
+            if (game == null)
+            {
+                return false;
+            }
+            lock (game)
+            {
+                if (ready)
+                {
+                    game.Ready(seat, stream, account);
+                    return true;
+                }
+                switch ((DDZMsgDefine)idSub)
+                {
+                    case DDZMsgDefine._DDZ_Call_RQ:
+                        game.Call(seat, unpack<DDZ4PMsgs._DDZ_Call>(body).Score);
+                        return true;
+                    case DDZMsgDefine._DDZ_SelMode_RQ:
+                        game.SelectMode(seat, unpack<DDZ4PMsgs._DDZ_SelMode>(body));
+                        return true;
+                    case DDZMsgDefine._DDZ_PlayCard_RQ:
+                        game.Play(seat, unpack<DDZ4PMsgs._DDZ_PlayCard>(body).PlayedCards.CardNums);
+                        return true;
+                    case DDZMsgDefine._DDZ_Play_Deal_RQ:
+                        game.Pass(seat);
+                        return true;
+                    case DDZMsgDefine._DDZ_SetTrust_RQ:
+                        game.SetTrust(seat, unpack<DDZ4PMsgs._DDZ_SetTrust>(body).m_IsTrust != 0);
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        private static T unpack<T>(byte[] body) where T : BasePacker, new()
+        {
+            T msg = new T();
+            msg.Unpack(body, body.Length, 0);
+            return msg;
+        }
+    }
+}
