@@ -603,7 +603,9 @@ namespace RenbeRio.Tests
             Transform settle = GameObject.Find("UGUIPanels").transform.Find("SettlePanel");
             for (int s = 0; s < Ddz4PGame.Seats; s++)
             {
-                // The player sits at chair 1: seat s shows at position s + 1.
+                // The player sits at chair 1: seat s shows at position s + 1, its cards left in
+                // row s.
+                Assert.Equal(game.CardsLeft(s), settle.Find("Player" + s).childCount);
                 string shown = settle.Find("winNum" + (s + 1)).GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Equal(game.Money[s] >= 0 ? "<color=#fbab02>+" + game.Money[s] + "</color>" : "<color=#9c9c9c>" + game.Money[s] + "</color>", shown);
             }
