@@ -49,6 +49,16 @@ namespace Host
         }
 
         /// <summary>
+        /// The game list the hall builds its game slots from, in the hall's order, as "name (game id)".
+        /// </summary>
+        public static List<string> HallGames()
+        {
+            List<GameNode> nodes = SCMGameList.Singleton.GetServers();
+            nodes.Sort((a, b) => a.byOrderID.CompareTo(b.byOrderID));
+            return nodes.ConvertAll(node => string.Format("{0} ({1})", node.GameCName, node.gameID));
+        }
+
+        /// <summary>
         /// Applies the settings, then asks for the "Launch" scene; the first frame builds it.
         /// </summary>
         public void Start()

@@ -22,6 +22,7 @@ namespace Host
             if (hallUp)
             {
                 Console.WriteLine("[host] Hall is up: Panel_Hall");
+                Console.WriteLine("[host] game list: " + string.Join(", ", HostLoop.HallGames()));
             }
             else
             {

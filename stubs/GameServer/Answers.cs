@@ -1,5 +1,7 @@
 // Stand-in for the game's proxy/hall server: the project's own reply packets, given the packing
 // side the client never needs (the client only unpacks them).
+using System.Collections.Generic;
+using System.Linq;
 using Eldeto.Common;
 
 namespace GameServer
@@ -34,11 +36,101 @@ namespace GameServer
         }
     }
 
+    class GameNodeAnswer : GameNode
+    {
+        public GameNodeAnswer(HallGame game)
+        {
+            bSize = _SIZE;
+            gameID = game.GameId;
+            Utils.Utf8StringToUtf8Bytes(game.EName).CopyTo(strClassName, 0);
+            byOrderID = game.Order;
+            Utils.Utf8StringToUtf8Bytes(game.CName).CopyTo(strName, 0);
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(bSize);
+            packField(DirID);
+            packField(wParent);
+            packField(urlID);
+            packField(gameID);
+            packField(strClassName);
+            packField(byTypeID);
+            packField(byOrderID);
+            packField(wReserved);
+            packField(strName);
+        }
+    }
+
+    /// <summary>
+    /// The games, one 91-byte GameNode after another (the client reads at most 10).
+    /// </summary>
+    class GameListAnswer : WPServer_GameListRet
+    {
+        public GameListAnswer(List<HallGame> games)
+        {
+            int offset = 0;
+            foreach (HallGame game in games.Take(10))
+            {
+                byte[] node = new GameNodeAnswer(game).ToBytes();
+                node.CopyTo(listInfo, offset);
+                offset += node.Length;
+                count++;
+            }
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(count);
+            packField(listInfo);
+        }
+    }
+
+    class ServerNodeAnswer : ServerNode
+    {
+        /// <summary>
+        /// A gold room (flag bit 2) at the given address.
+        /// </summary>
+        public ServerNodeAnswer(HallRoom room, uint ip, uint port)
+        {
+            dwIP = ip;
+            dwPort = port;
+            wUsers = (ushort)room.Players;
+            wMaxUsers = (ushort)(room.Tables * room.Chairs);
+            wFlagId = 2;
+            wActID = room.ServerId;
+            wGameID = room.GameId;
+            Utils.Utf8StringToUtf8Bytes(room.Name).CopyTo(strName, 0);
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(dwIP);
+            packField(dwPort);
+            packField(wUsers);
+            packField(wMaxUsers);
+            packField(wFlagId);
+            packField(wActID);
+            packField(wGameID);
+            packField(strName);
+        }
+    }
+
+    /// <summary>
+    /// The rooms, one 82-byte ServerNode after another (the client reads at most 12).
+    /// </summary>
     class ServerListAnswer : WPServer_ServerListRet
     {
-        public ServerListAnswer()
+        public ServerListAnswer(List<HallRoom> rooms, uint ip, uint port)
         {
-            count = 0;
+            int offset = 0;
+            foreach (HallRoom room in rooms.Take(12))
+            {
+                byte[] node = new ServerNodeAnswer(room, ip, port).ToBytes();
+                node.CopyTo(listInfo, offset);
+                offset += node.Length;
+                count++;
+            }
         }
 
         protected override void packMsgBody()

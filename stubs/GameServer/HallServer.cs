@@ -187,7 +187,13 @@ namespace GameServer
             }
             log("login {0}: {1}", req.Name, ret.iRes);
 
-            send(stream, Msg.WPServer_ServerListRet, new ServerListAnswer().ToBytes());
+            // The game list goes first, so the client holds it by the time its login is done; a
+            // failed login gets an empty room list.
+            if (ret.iRes == 0)
+            {
+                send(stream, Msg.WPServer_GameListRet, gameListAnswer().ToBytes());
+            }
+            send(stream, Msg.WPServer_ServerListRet, (ret.iRes == 0 ? serverListAnswer() : new ServerListAnswer(new List<HallRoom>(), 0, 0)).ToBytes());
             send(stream, Msg.WPServer_Login_Ret, ret.ToBytes());
             if (ret.iRes == 0)
             {

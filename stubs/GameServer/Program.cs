@@ -39,6 +39,7 @@ namespace GameServer
             {
                 server.Log = Console.Out;
             }
+            server.AddBuiltInGames();
             server.Start();
             Console.WriteLine("hall stand-in listening on 127.0.0.1:{0}", server.Port);
 

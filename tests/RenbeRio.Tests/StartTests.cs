@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using DownloadServer;
+using Eldeto.Common;
 using GameServer;
 using Host;
 using RenbeRio.Modules;
@@ -22,6 +23,7 @@ namespace RenbeRio.Tests
         public bool LoginSucceeded;
         public string LoginFailInfo;
         public int LoginRes;
+        public List<string> Games = new List<string>();
         public string Output;
     }
 
@@ -57,6 +59,14 @@ namespace RenbeRio.Tests
             result.LoginSucceeded = login.Success;
             result.LoginFailInfo = login.FailInfo;
             result.LoginRes = login.LoginRetMsg == null ? -1 : login.LoginRetMsg.iRes;
+            // Each game the hall lists: its short name, id, rooms, and whether the downloaded game
+            // list config has it as a built-in sub-game.
+            foreach (GameNode node in SCMGameList.Singleton.GetServers())
+            {
+                result.Games.Add(string.Format("{0}:{1}:{2}:{3}", node.GameEName, node.gameID,
+                    BaseSingleton<RoomManager>.Instance.GetNormalRoomsByGameId(node.gameID).Count,
+                    Singleton<SubGameManager>.Instance.IsBuildinGame("com.solravan." + node.GameEName.ToLower())));
+            }
             host.Shutdown();
             // The analytics socket closes on a thread of its own a moment after its object goes.
             System.Threading.Thread.Sleep(500);
@@ -92,7 +102,8 @@ namespace RenbeRio.Tests
 
         /// <summary>
         /// A returning user's saved login: Launch, Loading with the version check against the download
-        /// stand-in, the auto-login view, the login at the hall stand-in, then the Hall scene's Panel_Hall.
+        /// stand-in, the auto-login view, the login at the hall stand-in with its game list (each game with
+        /// its rooms and in the downloaded game list config), then the Hall scene's Panel_Hall.
         /// The next start with a saved password the server no longer takes ends on the login view, with
         /// the failure the code reports.
         /// </summary>
@@ -114,6 +125,7 @@ namespace RenbeRio.Tests
                     }
                 };
                 download.Start();
+                hall.AddBuiltInGames();
                 hall.Start();
 
                 StartResult ok = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "secret");
@@ -121,9 +133,11 @@ namespace RenbeRio.Tests
                 Assert.Equal(new[] { "Launch", "Loading", "Hall" }, ok.Scenes);
                 Assert.True(ok.AutoLoginShown);
                 Assert.True(ok.LoginSucceeded, ok.LoginFailInfo);
+                Assert.Equal(new[] { "hbxlchmj:101:2:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
                 lock (served)
                 {
                     Assert.Contains("200 /mobile/windows/solravan/1/VersionInfo.txt", served);
+                    Assert.Contains("200 /mobile/windows/solravan/1/GameListsConfig.txt", served);
                 }
 
                 StartResult wrong = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "not-the-password");
@@ -134,6 +148,7 @@ namespace RenbeRio.Tests
                 Assert.False(wrong.LoginSucceeded);
                 Assert.Equal((int)Eldeto.Common.WPServer_Login_Ret._RES.INVALID_PASSWORD, wrong.LoginRes);
                 Assert.False(string.IsNullOrEmpty(wrong.LoginFailInfo));
+                Assert.Empty(wrong.Games);
             }
             Directory.Delete(scratch, true);
         }

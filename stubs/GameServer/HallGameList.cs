@@ -1,0 +1,77 @@
+// Stand-in for the game's hall server: the game list and the server (room) list a client gets
+// with its login, made from the rooms the server holds.
+using System.Collections.Generic;
+using System.Linq;
+using Eldeto.Common;
+
+namespace GameServer
+{
+    public partial class HallServer
+    {
+        /// <summary>
+        /// The games the rooms can belong to; a game is listed while it has a room.
+        /// </summary>
+        public readonly List<HallGame> Games = new List<HallGame>();
+
+        /// <summary>
+        /// The sub-games built into the client (the blood-flow mahjong, 4-player and 3-player
+        /// dou-di-zhu), each with a room open to all and one for the rich.
+        /// </summary>
+        public void AddBuiltInGames()
+        {
+            lock (Games)
+            {
+                Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
+                Games.Add(new HallGame(HallGame.Ddz4PId, "ddz4p", "四人斗地主", 2));
+                Games.Add(new HallGame(HallGame.Ddz3PId, "ddz", "三人斗地主", 3));
+            }
+            lock (Rooms)
+            {
+                Rooms.Add(new HallRoom(1011, HallGame.XlchMahjongId, "血流成河新手场", 0));
+                Rooms.Add(new HallRoom(1012, HallGame.XlchMahjongId, "血流成河高手场", 10000));
+                Rooms.Add(new HallRoom(1021, HallGame.Ddz4PId, "四人斗地主新手场", 0));
+                Rooms.Add(new HallRoom(1022, HallGame.Ddz4PId, "四人斗地主高手场", 10000));
+                Rooms.Add(new HallRoom(1031, HallGame.Ddz3PId, "三人斗地主新手场", 0, 10, 3));
+                Rooms.Add(new HallRoom(1032, HallGame.Ddz3PId, "三人斗地主高手场", 10000, 10, 3));
+            }
+        }
+
+        /// <summary>
+        /// The games that have a room, in the order of their first room.
+        /// </summary>
+        private List<HallGame> listedGames()
+        {
+            List<ushort> gameIds;
+            lock (Rooms)
+            {
+                gameIds = Rooms.Select(r => r.GameId).Distinct().ToList();
+            }
+            lock (Games)
+            {
+                return gameIds.Select(id => Games.FirstOrDefault(g => g.GameId == id)).Where(g => g != null).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The rooms of the listed games.
+        /// </summary>
+        private List<HallRoom> listedRooms()
+        {
+            HashSet<ushort> gameIds = new HashSet<ushort>(listedGames().Select(g => g.GameId));
+            lock (Rooms)
+            {
+                return Rooms.Where(r => gameIds.Contains(r.GameId)).ToList();
+            }
+        }
+
+        private GameListAnswer gameListAnswer()
+        {
+            return new GameListAnswer(listedGames());
+        }
+
+        private ServerListAnswer serverListAnswer()
+        {
+            return new ServerListAnswer(listedRooms(), Utils.StringToIp("127.0.0.1"), (uint)Port);
+        }
+    }
+}
