@@ -225,6 +225,10 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = go;
             go.m_Components.Add(c);
+            if (go.m_IsPlaceholder)
+            {
+                PlaceholderFill.Fill(c);
+            }
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null)
             {

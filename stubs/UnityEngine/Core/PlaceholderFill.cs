@@ -1,0 +1,75 @@
+// Stand-in for the Unity engine: what a missing prefab's serialized data would have given a component added to a
+// blank placeholder GameObject. Each serialized reference field (public or [SerializeField]) of a GameObject,
+// Transform or component type that is still null gets a blank placeholder child of that name (with that component);
+// arrays, lists, assets (sprites, materials, fonts…) and value fields keep their defaults. The child's own component
+// is filled in turn when it is added; a type already being filled further up is added without a fill.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class PlaceholderFill
+    {
+        private const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        // A toggle's group is a shared object outside the toggle, not a part of it: a new toggle has none.
+        private static readonly Type[] s_NotParts = { typeof(UI.ToggleGroup) };
+        [ThreadStatic]
+        private static List<Type> s_Filling;
+
+        internal static void Fill(Component c)
+        {
+            Type type = c.GetType();
+            if (s_Filling == null)
+            {
+                s_Filling = new List<Type>();
+            }
+            if (s_Filling.Contains(type))
+            {
+                return;
+            }
+            s_Filling.Add(type);
+            try
+            {
+                for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(InstanceFields))
+                    {
+                        if (IsPart(f) && ReferenceEquals(f.GetValue(c), null))
+                        {
+                            f.SetValue(c, MakePart(c, f));
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                s_Filling.Remove(type);
+            }
+        }
+
+        private static bool IsPart(FieldInfo f)
+        {
+            Type ft = f.FieldType;
+            if (!ObjectCloner.IsSerializedField(f) || Array.IndexOf(s_NotParts, ft) >= 0)
+            {
+                return false;
+            }
+            return ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract);
+        }
+
+        private static Object MakePart(Component owner, FieldInfo f)
+        {
+            string name = f.Name.StartsWith("m_") ? f.Name.Substring(2) : f.Name;
+            Transform parent = owner.m_GameObject.m_Transform;
+            GameObject child = new GameObject(name, parent is RectTransform || f.FieldType == typeof(RectTransform));
+            child.m_IsPlaceholder = true;
+            child.m_Transform.SetParent(parent, false);
+            if (f.FieldType == typeof(GameObject))
+            {
+                return child;
+            }
+            return Lifecycle.AddComponent(child, f.FieldType);
+        }
+    }
+}
