@@ -35,6 +35,7 @@ namespace GameServer
             }
 
             HallServer server = new HallServer(accounts, port);
+            server.Tables[MahjongTable.GameId] = new MahjongTable();
             if (!quiet)
             {
                 server.Log = Console.Out;
