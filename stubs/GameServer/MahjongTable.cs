@@ -99,28 +99,16 @@ namespace GameServer
                 return null;
             }
             int offset = 4;
-            MsgBase msg;
-            switch (MsgBase.UnPackMsgId(body, ref offset))
+            uint id = MsgBase.UnPackMsgId(body, ref offset);
+            MsgBase[] plays = { new MsgMjPlayCard(), new MsgMjUserPeng(), new MsgMjUserGang(), new MsgMjUserHu(), new MsgMjUserCancelGrab() };
+            foreach (MsgBase msg in plays)
             {
-                case 3211272u:
-                    msg = new MsgMjPlayCard();
-                    break;
-                case 3211274u:
-                    msg = new MsgMjUserPeng();
-                    break;
-                case 3211275u:
-                    msg = new MsgMjUserGang();
-                    break;
-                case 3211276u:
-                    msg = new MsgMjUserHu();
-                    break;
-                case 3211277u:
-                    msg = new MsgMjUserCancelGrab();
-                    break;
-                default:
-                    return null;
+                if (msg.MsgId == id)
+                {
+                    return msg.UnPack(body, offset) ? msg : null;
+                }
             }
-            return msg.UnPack(body, offset) ? msg : null;
+            return null;
         }
 
         private static void send(MahjongGame game, MsgBase msg)
