@@ -20,7 +20,7 @@ namespace GameServer
         /// </summary>
         public const ushort GameId = 30;
 
-        private const int SEATS = 4;
+        internal const int SEATS = 4;
         private const int HAND_SIZE = 13;
         private const int TURN_SECONDS = 15;
         private const int PACK_BUFF_SIZE = 0x8000;
@@ -537,63 +537,6 @@ namespace GameServer
         {
             MaJiangPai pai = MaJiangPai.Convert((MjUICardType)card);
             return (int)pai.MjType * 9 + (int)pai.MjValue - 1;
-        }
-
-        /// <summary>
-        /// One player's game: the wall, the four hands and whose turn it is.
-        /// </summary>
-        private class MahjongGame
-        {
-            public readonly HallServer Server;
-            public readonly NetworkStream Stream;
-            public readonly SitDirection Self;
-            public readonly List<byte> Wall = new List<byte>();
-            public readonly List<byte>[] Hands = new List<byte>[SEATS];
-
-            /// <summary>
-            /// The player's pengs, which a fourth tile can make a gang.
-            /// </summary>
-            public readonly List<byte> Pengs = new List<byte>();
-            public SitDirection Turn;
-
-            /// <summary>
-            /// The tile the player may claim (0 for none) and the seat it came from.
-            /// </summary>
-            public byte Offered;
-            public SitDirection OfferedFrom;
-            public bool Over;
-
-            public MahjongGame(HallServer server, NetworkStream stream, SitDirection self, Random random)
-            {
-                Server = server;
-                Stream = stream;
-                Self = self;
-                for (int seat = 0; seat < SEATS; seat++)
-                {
-                    Hands[seat] = new List<byte>();
-                }
-                foreach (MaJiangPaiTypes type in new[] { MaJiangPaiTypes.Wan, MaJiangPaiTypes.Tiao, MaJiangPaiTypes.Tong })
-                {
-                    for (int value = 1; value <= 9; value++)
-                    {
-                        byte card = (byte)MaJiangPai.Convert(new MaJiangPai(type, (MaJiangPaiValues)value));
-                        for (int i = 0; i < 4; i++)
-                        {
-                            Wall.Add(card);
-                        }
-                    }
-                }
-                lock (random)
-                {
-                    for (int i = Wall.Count - 1; i > 0; i--)
-                    {
-                        int j = random.Next(i + 1);
-                        byte t = Wall[i];
-                        Wall[i] = Wall[j];
-                        Wall[j] = t;
-                    }
-                }
-            }
         }
     }
 }

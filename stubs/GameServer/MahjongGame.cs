@@ -1,0 +1,65 @@
+// Stand-in for the game server's XLCH mahjong table: one player's game, from a shuffled wall of 108 tiles.
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using Eldeto.Game.MaJiang.Base;
+
+namespace GameServer
+{
+    /// <summary>
+    /// One player's game: the wall, the four hands and whose turn it is.
+    /// </summary>
+    internal class MahjongGame
+    {
+        public readonly HallServer Server;
+        public readonly NetworkStream Stream;
+        public readonly SitDirection Self;
+        public readonly List<byte> Wall = new List<byte>();
+        public readonly List<byte>[] Hands = new List<byte>[MahjongTable.SEATS];
+
+        /// <summary>
+        /// The player's pengs, which a fourth tile can make a gang.
+        /// </summary>
+        public readonly List<byte> Pengs = new List<byte>();
+        public SitDirection Turn;
+
+        /// <summary>
+        /// The tile the player may claim (0 for none) and the seat it came from.
+        /// </summary>
+        public byte Offered;
+        public SitDirection OfferedFrom;
+        public bool Over;
+
+        public MahjongGame(HallServer server, NetworkStream stream, SitDirection self, Random random)
+        {
+            Server = server;
+            Stream = stream;
+            Self = self;
+            for (int seat = 0; seat < MahjongTable.SEATS; seat++)
+            {
+                Hands[seat] = new List<byte>();
+            }
+            foreach (MaJiangPaiTypes type in new[] { MaJiangPaiTypes.Wan, MaJiangPaiTypes.Tiao, MaJiangPaiTypes.Tong })
+            {
+                for (int value = 1; value <= 9; value++)
+                {
+                    byte card = (byte)MaJiangPai.Convert(new MaJiangPai(type, (MaJiangPaiValues)value));
+                    for (int i = 0; i < 4; i++)
+                    {
+                        Wall.Add(card);
+                    }
+                }
+            }
+            lock (random)
+            {
+                for (int i = Wall.Count - 1; i > 0; i--)
+                {
+                    int j = random.Next(i + 1);
+                    byte t = Wall[i];
+                    Wall[i] = Wall[j];
+                    Wall[j] = t;
+                }
+            }
+        }
+    }
+}
