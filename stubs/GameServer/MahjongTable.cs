@@ -16,9 +16,9 @@ namespace GameServer
     {
         /// <summary>
         /// The hall learns game ids from the server's game list; the code fixes none for XLCH, so
-        /// the stand-in serves it under this one.
+        /// the stand-in serves it under the hall list's own.
         /// </summary>
-        public const ushort GameId = 30;
+        public const ushort GameId = HallGame.XlchMahjongId;
 
         internal const int SEATS = 4;
         private const int HAND_SIZE = 13;
