@@ -55,7 +55,9 @@ namespace UnityEngine
             {
                 return false;
             }
-            return ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract);
+            // A field of an abstract or base type (Graphic, MonoBehaviour…) names no component to make.
+            return ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract
+                && ft != typeof(Component) && ft != typeof(Behaviour) && ft != typeof(MonoBehaviour));
         }
 
         private static Object MakePart(Component owner, FieldInfo f)
