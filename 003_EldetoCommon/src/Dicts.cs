@@ -657,6 +657,8 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.WP_WPServer_UpdateMoneyPool", Msg.WMain, 38, false), // id not in the tables: next free sub id of main 3
             new TMsgNameIds("Eldeto.Common.WRServer_Mobile_CheckCode_Resp", Msg.WRMain, 48, false), // id not in the tables: next free sub id of main 5
             new TMsgNameIds("Eldeto.Common.WRServer_Verification_Account_Resp", Msg.WRMain, 49, false), // id not in the tables: next free sub id of main 5
+            new TMsgNameIds("Eldeto.Common.WRServer_Mobile_Reset_Psw_Req", Msg.WRMain, 50, false), // id not in the tables: next free sub id of main 5
+            new TMsgNameIds("Eldeto.Common.WRServer_Mobile_CheckCode_Req", Msg.WRMain, 51, false), // id not in the tables: next free sub id of main 5
 
 
         };

@@ -1,5 +1,6 @@
 // Stand-in for the game's hall server: the hall requests a logged-in client sends (safe box,
-// user info, mail, sign-in, rank, shop, rooms), answered from each account's purse and hall state.
+// user info, mail, sign-in, rank, shop, rooms; the JSON jobs of HallJobs.cs), answered from each
+// account's purse and hall state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -497,6 +498,9 @@ namespace GameServer
                     break;
                 case EM_JsonReqMsgType.RankingList:
                     sendJson(stream, EM_JsonMsgType.GetRankingList, rankList(JsonUtils.ToObject<Json_Req_RankingList>(json)));
+                    break;
+                default:
+                    answerJsonJob(stream, account, type, json);
                     break;
             }
         }

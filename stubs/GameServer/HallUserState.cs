@@ -1,5 +1,5 @@
 // Stand-in for the game's hall server: what the hall keeps for one account besides its purse
-// (safe box, bound mobile, mail box, sign-in days).
+// (safe box, bound mobile, mail box, sign-in days, coupons, red packets, relief claims, shares).
 using System;
 using System.Collections.Generic;
 using Eldeto.Common;
@@ -31,6 +31,29 @@ namespace GameServer
         /// The room the account was last seated in.
         /// </summary>
         public HallRoom Room;
+
+        /// <summary>
+        /// Exchange coupons held, and what was exchanged with them.
+        /// </summary>
+        public int Coupons;
+        public readonly List<ExchangeRecordItem> ExchangeRecords = new List<ExchangeRecordItem>();
+
+        /// <summary>
+        /// Red packets handed to the account and not opened yet.
+        /// </summary>
+        public readonly List<HallRedPacket> RedPackets = new List<HallRedPacket>();
+
+        /// <summary>
+        /// Relief claims made on SuccourDate.
+        /// </summary>
+        public int SuccourTimes;
+        public DateTime SuccourDate = DateTime.MinValue;
+
+        /// <summary>
+        /// Share rules rewarded on ShareDate.
+        /// </summary>
+        public readonly HashSet<ushort> RewardedShares = new HashSet<ushort>();
+        public DateTime ShareDate = DateTime.MinValue;
 
         public bool SignedToday
         {

@@ -1,8 +1,14 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using Eldeto.Common;
 using GameServer;
+using RenbeRio;
+using RenbeRio.Helper;
+using RenbeRio.Modules;
+using UnityEngine;
 using Xunit;
 
 // CommModule, HallModule and NetMsgQueue are process-wide singletons holding one hall connection,
@@ -20,6 +26,7 @@ namespace RenbeRio.Tests
         public const string SafeboxPassword = "654321";
         public const ushort GameId = 20;
         public const ushort RichGameId = 21;
+        public const ushort ShareRuleId = 101;
 
         public readonly HallAccount Account = new HallAccount("bob", "pa55word", 800456u, "Bob", 5000);
         public readonly HallServer Server;
@@ -33,6 +40,16 @@ namespace RenbeRio.Tests
             state.SafeboxPassword = SafeboxPassword;
             state.Mails.Add(Mail(1, "欢迎", 100));
             state.Mails.Add(Mail(2, "签到奖励", 1000));
+            state.Coupons = 300;
+            Server.ExchangeItems.Add(Exchange(1, EM_ExchangeType.Gold, "一万金币", 100, 10000));
+            Server.ExchangeItems.Add(Exchange(2, EM_ExchangeType.PhoneFee, "十元话费", 1000, 10));
+            Server.ShareRules[ShareRuleId] = new Json_ShareInfo
+            {
+                Key = ShareRuleId,
+                HasReward = true,
+                Des = "每日分享",
+                AwardItems = new List<AwardInfo> { new AwardInfo { AwardType = EM_AwardType.Gold, count = 500, des = "金币" } },
+            };
             Server.Start();
 
             NetMsgHelper.Init();
@@ -65,6 +82,18 @@ namespace RenbeRio.Tests
             mail.Content = title;
             mail.GoldNum = gold;
             return mail;
+        }
+
+        private static ExchangeItem Exchange(int id, EM_ExchangeType type, string name, int price, int faceValue)
+        {
+            ExchangeItem item = new ExchangeItem();
+            item.UniqueId = id;
+            item.ExchangeType = type;
+            item.Name = name;
+            item.Price = price;
+            item.FaceValue = faceValue;
+            item.Des = name;
+            return item;
         }
 
         /// <summary>
@@ -125,6 +154,38 @@ namespace RenbeRio.Tests
         private uint UserId
         {
             get { return fixture.Account.UserId; }
+        }
+
+        /// <summary>
+        /// A controller's Singleton, as its view takes it (some controllers are internal to 001),
+        /// with the net message dispatcher started as JYInitController starts it.
+        /// </summary>
+        private static ModuleController ControllerOf(string name)
+        {
+            Type type = typeof(HallController).Assembly.GetType("RenbeRio.Modules." + name, true);
+            ModuleController controller = (ModuleController)type.GetField("Singleton").GetValue(null);
+            NetMsgDispatcher.Singleton.OnStart();
+            return controller;
+        }
+
+        /// <summary>
+        /// Runs the program's frames until the condition holds: the engine frame, where
+        /// NetMsgDispatcher hands queued replies to the controllers, and the main-thread callbacks
+        /// Launcher.Update runs, where JSON replies are broadcast.
+        /// </summary>
+        private static void RunFramesUntil(Func<bool> condition, string what, int timeoutMs = 10000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (sw.ElapsedMilliseconds > timeoutMs)
+                {
+                    throw new TimeoutException(what + " not within " + timeoutMs + " ms");
+                }
+                EngineLoop.Tick(0.02f);
+                RenbeRio.Singleton<AsyncModel>.Instance.RunCallBackOnMainThread();
+                Thread.Sleep(20);
+            }
         }
 
         [Fact]
@@ -251,6 +312,202 @@ namespace RenbeRio.Tests
 
             Assert.False(refused.Success);
             Assert.Contains("金币不足", refused.RetInfo);
+        }
+
+        [Fact]
+        public void SafeBoxController_SavesAndDrawsAsTheSafeBoxViewAsks()
+        {
+            HallLogic.IsInGame = false;
+            ModuleController safeBox = ControllerOf("SafeBoxController");
+            HallUserState state = fixture.Server.HallStateOf(UserId);
+            int purse = fixture.Account.Money;
+            long deposit = state.Deposit;
+            long gold = HallLogic.m_selfinfo.Gold;
+            List<string> results = new List<string>();
+            NotifyHandler<TSafeBoxResult> onSave = r => results.Add("save " + r.res + " " + r.deltaMoney);
+            NotifyHandler<TSafeBoxResult> onDraw = r => results.Add("draw " + r.res + " " + r.deltaMoney);
+            BaseController.AddNotifyHandler(NotifyType.SAFEBOX_SAVE_MONEY, onSave);
+            BaseController.AddNotifyHandler(NotifyType.SAFEBOX_DRAW_MONEY, onDraw);
+            try
+            {
+                // SafeBoxLandView.OnConfirmSaveMoney passes the amount as a long; nothing is sent
+                // for no money.
+                Assert.False(safeBox.DoTask(TaskType.SAFEBOX_SAVE_MONEY, (object)0L));
+                Assert.True(safeBox.DoTask(TaskType.SAFEBOX_SAVE_MONEY, (object)1000L));
+                RunFramesUntil(() => results.Count == 1, "the save result");
+                Assert.Equal("save " + EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_SUCCESS + " 1000", results[0]);
+
+                // OnConfirmDrawMoney passes the password and amount fields' text.
+                Hashtable wrong = HelperHashTable.Hash("DrawMoneyPwd", "000000", "DrawMoneyMoney", "400");
+                Assert.True(safeBox.DoTask(TaskType.SAFEBOX_DRAW_MONEY, wrong));
+                RunFramesUntil(() => results.Count == 2, "the refused draw's result");
+                Assert.Equal("draw " + EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_PASSWORD + " 0", results[1]);
+
+                Hashtable draw = HelperHashTable.Hash("DrawMoneyPwd", HallFixture.SafeboxPassword, "DrawMoneyMoney", "400");
+                Assert.True(safeBox.DoTask(TaskType.SAFEBOX_DRAW_MONEY, draw));
+                RunFramesUntil(() => results.Count == 3, "the draw result");
+                Assert.Equal("draw " + EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_SUCCESS + " 400", results[2]);
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.SAFEBOX_SAVE_MONEY, onSave);
+                BaseController.DelNotifyHandler(NotifyType.SAFEBOX_DRAW_MONEY, onDraw);
+            }
+            Assert.Equal(purse - 600, fixture.Account.Money);
+            Assert.Equal(deposit + 600, state.Deposit);
+            Assert.Equal(gold - 600, HallLogic.m_selfinfo.Gold);
+        }
+
+        [Fact]
+        public void RedPacket_HandedOutIsOpenedOnceThroughRedPacketController()
+        {
+            ModuleController redPacket = ControllerOf("RedPacketController");
+            int purse = fixture.Account.Money;
+            long gold = HallLogic.m_selfinfo.Gold;
+            fixture.Server.GiveRedPacket(UserId, new HallRedPacket(7, EM_RedPacketType.RechargeBigUser, "充值红包", 888));
+            RedPacketItem item = null;
+            HallFixture.WaitUntil(() => (item = RedPacketManager.Instance.GetAvailablePacketItem(EM_RedPacketType.RechargeBigUser)) != null,
+                "the red packet in RedPacketManager");
+            Assert.Equal(7, item.Id);
+
+            List<Json_GetRedPacketRewardResp> replies = new List<Json_GetRedPacketRewardResp>();
+            NotifyHandler<Json_GetRedPacketRewardResp> onReward = r => replies.Add(r);
+            BaseController.AddNotifyHandler(NotifyType.GET_REDPACKET_REWARD_RESP, onReward);
+            try
+            {
+                // RedPacketView's open button: the packet's id and type as the list gave them.
+                redPacket.DoTask(TaskType.GET_REDPACKET_REWARD, item.Id, item.RedPacketType);
+                RunFramesUntil(() => replies.Count == 1, "the red packet reward");
+                Assert.True(replies[0].Success, replies[0].errorStr);
+                Assert.Equal(888, replies[0].PropItems[0].Num);
+                Assert.Equal(EM_RewardType.Gold, replies[0].PropItems[0].rewardType);
+                Assert.Equal(gold + 888, HallLogic.m_selfinfo.Gold);
+                Assert.Equal(purse + 888, fixture.Account.Money);
+
+                redPacket.DoTask(TaskType.GET_REDPACKET_REWARD, item.Id, item.RedPacketType);
+                RunFramesUntil(() => replies.Count == 2, "the second reward reply");
+                Assert.False(replies[1].Success);
+                Assert.Equal(gold + 888, HallLogic.m_selfinfo.Gold);
+                Assert.Equal(purse + 888, fixture.Account.Money);
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.GET_REDPACKET_REWARD_RESP, onReward);
+            }
+        }
+
+        [Fact]
+        public void CouponExchange_GoldIsPaidForCouponsAndTooFewCouponsAreRefused()
+        {
+            ModuleController exchange = ControllerOf("CouponExchangeController");
+            HallUserState state = fixture.Server.HallStateOf(UserId);
+            int coupons = state.Coupons;
+            int coupon = HallLogic.m_selfinfo.Coupon;
+            long gold = HallLogic.m_selfinfo.Gold;
+            List<Json_ExchanegProductResultResp> results = new List<Json_ExchanegProductResultResp>();
+            bool listed = false;
+            NotifyHandler<Json_GetCouponExchangeListResp> onList = r => listed = r.Success;
+            NotifyHandler<Json_ExchanegProductResultResp> onResult = r => results.Add(r);
+            BaseController.AddNotifyHandler(NotifyType.GET_EXCHANGE_LIST, onList);
+            BaseController.AddNotifyHandler(NotifyType.GET_EXCHANGE_PRODUCT_RESULT, onResult);
+            try
+            {
+                // As BaseGameConfig.OnLoginSuccess asks for the list.
+                exchange.DoTask(TaskType.GET_EXCHANGE_ITEMS_LIST, new object[0]);
+                RunFramesUntil(() => listed, "the exchange list");
+                ExchangeItem goldItem = ExchangeManager.Instance[EM_ExchangeType.Gold][0];
+                ExchangeItem phoneFee = ExchangeManager.Instance[EM_ExchangeType.PhoneFee][0];
+
+                // CouponExchangeItemDetailView exchanges a gold item at once.
+                Assert.True(exchange.DoTask(TaskType.EXCHANGE_GOLD, goldItem.UniqueId));
+                RunFramesUntil(() => results.Count == 1 && HallLogic.m_selfinfo.Coupon != coupon, "the gold exchange and its wealth change");
+                Assert.True(results[0].Success, results[0].ErrorStr);
+                Assert.Equal(coupon - goldItem.Price, HallLogic.m_selfinfo.Coupon);
+                Assert.Equal(gold + goldItem.FaceValue, HallLogic.m_selfinfo.Gold);
+                Assert.Equal(coupons - goldItem.Price, state.Coupons);
+
+                // CouponExchangeInputInfoView sends a phone fee with the number typed in.
+                Assert.True(exchange.DoTask(TaskType.EXCHANGE_PHONEFEE, phoneFee.UniqueId, "13800000000"));
+                RunFramesUntil(() => results.Count == 2, "the phone fee exchange");
+                Assert.False(results[1].Success);
+                Assert.Equal(coupons - goldItem.Price, state.Coupons);
+                Assert.Equal(coupon - goldItem.Price, HallLogic.m_selfinfo.Coupon);
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.GET_EXCHANGE_LIST, onList);
+                BaseController.DelNotifyHandler(NotifyType.GET_EXCHANGE_PRODUCT_RESULT, onResult);
+            }
+        }
+
+        [Fact]
+        public void Succour_IsRefusedWhileRichAndPaidWhenPoor()
+        {
+            HallController hall = HallController.Singleton;
+            NetMsgDispatcher.Singleton.OnStart();
+            HallUserState state = fixture.Server.HallStateOf(UserId);
+            long limit = fixture.Server.SuccourLimit;
+            long gold = HallLogic.m_selfinfo.Gold;
+            List<Json_GetSuccourResp> replies = new List<Json_GetSuccourResp>();
+            NotifyHandler<Json_GetSuccourResp> onSuccour = r => replies.Add(r);
+            BaseController.AddNotifyHandler(NotifyType.SUCCOUR_RESP, onSuccour);
+            try
+            {
+                // JYHallView's succour button.
+                hall.DoTask(TaskType.SUCCOUR);
+                RunFramesUntil(() => replies.Count == 1, "the succour reply");
+                Assert.Equal(EM_SuccourResp.GoldEnough, replies[0].Result);
+                Assert.Equal(gold, HallLogic.m_selfinfo.Gold);
+
+                fixture.Server.SuccourLimit = fixture.Account.Money + state.Deposit + 1;
+                hall.DoTask(TaskType.SUCCOUR);
+                RunFramesUntil(() => replies.Count == 2 && HallLogic.m_selfinfo.Gold != gold, "the relief money");
+                Assert.Equal(EM_SuccourResp.Success, replies[1].Result);
+                Assert.Equal(fixture.Server.SuccourGold, replies[1].GoldNum);
+                Assert.Equal(replies[0].LeftTimes - 1, replies[1].LeftTimes);
+                Assert.Equal(gold + replies[1].GoldNum, HallLogic.m_selfinfo.Gold);
+            }
+            finally
+            {
+                fixture.Server.SuccourLimit = limit;
+                BaseController.DelNotifyHandler(NotifyType.SUCCOUR_RESP, onSuccour);
+            }
+        }
+
+        [Fact]
+        public void ShareConfirm_PaysTheRulesRewardOnceADay()
+        {
+            long gold = HallLogic.m_selfinfo.Gold;
+            HallLogic.ShareInfo = null;
+
+            // As PlatformHandle confirms a WeChat share.
+            CommModule.SendShareConfirm("wx-open-id", HallFixture.ShareRuleId);
+            HallFixture.WaitUntil(() => HallLogic.ShareInfo != null && HallLogic.m_selfinfo.Gold != gold, "the share rule and its reward");
+            Assert.Equal(HallFixture.ShareRuleId, HallLogic.ShareInfo.Key);
+            Assert.True(HallLogic.ShareInfo.HasReward);
+            Assert.Equal(gold + 500, HallLogic.m_selfinfo.Gold);
+
+            HallLogic.ShareInfo = null;
+            CommModule.SendShareConfirm("wx-open-id", HallFixture.ShareRuleId);
+            HallFixture.WaitUntil(() => HallLogic.ShareInfo != null, "the second share's rule");
+            Assert.False(HallLogic.ShareInfo.HasReward);
+            Assert.Empty(HallLogic.ShareInfo.AwardItems);
+            Assert.Equal(gold + 500, HallLogic.m_selfinfo.Gold);
+        }
+
+        [Fact]
+        public void Feedback_ReachesTheServerWithItsSubjectAndPhone()
+        {
+            // As FeedbackView's submit button sends it.
+            CommModule.SendFeedback(EM_FeedbackSubject.Game, "出牌按钮没有反应", "1.0.3", 13800000000L);
+
+            HallFixture.WaitUntil(() => fixture.Server.Feedbacks.Count == 1, "the feedback at the server");
+            Json_Req_GameFeedback feedback = fixture.Server.Feedbacks[0];
+            Assert.Equal(UserId, feedback.UserId);
+            Assert.Equal((byte)EM_FeedbackSubject.Game, feedback.Subject);
+            Assert.Equal("出牌按钮没有反应", feedback.Content);
+            Assert.Equal("1.0.3", feedback.Version);
+            Assert.Equal(13800000000L, feedback.PhoneNumber);
         }
     }
 }

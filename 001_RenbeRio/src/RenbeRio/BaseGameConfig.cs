@@ -202,7 +202,7 @@ public class BaseGameConfig : IGameConfig {
         Modules.JYMailController.Singleton.DoTask(TaskType.GET_MAIL_LIST);
         Modules.JYSignController.Singleton.DoTask(TaskType.GET_Sign_LIST);
         Modules.JYAvatarFrameController.Singleton.DoTask(TaskType.GET_AVATARFRAME_LIST);
-        Modules.CouponExchangeController.Singleton.DoTask(TaskType.GET_EXCHANGE_ITEMS_LIST);
+        Modules.CouponExchangeController.Singleton.DoTask(TaskType.GET_EXCHANGE_ITEMS_LIST, new object[0]);
         
         // 重置商城
         Modules.ShopController.Singleton.DoTask(TaskType.INIT);
