@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using Eldeto.Common;
 using GameServer;
@@ -493,6 +494,85 @@ namespace RenbeRio.Tests
             Assert.False(HallLogic.ShareInfo.HasReward);
             Assert.Empty(HallLogic.ShareInfo.AwardItems);
             Assert.Equal(gold + 500, HallLogic.m_selfinfo.Gold);
+        }
+
+        /// <summary>
+        /// Drops PartIdConfig from the engine's, ResourceManager's and HelperConfig's caches, so the
+        /// next read loads it from the resources path.
+        /// </summary>
+        private static void ForgetPartIdConfig()
+        {
+            Resources.UnloadAsset(Resources.Load<TextAsset>("Config/PartIdConfig"));
+            RenbeRio.Singleton<ResourceManager>.Instance.ClearResourceAssetsCache();
+            HelperConfig.ClearConfig();
+        }
+
+        private static string ProjectConfigs()
+        {
+            for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                string candidate = Path.Combine(dir.FullName, Path.Combine("001_RenbeRio", Path.Combine("Resources", "Config")));
+                if (Directory.Exists(candidate))
+                {
+                    return candidate;
+                }
+            }
+            throw new DirectoryNotFoundException("001_RenbeRio/Resources/Config above " + AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        [Fact]
+        public void Activities_ComeFromTheWebServiceForTheClientsSort()
+        {
+            string resources = EngineLoop.ResourcesPath;
+            string scratch = Path.Combine(Path.GetTempPath(), "hall-activity-" + Guid.NewGuid().ToString("N"));
+            WebResult result = null;
+            NotifyHandler<WebResult> onResult = r => result = r;
+            using (ActivityWebServer web = new ActivityWebServer())
+            {
+                string sort = UtilPartUrl.SortId.ToString();
+                web.Activities.Add(new WebActivity { ID = "1", ActiveName = "新手场送金币", ImgLink = "jump?gameId=20", ImgUrl = "a1.png", SortId = sort, Extends1 = "hot" });
+                web.Activities.Add(new WebActivity { ID = "2", ActiveName = "别的渠道", ImgLink = "jump?keyword=share", ImgUrl = "a2.png", SortId = sort + "0" });
+                web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告（周二）", Content = "周二维护", AddTime = "2026-12-01" });
+                web.Start();
+
+                // ActivityController reads the service's address from PartIdConfig: a copy of the
+                // project's configs names the stand-in.
+                Directory.CreateDirectory(Path.Combine(scratch, "Config"));
+                foreach (string file in Directory.GetFiles(ProjectConfigs()))
+                {
+                    File.Copy(file, Path.Combine(Path.Combine(scratch, "Config"), Path.GetFileName(file)));
+                }
+                string partIds = Path.Combine(Path.Combine(scratch, "Config"), "PartIdConfig.txt");
+                File.WriteAllText(partIds, File.ReadAllText(partIds).Replace("web_activity_url =", "web_activity_url = " + web.Url));
+                ForgetPartIdConfig();
+                EngineLoop.ResourcesPath = scratch;
+                BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
+                try
+                {
+                    // As BaseGameConfig.OnLoginSuccess asks for the activity tabs.
+                    ActivityController.Singleton.DoTask(TaskType.GET_ACTIVITY_TAB_INFO);
+                    RunFramesUntil(() => result != null, "the activity list");
+                }
+                finally
+                {
+                    BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                    BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
+                    ForgetPartIdConfig();
+                    EngineLoop.ResourcesPath = resources;
+                    Directory.Delete(scratch, true);
+                }
+            }
+
+            Assert.True(result.WebStatusIsSuccess, result.ToString());
+            ActivityTabInfo activity = Assert.Single(ActivityModel.Singleton.ActivityTabInfos);
+            Assert.Equal("新手场送金币", activity.ADName);
+            Assert.Equal(EM_ActivityType.JumpGame, activity.ActivityType);
+            Assert.Equal("20", activity.PartId);
+            Assert.Equal(EM_ActivityRecoType.Hot, activity.ActivityRecoType);
+            NewsInfo news = Assert.Single(ActivityModel.Singleton.NewsInfos);
+            Assert.Equal("42", news.ID);
+            Assert.Equal("维护公告", news.RealTitle);
         }
 
         [Fact]

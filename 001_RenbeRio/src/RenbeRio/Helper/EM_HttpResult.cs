@@ -14,7 +14,9 @@ namespace RenbeRio.Helper
         ServiceError,
         ParseRespException,
         Success,
-        OK,
-        Succeed,
+        // HelperHttp reports a completed post as Success; ActivityController reads it as OK and
+        // ShopController as Succeed.
+        OK = Success,
+        Succeed = Success,
     }
 }
