@@ -44,6 +44,8 @@ namespace RenbeRio.Tests
             state.Coupons = 300;
             Server.ExchangeItems.Add(Exchange(1, EM_ExchangeType.Gold, "一万金币", 100, 10000));
             Server.ExchangeItems.Add(Exchange(2, EM_ExchangeType.PhoneFee, "十元话费", 1000, 10));
+            Server.ExchangeStocks[2] = 5;
+            state.ExchangeRecords.Add(new ExchangeRecordItem { Name = "十元话费", OrderId = 900, Mobile = "13800000000", UniqueId = 2, Status = (int)EM_ExchangeRecordStatus.Delivered });
             Server.ShareRules[ShareRuleId] = new Json_ShareInfo
             {
                 Key = ShareRuleId,
@@ -439,6 +441,41 @@ namespace RenbeRio.Tests
                 BaseController.DelNotifyHandler(NotifyType.GET_EXCHANGE_LIST, onList);
                 BaseController.DelNotifyHandler(NotifyType.GET_EXCHANGE_PRODUCT_RESULT, onResult);
             }
+        }
+
+        [Fact]
+        public void CouponExchange_StockAndRecordsComeFromTheServer()
+        {
+            ModuleController exchange = ControllerOf("CouponExchangeController");
+            List<Json_GetExchanegProductStockResp> stocks = new List<Json_GetExchanegProductStockResp>();
+            List<Json_GetExchanegRecordResp> records = new List<Json_GetExchanegRecordResp>();
+            NotifyHandler<Json_GetExchanegProductStockResp> onStock = r => stocks.Add(r);
+            NotifyHandler<Json_GetExchanegRecordResp> onRecords = r => records.Add(r);
+            BaseController.AddNotifyHandler(NotifyType.GET_EXCHANGE_ITEM_STOCK, onStock);
+            BaseController.AddNotifyHandler(NotifyType.GET_EXCHANGE_RECORD, onRecords);
+            try
+            {
+                // CouponExchangeItemDetailView asks a phone fee's stock with its type and id.
+                Assert.True(exchange.DoTask(TaskType.GET_EXCHANGE_ITEM_STOCK, EM_ExchangeType.PhoneFee, 2));
+                RunFramesUntil(() => stocks.Count == 1, "the stock reply");
+                Assert.True(stocks[0].Success, stocks[0].ErrorStr);
+                Assert.Equal(2, stocks[0].UniqueId);
+                Assert.Equal(5, stocks[0].Count);
+
+                // CouponExchangeRecordView asks for the records when it is shown.
+                Assert.True(exchange.DoTask(TaskType.GET_EXCHANGE_RECORD));
+                RunFramesUntil(() => records.Count == 1, "the exchange records");
+                Assert.True(records[0].Success, records[0].ErrorStr);
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.GET_EXCHANGE_ITEM_STOCK, onStock);
+                BaseController.DelNotifyHandler(NotifyType.GET_EXCHANGE_RECORD, onRecords);
+            }
+            ExchangeRecordItem delivered = ExchangeManager.Instance.ExchangeRecordItems.Find(r => r.OrderId == 900);
+            Assert.NotNull(delivered);
+            Assert.Equal(EM_ExchangeRecordStatus.Delivered, delivered.EM_Status);
+            Assert.Equal("13800000000", delivered.Mobile);
         }
 
         [Fact]
