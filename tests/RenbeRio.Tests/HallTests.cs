@@ -19,8 +19,9 @@ using Xunit;
 namespace RenbeRio.Tests
 {
     /// <summary>
-    /// A hall stand-in holding one account with a safe box password, a mail and two rooms, and a
-    /// client logged in to it the way 001's login does.
+    /// A hall stand-in holding one account with a safe box password, mails, coupons and an exchange
+    /// record, two rooms, an exchange catalogue and a share rule, and a client logged in to it the
+    /// way 001's login does.
     /// </summary>
     public sealed class HallFixture : IDisposable
     {
@@ -192,57 +193,6 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
-        public void SafeBox_DepositThenDraw_MovesMoneyBetweenPurseAndBox()
-        {
-            // In the hall, not at a table: the purse shown is the hall gold.
-            HallLogic.IsInGame = false;
-            HallUserState state = fixture.Server.HallStateOf(UserId);
-            int purse = fixture.Account.Money;
-            long deposit = state.Deposit;
-            long gold = HallLogic.m_selfinfo.Gold;
-            long bank = HallLogic.m_selfinfo.eBankMoney;
-
-            CommModule.SendSafeboxMoneyReq(UserId, EM_SAFEBOX_OP.SAVE, 2000);
-            WPServer2_SafeboxMoney_Resp saved = HallFixture.WaitFor<WPServer2_SafeboxMoney_Resp>();
-
-            Assert.True(saved.Success, saved.ToString());
-            Assert.Equal(EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_SUCCESS, saved.SafeboxOPResp);
-            Assert.Equal(purse - 2000, fixture.Account.Money);
-            Assert.Equal(deposit + 2000, state.Deposit);
-            Assert.Equal(gold - 2000, HallLogic.m_selfinfo.Gold);
-            Assert.Equal(bank + 2000, HallLogic.m_selfinfo.eBankMoney);
-
-            CommModule.SendSafeboxMoneyReq(UserId, EM_SAFEBOX_OP.DRAW, 500, HallFixture.SafeboxPassword);
-            WPServer2_SafeboxMoney_Resp drawn = HallFixture.WaitFor<WPServer2_SafeboxMoney_Resp>();
-
-            Assert.True(drawn.Success, drawn.ToString());
-            Assert.Equal(EM_SAFEBOX_OP.DRAW, drawn.SafeboxOP);
-            Assert.Equal(purse - 1500, fixture.Account.Money);
-            Assert.Equal(deposit + 1500, state.Deposit);
-            Assert.Equal(gold - 1500, HallLogic.m_selfinfo.Gold);
-            Assert.Equal(bank + 1500, HallLogic.m_selfinfo.eBankMoney);
-        }
-
-        [Fact]
-        public void SafeBox_DrawBeyondDeposit_IsRefusedAndNothingMoves()
-        {
-            HallLogic.IsInGame = false;
-            HallUserState state = fixture.Server.HallStateOf(UserId);
-            int purse = fixture.Account.Money;
-            long deposit = state.Deposit;
-            long gold = HallLogic.m_selfinfo.Gold;
-
-            CommModule.SendSafeboxMoneyReq(UserId, EM_SAFEBOX_OP.DRAW, deposit + 1, HallFixture.SafeboxPassword);
-            WPServer2_SafeboxMoney_Resp refused = HallFixture.WaitFor<WPServer2_SafeboxMoney_Resp>();
-
-            Assert.False(refused.Success);
-            Assert.Equal(EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_MONEY_L, refused.SafeboxOPResp);
-            Assert.Equal(purse, fixture.Account.Money);
-            Assert.Equal(deposit, state.Deposit);
-            Assert.Equal(gold, HallLogic.m_selfinfo.Gold);
-        }
-
-        [Fact]
         public void Rename_IsAcceptedThenRefusedForAnEmptyName()
         {
             // UserInfoController's MODIFY_NICKNAME sends the second-version modify request.
@@ -318,7 +268,7 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
-        public void SafeBoxController_SavesAndDrawsAsTheSafeBoxViewAsks()
+        public void SafeBoxController_SavesAndDrawsAndReportsADrawBeyondTheDeposit()
         {
             HallLogic.IsInGame = false;
             ModuleController safeBox = ControllerOf("SafeBoxController");
@@ -326,6 +276,7 @@ namespace RenbeRio.Tests
             int purse = fixture.Account.Money;
             long deposit = state.Deposit;
             long gold = HallLogic.m_selfinfo.Gold;
+            long bank = HallLogic.m_selfinfo.eBankMoney;
             List<string> results = new List<string>();
             NotifyHandler<TSafeBoxResult> onSave = r => results.Add("save " + r.res + " " + r.deltaMoney);
             NotifyHandler<TSafeBoxResult> onDraw = r => results.Add("draw " + r.res + " " + r.deltaMoney);
@@ -340,11 +291,12 @@ namespace RenbeRio.Tests
                 RunFramesUntil(() => results.Count == 1, "the save result");
                 Assert.Equal("save " + EM_SAFEBOX_MONEYOP_RESP.BANK_SAVEMONEY_SUCCESS + " 1000", results[0]);
 
-                // OnConfirmDrawMoney passes the password and amount fields' text.
-                Hashtable wrong = HelperHashTable.Hash("DrawMoneyPwd", "000000", "DrawMoneyMoney", "400");
-                Assert.True(safeBox.DoTask(TaskType.SAFEBOX_DRAW_MONEY, wrong));
+                // OnConfirmDrawMoney passes the password and amount fields' text; the server
+                // refuses more than the deposit and the controller reports no money moved.
+                Hashtable tooMuch = HelperHashTable.Hash("DrawMoneyPwd", HallFixture.SafeboxPassword, "DrawMoneyMoney", (state.Deposit + 1).ToString());
+                Assert.True(safeBox.DoTask(TaskType.SAFEBOX_DRAW_MONEY, tooMuch));
                 RunFramesUntil(() => results.Count == 2, "the refused draw's result");
-                Assert.Equal("draw " + EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_PASSWORD + " 0", results[1]);
+                Assert.Equal("draw " + EM_SAFEBOX_MONEYOP_RESP.BANK_DRAWMONEY_FAIL_MONEY_L + " 0", results[1]);
 
                 Hashtable draw = HelperHashTable.Hash("DrawMoneyPwd", HallFixture.SafeboxPassword, "DrawMoneyMoney", "400");
                 Assert.True(safeBox.DoTask(TaskType.SAFEBOX_DRAW_MONEY, draw));
@@ -359,6 +311,7 @@ namespace RenbeRio.Tests
             Assert.Equal(purse - 600, fixture.Account.Money);
             Assert.Equal(deposit + 600, state.Deposit);
             Assert.Equal(gold - 600, HallLogic.m_selfinfo.Gold);
+            Assert.Equal(bank + 600, HallLogic.m_selfinfo.eBankMoney);
         }
 
         [Fact]
