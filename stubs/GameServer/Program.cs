@@ -35,11 +35,13 @@ namespace GameServer
             }
 
             HallServer server = new HallServer(accounts, port);
+            server.Tables[MahjongTable.GameId] = new MahjongTable();
             server.Tables[Ddz4PTable.GameId] = new Ddz4PTable();
             if (!quiet)
             {
                 server.Log = Console.Out;
             }
+            server.AddBuiltInGames();
             server.Start();
             Console.WriteLine("hall stand-in listening on 127.0.0.1:{0}", server.Port);
 
