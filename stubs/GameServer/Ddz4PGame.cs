@@ -1,7 +1,8 @@
 // Stand-in for the game server's four-player dou-di-zhu table: one table's round, from the deal
-// through the bidding, the banker's choice of play mode and the play in turn to the game end with
-// scores. Seats nobody plays from a client (or whose player is on trust) are played by the table:
-// they pass a bid, never open their hand, and pass or play the smallest set that beats.
+// through the bidding, the doubling, the banker's choice of play mode and the play in turn to the
+// game end with scores. Seats nobody plays from a client (or whose player is on trust) are played by
+// the table: they pass a bid, do not double, never open their hand, and pass or play the smallest
+// set that beats.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +33,8 @@ namespace GameServer
         private readonly byte[][] mHands = new byte[Seats][];
         private byte[] mBack = new byte[Slots];
         private readonly byte[] mBombsLeft = new byte[Seats];
+        private readonly byte[] mDoubled = new byte[Seats];
+        private readonly bool[] mDoubleSaid = new bool[Seats];
         private readonly int[] mPlays = new int[Seats];
 
         public emGameStateDDZ State = emGameStateDDZ.gsNull;
@@ -125,6 +128,8 @@ namespace GameServer
             {
                 mHands[seat] = new byte[Slots];
                 mBombsLeft[seat] = BombsAllowed;
+                mDoubled[seat] = 0;
+                mDoubleSaid[seat] = false;
                 mPlays[seat] = 0;
                 mTrust[seat] = false;
             }
@@ -197,7 +202,7 @@ namespace GameServer
             msg.byUser = (byte)seat;
             msg.byDZ = (byte)(Banker < 0 ? 0 : Banker);
             msg.byNewCardTurn = (byte)(over && Banker >= 0 ? Banker : Turn);
-            msg.newGameState = over && Banker >= 0 ? emGameStateDDZ.gsSelPlayMode : emGameStateDDZ.gsCall;
+            msg.newGameState = over && Banker >= 0 ? emGameStateDDZ.gsDouble : emGameStateDDZ.gsCall;
             broadcast(DDZ4PMsgs.DDZ_MSG_CALL, msg);
             if (!over)
             {
@@ -228,10 +233,48 @@ namespace GameServer
                 end.CanUseBomb[s] = mBombsLeft[s];
             }
             end.byNewCardTurn = (byte)Banker;
-            end.newGameState = emGameStateDDZ.gsSelPlayMode;
+            end.newGameState = emGameStateDDZ.gsDouble;
             broadcast(DDZ4PMsgs.DDZ_MSG_CALLEND, end);
-            Turn = Banker;
+            State = emGameStateDDZ.gsDouble;
+            Turn = (Banker + 1) % Seats;
+        }
+
+        /// <summary>
+        /// Each seat but the banker's doubles its stake or not, once; when all three have said, the
+        /// banker chooses the play mode.
+        /// </summary>
+        public bool Double(int seat, bool doubled)
+        {
+            if (State != emGameStateDDZ.gsDouble || seat == Banker || mDoubleSaid[seat])
+            {
+                return false;
+            }
+            double1(seat, doubled);
+            advance();
+            return true;
+        }
+
+        private void double1(int seat, bool doubled)
+        {
+            mDoubleSaid[seat] = true;
+            mDoubled[seat] = (byte)(doubled ? 1 : 0);
+            DDZ4PMsgs._DDZ_Double msg = new DDZ4PMsgs._DDZ_Double();
+            msg.station = (byte)seat;
+            msg.bDouble = mDoubled[seat];
+            broadcast(DDZ4PMsgs.DDZ_MSG_DOUBLE, msg);
+            for (int s = 0; s < Seats; s++)
+            {
+                if (s != Banker && !mDoubleSaid[s])
+                {
+                    return;
+                }
+            }
+            DDZ4PMsgs._DDZ_DoubleEnd end = new DDZ4PMsgs._DDZ_DoubleEnd();
+            Array.Copy(mDoubled, end.bDoule, Seats);
+            end.newGameState = emGameStateDDZ.gsSelPlayMode;
+            broadcast(DDZ4PMsgs.DDZ_MSG_DOUBLEEND, end);
             State = emGameStateDDZ.gsSelPlayMode;
+            Turn = Banker;
         }
 
         /// <summary>
@@ -378,8 +421,28 @@ namespace GameServer
         /// </summary>
         private void advance()
         {
-            while (playedByTable(Turn) && Array.Exists(mStreams, s => s != null))
+            while (Array.Exists(mStreams, s => s != null))
             {
+                if (State == emGameStateDDZ.gsDouble)
+                {
+                    // The doubling is said by all three at once: the table's seats say theirs now.
+                    for (int s = 0; s < Seats && State == emGameStateDDZ.gsDouble; s++)
+                    {
+                        if (s != Banker && !mDoubleSaid[s] && playedByTable(s))
+                        {
+                            double1(s, false);
+                        }
+                    }
+                    if (State == emGameStateDDZ.gsDouble)
+                    {
+                        return;
+                    }
+                    continue;
+                }
+                if (!playedByTable(Turn))
+                {
+                    return;
+                }
                 if (State == emGameStateDDZ.gsCall)
                 {
                     call(Turn, 0);
@@ -413,8 +476,8 @@ namespace GameServer
 
         /// <summary>
         /// The banker's side against the other three: each of the three wins or loses the unit
-        /// (base money times the bid, doubled for each bomb, an open hand and a spring), the banker
-        /// three times it.
+        /// (base money times the bid, doubled for each bomb, an open hand and a spring), twice it
+        /// when that seat doubled; the banker wins or loses what the three do together.
         /// </summary>
         private void end(int winner)
         {
@@ -441,10 +504,18 @@ namespace GameServer
             DDZ4PMsgs._DDZ_GameEnd20 msg = new DDZ4PMsgs._DDZ_GameEnd20();
             msg.m_Reason = EndReason.erNormal;
             msg.m_roomScoreMoney.UserNum = Seats;
+            Scores[Banker] = 0;
+            for (int s = 0; s < Seats; s++)
+            {
+                if (s != Banker)
+                {
+                    Scores[s] = -sign * (unit << mDoubled[s]);
+                    Scores[Banker] -= Scores[s];
+                }
+            }
             for (int s = 0; s < Seats; s++)
             {
                 msg.HandCards[s] = pile(mHands[s]);
-                Scores[s] = s == Banker ? sign * unit * (Seats - 1) : -sign * unit;
                 Money[s] = Scores[s] * BaseMoney;
                 msg.m_roomScoreMoney.roomStations[s] = (byte)(s + 1);
                 msg.m_roomScoreMoney.iScore[s] = Scores[s];

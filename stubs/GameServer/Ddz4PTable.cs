@@ -12,9 +12,10 @@ namespace GameServer
     public class Ddz4PTable : IGameTable
     {
         /// <summary>
-        /// The game the four-player table scripts play (PlayControl's GameID 44).
+        /// The hall's four-player dou-di-zhu (PlayControl takes its doubling path; the Yancheng game 44
+        /// that shares the scripts has no room here).
         /// </summary>
-        public const ushort GameId = 44;
+        public const ushort GameId = HallGame.Ddz4PId;
 
         private readonly Dictionary<string, Ddz4PGame> mGames = new Dictionary<string, Ddz4PGame>();
         private readonly Random mRandom;
@@ -78,6 +79,9 @@ namespace GameServer
                 {
                     case DDZMsgDefine._DDZ_Call_RQ:
                         game.Call(seat, unpack<DDZ4PMsgs._DDZ_Call>(body).Score);
+                        return true;
+                    case DDZMsgDefine._DDZ_Double_RQ:
+                        game.Double(seat, unpack<DDZ4PMsgs._DDZ_Double>(body).bDouble != 0);
                         return true;
                     case DDZMsgDefine._DDZ_SelMode_RQ:
                         game.SelectMode(seat, unpack<DDZ4PMsgs._DDZ_SelMode>(body));

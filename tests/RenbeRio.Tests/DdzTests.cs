@@ -363,7 +363,10 @@ namespace RenbeRio.Tests
     /// </summary>
     public sealed class Ddz4PTableFixture : IDisposable
     {
-        public const ushort ServerId = 4401;
+        /// <summary>
+        /// The first room of the game the hall opens.
+        /// </summary>
+        public const ushort ServerId = 1021;
 
         public readonly HallAccount Account = new HallAccount("dora", "pa55word", 800457u, "Dora", 100000);
         public readonly HallServer Server;
@@ -374,7 +377,7 @@ namespace RenbeRio.Tests
         public Ddz4PTableFixture()
         {
             Server = new HallServer(new[] { Account });
-            Server.Rooms.Add(new HallRoom(ServerId, Ddz4PTable.GameId, "四人场", 1000));
+            Server.AddBuiltInGames();
             Server.Tables[Ddz4PTable.GameId] = Table;
             Server.Start();
 
@@ -398,15 +401,6 @@ namespace RenbeRio.Tests
                 throw new InvalidOperationException("login to the hall stand-in failed: " + login);
             }
 
-            // The hall's room list, as the unpacker hands it on (the stand-in hall sends none): a
-            // ServerNode is 82 bytes, ip, port, users, most users, flags, server id, game id, name.
-            WPServer_ServerListRet list = new WPServer_ServerListRet();
-            list.count = 1;
-            BitConverter.GetBytes((ushort)40).CopyTo(list.listInfo, 10);
-            BitConverter.GetBytes(ServerId).CopyTo(list.listInfo, 14);
-            BitConverter.GetBytes(Ddz4PTable.GameId).CopyTo(list.listInfo, 16);
-            SyComPacker.Singleton.handleMessages(Msg.WPMain, Msg.WPServer_ServerListRet, list);
-
             // Seated before the table scene loads, as the hall does it.
             CommModule.EnterRoom(ServerId, Ddz4PTable.GameId);
             WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
@@ -419,15 +413,9 @@ namespace RenbeRio.Tests
 
             SubGameInfo game = new SubGameInfo { PkgName = Contants.PKGNAME_FOURDDZ, GameId = Ddz4PTable.GameId };
             JYHallModel.Singleton.CurSelectSubGame = Singleton<SubGameFactory>.Instance.GetOrCreate(game, game, SubGameType.Buildin);
-            // The card prefab's face parts, as its inspector links them; the animations the scene
-            // loads by a path that does not name a prefab.
-            GameObject card = Resources.Load<GameObject>("Prefebs/CardNewBig");
-            CardCreateNew face = card.GetComponent<CardCreateNew>();
-            card.GetComponent<UnityEngine.UI.Image>();
-            face.Card_BG = card.transform.Find("Card_BG").gameObject;
-            face.Card_Type_big = card.transform.Find("Card_Type_big").gameObject;
-            face.Card_Type_sml = card.transform.Find("Card_Type_sml").gameObject;
-            face.Card_point = card.transform.Find("Card_point").gameObject;
+            // The card prefab's face (CardControl reads it from the card's root), and the
+            // animations the scene loads by a path that does not name a prefab.
+            Resources.Load<GameObject>("Prefebs/CardNewBig").GetComponent<UnityEngine.UI.Image>();
             Resources.Load<GameObject>("VFX/dizhu/dizhu").GetComponent<Animator>();
             Resources.Load<GameObject>("VFX/nonmin/nongmi").GetComponent<Animator>();
 
@@ -542,7 +530,8 @@ namespace RenbeRio.Tests
         /// </summary>
         private Ddz4PGame BankerOfANewRound(out int seat)
         {
-            Ddz4PGame game = fixture.Table.GameOf(fixture.Server, fixture.Server.Rooms[0], fixture.Account.UserId, out seat);
+            HallRoom room = fixture.Server.Rooms.Find(r => r.ServerId == Ddz4PTableFixture.ServerId);
+            Ddz4PGame game = fixture.Table.GameOf(fixture.Server, room, fixture.Account.UserId, out seat);
             if (game.State == emGameStateDDZ.gsPlaying)
             {
                 play.SendTrust(true);
