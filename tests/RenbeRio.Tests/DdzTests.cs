@@ -428,9 +428,10 @@ namespace RenbeRio.Tests
                 new GameObject("Messenger").AddComponent<NetMsgDispatcher>();
             }
             NetMsgDispatcher.Singleton.OnStart();
-            // SettleScript reads its clock's text from the clock's children.
-            SceneObject("UGUIPanels").transform.Find("SettlePanel/Clock").GetComponent<UnityEngine.UI.Text>();
-            foreach (string name in new[] { "PlayerNode", "TableInfo", "HandCard", "Panels", "ChatNode", "ServerInfo" })
+            // The panels' root, where SettleScript reads its clock's text.
+            GameObject panels = SceneObject("UGUIPanels");
+            panels.transform.Find("SettlePanel/Clock").GetComponent<UnityEngine.UI.Text>();
+            foreach (string name in new[] { "PlayerNode", "TableInfo", "HandCard", "ChatNode", "ServerInfo" })
             {
                 SceneObject(name);
             }
@@ -455,8 +456,8 @@ namespace RenbeRio.Tests
             table.AddComponent<PlayerNodeShow>();
             table.AddComponent<SettleScript>();
             PanelControl panel = table.AddComponent<PanelControl>();
-            panel.root = SceneObject("Panel_Root");
-            panel.root_panel = SceneObject("Panel_Panels");
+            panel.root = panels;
+            panel.root_panel = SceneObject("Panels");
             Play = table.AddComponent<PlayControl>();
             Play.OtherImage = SceneObject("OtherImage").GetComponent<ImageTitle>();
             Play.CardImage = SceneObject("CardImage");
@@ -589,13 +590,14 @@ namespace RenbeRio.Tests
             Assert.Equal(emGameStateDDZ.gsEnd, game.State);
             Assert.Equal(0, game.Money[0] + game.Money[1] + game.Money[2] + game.Money[3]);
             Assert.Equal(game.Money[seat], fixture.Account.Money - purse);
-            Transform settle = GameObject.Find("UGUIPanels").transform.Find("SettlePanel");
+            Transform settle = play._script_panel.root.transform.Find("SettlePanel");
             for (int s = 0; s < Ddz4PGame.Seats; s++)
             {
-                // The player sits at chair 1: seat s shows at position s + 1, its cards left in
-                // row s.
-                Assert.Equal(game.CardsLeft(s), settle.Find("Player" + s).childCount);
-                string shown = settle.Find("winNum" + (s + 1)).GetComponent<UnityEngine.UI.Text>().text;
+                // Seat s shows at the position counted round from the player's own (1): its cards
+                // left in row position - 1, its money in winNum and the position.
+                int position = (s - seat + Ddz4PGame.Seats) % Ddz4PGame.Seats + 1;
+                Assert.Equal(game.CardsLeft(s), settle.Find("Player" + (position - 1)).childCount);
+                string shown = settle.Find("winNum" + position).GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Equal(game.Money[s] >= 0 ? "<color=#fbab02>+" + game.Money[s] + "</color>" : "<color=#9c9c9c>" + game.Money[s] + "</color>", shown);
             }
         }
