@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using BuryingPoint.Network;
 using Eldeto.Common;
 using RenbeRio.Modules;
 using UnityEngine;
@@ -20,6 +21,7 @@ namespace Host
         private readonly TextWriter mOutput;
         private readonly HashSet<string> mShownViews = new HashSet<string>();
         private volatile bool mStopRequested;
+        private AnalyticsListener mAnalytics;
 
         public HostLoop(HostSettings settings, TextWriter output)
         {
@@ -86,6 +88,9 @@ namespace Host
                 PlayerPrefs.Save();
             }
 
+            mAnalytics = new AnalyticsListener();
+            SocketManager.Instance.Connect("127.0.0.1", mAnalytics.Port);
+
             EngineLoop.BuildScene -= BuildScene;
             EngineLoop.BuildScene += BuildScene;
             SceneManager.LoadScene("Launch");
@@ -128,6 +133,11 @@ namespace Host
                 {
                     Object.DestroyImmediate(go);
                 }
+            }
+            if (mAnalytics != null)
+            {
+                mOutput.WriteLine("[host] analytics: {0} bytes", mAnalytics.Received);
+                mAnalytics.Dispose();
             }
         }
 
