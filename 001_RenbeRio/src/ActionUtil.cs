@@ -164,6 +164,7 @@ public class ActionUtil
             {
                 handcards.Add(GamingData.CardPlayers[(int)OprTurn].pai.mopai);
                 handcards.Sort(MaJiangPaiDefaultComparer.Instance);
+                GamingData.CardPlayers[(int)OprTurn].pai.mopai = null;
             }
             //移除掉自己手中对应的牌（暗杠四张，补杠一张）
             int reomveCount = 1;
