@@ -35,10 +35,12 @@ namespace GameServer
             }
 
             HallServer server = new HallServer(accounts, port);
+            server.Tables[MahjongTable.GameId] = new MahjongTable();
             if (!quiet)
             {
                 server.Log = Console.Out;
             }
+            server.AddBuiltInGames();
             server.Start();
             Console.WriteLine("hall stand-in listening on 127.0.0.1:{0}", server.Port);
 
