@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
+using RenbeRio.Helper;
 using UnityEngine;
 using Xunit;
 using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
@@ -151,6 +153,7 @@ namespace RenbeRio.Tests
         /// </summary>
         private static void NewScene(MjGameStateType state)
         {
+            GameConfig();
             EngineLoop.Reset();
             MJPUIhelper.Clear();
             ButtonPanelUtil.ini();
@@ -168,6 +171,32 @@ namespace RenbeRio.Tests
             Placeholder("PaiOperation").AddComponent<PaiOperation>();
             EngineLoop.Tick(0.02f);
             NewTable(state);
+        }
+
+        /// <summary>
+        /// The table's settings (Config/game: guide tip counts and texts) are not in the project;
+        /// where none is found, the table reads an empty one from a scratch Resources folder.
+        /// </summary>
+        private static void GameConfig()
+        {
+            if (HelperConfig.Load("game") != null)
+            {
+                return;
+            }
+            string saved = EngineLoop.ResourcesPath;
+            string resources = Path.Combine(Path.GetTempPath(), "MahjongTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(resources, "Config"));
+            File.WriteAllText(Path.Combine(Path.Combine(resources, "Config"), "game.txt"), string.Empty);
+            EngineLoop.ResourcesPath = resources;
+            try
+            {
+                Assert.NotNull(HelperConfig.Load("game"));
+            }
+            finally
+            {
+                EngineLoop.ResourcesPath = saved;
+                Directory.Delete(resources, true);
+            }
         }
 
         /// <summary>
@@ -409,8 +438,8 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// The server says which discards leave the hand waiting; the ting button asks for the
-        /// check, and selecting one of those tiles shows the tiles it would win on.
+        /// The server says which discards leave the hand waiting; the ting button greys the other
+        /// tiles, and selecting one of those discards shows the tiles it would win on.
         /// </summary>
         [Fact]
         public void ChaTing_SelectedTileShowsItsWinningTiles()
@@ -431,6 +460,8 @@ namespace RenbeRio.Tests
             GameObject button = PanelRootChild("ChaTingButton(Clone)");
             Assert.True(button.activeSelf);
             button.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
+            Assert.False(Tile(SitDirection.East, MJPUIType.SHOU, tiao9).transform.Find("cover1").gameObject.activeSelf);
+            Assert.True(Tile(SitDirection.East, MJPUIType.SHOU, Pai(MaJiangPaiTypes.Wan, 1)).transform.Find("cover1").gameObject.activeSelf);
 
             MJPUIEvent ev = new MJPUIEvent();
             ev.type = MJPUIEvent.EVENT.SELECT;
@@ -528,15 +559,8 @@ namespace RenbeRio.Tests
             Receive(dice);
             Assert.True(PanelRootChild("DiceAni(Clone)").activeSelf);
             // The roll's frames are art the placeholder lacks, so the roll is ended here as its
-            // last frame ends it. The guide tip shown then reads Config/game, which the project
-            // lacks; the engine logs that throw from the roll's coroutine and the heaps move on.
-            try
-            {
-                DiceUtil.handler();
-            }
-            catch (NullReferenceException)
-            {
-            }
+            // last frame ends it.
+            DiceUtil.handler();
             Run(1f);
 
             Assert.Equal(new Vector3(topX, topY, 0), heaps.u_Top.transform.localPosition);
@@ -605,6 +629,7 @@ namespace RenbeRio.Tests
                 }
             }
             Assert.Equal(new[] { "p_1", "p_2" }, digits);
+            Assert.Equal("12", self.TotalFan.text);
             Assert.Equal("player1", panels[(int)Orientation.Right].UserNickname.text);
             Assert.Equal("minus", panels[(int)Orientation.Right].CoinSymbol.spriteName);
             Assert.Equal("m_6", panels[(int)Orientation.Against].CoinNum.spriteName);
