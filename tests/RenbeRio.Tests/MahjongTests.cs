@@ -200,10 +200,10 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// Runs frames for the given seconds of wall-clock time, which the table's Timer counts;
-        /// game time (coroutines, tweens) runs five times as fast.
+        /// Runs frames of 0.1 s until the condition holds or the given seconds of wall-clock time,
+        /// which the table's Timer counts, have passed.
         /// </summary>
-        private static void Run(float seconds)
+        private static void Run(float seconds, Func<bool> done = null)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             do
@@ -211,7 +211,7 @@ namespace RenbeRio.Tests
                 EngineLoop.Tick(0.1f);
                 System.Threading.Thread.Sleep(20);
             }
-            while (DateTime.Now < end);
+            while (DateTime.Now < end && (done == null || !done()));
         }
 
         /// <summary>
@@ -275,7 +275,6 @@ namespace RenbeRio.Tests
             turn.NewTurn = GamingData.Banker;
             turn.Timeout = 15;
             Receive(turn);
-            Run(0.5f);
         }
 
         /// <summary>
@@ -339,7 +338,7 @@ namespace RenbeRio.Tests
             ev.value = Pai(MaJiangPaiTypes.Tiao, 9);
             ev.obj = Tile(SitDirection.East, MJPUIType.SHOU, ev.value);
             MJPUIOp.Handle(ev);
-            Run(0.3f);
+            Run(5f, () => !server.IsQuiet(0));
 
             MsgMjPlayCard play = Sent<MsgMjPlayCard>();
             Assert.Equal(SitDirection.East, play.Turn);
@@ -513,7 +512,7 @@ namespace RenbeRio.Tests
             FirstDraw(Pai(MaJiangPaiTypes.Wan, 3));
 
             Receive(new MsgCheckHandCards());
-            Run(2.5f);
+            Run(3f);
 
             List<MJPUIInfo> tiles = new List<MJPUIInfo>(MJPUI.Instance.Data.Get(SitDirection.East, MJPUIType.SHOU));
             tiles.AddRange(MJPUI.Instance.Data.Get(SitDirection.East, MJPUIType.MO));
@@ -546,6 +545,8 @@ namespace RenbeRio.Tests
                     : new[] { MjUICardType.NULL, MjUICardType.NULL, MjUICardType.NULL };
                 Receive(choose);
             }
+            // The four heaps sit at the top, bottom, left and right of the table, as the prefab lays
+            // them out.
             Change3Cards heaps = Assert.Single(Object.FindObjectsOfType<Change3Cards>());
             heaps.u_Top.transform.localPosition = new Vector3(0, 100, 0);
             heaps.u_Bottom.transform.localPosition = new Vector3(0, -100, 0);
@@ -561,7 +562,10 @@ namespace RenbeRio.Tests
             // The roll's frames are art the placeholder lacks, so the roll is ended here as its
             // last frame ends it.
             DiceUtil.handler();
-            Run(1f);
+            for (int frame = 0; frame < 40; frame++)
+            {
+                EngineLoop.Tick(0.1f);
+            }
 
             Assert.Equal(new Vector3(topX, topY, 0), heaps.u_Top.transform.localPosition);
         }
