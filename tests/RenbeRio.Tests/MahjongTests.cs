@@ -6,6 +6,7 @@ using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
 using RenbeRio.Helper;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using Object = UnityEngine.Object;
@@ -154,7 +155,9 @@ namespace RenbeRio.Tests
         private static void NewScene(MjGameStateType state)
         {
             GameConfig();
-            EngineLoop.Reset();
+            // The table's own scene: the last test's scene objects go, the game-wide ones stay.
+            SceneManager.LoadScene("MahjongTable");
+            EngineLoop.Tick(0.02f);
             MJPUIhelper.Clear();
             ButtonPanelUtil.ini();
             ChaTingUtil.ini();
