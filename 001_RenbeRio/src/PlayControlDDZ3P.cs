@@ -376,8 +376,8 @@ public class PlayControlDDZ3P : MonoBehaviour
 
 	/// <summary>
 	/// Maps a server Card back to a client code, or to -1 when Type is above 5; every caller drops
-	/// -1. Types 2 and 3 swap back, and Type 4 adds 13 to the point. Example: Type 4, Point 0 gives
-	/// 514; Type 2, Point 4 gives 405.
+	/// -1. Types 2 and 3 swap back, points are PokerToServerCard's, and Type 4 is a joker. Example:
+	/// Type 4, Point 13 gives 514; Type 2, Point 3 gives 405.
 	/// </summary>
 	public int ServerCardsToPoker(Eldeto.DDZ3P.Card card)
 	{
@@ -386,10 +386,10 @@ public class PlayControlDDZ3P : MonoBehaviour
 			return -1;
 		}
 		int type = card.Type + 1;
-		int point = card.Point + 1;
+		int point = (card.Point + 1) % 13 + 1;
 		if (type == 5)
 		{
-			point += 13;
+			point = card.Point + 1;
 		}
 		else if (type == 3)
 		{

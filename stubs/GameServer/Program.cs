@@ -35,6 +35,7 @@ namespace GameServer
             }
 
             HallServer server = new HallServer(accounts, port);
+            server.Tables[Ddz3PTable.GameId] = new Ddz3PTable();
             if (!quiet)
             {
                 server.Log = Console.Out;

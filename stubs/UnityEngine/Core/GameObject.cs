@@ -158,12 +158,10 @@ namespace UnityEngine
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         }
 
+        // The object's own components are found whether it is active or not; a child's only when
+        // the child is active in the hierarchy (or includeInactive).
         private Component GetComponentInChildren(Type type, bool includeInactive)
         {
-            if (!includeInactive && !activeInHierarchy)
-            {
-                return null;
-            }
             foreach (Component c in m_Components)
             {
                 if (!c.m_Destroyed && type.IsInstanceOfType(c))
@@ -173,6 +171,10 @@ namespace UnityEngine
             }
             foreach (Transform child in m_Transform.m_Children)
             {
+                if (!includeInactive && !child.gameObject.activeInHierarchy)
+                {
+                    continue;
+                }
                 Component found = child.gameObject.GetComponentInChildren(type, includeInactive);
                 if (found != null)
                 {

@@ -444,7 +444,7 @@ namespace Eldeto.DDZ3P
         public byte[] dubScore = new byte[3];
         protected override void packMsgBody()
         {
-            this.packField<byte>(this.dubScore, 1, false);
+            this.packField<byte>(this.dubScore, 0, false);
         }
         protected override void unpackMsgBody()
         {
