@@ -51,8 +51,8 @@ namespace RenbeRio.Tests
             {
                 mScene.Add(Blank(name));
             }
-            // What the scene's prefabs hold that the scripts look up in children or parents: the
-            // clocks' texts, the seats' animated figures and the image a hand card sits in.
+            // What the scene's prefabs hold beyond blank objects: the clocks' texts, the seats'
+            // animated figures and effects (loaded by path), and the cards' image and face script.
             foreach (string clock in new[] { "CardPlay0/Clock", "CardPlay1/Clock", "CardPlay2/Clock", "UGUIPanels/SettlePanel/Clock" })
             {
                 GameObject root = GameObject.Find(clock.Substring(0, clock.IndexOf('/')));
@@ -132,8 +132,6 @@ namespace RenbeRio.Tests
         public void NewRound(int seed)
         {
             Hall.Server.Tables[Ddz3PTable.GameId] = new Ddz3PTable(new System.Random(seed));
-            // Ready is the settle panel's button; the panel is up when it is pressed.
-            Play._script_panel.ShowSettlePanel();
             Play.ClickReady();
             Tick(() => Play.Player1.Count == 17, "the deal in the hand");
         }
@@ -255,7 +253,6 @@ namespace RenbeRio.Tests
             Ddz3PFixture.Tick(() => PlayPanelShown || Play._script_panel.GetYaoBuQiButton(), "the client's turn again");
 
             // The client's seat then plays the lowest single its own check lets out, or passes.
-            // Update reads the click the frame after it is pressed.
             DateTime end = DateTime.UtcNow.AddSeconds(60);
             while (game.State != Ddz3PGame.Phase.Ended)
             {
@@ -274,7 +271,7 @@ namespace RenbeRio.Tests
                 }
                 else if (Play._script_panel.GetYaoBuQiButton())
                 {
-                    // Nothing in hand beats the play: any click passes.
+                    // Nothing in hand beats the play: any click passes (Update, the next frame).
                     EngineLoop.PressMouseButton(0, Vector3.zero);
                 }
                 EngineLoop.Tick(0.02f);
@@ -294,7 +291,7 @@ namespace RenbeRio.Tests
                 string shown = settle.transform.Find("winNum" + station).GetComponent<Text>().text;
                 Assert.Contains((scores[seat] >= 0 ? "+" : ">") + scores[seat] + "<", shown);
             }
-            Assert.NotNull(settle.transform.Find("Ending/Settle_Flag"));
+            Assert.Equal(1, settle.transform.Find("Ending").childCount);
         }
 
         [Fact]
