@@ -8,11 +8,7 @@ namespace GameServer
 {
     public class Ddz3PTable : IGameTable
     {
-        /// <summary>
-        /// The client's code names no game id for the three-player game; the rooms of this stand-in
-        /// that seat it use this one.
-        /// </summary>
-        public const ushort GameId = 3;
+        public const ushort GameId = HallGame.Ddz3PId;
 
         private readonly Random mRandom;
         private readonly Dictionary<long, Ddz3PGame> mGames = new Dictionary<long, Ddz3PGame>();

@@ -18,7 +18,7 @@ namespace RenbeRio.Tests
     /// </summary>
     public sealed class Ddz3PFixture : IDisposable
     {
-        public const ushort ServerId = 301;
+        public const ushort ServerId = 331;
 
         public readonly HallFixture Hall = new HallFixture();
         public readonly HallRoom Room = new HallRoom(ServerId, Ddz3PTable.GameId, "三人斗地主", 0, 10, 3);
@@ -31,7 +31,7 @@ namespace RenbeRio.Tests
         public Ddz3PFixture()
         {
             Hall.Server.Rooms.Add(Room);
-            // The hall stand-in sends no server list; the room reaches the client's RoomManager
+            // The room comes after the login's server list; it reaches the client's RoomManager
             // through its score limit, as the hall's limit list would bring it.
             HallLogic.SetScoreLimits(new List<ST_GameScoreLimit> { new ST_GameScoreLimit { serverID = ServerId } });
 
