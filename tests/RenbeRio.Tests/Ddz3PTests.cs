@@ -52,7 +52,7 @@ namespace RenbeRio.Tests
                 mScene.Add(Blank(name));
             }
             // What the scene's prefabs hold beyond blank objects: the clocks' texts, the seats'
-            // animated figures and effects (loaded by path), and the cards' image and face script.
+            // animated figures and effects (loaded by path), and the image a hand card sits in.
             foreach (string clock in new[] { "CardPlay0/Clock", "CardPlay1/Clock", "CardPlay2/Clock", "UGUIPanels/SettlePanel/Clock" })
             {
                 GameObject root = GameObject.Find(clock.Substring(0, clock.IndexOf('/')));
@@ -62,13 +62,7 @@ namespace RenbeRio.Tests
             Resources.Load<GameObject>("VFX/nonmin/nongmi").AddComponent<Animator>();
             Resources.Load<GameObject>("VFX/FX_guexchange");
             Resources.Load<GameObject>("VFX/FX_gustart");
-            GameObject card = Resources.Load<GameObject>("Prefebs/CardNewBig");
-            card.AddComponent<Image>();
-            Face(card);
-            for (int i = 1; i <= 3; i++)
-            {
-                Face(mScene[0].transform.Find("BankerCardNode/BankCard_" + i).gameObject);
-            }
+            Resources.Load<GameObject>("Prefebs/CardNewBig").AddComponent<Image>();
 
             // The hall picked the game before the table scene loaded.
             mSelected = JYHallModel.Singleton.CurSelectSubGame;
@@ -91,26 +85,11 @@ namespace RenbeRio.Tests
             panel.root = mScene[0];
             panel.root_panel = GameObject.Find("Panels");
             Play = table.AddComponent<PlayControlDDZ3P>();
-            Play.OtherImage = table.AddComponent<ImageTitle>();
-            Play.CardImage = new GameObject("CardImage", typeof(ImageTitle));
-            mScene.Add(Play.CardImage);
             table.SetActive(true);
             mScene.Add(table);
 
             NetMsgDispatcher.Singleton.OnStart();
-            Tick(() => Play._script_panel != null, "the table's Start");
-        }
-
-        /// <summary>
-        /// A card's face script and the four images it draws.
-        /// </summary>
-        private static void Face(GameObject card)
-        {
-            CardCreateNew face = card.AddComponent<CardCreateNew>();
-            face.Card_BG = card.transform.Find("Card_BG").gameObject;
-            face.Card_Type_big = card.transform.Find("Card_Type_big").gameObject;
-            face.Card_Type_sml = card.transform.Find("Card_Type_sml").gameObject;
-            face.Card_point = card.transform.Find("Card_point").gameObject;
+            Tick(() => Play.StationNode != null, "the table's Start");
         }
 
         private static GameObject Blank(string name)
