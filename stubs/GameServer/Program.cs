@@ -36,6 +36,7 @@ namespace GameServer
 
             HallServer server = new HallServer(accounts, port);
             server.Tables[MahjongTable.GameId] = new MahjongTable();
+            server.Tables[Ddz3PTable.GameId] = new Ddz3PTable();
             if (!quiet)
             {
                 server.Log = Console.Out;
