@@ -158,8 +158,8 @@ namespace UnityEngine
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         }
 
-        // The object asked is searched whatever its state (the table scripts read the text of a clock
-        // they have just hidden); its children only when active, unless inactive ones are included.
+        // The object's own components are found whether it is active or not; a child's only when
+        // the child is active in the hierarchy (or includeInactive).
         private Component GetComponentInChildren(Type type, bool includeInactive)
         {
             foreach (Component c in m_Components)
