@@ -116,12 +116,17 @@ namespace GameServer
                 deck.Add(Ddz4PPlay.SmallJoker * 4);
                 deck.Add(Ddz4PPlay.BigJoker * 4);
             }
-            for (int i = deck.Count - 1; i > 0; i--)
+            // The tables of a server share one Random.
+            lock (mRandom)
             {
-                int j = mRandom.Next(i + 1);
-                int t = deck[i];
-                deck[i] = deck[j];
-                deck[j] = t;
+                for (int i = deck.Count - 1; i > 0; i--)
+                {
+                    int j = mRandom.Next(i + 1);
+                    int t = deck[i];
+                    deck[i] = deck[j];
+                    deck[j] = t;
+                }
+                Turn = mRandom.Next(Seats);
             }
             mBack = new byte[Slots];
             for (int seat = 0; seat < Seats; seat++)
@@ -155,7 +160,6 @@ namespace GameServer
             mBombsPlayed = 0;
             mLastPlay = null;
             mPasses = 0;
-            Turn = mRandom.Next(Seats);
             State = emGameStateDDZ.gsCall;
 
             DDZ4PMsgs._DDZ_ConstBase baseScore = new DDZ4PMsgs._DDZ_ConstBase();
@@ -249,12 +253,12 @@ namespace GameServer
             {
                 return false;
             }
-            double1(seat, doubled);
+            sayDouble(seat, doubled);
             advance();
             return true;
         }
 
-        private void double1(int seat, bool doubled)
+        private void sayDouble(int seat, bool doubled)
         {
             mDoubleSaid[seat] = true;
             mDoubled[seat] = (byte)(doubled ? 1 : 0);
@@ -333,12 +337,12 @@ namespace GameServer
             {
                 return false;
             }
-            play1(seat, cards, play);
+            playSet(seat, cards, play);
             advance();
             return true;
         }
 
-        private void play1(int seat, byte[] cards, Ddz4PPlay play)
+        private void playSet(int seat, byte[] cards, Ddz4PPlay play)
         {
             byte[] set = new byte[Slots];
             for (int slot = 0; slot < Slots; slot++)
@@ -430,7 +434,7 @@ namespace GameServer
                     {
                         if (s != Banker && !mDoubleSaid[s] && playedByTable(s))
                         {
-                            double1(s, false);
+                            sayDouble(s, false);
                         }
                     }
                     if (State == emGameStateDDZ.gsDouble)
@@ -464,7 +468,7 @@ namespace GameServer
                     }
                     else
                     {
-                        play1(Turn, slotsOf(mHands[Turn], set), Ddz4PPlay.Of(set));
+                        playSet(Turn, slotsOf(mHands[Turn], set), Ddz4PPlay.Of(set));
                     }
                 }
                 else
