@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -8,7 +10,10 @@ using BuryingPoint;
 using BuryingPoint.BuryingNode;
 using BuryingPoint.Core;
 using BuryingPoint.Network;
+using BuryingID;
+using Eldeto.Common;
 using Newtonsoft.Json.Linq;
+using RenbeRio.Modules;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -196,6 +201,103 @@ namespace RenbeRio.Tests
             Assert.Equal("再试一次", (string)json["des"]);
             Assert.Equal(BuryingPointServer.MachineNumber, (string)json["mac"]);
             Assert.True(SocketManager.Instance.IsConnected);
+        }
+
+        /// <summary>
+        /// Calls one of CommonManager's record methods (internal to 001) as the views call it,
+        /// with the player's id set as the login sets it.
+        /// </summary>
+        private static void RecordAs(uint userId, string name, Type data, params object[] args)
+        {
+            MethodInfo method = typeof(ConfirmView).Assembly.GetType("CommonManager", true)
+                .GetMethods(BindingFlags.Public | BindingFlags.Static)
+                .Single(m => m.Name == name && m.IsGenericMethod == (data != null) && m.GetParameters().Length == args.Length);
+            uint saved = HallLogic.m_selfinfo.dwUserID;
+            HallLogic.m_selfinfo.dwUserID = userId;
+            try
+            {
+                (data == null ? method : method.MakeGenericMethod(data)).Invoke(null, args);
+            }
+            finally
+            {
+                HallLogic.m_selfinfo.dwUserID = saved;
+            }
+        }
+
+        [Fact]
+        public void ConfirmViewsButtonClickIsSentAsButtonRecord()
+        {
+            // ConfirmView's right button.
+            RecordAs(800123u, "ButtonBuryingClickAccount", null, EM_ModuleId.TIP, EM_ViewId.CONFIRMVIEW,
+                EM_ButtonId.CONFIRMVIEW_click_right, string.Empty);
+
+            byte[] head, body;
+            server.ReadFrame(out head, out body);
+            JObject json = ReadRecord(head, body, 0x12, 2);
+            Assert.Equal(1, (int)json["brType"]);
+            Assert.Equal(800123u, (uint)json["uid"]);
+            Assert.Equal((int)EM_ViewId.CONFIRMVIEW, (int)json["viewId"]);
+            Assert.Equal((int)EM_ModuleId.TIP, (int)json["moduleId"]);
+            Assert.Equal((int)EM_ButtonId.CONFIRMVIEW_click_right, (int)json["btnId"]);
+            Assert.Equal("", (string)json["des"]);
+            Assert.Equal("", (string)json["expand"]);
+            Assert.Equal(BuryingPointServer.MachineNumber, (string)json["mac"]);
+        }
+
+        [Fact]
+        public void HallGameIconEventIsSentWithItsFromViewAndData()
+        {
+            // JYHallView's game slot, when the game is there to show.
+            RecordAs(800123u, "EventBuryingPoint", typeof(ushort), EM_ModuleId.HALL, EM_ViewId.SUBGAME,
+                EM_EventId.SUBGAME_click_game_icon_show_next, EM_ViewId.HALL, "扩展参数：游戏id", (ushort)101);
+
+            byte[] head, body;
+            server.ReadFrame(out head, out body);
+            JObject json = ReadRecord(head, body, 0x12, 3);
+            Assert.Equal(2, (int)json["brType"]);
+            Assert.Equal(800123u, (uint)json["uid"]);
+            Assert.Equal((int)EM_ViewId.SUBGAME, (int)json["viewId"]);
+            Assert.Equal((int)EM_ModuleId.HALL, (int)json["moduleId"]);
+            Assert.Equal((int)EM_EventId.SUBGAME_click_game_icon_show_next, (int)json["eventId"]);
+            Assert.Equal((int)EM_ViewId.HALL, (int)json["fromViewId"]);
+            Assert.Equal("扩展参数：游戏id", (string)json["des"]);
+            Assert.Equal(101, (int)json["expand"]);
+            Assert.Equal(BuryingPointServer.MachineNumber, (string)json["mac"]);
+        }
+
+        [Fact]
+        public void EventLongerThanAFrameIsCutToTheFrameInsteadOfThrowing()
+        {
+            // VersionManager on a patch it cannot unpack, with the exception's message as data.
+            string message = "解压失败：" + new string('x', 1200);
+            RecordAs(800123u, "EventBuryingPoint", typeof(string), EM_ModuleId.HOTFIX, EM_ViewId.NONE,
+                EM_EventId.HOTFIX_DEPRESS_PATCH_SINGLE_FAIL, EM_ViewId.NONE, "扩展参数：解压失败exp信息", message);
+
+            byte[] head, body;
+            server.ReadFrame(out head, out body);
+            Assert.Equal(1024, head[0] | ((head[1] & 0x7F) << 8));
+            Assert.Equal(3, BitConverter.ToUInt16(body, 0));
+            Assert.Equal(body.Length - 8, BitConverter.ToInt16(body, 6));
+            Assert.Contains("解压失败：xxx", Gbk.GetString(body, 8, body.Length - 8));
+        }
+
+        [Fact]
+        public void VipPushMessageIsSentAsMsgRecord()
+        {
+            // PermanentView on a VIP level-up push with no new prop.
+            RecordAs(800123u, "MsgBuryingPoint", null, EM_ModuleId.SHOP, EM_ViewId.VIPUPDATE,
+                EM_MsgId.PUSHMSG_vip_uplevel, true, "收到vip升级消息，没有新道具");
+
+            byte[] head, body;
+            server.ReadFrame(out head, out body);
+            JObject json = ReadRecord(head, body, 0x12, 4);
+            Assert.Equal(3, (int)json["brType"]);
+            Assert.Equal(800123u, (uint)json["uid"]);
+            Assert.Equal((int)EM_ViewId.VIPUPDATE, (int)json["viewId"]);
+            Assert.Equal((int)EM_ModuleId.SHOP, (int)json["moduleId"]);
+            Assert.Equal((int)EM_MsgId.PUSHMSG_vip_uplevel, (int)json["msgId"]);
+            Assert.Equal("收到vip升级消息，没有新道具", (string)json["des"]);
+            Assert.Equal(BuryingPointServer.MachineNumber, (string)json["mac"]);
         }
     }
 }

@@ -40,10 +40,10 @@ namespace BuryingPoint.JsonMsg
         internal byte[] sCmd;
 
         /// <summary>
-        /// The encoded JSON is capped at 1018 bytes, and longer text is cut without regard to JSON
+        /// The encoded JSON is capped at 1012 bytes, and longer text is cut without regard to JSON
         /// validity.
         /// </summary>
-        private const int byteLenth = 1018; ////1020-2
+        private const int byteLenth = 1012; ////1024-4-8
         /// <summary>
         /// 打印信息
         /// </summary>
