@@ -2,15 +2,15 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using BuryingID;
 using BuryingPoint;
 using BuryingPoint.BuryingNode;
 using BuryingPoint.Core;
 using BuryingPoint.Network;
-using BuryingID;
 using Eldeto.Common;
 using Newtonsoft.Json.Linq;
 using RenbeRio.Modules;
@@ -203,17 +203,19 @@ namespace RenbeRio.Tests
             Assert.True(SocketManager.Instance.IsConnected);
         }
 
+        private const uint UserId = 800123u;
+
         /// <summary>
         /// Calls one of CommonManager's record methods (internal to 001) as the views call it,
         /// with the player's id set as the login sets it.
         /// </summary>
-        private static void RecordAs(uint userId, string name, Type data, params object[] args)
+        private static void RecordAs(string name, Type data, params object[] args)
         {
             MethodInfo method = typeof(ConfirmView).Assembly.GetType("CommonManager", true)
                 .GetMethods(BindingFlags.Public | BindingFlags.Static)
                 .Single(m => m.Name == name && m.IsGenericMethod == (data != null) && m.GetParameters().Length == args.Length);
             uint saved = HallLogic.m_selfinfo.dwUserID;
-            HallLogic.m_selfinfo.dwUserID = userId;
+            HallLogic.m_selfinfo.dwUserID = UserId;
             try
             {
                 (data == null ? method : method.MakeGenericMethod(data)).Invoke(null, args);
@@ -228,14 +230,14 @@ namespace RenbeRio.Tests
         public void ConfirmViewsButtonClickIsSentAsButtonRecord()
         {
             // ConfirmView's right button.
-            RecordAs(800123u, "ButtonBuryingClickAccount", null, EM_ModuleId.TIP, EM_ViewId.CONFIRMVIEW,
+            RecordAs("ButtonBuryingClickAccount", null, EM_ModuleId.TIP, EM_ViewId.CONFIRMVIEW,
                 EM_ButtonId.CONFIRMVIEW_click_right, string.Empty);
 
             byte[] head, body;
             server.ReadFrame(out head, out body);
             JObject json = ReadRecord(head, body, 0x12, 2);
             Assert.Equal(1, (int)json["brType"]);
-            Assert.Equal(800123u, (uint)json["uid"]);
+            Assert.Equal(UserId, (uint)json["uid"]);
             Assert.Equal((int)EM_ViewId.CONFIRMVIEW, (int)json["viewId"]);
             Assert.Equal((int)EM_ModuleId.TIP, (int)json["moduleId"]);
             Assert.Equal((int)EM_ButtonId.CONFIRMVIEW_click_right, (int)json["btnId"]);
@@ -248,14 +250,14 @@ namespace RenbeRio.Tests
         public void HallGameIconEventIsSentWithItsFromViewAndData()
         {
             // JYHallView's game slot, when the game is there to show.
-            RecordAs(800123u, "EventBuryingPoint", typeof(ushort), EM_ModuleId.HALL, EM_ViewId.SUBGAME,
+            RecordAs("EventBuryingPoint", typeof(ushort), EM_ModuleId.HALL, EM_ViewId.SUBGAME,
                 EM_EventId.SUBGAME_click_game_icon_show_next, EM_ViewId.HALL, "扩展参数：游戏id", (ushort)101);
 
             byte[] head, body;
             server.ReadFrame(out head, out body);
             JObject json = ReadRecord(head, body, 0x12, 3);
             Assert.Equal(2, (int)json["brType"]);
-            Assert.Equal(800123u, (uint)json["uid"]);
+            Assert.Equal(UserId, (uint)json["uid"]);
             Assert.Equal((int)EM_ViewId.SUBGAME, (int)json["viewId"]);
             Assert.Equal((int)EM_ModuleId.HALL, (int)json["moduleId"]);
             Assert.Equal((int)EM_EventId.SUBGAME_click_game_icon_show_next, (int)json["eventId"]);
@@ -270,7 +272,7 @@ namespace RenbeRio.Tests
         {
             // VersionManager on a patch it cannot unpack, with the exception's message as data.
             string message = "解压失败：" + new string('x', 1200);
-            RecordAs(800123u, "EventBuryingPoint", typeof(string), EM_ModuleId.HOTFIX, EM_ViewId.NONE,
+            RecordAs("EventBuryingPoint", typeof(string), EM_ModuleId.HOTFIX, EM_ViewId.NONE,
                 EM_EventId.HOTFIX_DEPRESS_PATCH_SINGLE_FAIL, EM_ViewId.NONE, "扩展参数：解压失败exp信息", message);
 
             byte[] head, body;
@@ -285,14 +287,14 @@ namespace RenbeRio.Tests
         public void VipPushMessageIsSentAsMsgRecord()
         {
             // PermanentView on a VIP level-up push with no new prop.
-            RecordAs(800123u, "MsgBuryingPoint", null, EM_ModuleId.SHOP, EM_ViewId.VIPUPDATE,
+            RecordAs("MsgBuryingPoint", null, EM_ModuleId.SHOP, EM_ViewId.VIPUPDATE,
                 EM_MsgId.PUSHMSG_vip_uplevel, true, "收到vip升级消息，没有新道具");
 
             byte[] head, body;
             server.ReadFrame(out head, out body);
             JObject json = ReadRecord(head, body, 0x12, 4);
             Assert.Equal(3, (int)json["brType"]);
-            Assert.Equal(800123u, (uint)json["uid"]);
+            Assert.Equal(UserId, (uint)json["uid"]);
             Assert.Equal((int)EM_ViewId.VIPUPDATE, (int)json["viewId"]);
             Assert.Equal((int)EM_ModuleId.SHOP, (int)json["moduleId"]);
             Assert.Equal((int)EM_MsgId.PUSHMSG_vip_uplevel, (int)json["msgId"]);
