@@ -655,10 +655,11 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.WPServer_Mac_Bind_Uid_Resp", Msg.WMain, 21, false), // id not in the tables: next free sub id of main 3
             new TMsgNameIds("Eldeto.Common.WP_WPServerUpdateScoreMoneyEx", Msg.WMain, 37, false), // id not in the tables: next free sub id of main 3
             new TMsgNameIds("Eldeto.Common.WP_WPServer_UpdateMoneyPool", Msg.WMain, 38, false), // id not in the tables: next free sub id of main 3
-            new TMsgNameIds("Eldeto.Common.WRServer_Mobile_CheckCode_Resp", Msg.WRMain, 48, false), // id not in the tables: next free sub id of main 5
+            new TMsgNameIds("Eldeto.Common.WRServer_Mobile_CheckCode_Resp", Msg.WRMain, ProtocalCenter.ASS_GET_PHONE_CODE, false), // (5,6), which HallModule hands on
             new TMsgNameIds("Eldeto.Common.WRServer_Verification_Account_Resp", Msg.WRMain, 49, false), // id not in the tables: next free sub id of main 5
             new TMsgNameIds("Eldeto.Common.WRServer_Mobile_Reset_Psw_Req", Msg.WRMain, 50, false), // id not in the tables: next free sub id of main 5
             new TMsgNameIds("Eldeto.Common.WRServer_Mobile_CheckCode_Req", Msg.WRMain, 51, false), // id not in the tables: next free sub id of main 5
+            new TMsgNameIds("Eldeto.Common.WRServer_Mobile_Reset_Psw_Resp", Msg.WRMain, ProtocalCenter.ASS_MOBILE_ACTIVE_REST_PSWRET, false),
 
 
         };

@@ -83,6 +83,10 @@ namespace GameServer
                 }
                 return false;
             }
+            if (handleRegisterSecurity(stream, idMain, idSub, body))
+            {
+                return true;
+            }
 
             HallAccount account;
             lock (mSessions)
@@ -91,6 +95,10 @@ namespace GameServer
                 {
                     return false;
                 }
+            }
+            if (handleAccountSecurity(stream, account, idMain, idSub, body))
+            {
+                return true;
             }
 
             BasePacker answer = null;
@@ -126,7 +134,7 @@ namespace GameServer
                 {
                     known = mAccounts.ContainsKey(name);
                 }
-                answer = new WPServer2_Verification_Account_Resp(known, known ? "" : "账号不存在");
+                answer = new WPServer2_Verification_Account_Resp(!known, known ? "账号已存在" : "");
             }
             else if (isRequest<WPServer_Modify_Info_Req>(idMain, idSub))
             {

@@ -177,7 +177,7 @@ namespace RenbeRio.Tests
         /// NetMsgDispatcher hands queued replies to the controllers, and the main-thread callbacks
         /// Launcher.Update runs, where JSON replies are broadcast.
         /// </summary>
-        private static void RunFramesUntil(Func<bool> condition, string what, int timeoutMs = 10000)
+        internal static void RunFramesUntil(Func<bool> condition, string what, int timeoutMs = 10000)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!condition())

@@ -207,8 +207,8 @@ namespace RenbeRio
 
             // MS_MSG_WPM_CONN
             MS_MSG_WRM_ID_BIND_MOBILE_RESP = Msg.WRServer_Bind_Mobile_Resp,
-            MS_MSG_WRM_ID_MOBILE_CHECKCODE_RESP = 48,
-            MS_MSG_WRM_ID_MOBILE_RESET_PSW_RESP = 50, // no id in the tables: next free sub id of main 5
+            MS_MSG_WRM_ID_MOBILE_CHECKCODE_RESP = ProtocalCenter.ASS_GET_PHONE_CODE,
+            MS_MSG_WRM_ID_MOBILE_RESET_PSW_RESP = ProtocalCenter.ASS_MOBILE_ACTIVE_REST_PSWRET,
             MS_MSG_WRM_ID_VERIFICATIONACCOUNT_RESP = 49,
             MS_MSG_WRM_ID_REG_RESP = 51, // no id in the tables: next free sub id of main 5
 
