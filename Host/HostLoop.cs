@@ -171,6 +171,10 @@ namespace Host
             {
                 LobbyScene.Build();
             }
+            else if (SubGameScene.IsSubGameScene(sceneName))
+            {
+                SubGameScene.Build();
+            }
         }
     }
 }

@@ -7,7 +7,8 @@ namespace Host
     /// What the player would take from its build and device, given as arguments:
     /// --url-prefix URL (download server), --server IP:PORT (main server), --proxy IP:PORT (defaults to the server),
     /// --persistent DIR, --data DIR (scratch folders by default), --resources DIR (the project's Resources folder by default),
-    /// --timeout SECONDS, --saved-login ACCOUNT:PASSWORD (the account record a previous session left in the prefs).
+    /// --timeout SECONDS, --saved-login ACCOUNT:PASSWORD (the account record a previous session left in the prefs),
+    /// --play GAMEID (the game the player picks in the hall once it is up).
     /// </summary>
     public sealed class HostSettings
     {
@@ -22,6 +23,7 @@ namespace Host
         public double TimeoutSeconds = 120;
         public string SavedAccount;
         public string SavedPassword;
+        public ushort PlayGameId;
 
         public static HostSettings Parse(string[] args)
         {
@@ -53,6 +55,9 @@ namespace Host
                         int colon = value.IndexOf(':');
                         settings.SavedAccount = value.Substring(0, colon);
                         settings.SavedPassword = value.Substring(colon + 1);
+                        break;
+                    case "--play":
+                        settings.PlayGameId = ushort.Parse(value);
                         break;
                     case "--timeout":
                         settings.TimeoutSeconds = double.Parse(value);

@@ -135,6 +135,7 @@ namespace GameServer
             else if (isRequest<WPServer_EnterRoomReq>(idMain, idSub))
             {
                 answer = answerEnterRoom(account, unpack<WPServer_EnterRoomReq>(body));
+                sendRoomProperty(stream, (WPServer_EnterRoomResp)answer);
             }
             else if (isRequest<WPServer_ShopBuyReq>(idMain, idSub))
             {
