@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DownloadServer;
+using Eldeto.Common;
+using Eldeto.Game.MaJiang.Base;
+using GameServer;
+using Host;
+using RenbeRio.Modules;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one start with --play showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class PlayResult
+    {
+        public List<string> Scenes = new List<string>();
+        public bool TableEntered;
+        public string LastGameScene;
+        public string LastGamePkgName;
+        public int RoomServerId;
+        public bool TableStarted;
+        public string Output;
+    }
+
+    /// <summary>
+    /// One start of the game with --play: the host's loop up to the hall, then the player's taps
+    /// through to the game's table, in a fresh application domain of this process.
+    /// </summary>
+    public sealed class PlayRun : MarshalByRefObject
+    {
+        public PlayResult Run(string urlPrefix, int serverPort, string persistent, ushort gameId)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = new HostSettings();
+            settings.UrlPrefix = urlPrefix;
+            settings.ServerPort = (ushort)serverPort;
+            settings.PersistentDataPath = persistent;
+            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
+            settings.SavedAccount = "player1";
+            settings.SavedPassword = "secret";
+            settings.PlayGameId = gameId;
+            settings.FillDefaults();
+
+            PlayResult result = new PlayResult();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            if (host.RunUntil(() => host.HallIsUp, 60))
+            {
+                result.TableEntered = new PlayGame(gameId, output).Run(host, 60);
+            }
+            result.LastGameScene = JYHallModel.Singleton.LastGameScene;
+            result.LastGamePkgName = JYHallModel.Singleton.LastGamePkgName;
+            result.RoomServerId = HallLogic.CurrentRoom == null ? 0 : HallLogic.CurrentRoom.server_id;
+            result.TableStarted = XLCH_SceneManage.Instance != null && PermanentModel.HasBeenToGame
+                && MaJiangGameModule.Instance.GameState == MjGameStateType.Inited;
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            foreach (string line in result.Output.Split('\n'))
+            {
+                if (line.StartsWith("[host] scene: "))
+                {
+                    result.Scenes.Add(line.Substring("[host] scene: ".Length).Trim());
+                }
+            }
+            return result;
+        }
+    }
+
+    public class SubGameStartTests
+    {
+        /// <summary>
+        /// From the hall the player taps the mahjong slot (the slot's click relay, JYHallView.OnClickGame,
+        /// SubGameManager's check) and lands in the Room scene; a tap on the gold-room tile enters a room of
+        /// the game at the hall stand-in, which seats him and says the room is a match room; the hall then
+        /// plays the game: GameLoading loads the scene GameListsConfig names, whose table root starts
+        /// XLCH_SceneManage and the mahjong module.
+        /// </summary>
+        [Fact]
+        public void PlayFromTheHallReachesTheMahjongTable()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "SubGameStartTests-" + Guid.NewGuid().ToString("N"));
+            string bin = Path.GetDirectoryName(new Uri(typeof(PlayRun).Assembly.CodeBase).LocalPath);
+            using (FileServer download = new FileServer(Path.Combine(bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+
+                AppDomain domain = AppDomain.CreateDomain("play-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = bin });
+                PlayResult played;
+                try
+                {
+                    PlayRun run = (PlayRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(PlayRun).FullName);
+                    played = run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId);
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+
+                Assert.True(played.TableEntered, played.Output);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, played.Scenes);
+                Assert.Contains("[host] tap: game slot 1 hbxlchmj", played.Output);
+                Assert.Equal("XLCH", played.LastGameScene);
+                Assert.Equal(Contants.PKGNAME_XLCHMJ, played.LastGamePkgName);
+                // The first room of the game the purse reaches, where the stand-in seated the player.
+                Assert.Equal(1011, played.RoomServerId);
+                Assert.Equal(1, hall.Rooms.Find(r => r.ServerId == 1011).Players);
+                Assert.True(played.TableStarted);
+            }
+            Directory.Delete(scratch, true);
+        }
+    }
+}
