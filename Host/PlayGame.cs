@@ -45,7 +45,7 @@ namespace Host
         /// <summary>
         /// One frame of the player: taps what is up and not tapped yet.
         /// </summary>
-        public void Step()
+        private void Step()
         {
             string scene = SceneManager.GetActiveScene().name;
             if (!mSlotTapped && scene == "Hall" && HostLoop.PanelIsShowing("Panel_Hall"))
@@ -62,7 +62,8 @@ namespace Host
                 if (mRoomTile == null)
                 {
                     // The room list's tiles are named as its click handler reads them ("gold", "score",
-                    // "match"); the tile hands its tap to the view through the project's click relay.
+                    // "match"); the placeholder tile gets the project's click relay to its view, which
+                    // finds the view when it starts, so the tap comes a frame later.
                     mRoomTile = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_Rooms").transform.Find("gold").gameObject;
                     mRoomTile.GetComponent<UGUIClickTrigger>();
                 }
@@ -77,7 +78,7 @@ namespace Host
         /// <summary>
         /// The hall's slot for the game, as the player finds it among the shown games.
         /// </summary>
-        public static GameObject GameSlot(ushort gameId)
+        private static GameObject GameSlot(ushort gameId)
         {
             foreach (UIHallGameItem item in Object.FindObjectsOfType<UIHallGameItem>())
             {
@@ -92,7 +93,7 @@ namespace Host
         /// <summary>
         /// A tap as the event system hands it on: a pointer click on the object pressed.
         /// </summary>
-        public static bool Tap(GameObject target)
+        private static bool Tap(GameObject target)
         {
             PointerEventData data = new PointerEventData(EventSystem.current);
             data.pointerPress = target;
