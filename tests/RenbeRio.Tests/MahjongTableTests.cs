@@ -1,165 +1,158 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Threading;
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
 using GameServer;
+using UnityEngine;
 using Xunit;
-using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
+using Object = UnityEngine.Object;
 
 namespace RenbeRio.Tests
 {
     /// <summary>
     /// The XLCH mahjong game against the table stand-in: the client logs in, enters a room of the
-    /// game and says ready; MaJiangGameModule reads every game frame it receives and sends its
-    /// plays, as the table scene's handlers and buttons do.
+    /// game, and the table scene (XLCH_SceneManage, GameRootPanel and the table's objects) takes
+    /// the frames from the message dispatcher; the player's ready, discards and claims go out as
+    /// the scene's buttons and tiles send them.
     /// </summary>
-    public class MahjongTableTests : IClassFixture<HallFixture>
+    public class MahjongTableTests : IClassFixture<HallFixture>, IDisposable
     {
         private const ushort ServerId = 301;
 
         private readonly HallFixture fixture;
-        private readonly Queue<MsgBase> received = new Queue<MsgBase>();
+        private GameObject sceneManage;
+        private GameObject root;
 
         public MahjongTableTests(HallFixture fixture)
         {
             this.fixture = fixture;
-            NetMsgQueue.Clear();
         }
 
         /// <summary>
-        /// The next mahjong message the client reads (main 18, sub 54 through
-        /// MaJiangGameModule.HandleMaJiangMsg, as GameMsgHandleCenter passes it on).
+        /// The scene's manager and root leave the message dispatch with their objects.
         /// </summary>
-        private MsgBase Next(int timeoutMs = 10000)
+        public void Dispose()
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (received.Count == 0)
+            Object.DestroyImmediate(sceneManage);
+            Object.DestroyImmediate(root);
+        }
+
+        private static void Tick(Func<bool> condition, string what, int timeoutMs = 20000)
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            while (!condition())
             {
-                if (sw.ElapsedMilliseconds > timeoutMs)
+                if (DateTime.UtcNow > end)
                 {
-                    throw new TimeoutException("no mahjong message within " + timeoutMs + " ms");
+                    throw new TimeoutException(what + " not within " + timeoutMs + " ms");
                 }
-                while (NetMsgQueue.Count > 0)
+                EngineLoop.Tick(0.05f);
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>
+        /// The claim panel ButtonPanelUtil shows under PanelRoot, if it is up.
+        /// </summary>
+        private static GameObject ButtonPanel
+        {
+            get
+            {
+                foreach (Transform child in GameObject.Find("PanelRoot").transform)
                 {
-                    MsgItem item = NetMsgQueue.Next;
-                    if (item != null && item.idMain == MaJiangGameModule.MSG_MAIN_ID && item.idSub == MaJiangGameModule.MSG_SUB_ID)
+                    if (child.name == "ButtonPanel(Clone)" && child.gameObject.activeSelf)
                     {
-                        MsgBase msg = MaJiangGameModule.Instance.HandleMaJiangMsg(item);
-                        Assert.NotNull(msg);
-                        received.Enqueue(msg);
+                        return child.gameObject;
                     }
                 }
-                Thread.Sleep(10);
+                return null;
             }
-            return received.Dequeue();
-        }
-
-        private T Next<T>() where T : MsgBase
-        {
-            MsgBase msg = Next();
-            Assert.IsType<T>(msg);
-            return (T)msg;
-        }
-
-        /// <summary>
-        /// The play PaiOperation sends for a discarded tile.
-        /// </summary>
-        private static void Discard(SitDirection self, MjUICardType card)
-        {
-            MsgMjPlayCard play = new MsgMjPlayCard();
-            play.Turn = self;
-            play.Card = card;
-            Assert.True(MaJiangGameModule.Instance.SendMsg(play));
         }
 
         [Fact]
-        public void Table_DealsThirteenTiles_TakesTheDiscard_AndPlaysToTheResult()
+        public void Table_DealsThePlayerDiscardsAndClaims_CountShowsEachSeatsScore()
         {
             fixture.Server.Rooms.Add(new HallRoom(ServerId, MahjongTable.GameId, "血流成河", 1000));
-            // With this wall the table offers the client claims on three discards.
-            fixture.Server.Tables[MahjongTable.GameId] = new MahjongTable(2);
-
+            // The room reaches the client's RoomManager through its score limit, as the hall's
+            // limit list would bring it.
+            HallLogic.SetScoreLimits(new List<ST_GameScoreLimit> { new ST_GameScoreLimit { serverID = ServerId } });
+            // With this wall the hand waits once its Tiao 1 goes out, and North's discard wins it.
+            fixture.Server.Tables[MahjongTable.GameId] = new MahjongTable(240);
+            MaJiangPai first = new MaJiangPai(MaJiangPaiTypes.Tiao, MaJiangPaiValues.V1);
+            NetMsgQueue.Clear();
             CommModule.EnterRoom(ServerId, MahjongTable.GameId);
             WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
             Assert.True(entered.Success, entered.RetInfo);
-            // The seat is the station the room gave, as MessageUtil takes it.
+            HallFixture.WaitUntil(() => HallLogic.CurrentRoom != null && HallLogic.CurrentRoom.server_id == ServerId, "the room entered");
+
+            MahjongScene.Build();
+            // The scene's root objects: its manager, the base score label and the table root.
+            sceneManage = new GameObject("SceneManage");
+            sceneManage.AddComponent<XLCH_SceneManage>();
+            new GameObject("base_score").AddComponent<UILabel>();
+            root = MahjongScene.Placeholder("GameRootPanel");
+            root.AddComponent<GameRootPanel>();
+            // The seat the room gave, as its user-in-room message (main 4, sub 94) sets it; the hall
+            // stand-in does not send that message.
             SitDirection self = (SitDirection)(entered.roomStation - 1);
-            SitDirection right = (SitDirection)(((int)self + 1) % 4);
-            MaJiangGameModule.Instance.EnterGame();
+            GamingData.CurrentIdx = self;
+            NetMsgDispatcher.Singleton.OnStart();
+            EngineLoop.Tick(0.02f);
 
             // The ready button.
             PrepareUtil.PrepareAction();
+            MajiangFu hand = GamingData.CardPlayers[(int)self].pai;
+            Tick(() => hand.mopai != null, "the deal and the first draw");
+            Assert.Equal(13, hand.shouzhong.MjList.Count);
+            Assert.Equal(self, GamingData.Banker);
 
-            Assert.Equal(MjGameStateType.Begin, Next<MsgGameState>().GameState);
-            Assert.Equal(self, Next<MsgBanker>().Banker);
-            Assert.Equal(MjGameStateType.DealBaseCard, Next<MsgGameState>().GameState);
-            List<MjUICardType> hand = null;
-            for (int seat = 0; seat < 4; seat++)
+            // The Tiao 1, then every drawn tile goes out as its click sends it, once the last
+            // discard is back from the table; every claim is passed, the win is taken.
+            int played = -1;
+            Tick(() =>
             {
-                MsgMjDealCards deal = Next<MsgMjDealCards>();
-                Assert.Equal(13, deal.MyCards.Length);
-                if (deal.Turn == self)
+                GameObject panel = ButtonPanel;
+                List<MJPUIInfo> drawn = MJPUI.Instance.Data.Get(self, MJPUIType.MO);
+                if (panel != null)
                 {
-                    hand = new List<MjUICardType>(deal.MyCards);
+                    if (panel.transform.Find("HuButton").gameObject.activeSelf)
+                    {
+                        ButtonPanelUtil.HuAction();
+                    }
+                    else
+                    {
+                        ButtonPanelUtil.PassAction();
+                    }
                 }
-            }
-            Assert.NotNull(hand);
-            Assert.DoesNotContain(MjUICardType.NULL, hand);
-            MsgMjNewCard drawn = Next<MsgMjNewCard>();
-            Assert.Equal(self, drawn.Turn);
-            Assert.NotEqual(MjUICardType.NULL, drawn.Card);
-            Assert.Equal(MjGameStateType.PlayCard, Next<MsgGameState>().GameState);
-            Assert.Equal(self, Next<MsgGameSetTurn>().NewTurn);
+                else if (GamingData.SetTurn == self && drawn.Count > 0 && hand.dachu.MjList.Count != played)
+                {
+                    played = hand.dachu.MjList.Count;
+                    MJPUIInfo tile = played == 0
+                        ? MJPUI.Instance.Data.Get(self, MJPUIType.SHOU).Find(i => MaJiangPaiDefaultComparer.CompareTo(i.value, first) == 0)
+                        : drawn[0];
+                    MJPUIEvent ev = new MJPUIEvent();
+                    ev.type = MJPUIEvent.EVENT.OUTCARD;
+                    ev.state = MJPUIOPState.OUTCARD;
+                    ev.value = tile.value;
+                    ev.obj = tile.obj;
+                    MJPUIOp.Handle(ev);
+                }
+                return Object.FindObjectsOfType<Count>().Length == 4;
+            }, "the game result", 60000);
 
-            // The drawn tile goes out, the table shows it and the next seat draws.
-            Discard(self, drawn.Card);
-            MsgBase msg = Next();
-            while (msg is MsgMjOperFlag)
+            Assert.Equal(MjGameStateType.GameEnd, MaJiangGameModule.Instance.GameState);
+            Dictionary<int, Count> panels = new Dictionary<int, Count>();
+            foreach (Count count in Object.FindObjectsOfType<Count>())
             {
-                // A win or gang offered on the first draw, not taken.
-                msg = Next();
+                panels[count.UserIndex] = count;
             }
-            MsgMjPlayCard played = Assert.IsType<MsgMjPlayCard>(msg);
-            Assert.Equal(self, played.Turn);
-            Assert.Equal(drawn.Card, played.Card);
-            Assert.Equal(right, Next<MsgMjNewCard>().Turn);
-            Assert.Equal(right, Next<MsgGameSetTurn>().NewTurn);
-
-            // Play on, passing on every claim and discarding every drawn tile, until the result.
-            MsgMjGameResult result = null;
-            MjUICardType mine = MjUICardType.NULL;
-            while (result == null)
-            {
-                msg = Next();
-                MsgMjOperFlag flag = msg as MsgMjOperFlag;
-                MsgMjNewCard card = msg as MsgMjNewCard;
-                MsgGameSetTurn turn = msg as MsgGameSetTurn;
-                if (flag != null && flag.PlayedCard != MjUICardType.NULL)
-                {
-                    Assert.True(MaJiangGameModule.Instance.SendMsg(new MsgMjUserCancelGrab()));
-                }
-                else if (card != null && card.Turn == self)
-                {
-                    mine = card.Card;
-                }
-                else if (turn != null && turn.NewTurn == self)
-                {
-                    Discard(self, mine);
-                }
-                result = msg as MsgMjGameResult;
-            }
-
-            Assert.Equal(4, result.HuRstList.Length);
-            Assert.Equal(4, result.CardHand.Length);
-            Assert.Equal(13, result.CardHand[(int)self].Length);
-            int total = 0;
-            foreach (MjBaseResult seat in result.HuRstList)
-            {
-                total += seat.Score;
-            }
-            Assert.Equal(0, total);
+            Assert.Equal("plus", panels[(int)Orientation.Self].CoinSymbol.spriteName);
+            Assert.Equal("p_1", panels[(int)Orientation.Self].CoinNum.spriteName);
+            Assert.Equal("minus", panels[(int)Orientation.Left].CoinSymbol.spriteName);
+            Assert.Equal("m_1", panels[(int)Orientation.Left].CoinNum.spriteName);
+            Assert.Equal("p_0", panels[(int)Orientation.Right].CoinNum.spriteName);
+            Assert.Equal("p_0", panels[(int)Orientation.Against].CoinNum.spriteName);
         }
     }
 }

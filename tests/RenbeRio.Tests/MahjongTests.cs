@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
 using RenbeRio.Helper;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 using Object = UnityEngine.Object;
@@ -108,98 +106,12 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// A scene object made from the placeholder the engine stand-in gives for a missing prefab.
-        /// </summary>
-        private static GameObject Placeholder(string name)
-        {
-            GameObject go = (GameObject)Object.Instantiate(Resources.Load("Prefabs/" + name, typeof(GameObject)));
-            go.name = name;
-            return go;
-        }
-
-        /// <summary>
-        /// Puts the script on the placeholder of a prefab, as the real prefab has it, and points the
-        /// Inspector fields it leaves empty at placeholder children named after the fields.
-        /// </summary>
-        private static void Prefab(string path, Type script)
-        {
-            GameObject prefab = (GameObject)Resources.Load(path, typeof(GameObject));
-            Component c = prefab.GetComponent(script);
-            foreach (FieldInfo f in script.GetFields(BindingFlags.Instance | BindingFlags.Public))
-            {
-                if (f.FieldType.IsArray && typeof(Component).IsAssignableFrom(f.FieldType.GetElementType()))
-                {
-                    Array items = (Array)f.GetValue(c);
-                    for (int i = 0; i < items.Length; i++)
-                    {
-                        items.SetValue(prefab.transform.Find(f.Name + i).GetComponent(f.FieldType.GetElementType()), i);
-                    }
-                }
-                else if (f.GetValue(c) == null && f.FieldType == typeof(GameObject))
-                {
-                    f.SetValue(c, prefab.transform.Find(f.Name).gameObject);
-                }
-                else if (f.GetValue(c) == null && typeof(Component).IsAssignableFrom(f.FieldType))
-                {
-                    f.SetValue(c, prefab.transform.Find(f.Name).GetComponent(f.FieldType));
-                }
-            }
-        }
-
-        /// <summary>
-        /// A new table scene with the objects the handlers look up: the NGUI camera, PanelRoot with
-        /// the scene's button receiver, the tile panel MJPUI draws into and the tile operations;
-        /// the scripts of the prefabs the table loads sit on their placeholders. Effects are off, so
-        /// no effect prefabs are needed.
+        /// A new table scene (MahjongScene) with four seated players, the local one at East.
         /// </summary>
         private static void NewScene(MjGameStateType state)
         {
-            GameConfig();
-            // The table's own scene: the last test's scene objects go, the game-wide ones stay.
-            SceneManager.LoadScene("MahjongTable");
-            EngineLoop.Tick(0.02f);
-            MJPUIhelper.Clear();
-            ButtonPanelUtil.ini();
-            ChaTingUtil.ini();
-            GameMain.IsEffect = false;
-            GameObject camera = new GameObject("UICamera");
-            camera.AddComponent<Camera>();
-            camera.AddComponent<UICamera>();
-            Prefab("Prefabs/Clock", typeof(Clock));
-            Prefab("Prefabs/Game/Change3Cards", typeof(Change3Cards));
-            Prefab("Prefabs/Game/Count", typeof(Count));
-            Prefab("Prefabs/Game/CountOther", typeof(Count));
-            Placeholder("PanelRoot").AddComponent<GameButtonMessager>();
-            Placeholder("MJPUIPanel").AddComponent<MJPUIPanel>().gameObject.AddComponent<UIPanel>();
-            Placeholder("PaiOperation").AddComponent<PaiOperation>();
-            EngineLoop.Tick(0.02f);
+            MahjongScene.Build();
             NewTable(state);
-        }
-
-        /// <summary>
-        /// The table's settings (Config/game: guide tip counts and texts) are not in the project;
-        /// where none is found, the table reads an empty one from a scratch Resources folder.
-        /// </summary>
-        private static void GameConfig()
-        {
-            if (HelperConfig.Load("game") != null)
-            {
-                return;
-            }
-            string saved = EngineLoop.ResourcesPath;
-            string resources = Path.Combine(Path.GetTempPath(), "MahjongTests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(resources, "Config"));
-            File.WriteAllText(Path.Combine(Path.Combine(resources, "Config"), "game.txt"), string.Empty);
-            EngineLoop.ResourcesPath = resources;
-            try
-            {
-                Assert.NotNull(HelperConfig.Load("game"));
-            }
-            finally
-            {
-                EngineLoop.ResourcesPath = saved;
-                Directory.Delete(resources, true);
-            }
         }
 
         /// <summary>
@@ -585,14 +497,6 @@ namespace RenbeRio.Tests
             PropertyInfo currentRoom = typeof(HallLogic).GetProperty("CurrentRoom");
             object room = currentRoom.GetValue(null);
             currentRoom.SetValue(null, new ServerRoom(20, 101, "room", 4, 4, 0, 0u, 0u, 0));
-            // The head atlas (a placeholder here) holds the eight avatars and two other images.
-            RenbeRio.Modules.ImageTitle heads = ResourceManager.Instance.LoadPrefab("UserHeadAtlas", "Prefabs/Atlas/").GetComponent<RenbeRio.Modules.ImageTitle>();
-            for (int i = heads.Images.Count; i < 10; i++)
-            {
-                Sprite head = Sprite.Create(null, new Rect(0, 0, 1, 1), Vector2.zero);
-                head.name = "head" + i;
-                heads.Images.Add(head);
-            }
             int[] scores = { 12, -6, -6, 0 };
             MsgMjGameResult result = new MsgMjGameResult();
             result.HuRstList = new MjBaseResult[4];
