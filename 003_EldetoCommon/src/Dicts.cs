@@ -660,6 +660,14 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.WRServer_Mobile_Reset_Psw_Req", Msg.WRMain, 50, false), // id not in the tables: next free sub id of main 5
             new TMsgNameIds("Eldeto.Common.WRServer_Mobile_CheckCode_Req", Msg.WRMain, 51, false), // id not in the tables: next free sub id of main 5
             new TMsgNameIds("Eldeto.Common.WRServer_Mobile_Reset_Psw_Resp", Msg.WRMain, ProtocalCenter.ASS_MOBILE_ACTIVE_REST_PSWRET, false),
+            new TMsgNameIds("Eldeto.Common.WRServer_NewGameReg_Req", Msg.WRMain, 52, false,
+                            null,
+                            new[] {new TMsgIds(Msg.WRMain, ProtocalCenter.ASS_REGIST_USER)}), // id not in the tables: next free sub id of main 5
+            new TMsgNameIds("Eldeto.Common.WRServer_NewGameReg_Resp", Msg.WRMain, ProtocalCenter.ASS_REGIST_USER, false), // (5,2) 注册, which HallModule hands on
+            new TMsgNameIds("Eldeto.Common.WRServer_Reg_Req", Msg.WRMain, 53, false,
+                            null,
+                            new[] {new TMsgIds(Msg.WRMain, ProtocalCenter.WP_MSG_ID_WPSERVER_AFTERREGISTER_TIP)}), // id not in the tables: next free sub id of main 5
+            new TMsgNameIds("Eldeto.Common.WRServer_Reg_Resp", Msg.WRMain, ProtocalCenter.WP_MSG_ID_WPSERVER_AFTERREGISTER_TIP, false), // (5,33), where HallModule reads it
 
 
         };

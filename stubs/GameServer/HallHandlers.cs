@@ -87,6 +87,10 @@ namespace GameServer
             {
                 return true;
             }
+            if (handleRegister(stream, idMain, idSub, body))
+            {
+                return true;
+            }
 
             HallAccount account;
             lock (mSessions)

@@ -210,7 +210,7 @@ namespace RenbeRio
             MS_MSG_WRM_ID_MOBILE_CHECKCODE_RESP = ProtocalCenter.ASS_GET_PHONE_CODE,
             MS_MSG_WRM_ID_MOBILE_RESET_PSW_RESP = ProtocalCenter.ASS_MOBILE_ACTIVE_REST_PSWRET,
             MS_MSG_WRM_ID_VERIFICATIONACCOUNT_RESP = 49,
-            MS_MSG_WRM_ID_REG_RESP = 51, // no id in the tables: next free sub id of main 5
+            MS_MSG_WRM_ID_REG_RESP = ProtocalCenter.WP_MSG_ID_WPSERVER_AFTERREGISTER_TIP,
 
             // MS_PROP
             MS_MSG_WPM_ID_PROP_SERVER_REWARD_RESULT = Msg.Prop_RewardProp_Result13,
