@@ -93,6 +93,10 @@ namespace GameServer
                 }
             }
 
+            if (handleMoreHall(stream, account, idMain, idSub, body))
+            {
+                return true;
+            }
             BasePacker answer = null;
             if (isRequest<WPServer2_SafeboxState_Req>(idMain, idSub))
             {
@@ -163,6 +167,7 @@ namespace GameServer
             }
 
             sendAnswer(stream, answer);
+            followAnswer(stream, account, answer);
             return true;
         }
 
@@ -627,6 +632,7 @@ namespace GameServer
                 info.userId = account.UserId;
                 info.nickName = account.NickName;
                 info.money = account.Money;
+                info.reward = rankReward(rank);
                 resp.UserInfo.Add(info);
             }
             return resp;

@@ -387,7 +387,7 @@ namespace GameServer
                         return true;
                     }
             }
-            return false;
+            return answerMoreJsonJob(stream, account, type, json);
         }
     }
 }
