@@ -1,6 +1,7 @@
 // Stand-in for the game's hall server: the hall requests HallHandlers.cs and HallJobs.cs leave
 // (mail attachments, VIP levels, real name and the rename check, user data, win-rate info, room
-// head counts, rank rewards and the gold a shop buy takes), answered from each account's state.
+// head counts, the seat a player holds, rank rewards and the gold a shop buy takes), answered
+// from each account's state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,6 +54,10 @@ namespace GameServer
             else if (isRequest<WPServer_GSUser_Req>(idMain, idSub))
             {
                 answer = roomHeadCounts(unpack<WPServer_GSUser_Req>(body).gameId);
+            }
+            else if (isRequest<WP_WPServerFindSeatEx>(idMain, idSub))
+            {
+                answer = findSeat(account);
             }
             else
             {
@@ -258,6 +263,27 @@ namespace GameServer
         }
 
         /// <summary>
+        /// The seat the account holds in the room it entered; table and chair 0 when it is in no
+        /// room or the room is full.
+        /// </summary>
+        private FindSeatAnswer findSeat(HallAccount account)
+        {
+            HallRoom room;
+            HallUserState state = HallStateOf(account.UserId);
+            lock (state)
+            {
+                room = state.Room;
+            }
+            FindSeatAnswer answer = new FindSeatAnswer();
+            if (room != null)
+            {
+                room.Seat(account.UserId, out answer.byRoomID, out answer.byRoomStation);
+            }
+            log("find seat {0}: table {1}, chair {2}", account.UserId, answer.byRoomID, answer.byRoomStation);
+            return answer;
+        }
+
+        /// <summary>
         /// The reward of a rank place (counted from 1), as the rank list carries it.
         /// </summary>
         private PropItem rankReward(int rank)
@@ -307,6 +333,17 @@ namespace GameServer
                 packField(iDraw);
                 packField(iRunAway);
                 packField(iDrop);
+            }
+        }
+
+        private class FindSeatAnswer : WP_WPServerFindSeatRes
+        {
+            protected override void packMsgBody()
+            {
+                packField(byRoomID);
+                packField(byRoomStation);
+                packField(dwReserved1);
+                packField(dwReserved2);
             }
         }
 

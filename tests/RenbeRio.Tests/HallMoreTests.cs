@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -324,6 +325,37 @@ namespace RenbeRio.Tests
             }
 
             Assert.Equal(seated, RoomManager.Instance.GetRoomById(101).users);
+        }
+
+        [Fact]
+        public void FindSeat_GivesTheSeatHeldInTheRoomEnteredOrReportsNone()
+        {
+            ModuleController table = ControllerOf("TableController");
+            int failed = 0;
+            NotifyHandler<NotifyType> onFail = t => failed++;
+            BaseController.AddNotifyHandler(NotifyType.TABLE_FIND_SEAT_FAIL, onFail);
+            try
+            {
+                List<Hashtable> found = Notified<Hashtable>(NotifyType.TABLE_FIND_SEAT_SUCCESS, got =>
+                {
+                    // The table list's quick find, before any room is entered.
+                    table.DoTask(TaskType.TABLE_QUCIK_FIND_SEAT);
+                    RunFramesUntil(() => failed == 1, "the failed find");
+
+                    CommModule.EnterRoom(101, HallFixture.GameId);
+                    WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+                    Assert.True(entered.Success, entered.RetInfo);
+                    table.DoTask(TaskType.TABLE_QUCIK_FIND_SEAT);
+                    RunFramesUntil(() => got.Count == 1, "the seat found");
+                    Assert.Equal((int)entered.roomID, (int)got[0]["table"]);
+                    Assert.Equal((int)entered.roomStation, (int)got[0]["chair"]);
+                });
+                Assert.True(TableModel.Singleton.FindSeatInfo.Found);
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.TABLE_FIND_SEAT_FAIL, onFail);
+            }
         }
     }
 }
