@@ -1,7 +1,7 @@
 // Stand-in for the game's hall server: the hall requests HallHandlers.cs and HallJobs.cs leave
 // (mail attachments, VIP levels, real name and the rename check, user data, win-rate info, room
-// head counts, the seat a player holds, rank rewards and the gold a shop buy takes), answered
-// from each account's state.
+// head counts, the seat a player holds and leaves, rank rewards and the gold a shop buy takes),
+// answered from each account's state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,6 +58,10 @@ namespace GameServer
             else if (isRequest<WP_WPServerFindSeatEx>(idMain, idSub))
             {
                 answer = findSeat(account);
+            }
+            else if (isRequest<WPServer_RoomLeft>(idMain, idSub))
+            {
+                answer = leaveRoom(account);
             }
             else
             {
@@ -280,6 +284,25 @@ namespace GameServer
                 room.Seat(account.UserId, out answer.byRoomID, out answer.byRoomStation);
             }
             log("find seat {0}: table {1}, chair {2}", account.UserId, answer.byRoomID, answer.byRoomStation);
+            return answer;
+        }
+
+        /// <summary>
+        /// Frees the seat the account holds; it is then in no room.
+        /// </summary>
+        private WPServer_YouLeftRoom leaveRoom(HallAccount account)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            HallRoom room;
+            lock (state)
+            {
+                room = state.Room;
+                state.Room = null;
+            }
+            bool left = room != null && room.Leave(account.UserId);
+            log("room left {0}: {1}", account.UserId, left);
+            WPServer_YouLeftRoom answer = new WPServer_YouLeftRoom();
+            answer.LeftReson = EM_YOU_LEFT_ROOM.Normal;
             return answer;
         }
 

@@ -357,5 +357,26 @@ namespace RenbeRio.Tests
                 BaseController.DelNotifyHandler(NotifyType.TABLE_FIND_SEAT_FAIL, onFail);
             }
         }
+
+        [Fact]
+        public void RoomLeft_FreesTheSeatAndTheTableListIsRefreshed()
+        {
+            ControllerOf("TableController");
+            HallUserState state = fixture.Server.HallStateOf(UserId);
+            CommModule.EnterRoom(101, HallFixture.GameId);
+            Assert.True(HallFixture.WaitFor<WPServer_EnterRoomResp>().Success);
+            HallRoom room = state.Room;
+            int seated = room.Players;
+
+            // As MaJiangGameModule leaves its table.
+            List<TableModel> refreshed = Notified<TableModel>(NotifyType.REFRESH_TABLES_VIEW, got =>
+            {
+                CommModule.Singleton.SendRoomLeft();
+                RunFramesUntil(() => got.Count > 0, "the table list refresh");
+            });
+
+            Assert.Null(state.Room);
+            Assert.Equal(seated - 1, room.Players);
+        }
     }
 }

@@ -36,6 +36,7 @@ namespace RenbeRio.Modules
             base.AddListener<WP_WPServe_UserComeInRoomPsw>(NetMsgType.WPM_ID_HALL_USERCOMEINROOM_PSW, new Callback<WP_WPServe_UserComeInRoomPsw>(this.OnGetUserComeInRoomPsw));
             base.AddListener<WP_WPServer_UserLeftRoom>(NetMsgType.WPM_ID_HALL_USERLEFTROOM, new Callback<WP_WPServer_UserLeftRoom>(this.OnUserLeftRoom));
             base.AddListener<WPServer_YouLeftRoom_Score>(NetMsgType.WPM_ID_HALL_YOULEFTROOM_SCORE, new Callback<WPServer_YouLeftRoom_Score>(this.OnYouLeftRoomScore));
+            base.AddListener<WPServer_YouLeftRoom>(NetMsgType.WPM_ID_HALL_YOULEFTROOM, new Callback<WPServer_YouLeftRoom>(this.OnYouLeftRoom));
             // This message type is also bound to OnHallUserComeInFail above. This handler hides
             // the waiting dialog, and that one kills the timeout.
             base.AddListener<WPServer_ComeInRoomFail>(NetMsgType.WPM_ID_HALL_COMEINROOM_FAIL, new Callback<WPServer_ComeInRoomFail>(this.OnComeInRoomFail));
