@@ -1,6 +1,6 @@
 // Stand-in for the game's hall server: the hall requests HallHandlers.cs and HallJobs.cs leave
 // (mail attachments, VIP levels, real name and the rename check, user data, win-rate info, room
-// head counts, the seat a player holds and leaves, rank rewards and the gold a shop buy takes),
+// head counts, finding, taking and leaving a seat, rank rewards and the gold a shop buy takes),
 // answered from each account's state.
 using System;
 using System.Collections.Generic;
@@ -62,6 +62,10 @@ namespace GameServer
             else if (isRequest<WPServer_RoomLeft>(idMain, idSub))
             {
                 answer = leaveRoom(account);
+            }
+            else if (isRequest<WP_WPServer_ComeInRoom>(idMain, idSub))
+            {
+                answer = comeIn(account, BitConverter.ToUInt16(body, 0), body[2]);
             }
             else
             {
@@ -307,6 +311,38 @@ namespace GameServer
         }
 
         /// <summary>
+        /// WP_WPServer_ComeInRoom body: u16 table, u8 chair. Sits the account at that chair of the
+        /// room it entered, unless another player holds it.
+        /// </summary>
+        private BasePacker comeIn(HallAccount account, ushort table, byte chair)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            HallRoom room;
+            int logo;
+            lock (state)
+            {
+                room = state.Room;
+                logo = state.Logo;
+            }
+            EM_COME_IN_ROOM_STATE result = room == null ? EM_COME_IN_ROOM_STATE.FAIL_NOPLAYING
+                : table < 1 || table > room.Tables || chair < 1 || chair > room.Chairs ? EM_COME_IN_ROOM_STATE.FAIL_SITDOWN_FAIL
+                : room.SeatAt(account.UserId, table, chair) ? EM_COME_IN_ROOM_STATE.SUCCESS
+                : EM_COME_IN_ROOM_STATE.FAIL_ALREADYUSER;
+            log("come in {0}: table {1}, chair {2}, {3}", account.UserId, table, chair, result);
+            if (result != EM_COME_IN_ROOM_STATE.SUCCESS)
+            {
+                return new ComeInFailAnswer((byte)result);
+            }
+            ComeInAnswer answer = new ComeInAnswer(account.NickName);
+            answer._userID = account.UserId;
+            answer.roomID = table;
+            answer.roomStation = chair;
+            answer.Money = account.Money;
+            answer.HeadIndex = logo;
+            return answer;
+        }
+
+        /// <summary>
         /// The reward of a rank place (counted from 1), as the rank list carries it.
         /// </summary>
         private PropItem rankReward(int rank)
@@ -367,6 +403,51 @@ namespace GameServer
                 packField(byRoomStation);
                 packField(dwReserved1);
                 packField(dwReserved2);
+            }
+        }
+
+        private class ComeInAnswer : WP_WPServe_UserComeInRoomEX
+        {
+            private readonly byte[] mNickName = new byte[49];
+
+            public ComeInAnswer(string nickName)
+            {
+                byte[] name = Utils.Utf8StringToUtf8Bytes(nickName);
+                System.Array.Copy(name, mNickName, Math.Min(name.Length, mNickName.Length - 1));
+            }
+
+            protected override void packMsgBody()
+            {
+                packField(_userID);
+                packField(roomID);
+                packField(roomStation);
+                packField(bSex);
+                packField(bRunAway);
+                packField(bCut);
+                packField(Money);
+                packField(iScore);
+                packField(dwWinNum);
+                packField(dwLoseNum);
+                packField(dwTotalNum);
+                packField(i64Honour);
+                packField(iPlayerStatus);
+                packField(iUserData1);
+                packField(HeadIndex);
+                packField(iUserData3);
+                packField(mNickName);
+            }
+        }
+
+        private class ComeInFailAnswer : WPServer_ComeInRoomFail
+        {
+            public ComeInFailAnswer(byte state)
+            {
+                bState = state;
+            }
+
+            protected override void packMsgBody()
+            {
+                packField(bState);
             }
         }
 

@@ -1,10 +1,9 @@
 // Stand-in for the game's hall server: a game room the hall can seat players in.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace GameServer
 {
-    public class HallRoom
+    public partial class HallRoom
     {
         public ushort ServerId;
         public ushort GameId;
@@ -59,17 +58,6 @@ namespace GameServer
             table = 0;
             chair = 0;
             return false;
-        }
-
-        /// <summary>
-        /// Frees the user's seat; false when the user held none.
-        /// </summary>
-        public bool Leave(uint userId)
-        {
-            lock (mSeats)
-            {
-                return mSeats.Where(s => s.Value == userId).Select(s => s.Key).ToList().Count(mSeats.Remove) > 0;
-            }
         }
 
         public int Players

@@ -317,7 +317,7 @@ namespace RenbeRio.Tests
             try
             {
                 hall.DoTask(TaskType.HALL_UPDATE_USER_CNT, (object)(int)HallFixture.GameId);
-                RunFramesUntil(() => refreshed == 1, "the room head counts");
+                RunFramesUntil(() => refreshed > 0, "the room head counts");
             }
             finally
             {
@@ -340,7 +340,7 @@ namespace RenbeRio.Tests
                 {
                     // The table list's quick find, before any room is entered.
                     table.DoTask(TaskType.TABLE_QUCIK_FIND_SEAT);
-                    RunFramesUntil(() => failed == 1, "the failed find");
+                    RunFramesUntil(() => failed > 0, "the failed find");
 
                     CommModule.EnterRoom(101, HallFixture.GameId);
                     WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
@@ -377,6 +377,47 @@ namespace RenbeRio.Tests
 
             Assert.Null(state.Room);
             Assert.Equal(seated - 1, room.Players);
+        }
+
+        [Fact]
+        public void EnterTable_SitsAtTheChosenChairOrReportsItTaken()
+        {
+            ModuleController tables = ControllerOf("TableController");
+            HallUserState state = fixture.Server.HallStateOf(UserId);
+            CommModule.EnterRoom(101, HallFixture.GameId);
+            Assert.True(HallFixture.WaitFor<WPServer_EnterRoomResp>().Success);
+            HallRoom room = state.Room;
+            byte taken;
+            byte takenChair;
+            room.Seat(900003u, out taken, out takenChair);
+            int entered = 0;
+            NotifyHandler<NotifyType> onEntered = t => entered++;
+            BaseController.AddNotifyHandler(NotifyType.ENTER_ROOM_SUCCESS, onEntered);
+            try
+            {
+                // The table list's chair click, first on a chair another player holds.
+                List<string> failures = Notified<string>(NotifyType.ENTER_ROOM_FAIL, got =>
+                {
+                    tables.DoTask(TaskType.TABLE_ENTER_TABLE, HelperHashTable.Hash("TableId", (short)taken, "ChairId", (int)takenChair, "Password", "", "Watcher", false));
+                    RunFramesUntil(() => got.Count > 0, "the refused chair");
+                    tables.DoTask(TaskType.TABLE_ENTER_TABLE, HelperHashTable.Hash("TableId", (short)room.Tables, "ChairId", room.Chairs, "Password", "", "Watcher", false));
+                    RunFramesUntil(() => entered > 0, "the entry");
+                });
+                // TableController reports a refusal from both of its handlers for it.
+                Assert.All(failures, f => Assert.Equal(WPServer_ComeInRoomFail.GetStateInfo(EM_COME_IN_ROOM_STATE.FAIL_ALREADYUSER), f));
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.ENTER_ROOM_SUCCESS, onEntered);
+            }
+
+            Assert.Equal(room.Tables, HallLogic.MsgSelfComeInRoomEX.roomID);
+            Assert.Equal(room.Chairs - 1, HallLogic.curr_station);
+            byte table;
+            byte chair;
+            room.Seat(UserId, out table, out chair);
+            Assert.Equal(room.Tables, table);
+            Assert.Equal(room.Chairs, chair);
         }
     }
 }
