@@ -105,6 +105,10 @@ namespace GameServer
                 return true;
             }
 
+            if (handleMoreHall(stream, account, idMain, idSub, body))
+            {
+                return true;
+            }
             BasePacker answer = null;
             if (isRequest<WPServer2_SafeboxState_Req>(idMain, idSub))
             {
@@ -176,6 +180,7 @@ namespace GameServer
             }
 
             sendAnswer(stream, answer);
+            followAnswer(stream, account, answer);
             return true;
         }
 
@@ -640,6 +645,7 @@ namespace GameServer
                 info.userId = account.UserId;
                 info.nickName = account.NickName;
                 info.money = account.Money;
+                info.reward = rankReward(rank);
                 resp.UserInfo.Add(info);
             }
             return resp;

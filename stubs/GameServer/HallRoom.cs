@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-    public class HallRoom
+    public partial class HallRoom
     {
         public ushort ServerId;
         public ushort GameId;
