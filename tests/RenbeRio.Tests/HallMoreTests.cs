@@ -10,6 +10,7 @@ using RenbeRio.Helper;
 using RenbeRio.Modules;
 using UnityEngine;
 using Xunit;
+using static RenbeRio.Tests.HallTests;
 
 namespace RenbeRio.Tests
 {
@@ -30,35 +31,6 @@ namespace RenbeRio.Tests
         private uint UserId
         {
             get { return fixture.Account.UserId; }
-        }
-
-        /// <summary>
-        /// A controller's Singleton, as its view takes it, with the net message dispatcher started.
-        /// </summary>
-        private static ModuleController ControllerOf(string name)
-        {
-            Type type = typeof(HallController).Assembly.GetType(name, false) ?? typeof(HallController).Assembly.GetType("RenbeRio.Modules." + name, true);
-            ModuleController controller = (ModuleController)type.GetField("Singleton").GetValue(null);
-            NetMsgDispatcher.Singleton.OnStart();
-            return controller;
-        }
-
-        /// <summary>
-        /// Runs the engine frames and the main-thread callbacks until the condition holds.
-        /// </summary>
-        private static void RunFramesUntil(Func<bool> condition, string what, int timeoutMs = 10000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (sw.ElapsedMilliseconds > timeoutMs)
-                {
-                    throw new TimeoutException(what + " not within " + timeoutMs + " ms");
-                }
-                EngineLoop.Tick(0.02f);
-                RenbeRio.Singleton<AsyncModel>.Instance.RunCallBackOnMainThread();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>

@@ -164,9 +164,9 @@ namespace RenbeRio.Tests
         /// A controller's Singleton, as its view takes it (some controllers are internal to 001),
         /// with the net message dispatcher started as JYInitController starts it.
         /// </summary>
-        private static ModuleController ControllerOf(string name)
+        internal static ModuleController ControllerOf(string name)
         {
-            Type type = typeof(HallController).Assembly.GetType("RenbeRio.Modules." + name, true);
+            Type type = typeof(HallController).Assembly.GetType(name, false) ?? typeof(HallController).Assembly.GetType("RenbeRio.Modules." + name, true);
             ModuleController controller = (ModuleController)type.GetField("Singleton").GetValue(null);
             NetMsgDispatcher.Singleton.OnStart();
             return controller;
