@@ -144,6 +144,12 @@ namespace SLua
 			pushValue(l, (object)c);
 		}
 
+		// An engine object goes as an object: its conversion to bool would pick the bool overload.
+		public static void pushValue(IntPtr l, UnityEngine.Object o)
+		{
+			pushValue(l, (object)o);
+		}
+
 		public static void pushValue(IntPtr l, object o)
 		{
 			LuaState.get(l).pushVar(Lua.FromIntPtr(l), o);

@@ -1,15 +1,51 @@
-// Stand-in for the Unity engine: AssetBundle. The stand-in cannot read bundle files: loading one says so and gives null.
+// Stand-in for the Unity engine: AssetBundle. The stand-in reads no Unity bundle files; a bundle in its own layout, a zip
+// archive of files, loads each file as a TextAsset named after the file without its extension. Other files say so and give null.
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+
 namespace UnityEngine
 {
     public class AssetBundle : Object
     {
+        private readonly List<Object> m_Assets = new List<Object>();
+
         private AssetBundle()
         {
         }
 
         public static AssetBundle LoadFromFile(string path)
         {
-            Debug.LogWarning("AssetBundle.LoadFromFile: the engine stand-in loads no asset bundles (" + path + ")");
+            try
+            {
+                AssetBundle bundle = new AssetBundle();
+                using (ZipArchive archive = new ZipArchive(File.OpenRead(path), ZipArchiveMode.Read))
+                {
+                    foreach (ZipArchiveEntry entry in archive.Entries)
+                    {
+                        if (entry.Name.Length == 0)
+                        {
+                            continue;
+                        }
+                        MemoryStream bytes = new MemoryStream();
+                        using (Stream stream = entry.Open())
+                        {
+                            stream.CopyTo(bytes);
+                        }
+                        TextAsset asset = new TextAsset(bytes.ToArray());
+                        asset.name = Path.GetFileNameWithoutExtension(entry.Name);
+                        bundle.m_Assets.Add(asset);
+                    }
+                }
+                return bundle;
+            }
+            catch (IOException)
+            {
+            }
+            catch (InvalidDataException)
+            {
+            }
+            Debug.LogWarning("AssetBundle.LoadFromFile: the engine stand-in loads no asset bundle from " + path);
             return null;
         }
 
@@ -34,6 +70,7 @@ namespace UnityEngine
         public AssetBundleRequest LoadAllAssetsAsync()
         {
             AssetBundleRequest request = new AssetBundleRequest();
+            request.m_Assets = m_Assets.ToArray();
             request.Finish();
             return request;
         }
@@ -56,9 +93,11 @@ namespace UnityEngine
 
     public class AssetBundleRequest : AsyncOperation
     {
+        internal Object[] m_Assets = new Object[0];
+
         public Object[] allAssets
         {
-            get { return new Object[0]; }
+            get { return m_Assets; }
         }
     }
 
