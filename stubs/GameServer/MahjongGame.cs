@@ -30,6 +30,16 @@ namespace GameServer
         public SitDirection OfferedFrom;
         public bool Over;
 
+        /// <summary>
+        /// While three tiles change hands, each seat's three (null until given); null in play.
+        /// </summary>
+        public byte[][] Chosen;
+
+        /// <summary>
+        /// Whether the table plays for the player (托管).
+        /// </summary>
+        public bool Trust;
+
         public MahjongGame(HallServer server, NetworkStream stream, SitDirection self, Random random)
         {
             Server = server;

@@ -1,8 +1,11 @@
 // Stand-in for the game server's XLCH mahjong table: a player who says ready gets a table of his
 // own with three seats the stand-in plays itself (each draws and discards the tile it drew). It
-// deals from a shuffled wall of 108 tiles, sends the deal, turn, new-card and operation-flag
-// messages, takes the player's play, peng, gang, hu and pass, and sends the game result when
-// someone wins or the wall runs out. Messages are 001's own Msg* classes on main 18, sub 54.
+// deals from a shuffled wall of 108 tiles, changes three tiles of one suit between the seats
+// (its seats give three of their shortest suit, the dice say where they go), sends the deal,
+// turn, new-card and operation-flag messages, takes the player's play, peng, gang, hu and pass,
+// plays for him while he is trusted, and sends the game result when someone wins or the wall
+// runs out. Messages are 001's own Msg* classes on main 18, sub 54; the table's chat (main 4,
+// sub 86) comes back to the player from him.
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -65,6 +68,15 @@ namespace GameServer
                 }
                 return true;
             }
+            if (idMain == Msg.WPMain && idSub == Msg.WPServer_HALL_UserChat)
+            {
+                // Chat goes to everyone at the table, the player being the only one who reads it.
+                WPServer_HALL_UserChat chat = new WPServer_HALL_UserChat();
+                chat.Unpack(body, body.Length, 0);
+                chat._srcUser = account.UserId;
+                server.Send(stream, idMain, idSub, chat.ToBytes());
+                return true;
+            }
             if (idMain != MaJiangGameModule.MSG_MAIN_ID || idSub != MaJiangGameModule.MSG_SUB_ID)
             {
                 return false;
@@ -100,7 +112,7 @@ namespace GameServer
             }
             int offset = 4;
             uint id = MsgBase.UnPackMsgId(body, ref offset);
-            MsgBase[] plays = { new MsgMjPlayCard(), new MsgMjUserPeng(), new MsgMjUserGang(), new MsgMjUserHu(), new MsgMjUserCancelGrab() };
+            MsgBase[] plays = { new MsgMjPlayCard(), new MsgMjUserPeng(), new MsgMjUserGang(), new MsgMjUserHu(), new MsgMjUserCancelGrab(), new MsgChooseCards(), new MsgTrustBtn() };
             foreach (MsgBase msg in plays)
             {
                 if (msg.MsgId == id)
@@ -171,7 +183,27 @@ namespace GameServer
                 return;
             }
             List<byte> hand = game.Hands[(int)game.Self];
-            if (msg is MsgMjPlayCard)
+            if (msg is MsgTrustBtn)
+            {
+                MsgTrustBtn trust = new MsgTrustBtn();
+                trust.Seat = game.Self;
+                trust.IsTrust = ((MsgTrustBtn)msg).IsTrust;
+                send(game, trust);
+                game.Trust = trust.IsTrust;
+                if (game.Trust)
+                {
+                    autoPlay(game);
+                }
+            }
+            else if (game.Chosen != null)
+            {
+                MsgChooseCards choice = msg as MsgChooseCards;
+                if (choice != null && game.Chosen[(int)game.Self] == null && canGive(hand, choice.ChooseCards))
+                {
+                    choose(game, game.Self, Array.ConvertAll(choice.ChooseCards, c => (byte)c));
+                }
+            }
+            else if (msg is MsgMjPlayCard)
             {
                 byte card = (byte)((MsgMjPlayCard)msg).Card;
                 if (game.Offered != 0 || game.Turn != game.Self || !hand.Remove(card))
@@ -310,6 +342,10 @@ namespace GameServer
                 discard(game, seat, card);
                 if (offer(game, seat, card))
                 {
+                    if (game.Trust)
+                    {
+                        autoPlay(game);
+                    }
                     return;
                 }
                 seat = next(seat);
@@ -352,8 +388,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The player draws; the operation flag follows when the hand can win or gang. The first
-        /// draw of the game puts the table in play.
+        /// The player draws; the operation flag follows when the hand can win or gang. After the
+        /// first draw of the game the seats change three tiles.
         /// </summary>
         private void selfDraw(MahjongGame game, bool first)
         {
@@ -373,8 +409,15 @@ namespace GameServer
             hand.Add(card);
             if (first)
             {
-                sendState(game, MjGameStateType.PlayCard);
+                beginChange(game);
+                return;
             }
+            selfTurn(game);
+        }
+
+        private void selfTurn(MahjongGame game)
+        {
+            List<byte> hand = game.Hands[(int)game.Self];
             sendTurn(game, game.Self);
 
             MsgMjOperFlag flag = new MsgMjOperFlag();
@@ -410,6 +453,151 @@ namespace GameServer
             if (flag.Flag != MsgMjOperFlag.MJCardGrabType.None)
             {
                 send(game, flag);
+            }
+            if (game.Trust)
+            {
+                autoPlay(game);
+            }
+        }
+
+        /// <summary>
+        /// Change three: each hand gives three tiles of one suit. The table's own seats give theirs
+        /// at once; the player is asked to pick his.
+        /// </summary>
+        private void beginChange(MahjongGame game)
+        {
+            sendState(game, MjGameStateType.Change3Cards);
+            send(game, new MsgCheckHandCards());
+            game.Chosen = new byte[SEATS][];
+            for (int seat = 0; seat < SEATS; seat++)
+            {
+                if (seat != (int)game.Self)
+                {
+                    choose(game, (SitDirection)seat, shortestSuit(game.Hands[seat]));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The three lowest tiles of the hand's shortest suit that has three.
+        /// </summary>
+        private static byte[] shortestSuit(List<byte> hand)
+        {
+            List<byte> best = null;
+            foreach (MaJiangPaiTypes type in new[] { MaJiangPaiTypes.Wan, MaJiangPaiTypes.Tiao, MaJiangPaiTypes.Tong })
+            {
+                List<byte> suit = hand.FindAll(c => MaJiangPai.Convert((MjUICardType)c).MjType == type);
+                if (suit.Count >= 3 && (best == null || suit.Count < best.Count))
+                {
+                    best = suit;
+                }
+            }
+            best.Sort();
+            return best.GetRange(0, 3).ToArray();
+        }
+
+        /// <summary>
+        /// Whether the hand holds the three tiles, all of one suit.
+        /// </summary>
+        private static bool canGive(List<byte> hand, MjUICardType[] cards)
+        {
+            if (cards == null || cards.Length != 3)
+            {
+                return false;
+            }
+            List<byte> left = new List<byte>(hand);
+            foreach (MjUICardType c in cards)
+            {
+                if (MaJiangPai.Convert(c).MjType != MaJiangPai.Convert(cards[0]).MjType || !left.Remove((byte)c))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Takes a seat's three tiles out of its hand and tells the player (another seat's face
+        /// down); when all four have given theirs, they change hands.
+        /// </summary>
+        private void choose(MahjongGame game, SitDirection seat, byte[] cards)
+        {
+            foreach (byte c in cards)
+            {
+                game.Hands[(int)seat].Remove(c);
+            }
+            game.Chosen[(int)seat] = cards;
+            MsgChooseCards chosen = new MsgChooseCards();
+            chosen.Idx = seat;
+            chosen.ChooseCards = toCards(seat == game.Self ? cards : backs(cards.Length));
+            send(game, chosen);
+            if (Array.IndexOf(game.Chosen, null) < 0)
+            {
+                exchange(game);
+            }
+        }
+
+        /// <summary>
+        /// The dice say where the tiles go: on an odd sum across the table, on 2, 6 or 10 each
+        /// seat takes the next seat's, else the seat's before. The player is shown his three, and
+        /// play begins.
+        /// </summary>
+        private void exchange(MahjongGame game)
+        {
+            MsgDiceChangeCard dice = new MsgDiceChangeCard();
+            lock (mRandom)
+            {
+                dice.Dice1 = (byte)mRandom.Next(1, 7);
+                dice.Dice2 = (byte)mRandom.Next(1, 7);
+            }
+            send(game, dice);
+            int sum = dice.Dice1 + dice.Dice2;
+            int from = sum % 2 != 0 ? 2 : (sum % 4 == 2 ? 1 : SEATS - 1);
+            for (int seat = 0; seat < SEATS; seat++)
+            {
+                // Ahead of the hand, so the player's drawn tile stays last.
+                game.Hands[seat].InsertRange(0, game.Chosen[(seat + from) % SEATS]);
+            }
+            MsgShowChangeCard shown = new MsgShowChangeCard();
+            shown.ChangedCards = toCards(game.Chosen[((int)game.Self + from) % SEATS]);
+            send(game, shown);
+            game.Chosen = null;
+            sendState(game, MjGameStateType.PlayCard);
+            selfTurn(game);
+        }
+
+        private static MjUICardType[] toCards(byte[] cards)
+        {
+            return Array.ConvertAll(cards, c => (MjUICardType)c);
+        }
+
+        /// <summary>
+        /// Plays for a trusted player: his change-three from the shortest suit, a win whenever the
+        /// hand wins, else a pass on a discard, or the last tile drawn on his turn.
+        /// </summary>
+        private void autoPlay(MahjongGame game)
+        {
+            List<byte> hand = game.Hands[(int)game.Self];
+            if (game.Chosen != null)
+            {
+                if (game.Chosen[(int)game.Self] == null)
+                {
+                    choose(game, game.Self, shortestSuit(hand));
+                }
+            }
+            else if (game.Offered != 0)
+            {
+                play(game, wins(hand, game.Offered) ? (MsgBase)new MsgMjUserHu() : new MsgMjUserCancelGrab());
+            }
+            else if (game.Turn == game.Self && wins(hand, 0))
+            {
+                play(game, new MsgMjUserHu());
+            }
+            else if (game.Turn == game.Self)
+            {
+                MsgMjPlayCard card = new MsgMjPlayCard();
+                card.Card = (MjUICardType)hand[hand.Count - 1];
+                play(game, card);
             }
         }
 

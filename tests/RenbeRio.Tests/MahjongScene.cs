@@ -74,6 +74,7 @@ namespace RenbeRio.Tests
             camera.AddComponent<UICamera>();
             Prefab("Prefabs/Clock", typeof(Clock));
             Prefab("Prefabs/Game/Change3Cards", typeof(Change3Cards));
+            Prefab("Prefabs/Game/DiceAni", typeof(DiceAnimation));
             Prefab("Prefabs/Game/Count", typeof(Count));
             Prefab("Prefabs/Game/CountOther", typeof(Count));
             Placeholder("PanelRoot").AddComponent<GameButtonMessager>();

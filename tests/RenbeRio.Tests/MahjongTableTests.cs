@@ -71,15 +71,15 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
-        public void Table_DealsThePlayerDiscardsAndClaims_CountShowsEachSeatsScore()
+        public void Table_DealsChangesThreeThePlayerDiscardsAndClaims_CountShowsEachSeatsScore()
         {
             fixture.Server.Rooms.Add(new HallRoom(ServerId, MahjongTable.GameId, "血流成河", 1000));
             // The room reaches the client's RoomManager through its score limit, as the hall's
             // limit list would bring it.
             HallLogic.SetScoreLimits(new List<ST_GameScoreLimit> { new ST_GameScoreLimit { serverID = ServerId } });
-            // With this wall the hand waits once its Tiao 1 goes out, and North's discard wins it.
-            fixture.Server.Tables[MahjongTable.GameId] = new MahjongTable(240);
-            MaJiangPai first = new MaJiangPai(MaJiangPaiTypes.Tiao, MaJiangPaiValues.V1);
+            // With this wall and these dice the hand, having changed its first three of a suit and
+            // discarding every tile it draws, wins on North's discard.
+            fixture.Server.Tables[MahjongTable.GameId] = new MahjongTable(584);
             NetMsgQueue.Clear();
             CommModule.EnterRoom(ServerId, MahjongTable.GameId);
             WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
@@ -107,8 +107,38 @@ namespace RenbeRio.Tests
             Assert.Equal(13, hand.shouzhong.MjList.Count);
             Assert.Equal(self, GamingData.Banker);
 
-            // The Tiao 1, then every drawn tile goes out as its click sends it, once the last
-            // discard is back from the table; every claim is passed, the win is taken.
+            // Change three: the table's seats give theirs at once, and a second later the hand is
+            // offered for the choice; the first three of the first suit holding three are picked
+            // and confirmed.
+            Tick(() => Change3Cards.HasShowHeapNum == 3, "the seats' three tiles");
+            for (int i = 0; i < 30; i++)
+            {
+                EngineLoop.Tick(0.05f);
+            }
+            List<string> kept = hand.shouzhong.MjList.ConvertAll(p => p.ToString());
+            kept.Add(hand.mopai.ToString());
+            List<MJPUIInfo> shou = MJPUI.Instance.Data.Get(self, MJPUIType.SHOU);
+            MaJiangPaiTypes suit = shou.Find(i => shou.FindAll(j => j.value.MjType == i.value.MjType).Count >= 3).value.MjType;
+            foreach (MJPUIInfo tile in shou.FindAll(i => i.value.MjType == suit).GetRange(0, 3))
+            {
+                kept.Remove(tile.value.ToString());
+                MJPUIEvent ev = new MJPUIEvent();
+                ev.type = MJPUIEvent.EVENT.SELECT;
+                ev.state = MJPUIOPState.MULTI;
+                ev.value = tile.value;
+                ev.obj = tile.obj;
+                MJPUIOp.Handle(ev);
+            }
+            PaiOperation.ConfirmButton.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
+            Tick(() => MaJiangGameModule.Instance.GameState == MjGameStateType.PlayCard, "the three tiles changed");
+            Assert.Equal(14, PaiOperation.GetHandMjNum());
+            List<string> now = hand.shouzhong.MjList.ConvertAll(p => p.ToString());
+            now.Add(hand.mopai.ToString());
+            Assert.All(kept, pai => Assert.True(now.Remove(pai), pai + " kept"));
+            Assert.Equal(3, now.Count);
+
+            // Every drawn tile goes out as its click sends it, once the last discard is back from
+            // the table; every claim is passed, the win is taken.
             int played = -1;
             Tick(() =>
             {
@@ -128,9 +158,7 @@ namespace RenbeRio.Tests
                 else if (GamingData.SetTurn == self && drawn.Count > 0 && hand.dachu.MjList.Count != played)
                 {
                     played = hand.dachu.MjList.Count;
-                    MJPUIInfo tile = played == 0
-                        ? MJPUI.Instance.Data.Get(self, MJPUIType.SHOU).Find(i => MaJiangPaiDefaultComparer.CompareTo(i.value, first) == 0)
-                        : drawn[0];
+                    MJPUIInfo tile = drawn[0];
                     MJPUIEvent ev = new MJPUIEvent();
                     ev.type = MJPUIEvent.EVENT.OUTCARD;
                     ev.state = MJPUIOPState.OUTCARD;
