@@ -70,16 +70,20 @@ namespace RenbeRio.Tests
             }
         }
 
-        [Fact]
-        public void Table_DealsChangesThreeThePlayerDiscardsAndClaims_CountShowsEachSeatsScore()
+        /// <summary>
+        /// Enters the room of a table with the given wall and builds the table scene; returns the
+        /// player's seat.
+        /// </summary>
+        private SitDirection SitDown(int seed)
         {
-            fixture.Server.Rooms.Add(new HallRoom(ServerId, MahjongTable.GameId, "血流成河", 1000));
+            if (!fixture.Server.Rooms.Exists(r => r.ServerId == ServerId))
+            {
+                fixture.Server.Rooms.Add(new HallRoom(ServerId, MahjongTable.GameId, "血流成河", 1000));
+            }
             // The room reaches the client's RoomManager through its score limit, as the hall's
             // limit list would bring it.
             HallLogic.SetScoreLimits(new List<ST_GameScoreLimit> { new ST_GameScoreLimit { serverID = ServerId } });
-            // With this wall and these dice the hand, having changed its first three of a suit and
-            // discarding every tile it draws, wins on North's discard.
-            fixture.Server.Tables[MahjongTable.GameId] = new MahjongTable(584);
+            fixture.Server.Tables[MahjongTable.GameId] = new MahjongTable(seed);
             NetMsgQueue.Clear();
             CommModule.EnterRoom(ServerId, MahjongTable.GameId);
             WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
@@ -99,6 +103,15 @@ namespace RenbeRio.Tests
             GamingData.CurrentIdx = self;
             NetMsgDispatcher.Singleton.OnStart();
             EngineLoop.Tick(0.02f);
+            return self;
+        }
+
+        [Fact]
+        public void Table_DealsChangesThreeThePlayerDiscardsAndClaims_CountShowsEachSeatsScore()
+        {
+            // With this wall and these dice the hand, having changed its first three of a suit and
+            // discarding every tile it draws, wins on North's discard.
+            SitDirection self = SitDown(584);
 
             // The ready button.
             PrepareUtil.PrepareAction();
@@ -181,6 +194,41 @@ namespace RenbeRio.Tests
             Assert.Equal("m_1", panels[(int)Orientation.Left].CoinNum.spriteName);
             Assert.Equal("p_0", panels[(int)Orientation.Right].CoinNum.spriteName);
             Assert.Equal("p_0", panels[(int)Orientation.Against].CoinNum.spriteName);
+        }
+
+        [Fact]
+        public void Table_PlaysTheTrustedPlayersGame_ToTheResult()
+        {
+            SitDirection self = SitDown(7);
+            PrepareUtil.PrepareAction();
+            MajiangFu hand = GamingData.CardPlayers[(int)self].pai;
+            Tick(() => hand.mopai != null, "the deal and the first draw");
+
+            // The top bar's robot button; from here the table changes, discards and claims for
+            // the player.
+            MahjongScene.Placeholder("TopBar").AddComponent<TopBar>().RobotClick(null);
+            Tick(() => Object.FindObjectsOfType<Count>().Length == 4, "the game result", 60000);
+            Assert.True(TopBar.isTrust);
+            Assert.True(GamingData.CardPlayers[(int)self].IsTrust);
+            Assert.NotEmpty(hand.dachu.MjList);
+        }
+
+        [Fact]
+        public void TableChat_ComesBackFromThePlayer()
+        {
+            SitDirection self = SitDown(1);
+            // The player in his seat, as the user-in-room message (main 4, sub 94) puts him there.
+            GamingData.CardPlayers[(int)self].Uid = fixture.Account.UserId;
+            // The bubble prefab's parts: each seat's bubble holds its text and its background.
+            Transform speak = ((GameObject)Resources.Load("Prefabs/Game/Speak", typeof(GameObject))).transform;
+            foreach (string bubble in new[] { "pre_self", "game_self" })
+            {
+                speak.Find(bubble + "/text").GetComponent<UILabel>();
+                speak.Find(bubble + "/speak_bg").GetComponent<UISprite>();
+            }
+
+            ClickBtnChatFace.OnClickChatItem("快点吧");
+            Tick(() => Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "快点吧"), "the chat back");
         }
     }
 }
