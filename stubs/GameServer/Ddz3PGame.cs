@@ -1,6 +1,7 @@
 // Stand-in for the three-player dou-di-zhu game server: one table's round. Deal, bidding, doubling,
 // play in turn and the game end, answered in the client's own Eldeto.DDZ3P packets on main 18; the
-// seats no player has readied at (and trusted seats) are played by the table by a simple rule.
+// seats no player has readied at (and trusted seats, and seats whose player left) are played by the
+// table by a simple rule; a player's chat goes to the other players at the table.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,6 +45,7 @@ namespace GameServer
         private int mLastPlayer;
         private int mPasses;
         private int mBombs;
+        private bool mOpened;
         private readonly int[] mPlays = new int[Seats];
 
         public Phase State { get; private set; }
@@ -94,6 +96,26 @@ namespace GameServer
                 }
                 return true;
             }
+            if (idMain == Msg.WPMain && idSub == Msg.WPServer_HALL_UserChat)
+            {
+                // A chat line or face goes to the other players at the table; the sender shows its own.
+                for (int s = 0; s < Seats; s++)
+                {
+                    if (s != seat)
+                    {
+                        send(s, idMain, idSub, body);
+                    }
+                }
+                return true;
+            }
+            if (idMain == Msg.WPMain && idSub == Msg.WPServer_RoomLeft)
+            {
+                // The player leaves the table (the hall answers): the table plays the seat from now on.
+                mPlayers[seat] = null;
+                mReady[seat] = false;
+                runSeats();
+                return false;
+            }
             if (idMain != DDZ3PMsgs._DDZ3_MAIN_ID)
             {
                 return false;
@@ -142,11 +164,8 @@ namespace GameServer
                     }
                     break;
                 case DDZ3PMsgs.DDZ3_SEND_MSG_TRUST:
-                    mTrusted[seat] = !mTrusted[seat];
-                    _DDZ3_Trust trust = new _DDZ3_Trust();
-                    trust.station = (byte)seat;
-                    trust.isTrust = (byte)(mTrusted[seat] ? 1 : 0);
-                    broadcast(DDZ3PMsgs.DDZ3_SEND_MSG_TRUST, trust);
+                    // The request carries the seat alone: each one turns the seat's trust over.
+                    setTrust(seat, !mTrusted[seat]);
                     break;
                 case DDZ3PMsgs.DDZ3_SEND_MSG_LIANGPAI:
                     if (State == Phase.Playing && seat == Banker && mPlays[seat] == 0 && unpack<_DDZ3_Send_LiangPai>(body).liangpai == 1)
@@ -155,6 +174,7 @@ namespace GameServer
                         open.UserCard = Ddz3PRules.ToBits(mHands[seat]);
                         open.CardNum = mHands[seat].Count;
                         broadcast(DDZ3PMsgs.DDZ3_MSG_USERCARD, open);
+                        mOpened = true;
                     }
                     break;
                 default:
@@ -186,6 +206,7 @@ namespace GameServer
             mBid = 0;
             mBidder = -1;
             mBombs = 0;
+            mOpened = false;
             mLast = null;
             mLastPlayer = -1;
             mPasses = 0;
@@ -204,6 +225,15 @@ namespace GameServer
             }
             log("dealt; seat {0} calls first", firstCall);
             runSeats();
+        }
+
+        private void setTrust(int seat, bool trusted)
+        {
+            mTrusted[seat] = trusted;
+            _DDZ3_Trust trust = new _DDZ3_Trust();
+            trust.station = (byte)seat;
+            trust.isTrust = (byte)(trusted ? 1 : 0);
+            broadcast(DDZ3PMsgs.DDZ3_SEND_MSG_TRUST, trust);
         }
 
         private void call(int seat, byte score)
@@ -307,12 +337,17 @@ namespace GameServer
 
         /// <summary>
         /// The stake is the base score times the bid, doubled for each bomb, for a spring and for
-        /// each farmer who doubled (on that farmer's share); the farmers pay the banker or the
-        /// banker pays them.
+        /// each farmer who doubled (on that farmer's share), tripled when the banker played with
+        /// the hand shown; the farmers pay the banker or the banker pays them. Trust ends with the
+        /// round.
         /// </summary>
         private void gameEnd(int winner)
         {
             int rate = BaseScore * mBid << mBombs;
+            if (mOpened)
+            {
+                rate *= 3;
+            }
             bool bankerWins = winner == Banker;
             bool spring = bankerWins
                 ? Enumerable.Range(0, Seats).Where(s => s != Banker).All(s => mPlays[s] == 0)
@@ -348,6 +383,13 @@ namespace GameServer
             State = Phase.Ended;
             broadcast(DDZ3PMsgs.DDZ3_MSG_GAMEEND20, end);
             log("game end: seat {0} out, scores {1}", winner, string.Join(",", scores));
+            for (int s = 0; s < Seats; s++)
+            {
+                if (mTrusted[s])
+                {
+                    setTrust(s, false);
+                }
+            }
         }
 
         /// <summary>
@@ -399,6 +441,11 @@ namespace GameServer
 
         private void send(int seat, byte idSub, BasePacker msg)
         {
+            send(seat, DDZ3PMsgs._DDZ3_MAIN_ID, idSub, msg.ToBytes());
+        }
+
+        private void send(int seat, byte idMain, byte idSub, byte[] body)
+        {
             NetworkStream stream = mPlayers[seat];
             if (stream == null)
             {
@@ -406,7 +453,7 @@ namespace GameServer
             }
             try
             {
-                mServer.Send(stream, DDZ3PMsgs._DDZ3_MAIN_ID, idSub, msg.ToBytes());
+                mServer.Send(stream, idMain, idSub, body);
             }
             catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)
             {

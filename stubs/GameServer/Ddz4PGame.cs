@@ -2,7 +2,7 @@
 // through the bidding, the doubling, the banker's choice of play mode and the play in turn to the
 // game end with scores. Seats nobody plays from a client (or whose player is on trust) are played by
 // the table: they pass a bid, do not double, never open their hand, and pass or play the smallest
-// set that beats.
+// set that beats. A player's chat goes to the other players at the table.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -629,6 +629,11 @@ namespace GameServer
 
         private void send(int seat, byte idSub, Eldeto.Common.BasePacker msg)
         {
+            send(seat, DDZ4PMsgs.WGS_JY_DDZ4P_MSG, idSub, msg.ToBytes());
+        }
+
+        private void send(int seat, byte idMain, byte idSub, byte[] body)
+        {
             NetworkStream stream = mStreams[seat];
             if (stream == null)
             {
@@ -636,7 +641,7 @@ namespace GameServer
             }
             try
             {
-                mServer.Send(stream, DDZ4PMsgs.WGS_JY_DDZ4P_MSG, idSub, msg.ToBytes());
+                mServer.Send(stream, idMain, idSub, body);
             }
             catch (IOException)
             {
@@ -646,6 +651,30 @@ namespace GameServer
             {
                 leave(seat);
             }
+        }
+
+        /// <summary>
+        /// A chat line or face from the seat goes to the other players at the table; the sender
+        /// shows its own.
+        /// </summary>
+        public void Chat(int seat, byte[] body)
+        {
+            for (int s = 0; s < Seats; s++)
+            {
+                if (s != seat)
+                {
+                    send(s, Eldeto.Common.Msg.WPMain, Eldeto.Common.Msg.WPServer_HALL_UserChat, body);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The seat's player left the table: the table plays the seat from now on.
+        /// </summary>
+        public void Leave(int seat)
+        {
+            leave(seat);
+            advance();
         }
 
         /// <summary>

@@ -58,7 +58,9 @@ namespace GameServer
         public bool Handle(HallServer server, NetworkStream stream, HallAccount account, HallRoom room, byte idMain, byte idSub, byte[] body)
         {
             bool ready = idMain == Msg.WPMain && idSub == Msg.WPServer_Room_IamReady;
-            if (!ready && idMain != (byte)GameServerToClient.DDZ)
+            bool chat = idMain == Msg.WPMain && idSub == Msg.WPServer_HALL_UserChat;
+            bool left = idMain == Msg.WPMain && idSub == Msg.WPServer_RoomLeft;
+            if (!ready && !chat && !left && idMain != (byte)GameServerToClient.DDZ)
             {
                 return false;
             }
@@ -74,6 +76,17 @@ namespace GameServer
                 {
                     game.Ready(seat, stream, account);
                     return true;
+                }
+                if (chat)
+                {
+                    game.Chat(seat, body);
+                    return true;
+                }
+                if (left)
+                {
+                    // The hall answers the leave; the table only frees the seat.
+                    game.Leave(seat);
+                    return false;
                 }
                 switch ((DDZMsgDefine)idSub)
                 {

@@ -274,6 +274,27 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void Trust_TablePlaysTheRoundOut_ThenTheNextDealWaitsForTheClient()
+        {
+            fixture.NewRound(11);
+            Ddz3PGame game = fixture.Game;
+
+            // On trust the table bids and plays the client's seat to the game end; the trust ends
+            // with the round and the client's trust panel closes.
+            Play.SendTrust(true);
+            Ddz3PFixture.Tick(() => Play._GAME_STATE_ == Eldeto.DDZ3P.GameStateType.GameEnd, "the round played out on trust");
+            Assert.Equal(Ddz3PGame.Phase.Ended, game.State);
+            Ddz3PFixture.Tick(() => !Play._script_panel.GetTrustPanel(), "the trust panel closed");
+
+            // Ready again: the second deal reaches the hand and the table waits for the client's call.
+            Play.ClickReady();
+            Ddz3PFixture.Tick(() => Play.Player1.Count == 17 && CallPanelShown, "the second deal and the client's call");
+            Assert.Equal(Sorted(game.HandOf(fixture.Seat).Select(ClientCard)), Sorted(Play.Player1));
+            Assert.Equal(Ddz3PGame.Phase.Calling, game.State);
+            Assert.Equal(fixture.Seat, game.Turn);
+        }
+
+        [Fact]
         public void ServerCards_ReadBackAsTheCardsWritten()
         {
             // The bottom cards and the end's hands come as one-byte cards: every card of the deck
