@@ -82,17 +82,25 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Answers a frame of the player at the seat; returns false for frames not of the game.
+        /// Answers a frame of the player (user id) at the seat; returns false for frames not of the game.
         /// </summary>
-        public bool Handle(NetworkStream stream, int seat, byte idMain, byte idSub, byte[] body)
+        public bool Handle(NetworkStream stream, int seat, uint userId, byte idMain, byte idSub, byte[] body)
         {
             if (idMain == Msg.WPMain && idSub == Msg.WPServer_Room_IamReady)
             {
                 mPlayers[seat] = stream;
                 mReady[seat] = true;
-                if ((State == Phase.Waiting || State == Phase.Ended) && Enumerable.Range(0, Seats).All(s => mPlayers[s] == null || mReady[s]))
+                if (State == Phase.Waiting || State == Phase.Ended)
                 {
-                    deal();
+                    byte[] ready = new DdzUserReadyAnswer(userId).ToBytes();
+                    for (int s = 0; s < Seats; s++)
+                    {
+                        send(s, Msg.WPMain, Msg.WPServer_HALL_UserReady, ready);
+                    }
+                    if (Enumerable.Range(0, Seats).All(s => mPlayers[s] == null || mReady[s]))
+                    {
+                        deal();
+                    }
                 }
                 return true;
             }

@@ -36,7 +36,7 @@ namespace GameServer
             Ddz3PGame game = GameAt(server, room, table);
             lock (game)
             {
-                return game.Handle(stream, chair - 1, idMain, idSub, body);
+                return game.Handle(stream, chair - 1, account.UserId, idMain, idSub, body);
             }
         }
 

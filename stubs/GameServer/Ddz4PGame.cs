@@ -80,7 +80,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A client's player is ready at the seat; the round is dealt when every client's player is.
+        /// A client's player is ready at the seat (the players are told between rounds); the round is
+        /// dealt when every client's player is.
         /// </summary>
         public void Ready(int seat, NetworkStream stream, HallAccount account)
         {
@@ -90,6 +91,11 @@ namespace GameServer
             if (State != emGameStateDDZ.gsNull && State != emGameStateDDZ.gsEnd)
             {
                 return;
+            }
+            byte[] ready = new DdzUserReadyAnswer(account.UserId).ToBytes();
+            for (int s = 0; s < Seats; s++)
+            {
+                send(s, Eldeto.Common.Msg.WPMain, Eldeto.Common.Msg.WPServer_HALL_UserReady, ready);
             }
             for (int i = 0; i < Seats; i++)
             {
