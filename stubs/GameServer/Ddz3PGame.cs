@@ -192,6 +192,9 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>
+        /// A new round: every seat starts off trust, as the client's ready shows it.
+        /// </summary>
         private void deal()
         {
             List<int> deck = Ddz3PRules.Shuffled(mRandom);
@@ -199,6 +202,7 @@ namespace GameServer
             {
                 mHands[s] = deck.GetRange(s * Ddz3PRules.CardsInHand, Ddz3PRules.CardsInHand);
                 mReady[s] = false;
+                mTrusted[s] = false;
                 mPlays[s] = 0;
                 mDoubles[s] = 0;
                 mDoubled[s] = false;
