@@ -2,7 +2,7 @@
 // through the bidding, the doubling, the banker's choice of play mode and the play in turn to the
 // game end with scores. Seats nobody plays from a client (or whose player is on trust) are played by
 // the table: they pass a bid, do not double, never open their hand, and pass or play the smallest
-// set that beats.
+// set that beats. A player's chat goes to the other players at the table.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,7 +80,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A client's player is ready at the seat; the round is dealt when every client's player is.
+        /// A client's player is ready at the seat (the players are told between rounds); the round is
+        /// dealt when every client's player is.
         /// </summary>
         public void Ready(int seat, NetworkStream stream, HallAccount account)
         {
@@ -90,6 +91,11 @@ namespace GameServer
             if (State != emGameStateDDZ.gsNull && State != emGameStateDDZ.gsEnd)
             {
                 return;
+            }
+            byte[] ready = new DdzUserReadyAnswer(account.UserId).ToBytes();
+            for (int s = 0; s < Seats; s++)
+            {
+                send(s, Eldeto.Common.Msg.WPMain, Eldeto.Common.Msg.WPServer_HALL_UserReady, ready);
             }
             for (int i = 0; i < Seats; i++)
             {
@@ -629,6 +635,11 @@ namespace GameServer
 
         private void send(int seat, byte idSub, Eldeto.Common.BasePacker msg)
         {
+            send(seat, DDZ4PMsgs.WGS_JY_DDZ4P_MSG, idSub, msg.ToBytes());
+        }
+
+        private void send(int seat, byte idMain, byte idSub, byte[] body)
+        {
             NetworkStream stream = mStreams[seat];
             if (stream == null)
             {
@@ -636,7 +647,7 @@ namespace GameServer
             }
             try
             {
-                mServer.Send(stream, DDZ4PMsgs.WGS_JY_DDZ4P_MSG, idSub, msg.ToBytes());
+                mServer.Send(stream, idMain, idSub, body);
             }
             catch (IOException)
             {
@@ -646,6 +657,30 @@ namespace GameServer
             {
                 leave(seat);
             }
+        }
+
+        /// <summary>
+        /// A chat line or face from the seat goes to the other players at the table; the sender
+        /// shows its own.
+        /// </summary>
+        public void Chat(int seat, byte[] body)
+        {
+            for (int s = 0; s < Seats; s++)
+            {
+                if (s != seat)
+                {
+                    send(s, Eldeto.Common.Msg.WPMain, Eldeto.Common.Msg.WPServer_HALL_UserChat, body);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The seat's player left the table: the table plays the seat from now on.
+        /// </summary>
+        public void Leave(int seat)
+        {
+            leave(seat);
+            advance();
         }
 
         /// <summary>
