@@ -81,6 +81,10 @@ public class GameRootPanel : MonoBehaviour
 
     void HandleUserComeInRoomExMsgCache()
     {
+        if (HallLogic.MsgSelfComeInRoomEX != null)
+        {
+            MessageUtil.HandleCommonMsg(new MsgItem(Msg.WPMain, Msg.WP_WPServe_UserComeInRoomEX, HallLogic.MsgSelfComeInRoomEX));
+        }
     }
 
     // Update is called once per frame

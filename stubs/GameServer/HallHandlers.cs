@@ -144,6 +144,7 @@ namespace GameServer
             {
                 answer = answerEnterRoom(account, unpack<WPServer_EnterRoomReq>(body));
                 sendRoomProperty(stream, (WPServer_EnterRoomResp)answer);
+                sendUserComeInRoom(stream, account, (WPServer_EnterRoomResp)answer);
             }
             else if (isRequest<WPServer_ShopBuyReq>(idMain, idSub))
             {

@@ -93,10 +93,7 @@ namespace RenbeRio.Tests
             new GameObject("base_score").AddComponent<UILabel>();
             root = MahjongScene.Placeholder("GameRootPanel");
             root.AddComponent<GameRootPanel>();
-            // The seat the room gave, as its user-in-room message (main 4, sub 94) sets it; the hall
-            // stand-in does not send that message.
             SitDirection self = (SitDirection)(entered.roomStation - 1);
-            GamingData.CurrentIdx = self;
             NetMsgDispatcher.Singleton.OnStart();
             EngineLoop.Tick(0.02f);
 

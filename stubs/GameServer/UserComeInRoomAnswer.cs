@@ -1,0 +1,67 @@
+// Stand-in for the game server: the room's user-in-room message (4,94) it sends the player it
+// seats, ahead of the answer to the enter-room request, given the packing side the client never
+// needs. It names the seated user, his money and head, and the table and chair the stand-in chose.
+using System.Net.Sockets;
+using Eldeto.Common;
+
+namespace GameServer
+{
+    class UserComeInRoomAnswer : WP_WPServe_UserComeInRoomEX
+    {
+        private readonly byte[] mNickName = new byte[49];
+
+        public UserComeInRoomAnswer(HallAccount account, byte table, byte chair, short logo)
+        {
+            _userID = account.UserId;
+            roomID = table;
+            roomStation = chair;
+            Money = account.Money;
+            iPlayerStatus = (int)EM_PlayerStatus.Normal;
+            HeadIndex = logo;
+            Utils.Utf8StringToUtf8Bytes(account.NickName).CopyTo(mNickName, 0);
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(_userID);
+            packField(roomID);
+            packField(roomStation);
+            packField(bSex);
+            packField(bRunAway);
+            packField(bCut);
+            packField(Money);
+            packField(iScore);
+            packField(dwWinNum);
+            packField(dwLoseNum);
+            packField(dwTotalNum);
+            packField(i64Honour);
+            packField(iPlayerStatus);
+            packField(iUserData1);
+            packField(HeadIndex);
+            packField(iUserData3);
+            packField(mNickName);
+        }
+    }
+
+    public partial class HallServer
+    {
+        /// <summary>
+        /// A player seated by the enter-room answer first hears that he came into the room, at the
+        /// table and chair the answer gives.
+        /// </summary>
+        private void sendUserComeInRoom(NetworkStream stream, HallAccount account, WPServer_EnterRoomResp resp)
+        {
+            if (resp.Success)
+            {
+                HallUserState state = HallStateOf(account.UserId);
+                short logo;
+                lock (state)
+                {
+                    logo = state.Logo;
+                }
+                send(stream, Msg.WPMain, Msg.WP_WPServe_UserComeInRoomEX,
+                    new UserComeInRoomAnswer(account, resp.roomID, resp.roomStation, logo).ToBytes());
+            }
+        }
+    }
+}
