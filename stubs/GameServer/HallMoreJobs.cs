@@ -333,13 +333,7 @@ namespace GameServer
             {
                 return new ComeInFailAnswer((byte)result);
             }
-            ComeInAnswer answer = new ComeInAnswer(account.NickName);
-            answer._userID = account.UserId;
-            answer.roomID = table;
-            answer.roomStation = chair;
-            answer.Money = account.Money;
-            answer.HeadIndex = logo;
-            return answer;
+            return new UserComeInRoomAnswer(account, table, chair, (short)logo);
         }
 
         /// <summary>
@@ -403,38 +397,6 @@ namespace GameServer
                 packField(byRoomStation);
                 packField(dwReserved1);
                 packField(dwReserved2);
-            }
-        }
-
-        private class ComeInAnswer : WP_WPServe_UserComeInRoomEX
-        {
-            private readonly byte[] mNickName = new byte[49];
-
-            public ComeInAnswer(string nickName)
-            {
-                byte[] name = Utils.Utf8StringToUtf8Bytes(nickName);
-                System.Array.Copy(name, mNickName, Math.Min(name.Length, mNickName.Length - 1));
-            }
-
-            protected override void packMsgBody()
-            {
-                packField(_userID);
-                packField(roomID);
-                packField(roomStation);
-                packField(bSex);
-                packField(bRunAway);
-                packField(bCut);
-                packField(Money);
-                packField(iScore);
-                packField(dwWinNum);
-                packField(dwLoseNum);
-                packField(dwTotalNum);
-                packField(i64Honour);
-                packField(iPlayerStatus);
-                packField(iUserData1);
-                packField(HeadIndex);
-                packField(iUserData3);
-                packField(mNickName);
             }
         }
 

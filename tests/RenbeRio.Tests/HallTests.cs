@@ -217,6 +217,8 @@ namespace RenbeRio.Tests
         [Fact]
         public void MailList_ComesFromTheAccountsMailBox()
         {
+            // Another class's hall may have filled the list already.
+            MailDataManager.Instance.MailItems = null;
             CommModule.SendGetMailListReq();
 
             HallFixture.WaitUntil(() => MailDataManager.Instance.MailItems != null && MailDataManager.Instance.MailItems.Count == 2,

@@ -97,10 +97,7 @@ namespace RenbeRio.Tests
             new GameObject("base_score").AddComponent<UILabel>();
             root = MahjongScene.Placeholder("GameRootPanel");
             root.AddComponent<GameRootPanel>();
-            // The seat the room gave, as its user-in-room message (main 4, sub 94) sets it; the hall
-            // stand-in does not send that message.
             SitDirection self = (SitDirection)(entered.roomStation - 1);
-            GamingData.CurrentIdx = self;
             NetMsgDispatcher.Singleton.OnStart();
             EngineLoop.Tick(0.02f);
             return self;
@@ -217,8 +214,6 @@ namespace RenbeRio.Tests
         public void TableChat_ComesBackFromThePlayer()
         {
             SitDirection self = SitDown(1);
-            // The player in his seat, as the user-in-room message (main 4, sub 94) puts him there.
-            GamingData.CardPlayers[(int)self].Uid = fixture.Account.UserId;
             // The bubble prefab's parts: each seat's bubble holds its text and its background.
             Transform speak = ((GameObject)Resources.Load("Prefabs/Game/Speak", typeof(GameObject))).transform;
             foreach (string bubble in new[] { "pre_self", "game_self" })
