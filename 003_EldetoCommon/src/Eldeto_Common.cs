@@ -523,8 +523,8 @@ namespace Eldeto.Common
         Tables = 1,	// 一桌桌子视图(桌子自定制的一套,标记比赛。。。)
         IntoPlaying = 2,	// 已经进入游戏的...视图(已经选定一桌了,快速开始后直接跳过)
         JUST_ENTER_GAME = IntoPlaying,
+        WITH_ALONE_UI_INDEXIDEN = Tables,
         // value not given by the code
-        WITH_ALONE_UI_INDEXIDEN = 3,
         WITH_WATING_UI_INDEXIDEN = 4,
         HUNDRED = 5,
         THOUSAND = 6,

@@ -105,7 +105,7 @@ namespace GameServer
                 return true;
             }
 
-            if (handleMoreHall(stream, account, idMain, idSub, body))
+            if (handleTableRoom(stream, account, idMain, idSub, body) || handleMoreHall(stream, account, idMain, idSub, body))
             {
                 return true;
             }
@@ -151,6 +151,7 @@ namespace GameServer
             else if (isRequest<WPServer_EnterRoomReq>(idMain, idSub))
             {
                 answer = answerEnterRoom(account, unpack<WPServer_EnterRoomReq>(body));
+                sendTableStates(stream, (WPServer_EnterRoomResp)answer);
                 sendRoomProperty(stream, (WPServer_EnterRoomResp)answer);
                 sendUserComeInRoom(stream, account, (WPServer_EnterRoomResp)answer);
             }
@@ -422,7 +423,7 @@ namespace GameServer
             {
                 byte table;
                 byte chair;
-                if (room.Seat(account.UserId, out table, out chair))
+                if (room.Enter(account.UserId, out table, out chair))
                 {
                     resp.ServerId = room.ServerId;
                     resp.roomID = table;

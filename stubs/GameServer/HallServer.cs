@@ -198,6 +198,7 @@ namespace GameServer
             if (ret.iRes == 0)
             {
                 send(stream, Msg.WPServer_Login_UserData, new UserDataAnswer(account).ToBytes());
+                sendServerListEx(stream);
             }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the game server: the room's properties (4,119) it sends the player it seats, ahead of
-// the answer to the enter-room request. The stand-in picks the table and chair itself, so its rooms
-// are match rooms (bShowMatchBackGround) with no queue: the client goes from the answer to the game.
+// the answer to the enter-room request. Where the stand-in picks the table and chair itself, the room
+// is a match room (bShowMatchBackGround) with no queue: the client goes from the answer to the game;
+// a table room is not, and the client goes to its table list.
 using System.Net.Sockets;
 using Eldeto.Common;
 
@@ -8,9 +9,9 @@ namespace GameServer
 {
     class RoomPropertyAnswer : WPServer_Hall_PropertyEX
     {
-        public RoomPropertyAnswer()
+        public RoomPropertyAnswer(bool matchRoom)
         {
-            bShowMatchBackGround = 1;
+            bShowMatchBackGround = (byte)(matchRoom ? 1 : 0);
         }
 
         protected override void packMsgBody()
@@ -56,7 +57,7 @@ namespace GameServer
         {
             if (resp.Success)
             {
-                send(stream, Msg.WPMain, Msg.WPServer_Hall_PropertyEX, new RoomPropertyAnswer().ToBytes());
+                send(stream, Msg.WPMain, Msg.WPServer_Hall_PropertyEX, new RoomPropertyAnswer(!isTableRoom(resp.ServerId)).ToBytes());
             }
         }
     }

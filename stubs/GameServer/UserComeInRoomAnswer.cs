@@ -52,7 +52,7 @@ namespace GameServer
         /// </summary>
         private void sendUserComeInRoom(NetworkStream stream, HallAccount account, WPServer_EnterRoomResp resp)
         {
-            if (resp.Success)
+            if (resp.Success && resp.roomID != 0)
             {
                 HallUserState state = HallStateOf(account.UserId);
                 short logo;

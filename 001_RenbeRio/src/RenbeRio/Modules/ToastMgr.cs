@@ -51,6 +51,7 @@ namespace RenbeRio.Modules
         public static void Clear()
         {
             Singleton.MsgQueue.Clear();
+            CreateToastCheck();
             ToastCheck.Singleton.DestoryToast();
         }
 

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using DownloadServer;
+using Eldeto.Common;
+using GameServer;
+using Host;
+using RenbeRio.Helper;
+using RenbeRio.Modules;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one run into a table room showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class TableSceneResult
+    {
+        public List<string> Scenes = new List<string>();
+        public int Tables;
+        public bool OtherPlayerShown;
+        public bool TableEntered;
+        public int SelfTable;
+        public int SelfChair;
+        public string Output;
+    }
+
+    /// <summary>
+    /// The host's loop up to the hall, the player's taps to the room list's gold tile (the host's
+    /// own --play steps), then in the Table scene a tap on a chair of the room's table list.
+    /// </summary>
+    public sealed class TableSceneRun : MarshalByRefObject
+    {
+        public TableSceneResult Run(string urlPrefix, int serverPort, string persistent, ushort gameId, byte table, byte chair)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = new HostSettings();
+            settings.UrlPrefix = urlPrefix;
+            settings.ServerPort = (ushort)serverPort;
+            settings.PersistentDataPath = persistent;
+            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
+            settings.SavedAccount = "player1";
+            settings.SavedPassword = "secret";
+            settings.FillDefaults();
+
+            TableSceneResult result = new TableSceneResult();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            PlayGame play = new PlayGame(gameId, output);
+            MethodInfo step = typeof(PlayGame).GetMethod("Step", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (host.RunUntil(() => host.HallIsUp, 60) && host.RunUntil(() =>
+            {
+                step.Invoke(play, null);
+                return VelnoLix.TableSceneControl != null && TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count > 0;
+            }, 60))
+            {
+                result.Tables = TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count;
+                table_data data = TableModel.Singleton.GetTableDataByTable(table);
+                result.OtherPlayerShown = data.HasUserInChair(1);
+                // The chair's click as UIHallTableUser hands it to the scene.
+                VelnoLix.TableSceneControl.OnClickTable(false, data.IsLocked(), data, chair,
+                    HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
+                result.TableEntered = host.RunUntil(SubGameScene.TableEntered, 60);
+            }
+            if (HallLogic.MsgSelfComeInRoomEX != null)
+            {
+                result.SelfTable = HallLogic.MsgSelfComeInRoomEX.roomID;
+                result.SelfChair = HallLogic.MsgSelfComeInRoomEX.roomStation;
+            }
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            foreach (string line in result.Output.Split('\n'))
+            {
+                if (line.StartsWith("[host] scene: "))
+                {
+                    result.Scenes.Add(line.Substring("[host] scene: ".Length).Trim());
+                }
+            }
+            return result;
+        }
+    }
+
+    public class TableSceneTests
+    {
+        /// <summary>
+        /// The mahjong game's room open to all is a table room with another player at table 2, chair 1
+        /// (its other room, a match room, is beyond the purse): the gold tile enters it, the hall goes to the Table scene instead of the game, whose model
+        /// holds the room's tables and who sits at them; a tap on chair 3 of table 2 seats the
+        /// player there (the user-in-room message) and the table's enter-room answer starts the game.
+        /// </summary>
+        [Fact]
+        public void TableRoom_ChairTappedInTheTableList_SeatsThePlayerAndStartsTheGame()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "TableSceneTests-" + Guid.NewGuid().ToString("N"));
+            string bin = Path.GetDirectoryName(new Uri(typeof(TableSceneRun).Assembly.CodeBase).LocalPath);
+            HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
+            using (FileServer download = new FileServer(Path.Combine(bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
+            {
+                download.Start();
+                HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
+                room.TableRoom = true;
+                room.SeatAt(other.UserId, 2, 1);
+                hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
+                hall.Rooms.Add(room);
+                hall.Rooms.Add(new HallRoom(1014, HallGame.XlchMahjongId, "血流成河高手场", 10000));
+                hall.Start();
+
+                AppDomain domain = AppDomain.CreateDomain("table-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = bin });
+                TableSceneResult shown;
+                try
+                {
+                    TableSceneRun run = (TableSceneRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(TableSceneRun).FullName);
+                    shown = run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId, 2, 3);
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+
+                Assert.True(shown.TableEntered, shown.Output);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "Table", "GameLoading", "XLCH" }, shown.Scenes);
+                Assert.Equal(3, shown.Tables);
+                Assert.True(shown.OtherPlayerShown);
+                Assert.Equal(2, shown.SelfTable);
+                Assert.Equal(3, shown.SelfChair);
+                Assert.Equal(2, room.Players);
+            }
+            Directory.Delete(scratch, true);
+        }
+    }
+}
