@@ -150,7 +150,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// One 16-byte ServerNodeEX a table room, with the table-view flag.
+        /// One 16-byte ServerNodeEX for each table room, with the table-view flag.
         /// </summary>
         private class ServerListExAnswer : WPServer_ServerListEXRet
         {
@@ -195,7 +195,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The game server's information with the room's table count; money and fee fields stay 0.
+        /// The game server's information with the room's table count, a gold game as the server list
+        /// flags it; the tax, fee and money-name fields stay 0.
         /// </summary>
         private class TableCountAnswer : WPServer_Hall_ServerInfo21
         {
