@@ -197,7 +197,8 @@ namespace GameServer
             send(stream, Msg.WPServer_Login_Ret, ret.ToBytes());
             if (ret.iRes == 0)
             {
-                send(stream, Msg.WPServer_Login_UserData, new UserDataAnswer(account).ToBytes());
+                send(stream, Msg.WPServer_Login_UserData, new UserDataAnswer(account) { serverID = seatedServerId(account) }.ToBytes());
+                sendCutUserReturn(stream, account);
             }
         }
 
