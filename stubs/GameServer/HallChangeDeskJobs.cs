@@ -1,0 +1,60 @@
+// Stand-in for the game's hall server: changing desk (WP_WPServerFindAndHoldingSeat, (3,48)). The
+// player leaves his table for the first free chair at another table of his room; he is told the
+// new seat (4,92) and that he came into the room there (4,94). A table of the room's game is told
+// he left his old seat, so his next ready starts a fresh game at the new one.
+using System.Net.Sockets;
+using Eldeto.Common;
+
+namespace GameServer
+{
+    public partial class HallServer
+    {
+        /// <summary>
+        /// Answers the change-desk request and returns true; false for any other frame.
+        /// </summary>
+        private bool handleChangeDesk(NetworkStream stream, HallAccount account, byte idMain, byte idSub, byte[] body)
+        {
+            if (!isRequest<WP_WPServerFindAndHoldingSeat>(idMain, idSub))
+            {
+                return false;
+            }
+            HallUserState state = HallStateOf(account.UserId);
+            HallRoom room;
+            short logo;
+            lock (state)
+            {
+                room = state.Room;
+                logo = state.Logo;
+            }
+            FindSeatAnswer answer = new FindSeatAnswer();
+            byte oldTable;
+            byte oldChair;
+            if (room != null && room.SeatOf(account.UserId, out oldTable, out oldChair))
+            {
+                IGameTable game;
+                if (Tables.TryGetValue(room.GameId, out game))
+                {
+                    game.Handle(this, stream, account, room, Msg.WPMain, Msg.WPServer_RoomLeft, new byte[0]);
+                }
+                for (int i = 0; i < room.Tables * room.Chairs && answer.byRoomID == 0; i++)
+                {
+                    int table = i / room.Chairs + 1;
+                    int chair = i % room.Chairs + 1;
+                    if (table != oldTable && room.SeatAt(account.UserId, table, chair))
+                    {
+                        answer.byRoomID = (byte)table;
+                        answer.byRoomStation = (byte)chair;
+                    }
+                }
+            }
+            log("change desk {0}: table {1}, chair {2}", account.UserId, answer.byRoomID, answer.byRoomStation);
+            sendAnswer(stream, answer);
+            if (answer.byRoomID != 0)
+            {
+                send(stream, Msg.WPMain, Msg.WP_WPServe_UserComeInRoomEX,
+                    new UserComeInRoomAnswer(account, answer.byRoomID, answer.byRoomStation, logo).ToBytes());
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using Eldeto.Common;
+using GameServer;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    public class ChangeDeskTests : IClassFixture<HallFixture>
+    {
+        private readonly HallFixture fixture;
+
+        public ChangeDeskTests(HallFixture fixture)
+        {
+            this.fixture = fixture;
+            NetMsgQueue.Clear();
+        }
+
+        [Fact]
+        public void ChangeDesk_MovesThePlayerToAnotherTableOfHisRoom()
+        {
+            HallUserState state = fixture.Server.HallStateOf(fixture.Account.UserId);
+            CommModule.EnterRoom(101, HallFixture.GameId);
+            WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+            Assert.True(entered.Success, entered.RetInfo);
+            HallRoom room = state.Room;
+            try
+            {
+                // As ChangeDesk.FindNewSeat asks for a new seat.
+                CommModule.ChangeTableEx(true);
+                WP_WPServe_UserComeInRoomEX comeIn = HallFixture.WaitFor<WP_WPServe_UserComeInRoomEX>();
+                HallFixture.WaitUntil(() => HallLogic.curr_table == comeIn.roomID, "the new table");
+
+                Assert.NotEqual(entered.roomID, comeIn.roomID);
+                Assert.Equal(comeIn.roomStation, HallLogic.curr_chair);
+                Assert.Equal(comeIn.roomStation - 1, HallLogic.curr_station);
+                byte table;
+                byte chair;
+                Assert.True(room.SeatOf(fixture.Account.UserId, out table, out chair));
+                Assert.Equal(comeIn.roomID, table);
+                Assert.Equal(comeIn.roomStation, chair);
+            }
+            finally
+            {
+                CommModule.Singleton.SendRoomLeft();
+                HallFixture.WaitUntil(() => state.Room == null, "the room left");
+            }
+        }
+    }
+}
