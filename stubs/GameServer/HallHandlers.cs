@@ -106,7 +106,7 @@ namespace GameServer
             }
 
             if (handleTableRoom(stream, account, idMain, idSub, body) || handleMoreHall(stream, account, idMain, idSub, body)
-                || handleChangeDesk(stream, account, idMain, idSub, body))
+                || handleChangeDesk(stream, account, idMain, idSub, body) || handleQueueRoom(stream, account, idMain, idSub, body))
             {
                 return true;
             }
@@ -153,6 +153,7 @@ namespace GameServer
             {
                 answer = answerEnterRoom(account, unpack<WPServer_EnterRoomReq>(body));
                 sendTableStates(stream, (WPServer_EnterRoomResp)answer);
+                sendQueueRoomInfo(stream, (WPServer_EnterRoomResp)answer);
                 sendRoomProperty(stream, (WPServer_EnterRoomResp)answer);
                 sendUserComeInRoom(stream, account, (WPServer_EnterRoomResp)answer);
             }

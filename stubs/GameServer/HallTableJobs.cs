@@ -19,11 +19,11 @@ namespace GameServer
         public bool TableRoom;
 
         /// <summary>
-        /// The seat the enter-room answer gives: none yet in a table room, else the one Seat finds.
+        /// The seat the enter-room answer gives: none yet in a table or queue room, else the one Seat finds.
         /// </summary>
         public bool Enter(uint userId, out byte table, out byte chair)
         {
-            if (TableRoom)
+            if (TableRoom || QueueRoom)
             {
                 table = 0;
                 chair = 0;
