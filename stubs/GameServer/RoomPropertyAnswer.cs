@@ -1,7 +1,7 @@
 // Stand-in for the game server: the room's properties (4,119) it sends the player it seats, ahead of
 // the answer to the enter-room request. Where the stand-in picks the table and chair itself, the room
-// is a match room (bShowMatchBackGround) with no queue: the client goes from the answer to the game;
-// a table room is not, and the client goes to its table list.
+// is a match room (bShowMatchBackGround): the client goes from the answer to the game, or through the
+// queue where the room has one; a table room is not, and the client goes to its table list.
 using System.Net.Sockets;
 using Eldeto.Common;
 
