@@ -105,7 +105,8 @@ namespace GameServer
                 return true;
             }
 
-            if (handleTableRoom(stream, account, idMain, idSub, body) || handleMoreHall(stream, account, idMain, idSub, body)
+            if (handleTableRoom(stream, account, idMain, idSub, body) || handleQuickStart(stream, account, idMain, idSub, body)
+                || handleMoreHall(stream, account, idMain, idSub, body)
                 || handleChangeDesk(stream, account, idMain, idSub, body))
             {
                 return true;

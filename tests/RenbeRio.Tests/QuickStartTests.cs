@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using DownloadServer;
+using Eldeto.Common;
+using GameServer;
+using Host;
+using RenbeRio.Helper;
+using RenbeRio.Modules;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// The host's loop up to the hall and the player's taps into the table room (the host's own
+    /// --play steps), then in the Table scene the quick start as TableView.QuickStart asks for it.
+    /// Returns the chair the client was seated at, or null when the game was not entered.
+    /// </summary>
+    public sealed class QuickStartRun : MarshalByRefObject
+    {
+        public int[] Run(string urlPrefix, int serverPort, string persistent, ushort gameId)
+        {
+            HostSettings settings = new HostSettings();
+            settings.UrlPrefix = urlPrefix;
+            settings.ServerPort = (ushort)serverPort;
+            settings.PersistentDataPath = persistent;
+            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
+            settings.SavedAccount = "player1";
+            settings.SavedPassword = "secret";
+            settings.FillDefaults();
+
+            HostLoop host = new HostLoop(settings, new StringWriter());
+            host.Start();
+            PlayGame play = new PlayGame(gameId, new StringWriter());
+            MethodInfo step = typeof(PlayGame).GetMethod("Step", BindingFlags.NonPublic | BindingFlags.Instance);
+            bool entered = host.RunUntil(() => host.HallIsUp, 60) && host.RunUntil(() =>
+            {
+                step.Invoke(play, null);
+                return VelnoLix.TableSceneControl != null && TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count > 0;
+            }, 60);
+            if (entered && QuickStart())
+            {
+                DialogMgr.ShowWaiting();
+                entered = host.RunUntil(SubGameScene.TableEntered, 60);
+            }
+            int[] seat = entered ? new int[] { HallLogic.MsgSelfComeInRoomEX.roomID, HallLogic.MsgSelfComeInRoomEX.roomStation } : null;
+            host.Shutdown();
+            System.Threading.Thread.Sleep(500);
+            return seat;
+        }
+
+        /// <summary>
+        /// Apart from Run, so that the controller is made once the Table scene is up, as in the program.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool QuickStart()
+        {
+            return TableController.Singleton.DoTask(TaskType.TABLE_QUCIK_SATRT);
+        }
+    }
+
+    public class QuickStartTests
+    {
+        /// <summary>
+        /// In a table room whose first chair another player holds (the game's other room, a match
+        /// room, is beyond the purse), quick start asks the server to
+        /// find a seat and start (4,120): the player is seated at the next free chair and the
+        /// enter-room answer takes TableController's game start into the game's scene.
+        /// </summary>
+        [Fact]
+        public void QuickStart_InATableRoom_SeatsThePlayerAtAFreeChairAndStartsTheGame()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "QuickStartTests-" + Guid.NewGuid().ToString("N"));
+            string bin = Path.GetDirectoryName(new Uri(typeof(QuickStartRun).Assembly.CodeBase).LocalPath);
+            HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
+            using (FileServer download = new FileServer(Path.Combine(bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
+            {
+                download.Start();
+                HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
+                room.TableRoom = true;
+                room.SeatAt(other.UserId, 1, 1);
+                hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
+                hall.Rooms.Add(room);
+                hall.Rooms.Add(new HallRoom(1014, HallGame.XlchMahjongId, "血流成河高手场", 10000));
+                hall.Start();
+
+                AppDomain domain = AppDomain.CreateDomain("quick-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = bin });
+                int[] seat;
+                try
+                {
+                    QuickStartRun run = (QuickStartRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(QuickStartRun).FullName);
+                    seat = run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId);
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+
+                Assert.Equal(new[] { 1, 2 }, seat);
+                byte table;
+                byte chair;
+                Assert.True(room.SeatOf(700200u, out table, out chair));
+                Assert.Equal(1, table);
+                Assert.Equal(2, chair);
+            }
+            Directory.Delete(scratch, true);
+        }
+    }
+}
