@@ -18,29 +18,17 @@ namespace RenbeRio.Tests
         public void QueueRoom_EnteredFromTheRoomList_JoinsTheQueueIsSeatedAndStartsTheGame()
         {
             string scratch = Path.Combine(Path.GetTempPath(), "QueueRoomTests-" + Guid.NewGuid().ToString("N"));
-            string bin = Path.GetDirectoryName(new Uri(typeof(PlayRun).Assembly.CodeBase).LocalPath);
-            using (FileServer download = new FileServer(Path.Combine(bin, "files"), 0))
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
             using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
             {
                 download.Start();
                 HallRoom room = new HallRoom(1015, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
                 room.QueueRoom = true;
-                hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
-                hall.Rooms.Add(room);
-                hall.Rooms.Add(new HallRoom(1016, HallGame.XlchMahjongId, "血流成河高手场", 10000));
+                HostRuns.AddMahjongRooms(hall, room);
                 hall.Start();
 
-                AppDomain domain = AppDomain.CreateDomain("queue-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = bin });
-                PlayResult played;
-                try
-                {
-                    PlayRun run = (PlayRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(PlayRun).FullName);
-                    played = run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId);
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
+                PlayResult played = HostRuns.InOwnDomain<PlayRun, PlayResult>(run =>
+                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId));
 
                 Assert.True(played.TableEntered, played.Output);
                 Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, played.Scenes);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using DownloadServer;
 using Eldeto.Common;
@@ -21,24 +20,12 @@ namespace RenbeRio.Tests
     {
         public int[] Run(string urlPrefix, int serverPort, string persistent, ushort gameId)
         {
-            HostSettings settings = new HostSettings();
-            settings.UrlPrefix = urlPrefix;
-            settings.ServerPort = (ushort)serverPort;
-            settings.PersistentDataPath = persistent;
-            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
-            settings.SavedAccount = "player1";
-            settings.SavedPassword = "secret";
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
             settings.FillDefaults();
 
             HostLoop host = new HostLoop(settings, new StringWriter());
             host.Start();
-            PlayGame play = new PlayGame(gameId, new StringWriter());
-            MethodInfo step = typeof(PlayGame).GetMethod("Step", BindingFlags.NonPublic | BindingFlags.Instance);
-            bool entered = host.RunUntil(() => host.HallIsUp, 60) && host.RunUntil(() =>
-            {
-                step.Invoke(play, null);
-                return VelnoLix.TableSceneControl != null && TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count > 0;
-            }, 60);
+            bool entered = HostRuns.ToTableList(host, gameId, new StringWriter());
             if (entered && QuickStart())
             {
                 DialogMgr.ShowWaiting();
@@ -72,31 +59,19 @@ namespace RenbeRio.Tests
         public void QuickStart_InATableRoom_SeatsThePlayerAtAFreeChairAndStartsTheGame()
         {
             string scratch = Path.Combine(Path.GetTempPath(), "QuickStartTests-" + Guid.NewGuid().ToString("N"));
-            string bin = Path.GetDirectoryName(new Uri(typeof(QuickStartRun).Assembly.CodeBase).LocalPath);
             HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
-            using (FileServer download = new FileServer(Path.Combine(bin, "files"), 0))
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
             using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
             {
                 download.Start();
                 HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
                 room.TableRoom = true;
                 room.SeatAt(other.UserId, 1, 1);
-                hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
-                hall.Rooms.Add(room);
-                hall.Rooms.Add(new HallRoom(1014, HallGame.XlchMahjongId, "血流成河高手场", 10000));
+                HostRuns.AddMahjongRooms(hall, room);
                 hall.Start();
 
-                AppDomain domain = AppDomain.CreateDomain("quick-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = bin });
-                int[] seat;
-                try
-                {
-                    QuickStartRun run = (QuickStartRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(QuickStartRun).FullName);
-                    seat = run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId);
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
+                int[] seat = HostRuns.InOwnDomain<QuickStartRun, int[]>(run =>
+                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId));
 
                 Assert.Equal(new[] { 1, 2 }, seat);
                 byte table;

@@ -36,13 +36,7 @@ namespace RenbeRio.Tests
         public StartResult Run(string urlPrefix, int serverPort, string persistent, string account, string password, double timeoutSeconds)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = new HostSettings();
-            settings.UrlPrefix = urlPrefix;
-            settings.ServerPort = (ushort)serverPort;
-            settings.PersistentDataPath = persistent;
-            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
-            settings.SavedAccount = account;
-            settings.SavedPassword = password;
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, account, password);
             settings.FillDefaults();
 
             StartResult result = new StartResult();
@@ -71,13 +65,7 @@ namespace RenbeRio.Tests
             // The analytics socket closes on a thread of its own a moment after its object goes.
             System.Threading.Thread.Sleep(500);
             result.Output = output.ToString();
-            foreach (string line in result.Output.Split('\n'))
-            {
-                if (line.StartsWith("[host] scene: "))
-                {
-                    result.Scenes.Add(line.Substring("[host] scene: ".Length).Trim());
-                }
-            }
+            result.Scenes = HostRuns.Scenes(result.Output);
             return result;
         }
     }
@@ -86,18 +74,7 @@ namespace RenbeRio.Tests
     {
         private static StartResult StartInOwnDomain(string urlPrefix, int serverPort, string persistent, string account, string password)
         {
-            string bin = Path.GetDirectoryName(new Uri(typeof(StartRun).Assembly.CodeBase).LocalPath);
-            AppDomainSetup setup = new AppDomainSetup { ApplicationBase = bin };
-            AppDomain domain = AppDomain.CreateDomain("start-" + Guid.NewGuid().ToString("N"), null, setup);
-            try
-            {
-                StartRun run = (StartRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(StartRun).FullName);
-                return run.Run(urlPrefix, serverPort, persistent, account, password, 60);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            return HostRuns.InOwnDomain<StartRun, StartResult>(run => run.Run(urlPrefix, serverPort, persistent, account, password, 60));
         }
 
         /// <summary>
@@ -112,8 +89,7 @@ namespace RenbeRio.Tests
         {
             string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
             string persistent = Path.Combine(scratch, "persistent");
-            string files = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StartRun).Assembly.CodeBase).LocalPath), "files");
-            using (FileServer download = new FileServer(files, 0))
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
             using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
             {
                 List<string> served = new List<string>();

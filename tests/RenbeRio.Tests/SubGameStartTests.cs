@@ -35,13 +35,7 @@ namespace RenbeRio.Tests
         public PlayResult Run(string urlPrefix, int serverPort, string persistent, ushort gameId)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = new HostSettings();
-            settings.UrlPrefix = urlPrefix;
-            settings.ServerPort = (ushort)serverPort;
-            settings.PersistentDataPath = persistent;
-            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
-            settings.SavedAccount = "player1";
-            settings.SavedPassword = "secret";
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
             settings.PlayGameId = gameId;
             settings.FillDefaults();
 
@@ -61,13 +55,7 @@ namespace RenbeRio.Tests
             // The analytics socket closes on a thread of its own a moment after its object goes.
             System.Threading.Thread.Sleep(500);
             result.Output = output.ToString();
-            foreach (string line in result.Output.Split('\n'))
-            {
-                if (line.StartsWith("[host] scene: "))
-                {
-                    result.Scenes.Add(line.Substring("[host] scene: ".Length).Trim());
-                }
-            }
+            result.Scenes = HostRuns.Scenes(result.Output);
             return result;
         }
     }
@@ -85,25 +73,15 @@ namespace RenbeRio.Tests
         public void PlayFromTheHallReachesTheMahjongTable()
         {
             string scratch = Path.Combine(Path.GetTempPath(), "SubGameStartTests-" + Guid.NewGuid().ToString("N"));
-            string bin = Path.GetDirectoryName(new Uri(typeof(PlayRun).Assembly.CodeBase).LocalPath);
-            using (FileServer download = new FileServer(Path.Combine(bin, "files"), 0))
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
             using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
             {
                 download.Start();
                 hall.AddBuiltInGames();
                 hall.Start();
 
-                AppDomain domain = AppDomain.CreateDomain("play-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = bin });
-                PlayResult played;
-                try
-                {
-                    PlayRun run = (PlayRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(PlayRun).FullName);
-                    played = run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId);
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
+                PlayResult played = HostRuns.InOwnDomain<PlayRun, PlayResult>(run =>
+                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId));
 
                 Assert.True(played.TableEntered, played.Output);
                 Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, played.Scenes);

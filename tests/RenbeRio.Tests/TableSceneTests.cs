@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using DownloadServer;
 using Eldeto.Common;
 using GameServer;
@@ -36,25 +35,13 @@ namespace RenbeRio.Tests
         public TableSceneResult Run(string urlPrefix, int serverPort, string persistent, ushort gameId, byte table, byte chair)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = new HostSettings();
-            settings.UrlPrefix = urlPrefix;
-            settings.ServerPort = (ushort)serverPort;
-            settings.PersistentDataPath = persistent;
-            settings.DataPath = Path.Combine(Path.GetDirectoryName(persistent), "Data");
-            settings.SavedAccount = "player1";
-            settings.SavedPassword = "secret";
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
             settings.FillDefaults();
 
             TableSceneResult result = new TableSceneResult();
             HostLoop host = new HostLoop(settings, output);
             host.Start();
-            PlayGame play = new PlayGame(gameId, output);
-            MethodInfo step = typeof(PlayGame).GetMethod("Step", BindingFlags.NonPublic | BindingFlags.Instance);
-            if (host.RunUntil(() => host.HallIsUp, 60) && host.RunUntil(() =>
-            {
-                step.Invoke(play, null);
-                return VelnoLix.TableSceneControl != null && TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count > 0;
-            }, 60))
+            if (HostRuns.ToTableList(host, gameId, output))
             {
                 result.Tables = TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count;
                 table_data data = TableModel.Singleton.GetTableDataByTable(table);
@@ -73,13 +60,7 @@ namespace RenbeRio.Tests
             // The analytics socket closes on a thread of its own a moment after its object goes.
             System.Threading.Thread.Sleep(500);
             result.Output = output.ToString();
-            foreach (string line in result.Output.Split('\n'))
-            {
-                if (line.StartsWith("[host] scene: "))
-                {
-                    result.Scenes.Add(line.Substring("[host] scene: ".Length).Trim());
-                }
-            }
+            result.Scenes = HostRuns.Scenes(result.Output);
             return result;
         }
     }
@@ -96,31 +77,19 @@ namespace RenbeRio.Tests
         public void TableRoom_ChairTappedInTheTableList_SeatsThePlayerAndStartsTheGame()
         {
             string scratch = Path.Combine(Path.GetTempPath(), "TableSceneTests-" + Guid.NewGuid().ToString("N"));
-            string bin = Path.GetDirectoryName(new Uri(typeof(TableSceneRun).Assembly.CodeBase).LocalPath);
             HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
-            using (FileServer download = new FileServer(Path.Combine(bin, "files"), 0))
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
             using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
             {
                 download.Start();
                 HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
                 room.TableRoom = true;
                 room.SeatAt(other.UserId, 2, 1);
-                hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
-                hall.Rooms.Add(room);
-                hall.Rooms.Add(new HallRoom(1014, HallGame.XlchMahjongId, "血流成河高手场", 10000));
+                HostRuns.AddMahjongRooms(hall, room);
                 hall.Start();
 
-                AppDomain domain = AppDomain.CreateDomain("table-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = bin });
-                TableSceneResult shown;
-                try
-                {
-                    TableSceneRun run = (TableSceneRun)domain.CreateInstanceFromAndUnwrap(Path.Combine(bin, "RenbeRio.Tests.dll"), typeof(TableSceneRun).FullName);
-                    shown = run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId, 2, 3);
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
+                TableSceneResult shown = HostRuns.InOwnDomain<TableSceneRun, TableSceneResult>(run =>
+                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId, 2, 3));
 
                 Assert.True(shown.TableEntered, shown.Output);
                 Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "Table", "GameLoading", "XLCH" }, shown.Scenes);
