@@ -43,7 +43,7 @@ namespace RenbeRio.Tests
             this.fixture = fixture;
         }
 
-        private static LoginInfo NameLogin(string name, string password)
+        internal static LoginInfo NameLogin(string name, string password)
         {
             return new LoginInfo
             {

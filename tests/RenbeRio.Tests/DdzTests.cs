@@ -381,25 +381,7 @@ namespace RenbeRio.Tests
             Server.Tables[Ddz4PTable.GameId] = Table;
             Server.Start();
 
-            NetMsgHelper.Init();
-            NetMsgQueue queue = NetMsgQueue.Singleton;
-            CommModule.SetSvrIpPort("127.0.0.1", Server.Port, "127.0.0.1", Server.Port, 20160701u);
-            Pub.SetProxyIpPort("127.0.0.1", Server.Port);
-            NetMsgQueue.Clear();
-            CommModule.Login(new LoginInfo
-            {
-                LoginAccountType = EM_LoginAccountType.Name,
-                LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
-                UserName = Account.Name,
-                Password = Account.Password,
-                PasswordMd5 = "",
-                LoginCode = "",
-            });
-            SCMLoginResult login = HallFixture.WaitFor<SCMLoginResult>(30000);
-            if (!login.Success)
-            {
-                throw new InvalidOperationException("login to the hall stand-in failed: " + login);
-            }
+            HallFixture.LogIn(Server, Account);
 
             // Seated before the table scene loads, as the hall does it.
             CommModule.EnterRoom(ServerId, Ddz4PTable.GameId);

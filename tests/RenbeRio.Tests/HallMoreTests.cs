@@ -257,15 +257,7 @@ namespace RenbeRio.Tests
                 }
             }
             NetMsgQueue.Clear();
-            CommModule.Login(new LoginInfo
-            {
-                LoginAccountType = EM_LoginAccountType.Name,
-                LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
-                UserName = fixture.Account.Name,
-                Password = fixture.Account.Password,
-                PasswordMd5 = "",
-                LoginCode = "",
-            });
+            CommModule.Login(CommonLoginTests.NameLogin(fixture.Account.Name, fixture.Account.Password));
             Assert.True(HallFixture.WaitFor<SCMLoginResult>(30000).Success);
             HallFixture.WaitUntil(() => RoomManager.Instance.GetRoomById(101) != null, "room 101 at the client");
         }

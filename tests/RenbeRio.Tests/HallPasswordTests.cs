@@ -267,15 +267,7 @@ namespace RenbeRio.Tests
             Assert.Equal("0ffl1ne", fixture.Account.Password);
 
             NetMsgQueue.Clear();
-            CommModule.Login(new LoginInfo
-            {
-                LoginAccountType = EM_LoginAccountType.Name,
-                LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
-                UserName = fixture.Account.Name,
-                Password = "0ffl1ne",
-                PasswordMd5 = "",
-                LoginCode = "",
-            });
+            CommModule.Login(CommonLoginTests.NameLogin(fixture.Account.Name, "0ffl1ne"));
             SCMLoginResult login = HallFixture.WaitFor<SCMLoginResult>(30000);
             Assert.True(login.Success, login.ToString());
         }

@@ -39,15 +39,7 @@ namespace RenbeRio.Tests
                 // The connection drops; the player logs in again.
                 CommModule.Disconnect();
                 NetMsgQueue.Clear();
-                CommModule.Login(new LoginInfo
-                {
-                    LoginAccountType = EM_LoginAccountType.Name,
-                    LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
-                    UserName = fixture.Account.Name,
-                    Password = fixture.Account.Password,
-                    PasswordMd5 = "",
-                    LoginCode = "",
-                });
+                CommModule.Login(CommonLoginTests.NameLogin(fixture.Account.Name, fixture.Account.Password));
                 RunFramesUntil(() => JYHallModel.Singleton.LastGameScene == "XLCH", "the way back to the game", 30000);
 
                 WP_WPServe_CutUser_Return back = PermanentModel.CutUserReturn;

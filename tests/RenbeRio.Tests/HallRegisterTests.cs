@@ -48,15 +48,7 @@ namespace RenbeRio.Tests
         private static SCMLoginResult LogIn(string name, string password)
         {
             NetMsgQueue.Clear();
-            CommModule.Login(new LoginInfo
-            {
-                LoginAccountType = EM_LoginAccountType.Name,
-                LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
-                UserName = name,
-                Password = password,
-                PasswordMd5 = "",
-                LoginCode = "",
-            });
+            CommModule.Login(CommonLoginTests.NameLogin(name, password));
             return HallFixture.WaitFor<SCMLoginResult>(30000);
         }
 

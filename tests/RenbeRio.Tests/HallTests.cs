@@ -56,21 +56,21 @@ namespace RenbeRio.Tests
             };
             Server.Start();
 
+            LogIn(Server, Account);
+        }
+
+        /// <summary>
+        /// Logs the account in at the hall stand-in through CommModule, as the login view does.
+        /// </summary>
+        internal static void LogIn(HallServer server, HallAccount account)
+        {
             NetMsgHelper.Init();
             NetMsgQueue queue = NetMsgQueue.Singleton;
-            CommModule.SetSvrIpPort("127.0.0.1", Server.Port, "127.0.0.1", Server.Port, 20160701u);
-            Pub.SetProxyIpPort("127.0.0.1", Server.Port);
+            CommModule.SetSvrIpPort("127.0.0.1", server.Port, "127.0.0.1", server.Port, 20160701u);
+            Pub.SetProxyIpPort("127.0.0.1", server.Port);
 
             NetMsgQueue.Clear();
-            CommModule.Login(new LoginInfo
-            {
-                LoginAccountType = EM_LoginAccountType.Name,
-                LoginWithCodeType = EM_LoginWithCodeType.WithoutCode,
-                UserName = Account.Name,
-                Password = Account.Password,
-                PasswordMd5 = "",
-                LoginCode = "",
-            });
+            CommModule.Login(CommonLoginTests.NameLogin(account.Name, account.Password));
             SCMLoginResult result = WaitFor<SCMLoginResult>(30000);
             if (!result.Success)
             {
