@@ -4,6 +4,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("RenbeRio.Tests")]
+
 namespace Host
 {
     /// <summary>
@@ -45,7 +47,7 @@ namespace Host
         /// <summary>
         /// One frame of the player: taps what is up and not tapped yet.
         /// </summary>
-        private void Step()
+        internal void Step()
         {
             string scene = SceneManager.GetActiveScene().name;
             if (!mSlotTapped && scene == "Hall" && HostLoop.PanelIsShowing("Panel_Hall"))

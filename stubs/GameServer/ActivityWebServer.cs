@@ -17,9 +17,8 @@ namespace GameServer
 {
     public class ActivityWebServer : IDisposable
     {
-        private readonly TcpListener mListener;
-        private Thread mAcceptThread;
-        private volatile bool mStopped;
+        private readonly HttpListener mListener = new HttpListener();
+        private Thread mThread;
 
         /// <summary>
         /// The activities on offer; one with no SortId is shown to every sort.
@@ -34,13 +33,18 @@ namespace GameServer
 
         public ActivityWebServer(int port = 0)
         {
-            mListener = new TcpListener(IPAddress.Loopback, port);
+            if (port == 0)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            Port = port;
+            mListener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
 
-        public int Port
-        {
-            get { return ((IPEndPoint)mListener.LocalEndpoint).Port; }
-        }
+        public int Port { get; private set; }
 
         public string Url
         {
@@ -50,92 +54,48 @@ namespace GameServer
         public void Start()
         {
             mListener.Start();
-            mAcceptThread = new Thread(acceptLoop) { IsBackground = true, Name = "ActivityWebServer.accept" };
-            mAcceptThread.Start();
-        }
-
-        public void Stop()
-        {
-            mStopped = true;
-            mListener.Stop();
+            mThread = new Thread(serve) { IsBackground = true, Name = "ActivityWebServer" };
+            mThread.Start();
         }
 
         public void Dispose()
         {
-            Stop();
+            mListener.Close();
         }
 
-        private void acceptLoop()
+        private void serve()
         {
-            while (!mStopped)
+            while (mListener.IsListening)
             {
-                TcpClient client;
+                HttpListenerContext context;
                 try
                 {
-                    client = mListener.AcceptTcpClient();
+                    context = mListener.GetContext();
                 }
                 catch (Exception)
                 {
                     return;
                 }
-                new Thread(() => serve(client)) { IsBackground = true, Name = "ActivityWebServer.client" }.Start();
-            }
-        }
-
-        private void serve(TcpClient client)
-        {
-            using (client)
-            {
+                HttpListenerResponse response = context.Response;
                 try
                 {
-                    client.ReceiveTimeout = 10000;
-                    NetworkStream stream = client.GetStream();
-                    string head = readHead(stream);
-                    string[] lines = head.Split(new[] { "\r\n" }, StringSplitOptions.None);
-                    string[] requestLine = lines[0].Split(' ');
-                    int length = 0;
-                    foreach (string line in lines.Skip(1))
-                    {
-                        int colon = line.IndexOf(':');
-                        if (colon > 0 && line.Substring(0, colon).Trim().Equals("Content-Length", StringComparison.OrdinalIgnoreCase))
-                        {
-                            length = int.Parse(line.Substring(colon + 1).Trim());
-                        }
-                    }
-                    byte[] body = new byte[length];
-                    int read = 0;
-                    while (read < length)
-                    {
-                        int n = stream.Read(body, read, length - read);
-                        if (n <= 0)
-                        {
-                            break;
-                        }
-                        read += n;
-                    }
-                    string form = Encoding.UTF8.GetString(body, 0, read);
+                    string form = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
                     if (Log != null)
                     {
-                        Log.WriteLine("[web] {0} {1}: {2}", requestLine[0], requestLine.Length > 1 ? requestLine[1] : "", form);
+                        Log.WriteLine("[web] {0} {1}: {2}", context.Request.HttpMethod, context.Request.RawUrl, form);
                     }
-
-                    string json;
-                    string status;
-                    if (requestLine[0] != "POST")
+                    byte[] data = new byte[0];
+                    if (context.Request.HttpMethod != "POST")
                     {
-                        status = "405 Method Not Allowed";
-                        json = "";
+                        response.StatusCode = 405;
                     }
                     else
                     {
-                        status = "200 OK";
-                        json = JsonUtils.ToJson(answer(parseForm(form)));
+                        data = Encoding.UTF8.GetBytes(JsonUtils.ToJson(answer(parseForm(form))));
                     }
-                    byte[] data = Encoding.UTF8.GetBytes(json);
-                    byte[] header = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: application/json; charset=utf-8\r\nContent-Length: "
-                        + data.Length + "\r\nConnection: close\r\n\r\n");
-                    stream.Write(header, 0, header.Length);
-                    stream.Write(data, 0, data.Length);
+                    response.ContentType = "application/json; charset=utf-8";
+                    response.ContentLength64 = data.Length;
+                    response.OutputStream.Write(data, 0, data.Length);
                 }
                 catch (Exception ex)
                 {
@@ -143,6 +103,10 @@ namespace GameServer
                     {
                         Log.WriteLine("[web] client closed: {0}", ex.Message);
                     }
+                }
+                finally
+                {
+                    response.Close();
                 }
             }
         }
@@ -178,21 +142,6 @@ namespace GameServer
                 }
             }
             return values;
-        }
-
-        private static string readHead(NetworkStream stream)
-        {
-            StringBuilder head = new StringBuilder();
-            int b;
-            while ((b = stream.ReadByte()) >= 0)
-            {
-                head.Append((char)b);
-                if (head.Length >= 4 && head[head.Length - 1] == '\n' && head.ToString(head.Length - 4, 4) == "\r\n\r\n")
-                {
-                    return head.ToString(0, head.Length - 4);
-                }
-            }
-            throw new IOException("the request ended inside its head");
         }
     }
 }

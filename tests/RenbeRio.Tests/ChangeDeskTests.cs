@@ -1,5 +1,6 @@
 using Eldeto.Common;
 using GameServer;
+using UnityEngine;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -22,10 +23,16 @@ namespace RenbeRio.Tests
             WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
             Assert.True(entered.Success, entered.RetInfo);
             HallRoom room = state.Room;
+            // The table's change-desk button (NGUI's image button and ChangeDesk on one object), with
+            // the seats GameRootPanel sets up when the table starts.
+            GamingData.Init();
+            GameObject button = new GameObject("ChangeDesk");
+            button.AddComponent<UIImageButton>().target = button.AddComponent<UISprite>();
+            button.AddComponent<ChangeDesk>();
             try
             {
-                // As ChangeDesk.FindNewSeat asks for a new seat.
-                CommModule.ChangeTableEx(true);
+                // As NGUI's UICamera hands the button its click; ChangeDesk.FindNewSeat asks for a new seat.
+                button.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
                 WP_WPServe_UserComeInRoomEX comeIn = HallFixture.WaitFor<WP_WPServe_UserComeInRoomEX>();
                 HallFixture.WaitUntil(() => HallLogic.curr_table == comeIn.roomID, "the new table");
 
@@ -40,6 +47,7 @@ namespace RenbeRio.Tests
             }
             finally
             {
+                Object.DestroyImmediate(button);
                 CommModule.Singleton.SendRoomLeft();
                 HallFixture.WaitUntil(() => state.Room == null, "the room left");
             }

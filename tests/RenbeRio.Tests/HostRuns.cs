@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using GameServer;
 using Eldeto.Common;
 using Host;
@@ -72,10 +71,9 @@ namespace RenbeRio.Tests
         public static bool ToTableList(HostLoop host, ushort gameId, TextWriter output)
         {
             PlayGame play = new PlayGame(gameId, output);
-            MethodInfo step = typeof(PlayGame).GetMethod("Step", BindingFlags.NonPublic | BindingFlags.Instance);
             return host.RunUntil(() => host.HallIsUp, 60) && host.RunUntil(() =>
             {
-                step.Invoke(play, null);
+                play.Step();
                 return VelnoLix.TableSceneControl != null && TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count > 0;
             }, 60);
         }
