@@ -105,7 +105,8 @@ namespace GameServer
                 return true;
             }
 
-            if (handleTableRoom(stream, account, idMain, idSub, body) || handleQuickStart(stream, account, idMain, idSub, body)
+            if (handleTablePassword(stream, account, idMain, idSub, body)
+                || handleTableRoom(stream, account, idMain, idSub, body) || handleQuickStart(stream, account, idMain, idSub, body)
                 || handleMoreHall(stream, account, idMain, idSub, body)
                 || handleChangeDesk(stream, account, idMain, idSub, body) || handleQueueRoom(stream, account, idMain, idSub, body))
             {
@@ -154,6 +155,7 @@ namespace GameServer
             {
                 answer = answerEnterRoom(account, unpack<WPServer_EnterRoomReq>(body));
                 sendTableStates(stream, (WPServer_EnterRoomResp)answer);
+                sendTableLocks(stream, (WPServer_EnterRoomResp)answer);
                 sendQueueRoomInfo(stream, (WPServer_EnterRoomResp)answer);
                 sendRoomProperty(stream, (WPServer_EnterRoomResp)answer);
                 sendUserComeInRoom(stream, account, (WPServer_EnterRoomResp)answer);
