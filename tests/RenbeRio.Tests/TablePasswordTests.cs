@@ -50,11 +50,11 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// Enters the chair with each password in turn (RoomLockView's Input mode, an empty one as
-        /// the plain entry; a watcher's entry when watch is set), each answer awaited before the
-        /// next: the refusal's text, or "entered".
+        /// Enters each chair of the table with its password in turn (RoomLockView's Input mode, an
+        /// empty password as the plain entry; a watcher's entry when watch is set), each answer
+        /// awaited before the next: the refusal's text, or "entered".
         /// </summary>
-        public TablePasswordResult Enter(string urlPrefix, int serverPort, string persistent, byte table, byte chair, bool watch, string[] passwords)
+        public TablePasswordResult Enter(string urlPrefix, int serverPort, string persistent, byte table, bool watch, byte[] chairs, string[] passwords)
         {
             return Run(urlPrefix, serverPort, persistent, (host, result) =>
             {
@@ -63,10 +63,10 @@ namespace RenbeRio.Tests
                 BaseController.AddNotifyHandler(NotifyType.ENTER_ROOM_FAIL, onFail);
                 try
                 {
-                    foreach (string password in passwords)
+                    for (int i = 0; i < chairs.Length; i++)
                     {
                         refusals.Clear();
-                        EnterTable(table, chair, password, watch);
+                        EnterTable(table, chairs[i], passwords[i], watch);
                         result.TableEntered = host.RunUntil(() => refusals.Count > 0 || SubGameScene.TableEntered(), 60) && refusals.Count == 0;
                         result.Outcomes.Add(result.TableEntered ? "entered" : refusals.Count > 0 ? refusals[0] : "no answer");
                     }
@@ -182,7 +182,7 @@ namespace RenbeRio.Tests
             HallRoom room;
             HallServer hall;
             TablePasswordResult shown = InTableRoom(Password, (run, url, port, persistent) =>
-                run.Enter(url, port, persistent, 1, 2, false, new[] { "4321", "", Password }), out room, out hall);
+                run.Enter(url, port, persistent, 1, false, new byte[] { 2, 2, 2 }, new[] { "4321", "", Password }), out room, out hall);
 
             Assert.Equal(new[] { true, false, false }, shown.Locked);
             string wrong = WPServer_ComeInRoomFail.GetStateInfo(EM_COME_IN_ROOM_STATE.FAIL_PSW_FAIL);
@@ -193,6 +193,26 @@ namespace RenbeRio.Tests
             byte chair;
             Assert.True(room.SeatOf(700200u, out table, out chair));
             Assert.Equal(new[] { 1, 2 }, new[] { (int)table, (int)chair });
+        }
+
+        /// <summary>
+        /// A watcher's entry (4,58), as TableController sends it for a table in play: an empty chair
+        /// is refused (4,61), "该座位没有用户"; the other player's chair is watched, the player's
+        /// user-in-room message giving him the watcher's status, and he takes no seat.
+        /// </summary>
+        [Fact]
+        public void Watcher_WatchesAHeldChairWithoutTakingASeat()
+        {
+            HallRoom room;
+            HallServer hall;
+            TablePasswordResult shown = InTableRoom(null, (run, url, port, persistent) =>
+                run.Enter(url, port, persistent, 1, true, new byte[] { 2, 1 }, new[] { "", "" }), out room, out hall);
+
+            string empty = WPServer_ComeInRoomFail.GetStateInfo(EM_COME_IN_ROOM_STATE.FAIL_NOUSER);
+            Assert.True(shown.TableEntered, shown.Output);
+            Assert.Equal(new[] { empty, "entered" }, shown.Outcomes);
+            Assert.Equal(new[] { 1, 1, (int)EM_PlayerStatus.Watching }, new[] { shown.SelfTable, shown.SelfChair, shown.SelfStatus });
+            Assert.Equal(1, room.Players);
         }
     }
 }
