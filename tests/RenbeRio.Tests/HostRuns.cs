@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using DownloadServer;
 using GameServer;
 using Eldeto.Common;
 using Host;
@@ -87,6 +88,30 @@ namespace RenbeRio.Tests
             hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
             hall.Rooms.Add(room);
             hall.Rooms.Add(new HallRoom((ushort)(room.ServerId + 1), HallGame.XlchMahjongId, "血流成河高手场", 10000));
+        }
+
+        /// <summary>
+        /// A download server and a hall whose mahjong table room (3 tables of 4) has player2 at chair 1 of
+        /// the table given; check sees what player1's run in its own domain returned (given the url
+        /// prefix, the hall's port and a persistent folder) and the room while the hall is up.
+        /// </summary>
+        public static void InTableRoom<T, R>(int otherTable, Func<T, string, int, string, R> run, Action<R, HallRoom> check) where T : MarshalByRefObject
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), typeof(T).Name + "-" + Guid.NewGuid().ToString("N"));
+            HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
+            using (FileServer download = new FileServer(Path.Combine(Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
+            {
+                download.Start();
+                HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
+                room.TableRoom = true;
+                room.SeatAt(other.UserId, otherTable, 1);
+                AddMahjongRooms(hall, room);
+                hall.Start();
+
+                check(InOwnDomain<T, R>(domainRun => run(domainRun, download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"))), room);
+            }
+            Directory.Delete(scratch, true);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -58,29 +57,17 @@ namespace RenbeRio.Tests
         [Fact]
         public void QuickStart_InATableRoom_SeatsThePlayerAtAFreeChairAndStartsTheGame()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "QuickStartTests-" + Guid.NewGuid().ToString("N"));
-            HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
-            {
-                download.Start();
-                HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
-                room.TableRoom = true;
-                room.SeatAt(other.UserId, 1, 1);
-                HostRuns.AddMahjongRooms(hall, room);
-                hall.Start();
-
-                int[] seat = HostRuns.InOwnDomain<QuickStartRun, int[]>(run =>
-                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId));
-
-                Assert.Equal(new[] { 1, 2 }, seat);
-                byte table;
-                byte chair;
-                Assert.True(room.SeatOf(700200u, out table, out chair));
-                Assert.Equal(1, table);
-                Assert.Equal(2, chair);
-            }
-            Directory.Delete(scratch, true);
+            HostRuns.InTableRoom<QuickStartRun, int[]>(1,
+                (run, urlPrefix, port, persistent) => run.Run(urlPrefix, port, persistent, HallGame.XlchMahjongId),
+                (seat, room) =>
+                {
+                    Assert.Equal(new[] { 1, 2 }, seat);
+                    byte table;
+                    byte chair;
+                    Assert.True(room.SeatOf(700200u, out table, out chair));
+                    Assert.Equal(1, table);
+                    Assert.Equal(2, chair);
+                });
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -76,30 +75,18 @@ namespace RenbeRio.Tests
         [Fact]
         public void TableRoom_ChairTappedInTheTableList_SeatsThePlayerAndStartsTheGame()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "TableSceneTests-" + Guid.NewGuid().ToString("N"));
-            HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
-            {
-                download.Start();
-                HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
-                room.TableRoom = true;
-                room.SeatAt(other.UserId, 2, 1);
-                HostRuns.AddMahjongRooms(hall, room);
-                hall.Start();
-
-                TableSceneResult shown = HostRuns.InOwnDomain<TableSceneRun, TableSceneResult>(run =>
-                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), HallGame.XlchMahjongId, 2, 3));
-
-                Assert.True(shown.TableEntered, shown.Output);
-                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "Table", "GameLoading", "XLCH" }, shown.Scenes);
-                Assert.Equal(3, shown.Tables);
-                Assert.True(shown.OtherPlayerShown);
-                Assert.Equal(2, shown.SelfTable);
-                Assert.Equal(3, shown.SelfChair);
-                Assert.Equal(2, room.Players);
-            }
-            Directory.Delete(scratch, true);
+            HostRuns.InTableRoom<TableSceneRun, TableSceneResult>(2,
+                (run, urlPrefix, port, persistent) => run.Run(urlPrefix, port, persistent, HallGame.XlchMahjongId, 2, 3),
+                (shown, room) =>
+                {
+                    Assert.True(shown.TableEntered, shown.Output);
+                    Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "Table", "GameLoading", "XLCH" }, shown.Scenes);
+                    Assert.Equal(3, shown.Tables);
+                    Assert.True(shown.OtherPlayerShown);
+                    Assert.Equal(2, shown.SelfTable);
+                    Assert.Equal(3, shown.SelfChair);
+                    Assert.Equal(2, room.Players);
+                });
         }
     }
 }
