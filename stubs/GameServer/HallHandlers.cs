@@ -91,6 +91,10 @@ namespace GameServer
             {
                 return true;
             }
+            if (handleWechatLogin(stream, idMain, idSub, body))
+            {
+                return true;
+            }
 
             HallAccount account;
             lock (mSessions)
@@ -518,6 +522,10 @@ namespace GameServer
                     break;
                 case EM_JsonReqMsgType.GetAvatarFrameReq:
                     sendJson(stream, EM_JsonMsgType.GetAvatarFrameResp, avatarFrameList(account));
+                    break;
+                case EM_JsonReqMsgType.BindWechat:
+                case EM_JsonReqMsgType.WechatBindCode:
+                    answerWechatJson(stream, account, type, json);
                     break;
                 case EM_JsonReqMsgType.RankingList:
                     sendJson(stream, EM_JsonMsgType.GetRankingList, rankList(JsonUtils.ToObject<Json_Req_RankingList>(json)));

@@ -6,7 +6,8 @@ namespace RenbeRio.Helper
     /// The bridge to the native side of the phone. In the desktop player there is no native side:
     /// device facts come from the machine, and the phone SDKs (third-party login, payment, share,
     /// album, apk install, statistics) are not available, so those calls are logged and start
-    /// nothing, and no callback arrives.
+    /// nothing, and no callback arrives. WeChat is the WeChat stand-in: installed, and its login
+    /// answering, only while a user is signed in to it.
     /// </summary>
     public static class HelperPlatform
     {
@@ -139,7 +140,7 @@ namespace RenbeRio.Helper
 
         public static bool HasWeChatInstalled()
         {
-            return false;
+            return WeChat.WeChatSdk.IsInstalled;
         }
         #endregion
 
@@ -174,6 +175,11 @@ namespace RenbeRio.Helper
         #region SDK
         public static void Login(string objName, string callBack, string loginType)
         {
+            if (loginType == UtilPartUrl.LoginThirdType2String(Eldeto.Common.EM_LoginType3rd.ByWeChat) && WeChat.WeChatSdk.IsInstalled)
+            {
+                WeChat.WeChatSdk.Login(objName, callBack);
+                return;
+            }
             NotAvailable("Login");
         }
 

@@ -1,0 +1,212 @@
+using System;
+using System.IO;
+using DownloadServer;
+using Eldeto.Common;
+using GameServer;
+using Host;
+using RenbeRio.Helper.EventSystems;
+using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using WeChat;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one WeChat run showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class WechatResult
+    {
+        public bool LoginViewShown;
+        public bool NotInstalledStaysOnLoginView;
+        public bool HallUp;
+        public uint UserId;
+        public bool IsBindWechat;
+        public bool IsLastWeChatLogin;
+        public string WeChatOpenId;
+        public bool BindViewShown;
+        public bool BindViewClosed;
+        public long GoldGained;
+        public string NickName;
+        public int NextLoginThirdType;
+        public string Output;
+    }
+
+    /// <summary>
+    /// The host's loop on a phone (the platform the WeChat calls are made on), with the hall
+    /// stand-in and the WeChat stand-in in the run's own application domain, as they share the
+    /// sign-in service there.
+    /// </summary>
+    public sealed class WechatRun : MarshalByRefObject
+    {
+        public const uint UserId = 700200u;
+        public const string OpenId = "wx-open-700200";
+        public const string WeChatNick = "微信玩家";
+
+        /// <summary>
+        /// From the login view, JYLoginView's WeChat button with nobody signed in to WeChat, then
+        /// with a user signed in whose open id the hall has bound to the account.
+        /// </summary>
+        public WechatResult LogIn(string urlPrefix, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            WechatResult result = new WechatResult();
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", UserId, "Player", 1000) }))
+            {
+                hall.AddBuiltInGames();
+                hall.BindWechat(UserId, OpenId);
+                hall.Start();
+                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, null, null);
+                settings.FillDefaults();
+                HostLoop host = new HostLoop(settings, output);
+                host.Start();
+                result.LoginViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Login"), 60);
+                if (result.LoginViewShown)
+                {
+                    EngineLoop.Platform = RuntimePlatform.Android;
+                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    host.RunUntil(() => false, 1);
+                    result.NotInstalledStaysOnLoginView = HostLoop.PanelIsShowing("Panel_Login")
+                        && !(TSingleton<TLogin>.Singleton.ThirdLoginInfos is WeChatLoginInfo);
+
+                    WeChatService.SignIn(OpenId, WeChatNick);
+                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
+                    result.UserId = HallLogic.m_selfinfo.dwUserID;
+                    result.IsBindWechat = HallLogic.m_selfinfo.IsBindWechat;
+                    result.IsLastWeChatLogin = LoginModel.Singleton.IsLastWeChatLogin;
+                    result.WeChatOpenId = LoginModel.Singleton.WeChat_OpenId;
+                }
+                Finish(host, output, result);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// From the hall of a saved login, JYHallView's WeChat button and WechatBindView's reward
+        /// button with a user signed in to WeChat; then the account's next login.
+        /// </summary>
+        public WechatResult Bind(string urlPrefix, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            WechatResult result = new WechatResult();
+            HallAccount account = new HallAccount("player1", "secret", UserId, "Player", 1000);
+            using (HallServer hall = new HallServer(new[] { account }))
+            {
+                hall.AddBuiltInGames();
+                hall.Start();
+                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
+                settings.FillDefaults();
+                HostLoop host = new HostLoop(settings, output);
+                host.Start();
+                result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
+                if (result.HallUp)
+                {
+                    EngineLoop.Platform = RuntimePlatform.Android;
+                    WeChatService.SignIn(OpenId, WeChatNick);
+                    long gold = HallLogic.m_selfinfo.Gold;
+                    Tap(host, "Panel_Hall", "Button_wechat");
+                    result.BindViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_BindWechat"), 10);
+                    Tap(host, "Panel_BindWechat", "Button_GetReward");
+                    host.RunUntil(() => HallLogic.m_selfinfo.IsBindWechat && HallLogic.m_selfinfo.Gold != gold, 30);
+                    result.IsBindWechat = HallLogic.m_selfinfo.IsBindWechat;
+                    result.BindViewClosed = !HostLoop.PanelIsShowing("Panel_BindWechat");
+                    result.GoldGained = HallLogic.m_selfinfo.Gold - gold;
+                    result.NickName = HallLogic.m_selfinfo.Nickname;
+                }
+                Finish(host, output, result);
+
+                NetMsgQueue.Clear();
+                CommModule.Login(CommonLoginTests.NameLogin(account.Name, account.Password));
+                SCMLoginResult next = HallFixture.WaitFor<SCMLoginResult>(30000);
+                result.NextLoginThirdType = next.Success ? next.UserData.wThirdLoginType : -1;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// A tap on the view's button as the event system hands it on: the placeholder button
+        /// gets the project's click relay, which finds its view when it starts, then the click.
+        /// </summary>
+        private static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        private static void Finish(HostLoop host, StringWriter output, WechatResult result)
+        {
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+        }
+    }
+
+    public class WechatTests
+    {
+        private static WechatResult InOwnDomain(Func<WechatRun, string, string, WechatResult> run)
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "WechatTests-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+                {
+                    download.Start();
+                    return HostRuns.InOwnDomain<WechatRun, WechatResult>(r => run(r, download.Url + "mobile/", Path.Combine(scratch, "persistent")));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(scratch))
+                {
+                    Directory.Delete(scratch, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// With nobody signed in to WeChat the login view's WeChat button finds no WeChat and starts
+        /// no login; signed in, WeChat's code logs in the account its open id is bound to, through
+        /// the auto-login view to the hall, with the open id and tokens the lobby answered.
+        /// </summary>
+        [Fact]
+        public void WechatLogin_LogsInTheBoundAccount_NotWithNobodySignedIn()
+        {
+            WechatResult shown = InOwnDomain((run, url, persistent) => run.LogIn(url, persistent));
+
+            Assert.True(shown.LoginViewShown, shown.Output);
+            Assert.True(shown.NotInstalledStaysOnLoginView, shown.Output);
+            Assert.True(shown.HallUp, shown.Output);
+            Assert.Equal(WechatRun.UserId, shown.UserId);
+            Assert.True(shown.IsBindWechat);
+            Assert.True(shown.IsLastWeChatLogin);
+            Assert.Equal(WechatRun.OpenId, shown.WeChatOpenId);
+        }
+
+        /// <summary>
+        /// The bind view's reward button binds the account to the signed-in WeChat user: the view
+        /// closes, the account takes the WeChat nick name and the bind reward, and its next login
+        /// carries WeChat's third-party login type.
+        /// </summary>
+        [Fact]
+        public void WechatBind_BindsTheAccountAndPaysTheReward()
+        {
+            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent));
+
+            Assert.True(shown.HallUp, shown.Output);
+            Assert.True(shown.BindViewShown, shown.Output);
+            Assert.True(shown.IsBindWechat, shown.Output);
+            Assert.True(shown.BindViewClosed);
+            Assert.Equal(2000, shown.GoldGained);
+            Assert.Equal(WechatRun.WeChatNick, shown.NickName);
+            Assert.Equal((int)EM_LoginType3rd.ByWeChat, shown.NextLoginThirdType);
+        }
+    }
+}
