@@ -30,7 +30,9 @@ namespace RenbeRio.Tests
         public bool BindViewClosed;
         public long GoldGained;
         public string NickName;
+        public bool ResultViewShown;
         public int NextLoginThirdType;
+        public int OtherNextLoginThirdType;
         public string Output;
     }
 
@@ -42,6 +44,7 @@ namespace RenbeRio.Tests
     public sealed class WechatRun : MarshalByRefObject
     {
         public const uint UserId = 700200u;
+        public const uint OtherUserId = 700201u;
         public const string OpenId = "wx-open-700200";
         public const string WeChatNick = "微信玩家";
 
@@ -86,16 +89,23 @@ namespace RenbeRio.Tests
 
         /// <summary>
         /// From the hall of a saved login, JYHallView's WeChat button and WechatBindView's reward
-        /// button with a user signed in to WeChat; then the account's next login.
+        /// button with a user signed in to WeChat (whose open id, when taken, the hall has bound to
+        /// another account: then WechatBindResultView's confirm button); then the account's next
+        /// login, and the other account's.
         /// </summary>
-        public WechatResult Bind(string urlPrefix, string persistent)
+        public WechatResult Bind(string urlPrefix, string persistent, bool openIdTaken)
         {
             StringWriter output = new StringWriter();
             WechatResult result = new WechatResult();
             HallAccount account = new HallAccount("player1", "secret", UserId, "Player", 1000);
-            using (HallServer hall = new HallServer(new[] { account }))
+            HallAccount other = new HallAccount("player2", "secret", OtherUserId, "Other", 1000);
+            using (HallServer hall = new HallServer(new[] { account, other }))
             {
                 hall.AddBuiltInGames();
+                if (openIdTaken)
+                {
+                    hall.BindWechat(other.UserId, OpenId);
+                }
                 hall.Start();
                 HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
                 settings.FillDefaults();
@@ -110,6 +120,11 @@ namespace RenbeRio.Tests
                     Tap(host, "Panel_Hall", "Button_wechat");
                     result.BindViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_BindWechat"), 10);
                     Tap(host, "Panel_BindWechat", "Button_GetReward");
+                    if (openIdTaken)
+                    {
+                        result.ResultViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_BindWechatResult"), 30);
+                        Tap(host, "Panel_BindWechatResult", "Button_Confirm");
+                    }
                     host.RunUntil(() => HallLogic.m_selfinfo.IsBindWechat && HallLogic.m_selfinfo.Gold != gold, 30);
                     result.IsBindWechat = HallLogic.m_selfinfo.IsBindWechat;
                     result.BindViewClosed = !HostLoop.PanelIsShowing("Panel_BindWechat");
@@ -118,12 +133,18 @@ namespace RenbeRio.Tests
                 }
                 Finish(host, output, result);
 
-                NetMsgQueue.Clear();
-                CommModule.Login(CommonLoginTests.NameLogin(account.Name, account.Password));
-                SCMLoginResult next = HallFixture.WaitFor<SCMLoginResult>(30000);
-                result.NextLoginThirdType = next.Success ? next.UserData.wThirdLoginType : -1;
+                result.NextLoginThirdType = NextLoginThirdType(account);
+                result.OtherNextLoginThirdType = NextLoginThirdType(other);
             }
             return result;
+        }
+
+        private static int NextLoginThirdType(HallAccount account)
+        {
+            NetMsgQueue.Clear();
+            CommModule.Login(CommonLoginTests.NameLogin(account.Name, account.Password));
+            SCMLoginResult next = HallFixture.WaitFor<SCMLoginResult>(30000);
+            return next.Success ? next.UserData.wThirdLoginType : -1;
         }
 
         /// <summary>
@@ -198,7 +219,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void WechatBind_BindsTheAccountAndPaysTheReward()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent));
+            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent, false));
 
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.BindViewShown, shown.Output);
@@ -207,6 +228,22 @@ namespace RenbeRio.Tests
             Assert.Equal(2000, shown.GoldGained);
             Assert.Equal(WechatRun.WeChatNick, shown.NickName);
             Assert.Equal((int)EM_LoginType3rd.ByWeChat, shown.NextLoginThirdType);
+        }
+
+        /// <summary>
+        /// A WeChat user already bound to another account: the bind answer names that account and
+        /// opens the bind result view, whose confirm binds the WeChat user to this account instead.
+        /// </summary>
+        [Fact]
+        public void WechatBind_OfAWechatBoundElsewhere_MovesTheBindingOnConfirm()
+        {
+            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent, true));
+
+            Assert.True(shown.ResultViewShown, shown.Output);
+            Assert.True(shown.IsBindWechat, shown.Output);
+            Assert.Equal(2000, shown.GoldGained);
+            Assert.Equal((int)EM_LoginType3rd.ByWeChat, shown.NextLoginThirdType);
+            Assert.Equal(0, shown.OtherNextLoginThirdType);
         }
     }
 }
