@@ -213,6 +213,7 @@ namespace GameServer
             int firstCall = Enumerable.Range(0, Seats).First(s => mHands[s].Contains(first));
             State = Phase.Calling;
             Banker = -1;
+            mServer.TableGame(true, mPlayers);
             mTurn = firstCall;
             mCalls = 0;
             mBid = 0;
@@ -394,6 +395,7 @@ namespace GameServer
             end.Double = rate;
             State = Phase.Ended;
             broadcast(DDZ3PMsgs.DDZ3_MSG_GAMEEND20, end);
+            mServer.TableGame(false, mPlayers);
             log("game end: seat {0} out, scores {1}", winner, string.Join(",", scores));
             for (int s = 0; s < Seats; s++)
             {

@@ -167,6 +167,7 @@ namespace GameServer
             mLastPlay = null;
             mPasses = 0;
             State = emGameStateDDZ.gsCall;
+            mServer.TableGame(true, mStreams);
 
             DDZ4PMsgs._DDZ_ConstBase baseScore = new DDZ4PMsgs._DDZ_ConstBase();
             baseScore.nBaseScore = BaseMoney;
@@ -540,6 +541,7 @@ namespace GameServer
             }
             msg.m_byRunAwayUser = byte.MaxValue;
             broadcast(DDZ4PMsgs.DDZ_MSG_GAMEEND20, msg);
+            mServer.TableGame(false, mStreams);
             for (int s = 0; s < Seats; s++)
             {
                 mTrust[s] = false;

@@ -157,6 +157,7 @@ namespace GameServer
                 answer = answerEnterRoom(account, unpack<WPServer_EnterRoomReq>(body));
                 sendTableStates(stream, (WPServer_EnterRoomResp)answer);
                 sendTableLocks(stream, (WPServer_EnterRoomResp)answer);
+                sendPlayingTables(stream, (WPServer_EnterRoomResp)answer);
                 sendQueueRoomInfo(stream, (WPServer_EnterRoomResp)answer);
                 sendRoomProperty(stream, (WPServer_EnterRoomResp)answer);
                 sendUserComeInRoom(stream, account, (WPServer_EnterRoomResp)answer);

@@ -147,6 +147,7 @@ namespace GameServer
         /// </summary>
         private void start(MahjongGame game)
         {
+            game.Server.TableGame(true, game.Stream);
             sendState(game, MjGameStateType.Begin);
             MsgBanker banker = new MsgBanker();
             banker.Banker = game.Self;
@@ -639,6 +640,7 @@ namespace GameServer
             result.HuRstList = results;
             result.CardHand = hands;
             send(game, result);
+            game.Server.TableGame(false, game.Stream);
         }
 
         private static SitDirection next(SitDirection seat)

@@ -7,7 +7,10 @@ using Eldeto.Common;
 using GameServer;
 using Host;
 using RenbeRio.Helper;
+using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -19,6 +22,7 @@ namespace RenbeRio.Tests
     public sealed class TablePasswordResult
     {
         public bool[] Locked;
+        public bool[] Playing;
         public List<string> Outcomes = new List<string>();
         public bool TableEntered;
         public int SelfTable;
@@ -30,7 +34,7 @@ namespace RenbeRio.Tests
     /// <summary>
     /// The host's loop up to the hall and the player's taps into the table room (the host's own
     /// --play steps), then in the Table scene the table list's password and entry tasks as
-    /// RoomLockView and the chairs hand them to TableController.
+    /// RoomLockView and the chairs hand them to TableController, or a chair's tap.
     /// </summary>
     public sealed class TablePasswordRun : MarshalByRefObject
     {
@@ -51,10 +55,10 @@ namespace RenbeRio.Tests
 
         /// <summary>
         /// Enters each chair of the table with its password in turn (RoomLockView's Input mode, an
-        /// empty password as the plain entry; a watcher's entry when watch is set), each answer
-        /// awaited before the next: the refusal's text, or "entered".
+        /// empty password as the plain entry), each answer awaited before the next: the refusal's
+        /// text, or "entered".
         /// </summary>
-        public TablePasswordResult Enter(string urlPrefix, int serverPort, string persistent, byte table, bool watch, byte[] chairs, string[] passwords)
+        public TablePasswordResult Enter(string urlPrefix, int serverPort, string persistent, byte table, byte[] chairs, string[] passwords)
         {
             return Run(urlPrefix, serverPort, persistent, (host, result) =>
             {
@@ -66,7 +70,7 @@ namespace RenbeRio.Tests
                     for (int i = 0; i < chairs.Length; i++)
                     {
                         refusals.Clear();
-                        EnterTable(table, chairs[i], passwords[i], watch);
+                        EnterTable(table, chairs[i], passwords[i]);
                         result.TableEntered = host.RunUntil(() => refusals.Count > 0 || SubGameScene.TableEntered(), 60) && refusals.Count == 0;
                         result.Outcomes.Add(result.TableEntered ? "entered" : refusals.Count > 0 ? refusals[0] : "no answer");
                     }
@@ -75,6 +79,28 @@ namespace RenbeRio.Tests
                 {
                     BaseController.DelNotifyHandler(NotifyType.ENTER_ROOM_FAIL, onFail);
                 }
+            });
+        }
+
+        /// <summary>
+        /// Taps a held chair of a table in play: the seated player's info (a gold room), whose
+        /// watch button is tapped as the event system hands it on.
+        /// </summary>
+        public TablePasswordResult WatchHeldChair(string urlPrefix, int serverPort, string persistent, byte table, byte chair)
+        {
+            return Run(urlPrefix, serverPort, persistent, (host, result) =>
+            {
+                table_data data = TableModel.Singleton.GetTableDataByTable(table);
+                VelnoLix.TableSceneControl.OnClickTable(data.HasUserInChair(chair), data.IsLocked(), data, chair,
+                    HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
+                // The info panel's watch button gets the project's click relay, which finds its view when it starts.
+                GameObject watch = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_OtherUserInfo").transform.Find("Button_Watch").gameObject;
+                watch.GetComponent<UGUIClickTrigger>();
+                EngineLoop.Tick(0.02f);
+                PointerEventData tap = new PointerEventData(EventSystem.current);
+                tap.pointerPress = watch;
+                ExecuteEvents.Execute(watch, tap, ExecuteEvents.pointerClickHandler);
+                result.TableEntered = host.RunUntil(SubGameScene.TableEntered, 60);
             });
         }
 
@@ -91,6 +117,7 @@ namespace RenbeRio.Tests
             {
                 List<table_data> tables = TableModel.Singleton.GetTableDatasBySection(SectionType.Normal);
                 result.Locked = tables.ConvertAll(t => t.IsLocked()).ToArray();
+                result.Playing = tables.ConvertAll(t => t.IsPlaying()).ToArray();
                 inTableList(host, result);
             }
             if (HallLogic.MsgSelfComeInRoomEX != null)
@@ -116,10 +143,10 @@ namespace RenbeRio.Tests
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void EnterTable(byte table, byte chair, string password, bool watch)
+        private static void EnterTable(byte table, byte chair, string password)
         {
             TableController.Singleton.DoTask(TaskType.TABLE_ENTER_TABLE,
-                HelperHashTable.Hash("TableId", (short)table, "ChairId", (int)chair, "Password", password, "Watcher", watch));
+                HelperHashTable.Hash("TableId", (short)table, "ChairId", (int)chair, "Password", password, "Watcher", TableModel.Singleton.GetTableDataByTable(table).IsPlaying()));
         }
     }
 
@@ -131,7 +158,7 @@ namespace RenbeRio.Tests
         /// The mahjong game's table room (3 tables of 4 chairs) with another player at table 1,
         /// chair 1, whose table password is set when given.
         /// </summary>
-        private static TablePasswordResult InTableRoom(string otherPassword, Func<TablePasswordRun, string, int, string, TablePasswordResult> run, out HallRoom room, out HallServer server)
+        private static TablePasswordResult InTableRoom(string otherPassword, Func<TablePasswordRun, string, int, string, TablePasswordResult> run, out HallRoom room, out HallServer server, Action<HallRoom> setUp = null)
         {
             string scratch = Path.Combine(Path.GetTempPath(), "TablePasswordTests-" + Guid.NewGuid().ToString("N"));
             HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
@@ -143,6 +170,10 @@ namespace RenbeRio.Tests
                 room.TableRoom = true;
                 room.SeatAt(other.UserId, 1, 1);
                 hall.SetTablePassword(other.UserId, otherPassword);
+                if (setUp != null)
+                {
+                    setUp(room);
+                }
                 HostRuns.AddMahjongRooms(hall, room);
                 hall.Start();
                 server = hall;
@@ -182,7 +213,7 @@ namespace RenbeRio.Tests
             HallRoom room;
             HallServer hall;
             TablePasswordResult shown = InTableRoom(Password, (run, url, port, persistent) =>
-                run.Enter(url, port, persistent, 1, false, new byte[] { 2, 2, 2 }, new[] { "4321", "", Password }), out room, out hall);
+                run.Enter(url, port, persistent, 1, new byte[] { 2, 2, 2 }, new[] { "4321", "", Password }), out room, out hall);
 
             Assert.Equal(new[] { true, false, false }, shown.Locked);
             string wrong = WPServer_ComeInRoomFail.GetStateInfo(EM_COME_IN_ROOM_STATE.FAIL_PSW_FAIL);
@@ -196,21 +227,21 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// A watcher's entry (4,58), as TableController sends it for a table in play: an empty chair
-        /// is refused (4,61), "该座位没有用户"; the other player's chair is watched, the player's
-        /// user-in-room message giving him the watcher's status, and he takes no seat.
+        /// The other player's game at table 1 is in play when the player enters the room: the
+        /// table list shows it in play (4,41), and a tap on his chair opens his info, whose watch
+        /// button (4,58) has the player watch him: his user-in-room message gives him the
+        /// watcher's status, and he takes no seat.
         /// </summary>
         [Fact]
-        public void Watcher_WatchesAHeldChairWithoutTakingASeat()
+        public void Watcher_TapsAHeldChairOfATableInPlayAndWatchesWithoutTakingASeat()
         {
             HallRoom room;
             HallServer hall;
-            TablePasswordResult shown = InTableRoom(null, (run, url, port, persistent) =>
-                run.Enter(url, port, persistent, 1, true, new byte[] { 2, 1 }, new[] { "", "" }), out room, out hall);
+            TablePasswordResult shown = InTableRoom(null, (run, url, port, persistent) => run.WatchHeldChair(url, port, persistent, 1, 1), out room, out hall,
+                r => r.SetPlaying(1, true));
 
-            string empty = WPServer_ComeInRoomFail.GetStateInfo(EM_COME_IN_ROOM_STATE.FAIL_NOUSER);
+            Assert.Equal(new[] { true, false, false }, shown.Playing);
             Assert.True(shown.TableEntered, shown.Output);
-            Assert.Equal(new[] { empty, "entered" }, shown.Outcomes);
             Assert.Equal(new[] { 1, 1, (int)EM_PlayerStatus.Watching }, new[] { shown.SelfTable, shown.SelfChair, shown.SelfStatus });
             Assert.Equal(1, room.Players);
         }
