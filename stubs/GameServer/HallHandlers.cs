@@ -290,8 +290,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The password is cleared only for an account with a bound mobile, where the new one is
-        /// sent by message.
+        /// Only an account with a bound mobile gets a new six-digit password, sent to the mobile by
+        /// message; without one the message cannot be sent.
         /// </summary>
         private WPServer2_Safebox_ResetPsw_Resp answerSafeboxResetPsw(HallAccount account)
         {
@@ -302,8 +302,9 @@ namespace GameServer
                 {
                     return new WPServer2_Safebox_ResetPsw_Resp(EM_SAFEBOX_RSTPSW_RESULT.FAIL_MSG);
                 }
-                state.SafeboxPassword = "";
+                state.SafeboxPassword = new Random().Next(1000000).ToString("D6");
             }
+            log("safe box password of {0} reset, sent to {1}", account.UserId, state.Mobile);
             return new WPServer2_Safebox_ResetPsw_Resp(EM_SAFEBOX_RSTPSW_RESULT.SUCCESS);
         }
 

@@ -107,6 +107,7 @@ namespace RenbeRio.Modules
 			case TaskType.SAFEBOX_REQ_STATE:
 				{
 					Log("SAFEBOX_REQ_STATE:");
+					CommModule.SendSafeboxStateReq(PermanentModel.SelfInfo.UserID, Pub.GAME_ID);
 					break;
 				}
 
