@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using DownloadServer;
+using GameServer;
+using Host;
+using ICSharpCode.SharpZipLib.Zip;
+using Lunity;
+using RenbeRio.Helper.EventSystems;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one download run showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class SubGameDownloadResult
+    {
+        public bool HallUp;
+        public bool NeededDownload;
+        public bool FailTipShown;
+        public bool FailEnded;
+        public bool NeedsDownloadAfterFail;
+        public bool TipShown;
+        public bool Downloaded;
+        public bool NeedsDownloadAfter;
+        public bool BundleInPlace;
+        public bool PackLeft;
+        public int LocalVersion;
+        public bool RoomSceneReached;
+        public List<string> Scenes = new List<string>();
+        public string Output;
+    }
+
+    /// <summary>
+    /// The host's loop to the hall, on mobile data, then the player's taps on a Lua game's slot: its
+    /// download tip confirmed while the download stand-in has no pack, then again once it has one.
+    /// </summary>
+    public sealed class SubGameDownloadRun : MarshalByRefObject
+    {
+        public SubGameDownloadResult Run(string urlPrefix, int serverPort, string persistent, string stagedPack, string servedPack)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.FillDefaults();
+
+            SubGameDownloadResult result = new SubGameDownloadResult();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
+            if (result.HallUp)
+            {
+                // The player first closes the sign-in view the hall pops up at login.
+                if (host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Sign"), 5))
+                {
+                    Tap(host, "Panel_Sign", "Button_Close");
+                    host.RunUntil(() => !HostLoop.PanelIsShowing("Panel_Sign"), 5);
+                }
+                EngineLoop.InternetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+                SubGameManager manager = Singleton<SubGameManager>.Instance;
+                BaseSubGame game = Singleton<SubGameFactory>.Instance.GetSubGame(SubGameDownloadTests.Pkg);
+                result.NeededDownload = game != null && game.NeedDownloadGame();
+
+                new PlayGame(SubGameDownloadTests.GameId, output).Step();
+                result.FailTipShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
+                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                result.FailEnded = host.RunUntil(() => !manager.IsDownloading && !game.DownloadingProgress.IsDownloading, 30);
+                result.NeedsDownloadAfterFail = game.NeedDownloadGame();
+
+                File.Copy(stagedPack, servedPack);
+                new PlayGame(SubGameDownloadTests.GameId, output).Step();
+                result.TipShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
+                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                result.Downloaded = host.RunUntil(() => game.GameInfo.HasDownload, 30);
+                result.NeedsDownloadAfter = game.NeedDownloadGame();
+                result.BundleInPlace = File.Exists(PathManager.GetAssetBundlePathForGame(game.GameName));
+                result.PackLeft = File.Exists(PathManager.GetAssetBundlePackPathForGame(game.GameName));
+                result.LocalVersion = game.GameInfo.InnerVersion;
+                result.RoomSceneReached = host.RunUntil(() => host.CurrentScene == "Room", 10);
+            }
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            result.Scenes = HostRuns.Scenes(result.Output);
+            return result;
+        }
+
+        /// <summary>
+        /// A tap on the view's button as the event system hands it on: the placeholder button
+        /// gets the project's click relay, which finds its view when it starts, then the click.
+        /// </summary>
+        private static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+    }
+
+    public class SubGameDownloadTests
+    {
+        public const ushort GameId = 902;
+        public const string Pkg = "com.solravan.luadown";
+
+        /// <summary>
+        /// A Lua game the game list config names with a newer version than the player has: on mobile
+        /// data the slot's tap asks first (its size is over 20), and the tip's confirm fetches the
+        /// pack from the download stand-in. While the pack is not there the download fails and the
+        /// game still needs it; once it is, the pack is unpacked into the game's folder, the game
+        /// counts as downloaded at the server's version, and the hall goes on to its rooms.
+        /// </summary>
+        [Fact]
+        public void ConfirmedTipDownloadsTheGameAndTheHallGoesOnToItsRooms()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "SubGameDownloadTests-" + Guid.NewGuid().ToString("N"));
+            string files = Path.Combine(scratch, "files");
+            string versionDir = Path.Combine(files, "mobile/windows/solravan/1");
+            Directory.CreateDirectory(versionDir);
+            File.Copy(Path.Combine(HostRuns.Bin, "files/mobile/windows/solravan/1/VersionInfo.txt"), Path.Combine(versionDir, "VersionInfo.txt"));
+            string stagedPack = Path.Combine(scratch, "luadown.zip");
+            WritePack(stagedPack);
+
+            using (FileServer download = new FileServer(files, 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                File.WriteAllText(Path.Combine(versionDir, "GameListsConfig.txt"), "{\"VersionIndex\":1,\"SubGames\":[{\"PkgName\":\"" + Pkg
+                    + "\",\"CNName\":\"下载测试\",\"GameName\":\"LuaDown\",\"GameId\":902,\"IsAssetBundle\":true,\"InnerVersion\":2,\"Version\":\"1.1\",\"Size\":35,"
+                    + "\"URL\":\"" + download.Url + "mobile/{$PLATFORM}/luadown.zip\"}]}");
+                List<string> served = new List<string>();
+                download.Served += (path, status) =>
+                {
+                    lock (served)
+                    {
+                        served.Add(status + " " + path);
+                    }
+                };
+                download.Start();
+                hall.Games.Add(new HallGame(GameId, "luadown", "下载测试", 1));
+                hall.Rooms.Add(new HallRoom(9021, GameId, "下载测试新手场", 0));
+                hall.Rooms.Add(new HallRoom(9022, GameId, "下载测试高手场", 10000));
+                hall.Start();
+
+                SubGameDownloadResult run = HostRuns.InOwnDomain<SubGameDownloadRun, SubGameDownloadResult>(r =>
+                    r.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), stagedPack, Path.Combine(versionDir, "luadown.zip")));
+
+                Assert.True(run.HallUp, run.Output);
+                Assert.True(run.NeededDownload);
+                Assert.True(run.FailTipShown, run.Output);
+                Assert.True(run.FailEnded, run.Output);
+                Assert.True(run.NeedsDownloadAfterFail);
+                Assert.True(run.TipShown, run.Output);
+                Assert.True(run.Downloaded, run.Output);
+                Assert.False(run.NeedsDownloadAfter);
+                Assert.True(run.BundleInPlace);
+                Assert.False(run.PackLeft);
+                Assert.Equal(2, run.LocalVersion);
+                Assert.True(run.RoomSceneReached, run.Output);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room" }, run.Scenes);
+                lock (served)
+                {
+                    Assert.Equal(new[] { "404 /mobile/windows/solravan/1/luadown.zip", "200 /mobile/windows/solravan/1/luadown.zip" },
+                        served.FindAll(s => s.EndsWith("luadown.zip")));
+                }
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        // The game's pack: the bundle (in the engine stand-in's layout, a zip of script files) that
+        // unpacks into the game's folder.
+        private static void WritePack(string path)
+        {
+            MemoryStream bundle = new MemoryStream();
+            using (ZipOutputStream scripts = new ZipOutputStream(bundle))
+            {
+                scripts.IsStreamOwner = false;
+                byte[] main = Encoding.UTF8.GetBytes("lua_main_ran = true");
+                scripts.PutNextEntry(new ZipEntry("Lua/lua_main.txt"));
+                scripts.Write(main, 0, main.Length);
+                scripts.CloseEntry();
+            }
+            using (ZipOutputStream pack = new ZipOutputStream(File.Create(path)))
+            {
+                pack.PutNextEntry(new ZipEntry("game.luadown"));
+                byte[] bytes = bundle.ToArray();
+                pack.Write(bytes, 0, bytes.Length);
+                pack.CloseEntry();
+            }
+        }
+    }
+}
