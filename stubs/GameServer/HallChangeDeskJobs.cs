@@ -1,7 +1,8 @@
 // Stand-in for the game's hall server: changing desk (WP_WPServerFindAndHoldingSeat, (3,48)). The
-// player leaves his table for the first free chair at another table of his room; he is told the
-// new seat (4,92) and that he came into the room there (4,94). A table of the room's game is told
-// he left his old seat, so his next ready starts a fresh game at the new one.
+// player leaves his table for the first free chair at another table of his room (in a table room,
+// one no password locks); he is told the new seat (4,92) and that he came into the room there
+// (4,94). A table of the room's game is told he left his old seat, so his next ready starts a
+// fresh game at the new one.
 using System.Net.Sockets;
 using Eldeto.Common;
 
@@ -19,11 +20,10 @@ namespace GameServer
                 return false;
             }
             HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
+            HallRoom room = roomOf(account);
             short logo;
             lock (state)
             {
-                room = state.Room;
                 logo = state.Logo;
             }
             FindSeatAnswer answer = new FindSeatAnswer();
@@ -36,16 +36,7 @@ namespace GameServer
                 {
                     game.Handle(this, stream, account, room, Msg.WPMain, Msg.WPServer_RoomLeft, new byte[0]);
                 }
-                for (int i = 0; i < room.Tables * room.Chairs && answer.byRoomID == 0; i++)
-                {
-                    int table = i / room.Chairs + 1;
-                    int chair = i % room.Chairs + 1;
-                    if (table != oldTable && room.SeatAt(account.UserId, table, chair))
-                    {
-                        answer.byRoomID = (byte)table;
-                        answer.byRoomStation = (byte)chair;
-                    }
-                }
+                seatFree(account, room, oldTable, out answer.byRoomID, out answer.byRoomStation);
             }
             log("change desk {0}: table {1}, chair {2}", account.UserId, answer.byRoomID, answer.byRoomStation);
             sendAnswer(stream, answer);

@@ -21,13 +21,7 @@ namespace GameServer
             {
                 return false;
             }
-            HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
-            lock (state)
-            {
-                room = state.Room;
-                state.Room = null;
-            }
+            HallRoom room = roomOf(account, true);
             CutGameServerAnswer answer = new CutGameServerAnswer();
             answer.byRes = unchecked((byte)WP_WPServe_User_CutGameServer_Ret._RES.eFail);
             if (room != null)

@@ -276,16 +276,11 @@ namespace GameServer
         /// </summary>
         private FindSeatAnswer findSeat(HallAccount account)
         {
-            HallRoom room;
-            HallUserState state = HallStateOf(account.UserId);
-            lock (state)
-            {
-                room = state.Room;
-            }
+            HallRoom room = roomOf(account);
             FindSeatAnswer answer = new FindSeatAnswer();
-            if (room != null)
+            if (room != null && !room.SeatOf(account.UserId, out answer.byRoomID, out answer.byRoomStation))
             {
-                room.Seat(account.UserId, out answer.byRoomID, out answer.byRoomStation);
+                seatFree(account, room, 0, out answer.byRoomID, out answer.byRoomStation);
             }
             log("find seat {0}: table {1}, chair {2}", account.UserId, answer.byRoomID, answer.byRoomStation);
             return answer;
@@ -296,13 +291,7 @@ namespace GameServer
         /// </summary>
         private WPServer_YouLeftRoom leaveRoom(HallAccount account)
         {
-            HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
-            lock (state)
-            {
-                room = state.Room;
-                state.Room = null;
-            }
+            HallRoom room = roomOf(account, true);
             bool left = room != null && room.Leave(account.UserId);
             log("room left {0}: {1}", account.UserId, left);
             WPServer_YouLeftRoom answer = new WPServer_YouLeftRoom();
@@ -317,11 +306,10 @@ namespace GameServer
         private BasePacker comeIn(HallAccount account, ushort table, byte chair)
         {
             HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
+            HallRoom room = roomOf(account);
             int logo;
             lock (state)
             {
-                room = state.Room;
                 logo = state.Logo;
             }
             EM_COME_IN_ROOM_STATE result = room == null ? EM_COME_IN_ROOM_STATE.FAIL_NOPLAYING

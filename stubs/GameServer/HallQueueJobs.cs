@@ -48,11 +48,7 @@ namespace GameServer
                 return false;
             }
             HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
-            lock (state)
-            {
-                room = state.Room;
-            }
+            HallRoom room = roomOf(account);
             if (room == null || !room.QueueRoom)
             {
                 return false;
@@ -60,15 +56,7 @@ namespace GameServer
             WPServer_EnterRoomResp resp = new WPServer_EnterRoomResp();
             resp.userID = account.UserId;
             resp.ServerId = room.ServerId;
-            for (int i = 0; i < room.Tables * room.Chairs && resp.roomID == 0; i++)
-            {
-                if (room.SeatAt(account.UserId, i / room.Chairs + 1, i % room.Chairs + 1))
-                {
-                    resp.roomID = (byte)(i / room.Chairs + 1);
-                    resp.roomStation = (byte)(i % room.Chairs + 1);
-                }
-            }
-            if (resp.roomID == 0)
+            if (!room.SeatFree(account.UserId, t => true, out resp.roomID, out resp.roomStation))
             {
                 sendAnswer(stream, new QueueJoinAnswer(WPServer_HallQueueJoinResult.RES.Unknow));
                 return true;

@@ -1,7 +1,7 @@
 // Stand-in for the game's hall server: quick start in a table room (WP_WPServerFindSeatEx, (4,120),
 // with the sit-down bit). The player is told the seat found for him (4,92), the held seat or the
-// first free chair, and is then seated there as a chair's tap seats him: (4,94) and the enter-room
-// answer (3,97) for that table and chair, which starts the client's game.
+// first free chair at a table no password locks, and is then seated there as a chair's tap seats
+// him: (4,94) and the enter-room answer (3,97) for that table and chair, which starts the client's game.
 using System;
 using System.Net.Sockets;
 using Eldeto.Common;
@@ -20,12 +20,7 @@ namespace GameServer
             {
                 return false;
             }
-            HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
-            lock (state)
-            {
-                room = state.Room;
-            }
+            HallRoom room = roomOf(account);
             if (room == null || !room.TableRoom)
             {
                 return false;

@@ -54,12 +54,7 @@ namespace GameServer
         /// </summary>
         private HallRoom seatedRoom(HallAccount account, out byte table, out byte chair)
         {
-            HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
-            lock (state)
-            {
-                room = state.Room;
-            }
+            HallRoom room = roomOf(account);
             table = 0;
             chair = 0;
             if (room == null || !Tables.ContainsKey(room.GameId) || !room.SeatOf(account.UserId, out table, out chair))

@@ -35,29 +35,8 @@ namespace GameServer
         {
             lock (mSeats)
             {
-                foreach (KeyValuePair<int, uint> seat in mSeats)
-                {
-                    if (seat.Value == userId)
-                    {
-                        table = (byte)(seat.Key / Chairs + 1);
-                        chair = (byte)(seat.Key % Chairs + 1);
-                        return true;
-                    }
-                }
-                for (int i = 0; i < Tables * Chairs; i++)
-                {
-                    if (!mSeats.ContainsKey(i))
-                    {
-                        mSeats[i] = userId;
-                        table = (byte)(i / Chairs + 1);
-                        chair = (byte)(i % Chairs + 1);
-                        return true;
-                    }
-                }
+                return SeatOf(userId, out table, out chair) || SeatFree(userId, t => true, out table, out chair);
             }
-            table = 0;
-            chair = 0;
-            return false;
         }
 
         public int Players

@@ -116,11 +116,7 @@ namespace GameServer
                 return false;
             }
             HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
-            lock (state)
-            {
-                room = state.Room;
-            }
+            HallRoom room = roomOf(account);
             if (room == null || !room.TableRoom)
             {
                 return false;

@@ -93,12 +93,7 @@ namespace GameServer
         /// </summary>
         private bool handleTablePassword(NetworkStream stream, HallAccount account, byte idMain, byte idSub, byte[] body)
         {
-            HallUserState state = HallStateOf(account.UserId);
-            HallRoom room;
-            lock (state)
-            {
-                room = state.Room;
-            }
+            HallRoom room = roomOf(account);
             if (isRequest<WPServer_Config29>(idMain, idSub))
             {
                 TableConfigRequest config = unpack<TableConfigRequest>(body);

@@ -41,7 +41,7 @@ namespace RenbeRio.Tests
         /// Apart from Run, so that the controller is made once the Table scene is up, as in the program.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool QuickStart()
+        internal static bool QuickStart()
         {
             return TableController.Singleton.DoTask(TaskType.TABLE_QUCIK_SATRT);
         }

@@ -78,6 +78,21 @@ namespace RenbeRio.Tests
             });
         }
 
+        /// <summary>
+        /// Quick start (TABLE_QUCIK_SATRT) as TableView.QuickStart asks for it.
+        /// </summary>
+        public TablePasswordResult QuickStart(string urlPrefix, int serverPort, string persistent)
+        {
+            return Run(urlPrefix, serverPort, persistent, (host, result) =>
+            {
+                if (QuickStartRun.QuickStart())
+                {
+                    DialogMgr.ShowWaiting();
+                    result.TableEntered = host.RunUntil(SubGameScene.TableEntered, 60);
+                }
+            });
+        }
+
         private static TablePasswordResult Run(string urlPrefix, int serverPort, string persistent, Action<HostLoop, TablePasswordResult> inTableList)
         {
             StringWriter output = new StringWriter();
@@ -193,6 +208,21 @@ namespace RenbeRio.Tests
             byte chair;
             Assert.True(room.SeatOf(700200u, out table, out chair));
             Assert.Equal(new[] { 1, 2 }, new[] { (int)table, (int)chair });
+        }
+
+        /// <summary>
+        /// Quick start (4,120) passes over another player's locked table, as the client's own quick
+        /// find does: the player is seated at the next table, not beside him.
+        /// </summary>
+        [Fact]
+        public void QuickStart_PassesOverALockedTable()
+        {
+            HallRoom room;
+            HallServer hall;
+            TablePasswordResult shown = InTableRoom(Password, (run, url, port, persistent) => run.QuickStart(url, port, persistent), out room, out hall);
+
+            Assert.True(shown.TableEntered, shown.Output);
+            Assert.Equal(new[] { 2, 1 }, new[] { shown.SelfTable, shown.SelfChair });
         }
 
         /// <summary>
