@@ -212,6 +212,8 @@ namespace Eldeto.Common
                 return;
             }
             // 非主动断开
+            // Reported once: the socket's own Close after the drop calls back again.
+            m_closing = true;
             StopHeartBeat();
             HallLogic.HeartBeatMissedReason = EM_HeartBeatMissedReason.SocketDisconnect_Error;
             reportDisconnect(0, SCMDisconnectOrHeartMissed.FailReason.Disconnect);

@@ -60,6 +60,20 @@ namespace GameServer
             }
         }
 
+        /// <summary>
+        /// Closes every player's connection and goes on listening, as a server that drops them.
+        /// </summary>
+        public void DropClients()
+        {
+            lock (mClients)
+            {
+                foreach (TcpClient client in mClients)
+                {
+                    client.Close();
+                }
+            }
+        }
+
         public void Dispose()
         {
             Stop();
