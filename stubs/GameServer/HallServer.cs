@@ -88,9 +88,10 @@ namespace GameServer
 
         private void serve(TcpClient client)
         {
+            NetworkStream stream = null;
             try
             {
-                NetworkStream stream = client.GetStream();
+                stream = client.GetStream();
                 byte[] head = new byte[MsgPacket.HEAD_SIZE];
                 while (!mStopped)
                 {
@@ -122,6 +123,7 @@ namespace GameServer
             }
             finally
             {
+                endSession(stream);
                 lock (mClients)
                 {
                     mClients.Remove(client);
