@@ -104,7 +104,7 @@ public static class HelperThirdPay
                     ToastMgr.Show(HelperConfig.Get("recharge_success"), 0.2f, 20f, 2f);
                     // Only a successful payment notifies ShopController. Every other outcome only
                     // tracks and shows a toast.
-                    ShopController.Singleton.DoTask(TaskType.SHOP_ANDROID_CLIENT_OKAY , null);
+                    ShopController.Singleton.DoTask(TaskType.SHOP_ANDROID_CLIENT_OKAY , (object)null);
                     break;
                 case EM_PayErrorCodeType.Cancle:
                     CommonManager.EventBuryingPoint(

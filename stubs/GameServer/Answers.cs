@@ -147,6 +147,7 @@ namespace GameServer
             _userID = account.UserId;
             NickName = account.NickName;
             eMoney = account.Money;
+            iGoldIngots = account.GoldIngots;
         }
 
         protected override void packMsgBody()

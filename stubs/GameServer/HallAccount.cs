@@ -8,6 +8,7 @@ namespace GameServer
         public uint UserId;
         public string NickName;
         public int Money;
+        public int GoldIngots;
 
         public HallAccount(string name, string password, uint userId, string nickName = null, int money = 0)
         {

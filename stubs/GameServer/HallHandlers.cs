@@ -179,7 +179,7 @@ namespace GameServer
             }
             else if (isRequest<WP_WPServerGetWebSnReq>(idMain, idSub))
             {
-                answer = new WP_WPServerGetWebSnResp(WP_WPServerGetWebSnResp.RES_TYPE.Success, Guid.NewGuid().ToString("N"));
+                answer = webSn(account);
             }
             else if (isRequest<Msg_Json_CS_Req>(idMain, idSub))
             {

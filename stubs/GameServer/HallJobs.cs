@@ -204,6 +204,7 @@ namespace GameServer
                 record.Status = (int)(gold > 0 ? EM_ExchangeRecordStatus.Success : EM_ExchangeRecordStatus.Exchanging);
                 record.TimeTicks = (long)DateTime.Now.ToOADate();
                 state.ExchangeRecords.Add(record);
+                recordDelivery(account, item, req);
             }
             lock (account)
             {
