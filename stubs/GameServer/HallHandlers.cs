@@ -113,7 +113,8 @@ namespace GameServer
                 || handleTableRoom(stream, account, idMain, idSub, body) || handleQuickStart(stream, account, idMain, idSub, body)
                 || handleMoreHall(stream, account, idMain, idSub, body)
                 || handleChangeDesk(stream, account, idMain, idSub, body) || handleQueueRoom(stream, account, idMain, idSub, body)
-                || handleCutGameServer(stream, account, idMain, idSub, body))
+                || handleCutGameServer(stream, account, idMain, idSub, body)
+                || handleKickUser(stream, account, idMain, idSub, body))
             {
                 return true;
             }

@@ -197,7 +197,7 @@ namespace GameServer
             send(stream, Msg.WPServer_Login_Ret, ret.ToBytes());
             if (ret.iRes == 0)
             {
-                send(stream, Msg.WPServer_Login_UserData, withAvatar(new UserDataAnswer(account) { serverID = seatedServerId(account), wThirdLoginType = thirdLoginType(account) }, account).ToBytes());
+                send(stream, Msg.WPServer_Login_UserData, withVip(withAvatar(new UserDataAnswer(account) { serverID = seatedServerId(account), wThirdLoginType = thirdLoginType(account) }, account), account).ToBytes());
                 sendServerListEx(stream);
                 sendCutUserReturn(stream, account);
             }
