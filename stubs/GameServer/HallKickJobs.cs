@@ -93,10 +93,11 @@ namespace GameServer
                 sessions = mSessions.Where(s => HallStateOf(s.Value.UserId).Room == room).ToList();
             }
             NetworkStream targetStream = sessions.Where(s => s.Value.UserId == target).Select(s => s.Key).FirstOrDefault();
+            HallAccount targetAccount = accountOf(target);
             IGameTable game;
-            if (Tables.TryGetValue(room.GameId, out game))
+            if (targetAccount != null && Tables.TryGetValue(room.GameId, out game))
             {
-                game.Handle(this, targetStream, accountOf(target), room, Msg.WPMain, Msg.WPServer_RoomLeft, new byte[0]);
+                game.Handle(this, targetStream, targetAccount, room, Msg.WPMain, Msg.WPServer_RoomLeft, new byte[0]);
             }
             room.Leave(target);
             foreach (KeyValuePair<NetworkStream, HallAccount> session in sessions)
