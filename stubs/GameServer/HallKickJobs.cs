@@ -90,8 +90,9 @@ namespace GameServer
             List<KeyValuePair<NetworkStream, HallAccount>> sessions;
             lock (mSessions)
             {
-                sessions = mSessions.Where(s => HallStateOf(s.Value.UserId).Room == room).ToList();
+                sessions = mSessions.ToList();
             }
+            sessions = sessions.Where(s => HallStateOf(s.Value.UserId).Room == room).ToList();
             NetworkStream targetStream = sessions.Where(s => s.Value.UserId == target).Select(s => s.Key).FirstOrDefault();
             HallAccount targetAccount = accountOf(target);
             IGameTable game;
