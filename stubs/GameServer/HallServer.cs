@@ -213,10 +213,19 @@ namespace GameServer
             send(stream, Msg.WPServer_Login_Ret, ret.ToBytes());
             if (ret.iRes == 0)
             {
-                send(stream, Msg.WPServer_Login_UserData, withVip(withAvatar(new UserDataAnswer(account) { serverID = seatedServerId(account), wThirdLoginType = thirdLoginType(account) }, account), account).ToBytes());
+                send(stream, Msg.WPServer_Login_UserData, loginUserData(account));
                 sendServerListEx(stream);
                 sendCutUserReturn(stream, account);
             }
+        }
+
+        /// <summary>
+        /// The login's user data: the room the account holds a seat in, its third-party login,
+        /// its head and frame and its VIP grade.
+        /// </summary>
+        private byte[] loginUserData(HallAccount account)
+        {
+            return withVip(withAvatar(new UserDataAnswer(account) { serverID = seatedServerId(account), wThirdLoginType = thirdLoginType(account) }, account), account).ToBytes();
         }
 
         /// <summary>

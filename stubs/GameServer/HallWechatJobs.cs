@@ -123,7 +123,7 @@ namespace GameServer
             send(stream, Msg.WPServer_Login_Ret, ret.ToBytes());
             if (ret.iRes == 0)
             {
-                send(stream, Msg.WPServer_Login_UserData, withAvatar(new UserDataAnswer(account) { serverID = seatedServerId(account), wThirdLoginType = thirdLoginType(account) }, account).ToBytes());
+                send(stream, Msg.WPServer_Login_UserData, loginUserData(account));
                 Json_BindWechatResp data = new Json_BindWechatResp();
                 data.Data = wechatData(user, account.UserId);
                 sendAnswer(stream, new ThirdPartyDataAnswer(JsonUtils.ToJson(data)));
