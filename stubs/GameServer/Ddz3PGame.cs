@@ -12,7 +12,7 @@ using Eldeto.DDZ3P;
 
 namespace GameServer
 {
-    public class Ddz3PGame
+    public partial class Ddz3PGame
     {
         public enum Phase
         {
@@ -206,6 +206,7 @@ namespace GameServer
                 mPlays[s] = 0;
                 mDoubles[s] = 0;
                 mDoubled[s] = false;
+                mBids[s] = NoBid;
             }
             mBottom = deck.GetRange(Seats * Ddz3PRules.CardsInHand, deck.Count - Seats * Ddz3PRules.CardsInHand);
             // The holder of a card drawn at random calls first.
@@ -251,6 +252,7 @@ namespace GameServer
         private void call(int seat, byte score)
         {
             mCalls++;
+            mBids[seat] = score;
             if (score > 0)
             {
                 mBid = score;
@@ -314,6 +316,7 @@ namespace GameServer
             }
             mPlays[seat]++;
             mLast = play;
+            mLastCards = cards;
             mLastPlayer = seat;
             mPasses = 0;
             bool finished = mHands[seat].Count == 0;

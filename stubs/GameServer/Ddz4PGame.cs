@@ -12,7 +12,7 @@ using Eldeto.gd;
 
 namespace GameServer
 {
-    public class Ddz4PGame
+    public partial class Ddz4PGame
     {
         public const int Seats = 4;
         public const int HandSize = 25;
@@ -143,6 +143,7 @@ namespace GameServer
                 mDoubleSaid[seat] = false;
                 mPlays[seat] = 0;
                 mTrust[seat] = false;
+                mBids[seat] = NoBid;
             }
             for (int i = 0; i < deck.Count; i++)
             {
@@ -203,6 +204,7 @@ namespace GameServer
                 CallScore = score;
                 Banker = seat;
             }
+            mBids[seat] = (byte)score;
             mCallsMade++;
             Turn = (seat + 1) % Seats;
             bool over = CallScore == TopCall || mCallsMade == Seats;
@@ -363,6 +365,7 @@ namespace GameServer
             }
             mPlays[seat]++;
             mLastPlay = play;
+            mLastSet = set;
             mLastPlayer = seat;
             mPasses = 0;
             bool won = CardsLeft(seat) == 0;

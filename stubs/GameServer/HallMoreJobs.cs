@@ -88,6 +88,7 @@ namespace GameServer
             {
                 sendWealth(stream, account, -ShopPrices[bought.id], 0);
             }
+            restoreTable(stream, account, answer as WPServer_EnterRoomResp);
         }
 
         /// <summary>
