@@ -19,13 +19,8 @@ namespace GameServer
             {
                 return false;
             }
-            HallUserState state = HallStateOf(account.UserId);
             HallRoom room = roomOf(account);
-            short logo;
-            lock (state)
-            {
-                logo = state.Logo;
-            }
+            short logo = logoOf(account);
             FindSeatAnswer answer = new FindSeatAnswer();
             byte oldTable;
             byte oldChair;

@@ -438,18 +438,13 @@ namespace GameServer
                 byte chair;
                 if (room.Enter(account.UserId, out table, out chair))
                 {
-                    resp.ServerId = room.ServerId;
                     resp.roomID = table;
                     resp.roomStation = chair;
-                    resp.eMoney = account.Money;
-                    resp.judgeMoney = room.MinMoney;
                     lock (state)
                     {
                         state.Room = room;
-                        resp.eBankValue = state.Deposit;
-                        resp.bHasBankPsw = (byte)(state.SafeboxPassword.Length > 0 ? 1 : 0);
                     }
-                    Utils.Utf8StringToUtf8Bytes(account.NickName).CopyTo(resp.strName, 0);
+                    fillEnterRoom(resp, account, room);
                     log("enter room {0}: server {1}, table {2}, chair {3}", account.UserId, room.ServerId, table, chair);
                     return resp;
                 }

@@ -306,13 +306,8 @@ namespace GameServer
         /// </summary>
         private BasePacker comeIn(HallAccount account, ushort table, byte chair)
         {
-            HallUserState state = HallStateOf(account.UserId);
             HallRoom room = roomOf(account);
-            int logo;
-            lock (state)
-            {
-                logo = state.Logo;
-            }
+            short logo = logoOf(account);
             EM_COME_IN_ROOM_STATE result = room == null ? EM_COME_IN_ROOM_STATE.FAIL_NOPLAYING
                 : table < 1 || table > room.Tables || chair < 1 || chair > room.Chairs ? EM_COME_IN_ROOM_STATE.FAIL_SITDOWN_FAIL
                 : room.SeatAt(account.UserId, table, chair) ? EM_COME_IN_ROOM_STATE.SUCCESS
@@ -322,7 +317,7 @@ namespace GameServer
             {
                 return new ComeInFailAnswer((byte)result);
             }
-            return new UserComeInRoomAnswer(account, table, chair, (short)logo);
+            return new UserComeInRoomAnswer(account, table, chair, logo);
         }
 
         /// <summary>

@@ -47,29 +47,19 @@ namespace GameServer
             {
                 return false;
             }
-            HallUserState state = HallStateOf(account.UserId);
             HallRoom room = roomOf(account);
             if (room == null || !room.QueueRoom)
             {
                 return false;
             }
             WPServer_EnterRoomResp resp = new WPServer_EnterRoomResp();
-            resp.userID = account.UserId;
-            resp.ServerId = room.ServerId;
             if (!room.SeatFree(account.UserId, t => true, out resp.roomID, out resp.roomStation))
             {
                 sendAnswer(stream, new QueueJoinAnswer(WPServer_HallQueueJoinResult.RES.Unknow));
                 return true;
             }
             sendAnswer(stream, new QueueJoinAnswer(WPServer_HallQueueJoinResult.RES.eRes_SuccessIn));
-            resp.eMoney = account.Money;
-            resp.judgeMoney = room.MinMoney;
-            lock (state)
-            {
-                resp.eBankValue = state.Deposit;
-                resp.bHasBankPsw = (byte)(state.SafeboxPassword.Length > 0 ? 1 : 0);
-            }
-            Utils.Utf8StringToUtf8Bytes(account.NickName).CopyTo(resp.strName, 0);
+            fillEnterRoom(resp, account, room);
             sendUserComeInRoom(stream, account, resp);
             sendAnswer(stream, resp);
             log("queue seat {0}: server {1}, table {2}, chair {3}", account.UserId, room.ServerId, resp.roomID, resp.roomStation);

@@ -115,7 +115,6 @@ namespace GameServer
             {
                 return false;
             }
-            HallUserState state = HallStateOf(account.UserId);
             HallRoom room = roomOf(account);
             if (room == null || !room.TableRoom)
             {
@@ -128,18 +127,9 @@ namespace GameServer
             if (answer is UserComeInRoomAnswer)
             {
                 WPServer_EnterRoomResp resp = new WPServer_EnterRoomResp();
-                resp.userID = account.UserId;
-                resp.ServerId = room.ServerId;
                 resp.roomID = (byte)table;
                 resp.roomStation = chair;
-                resp.eMoney = account.Money;
-                resp.judgeMoney = room.MinMoney;
-                lock (state)
-                {
-                    resp.eBankValue = state.Deposit;
-                    resp.bHasBankPsw = (byte)(state.SafeboxPassword.Length > 0 ? 1 : 0);
-                }
-                Utils.Utf8StringToUtf8Bytes(account.NickName).CopyTo(resp.strName, 0);
+                fillEnterRoom(resp, account, room);
                 sendAnswer(stream, resp);
             }
             return true;

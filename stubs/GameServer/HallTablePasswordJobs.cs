@@ -151,26 +151,14 @@ namespace GameServer
                 sendAnswer(stream, new ComeInFailAnswer((byte)EM_COME_IN_ROOM_STATE.FAIL_NOUSER));
                 return;
             }
-            HallUserState state = HallStateOf(account.UserId);
-            WPServer_EnterRoomResp resp = new WPServer_EnterRoomResp();
-            short logo;
-            lock (state)
-            {
-                logo = state.Logo;
-                resp.eBankValue = state.Deposit;
-                resp.bHasBankPsw = (byte)(state.SafeboxPassword.Length > 0 ? 1 : 0);
-            }
             sendAnswer(stream, new WatchUserAnswer(account.UserId, table, chair));
-            UserComeInRoomAnswer comeIn = new UserComeInRoomAnswer(account, table, chair, logo);
+            UserComeInRoomAnswer comeIn = new UserComeInRoomAnswer(account, table, chair, logoOf(account));
             comeIn.iPlayerStatus = (int)EM_PlayerStatus.Watching;
             sendAnswer(stream, comeIn);
-            resp.userID = account.UserId;
-            resp.ServerId = room.ServerId;
+            WPServer_EnterRoomResp resp = new WPServer_EnterRoomResp();
             resp.roomID = (byte)table;
             resp.roomStation = chair;
-            resp.eMoney = account.Money;
-            resp.judgeMoney = room.MinMoney;
-            Utils.Utf8StringToUtf8Bytes(account.NickName).CopyTo(resp.strName, 0);
+            fillEnterRoom(resp, account, room);
             sendAnswer(stream, resp);
         }
 

@@ -54,15 +54,40 @@ namespace GameServer
         {
             if (resp.Success && resp.roomID != 0)
             {
-                HallUserState state = HallStateOf(account.UserId);
-                short logo;
-                lock (state)
-                {
-                    logo = state.Logo;
-                }
                 send(stream, Msg.WPMain, Msg.WP_WPServe_UserComeInRoomEX,
-                    new UserComeInRoomAnswer(account, resp.roomID, resp.roomStation, logo).ToBytes());
+                    new UserComeInRoomAnswer(account, resp.roomID, resp.roomStation, logoOf(account)).ToBytes());
             }
+        }
+
+        /// <summary>
+        /// The account's head picture, read under the lock of his hall state.
+        /// </summary>
+        private short logoOf(HallAccount account)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            lock (state)
+            {
+                return state.Logo;
+            }
+        }
+
+        /// <summary>
+        /// Fills the enter-room answer (3,97) for the account seated in the room: his money, the
+        /// room's least money, his safe box and whether it has a password, and his nick name.
+        /// </summary>
+        private void fillEnterRoom(WPServer_EnterRoomResp resp, HallAccount account, HallRoom room)
+        {
+            HallUserState state = HallStateOf(account.UserId);
+            resp.userID = account.UserId;
+            resp.ServerId = room.ServerId;
+            resp.eMoney = account.Money;
+            resp.judgeMoney = room.MinMoney;
+            lock (state)
+            {
+                resp.eBankValue = state.Deposit;
+                resp.bHasBankPsw = (byte)(state.SafeboxPassword.Length > 0 ? 1 : 0);
+            }
+            Utils.Utf8StringToUtf8Bytes(account.NickName).CopyTo(resp.strName, 0);
         }
     }
 }
