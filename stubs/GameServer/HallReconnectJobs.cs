@@ -1,5 +1,5 @@
 // Stand-in for the game's hall server: a player who logs in while he still holds a seat in a room
-// whose game has a table is told his room (the login's user data) and his table and chair
+// is told his room (the login's user data) and, where its game has a table, his table and chair
 // (WP_WPServe_CutUser_Return), so the client takes him back to his game.
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -65,14 +65,15 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The server id of the room the account is still seated in, 0 when none.
+        /// The server id of the room the account still holds a seat in, with or without a table
+        /// for its game, 0 when none.
         /// </summary>
         private uint seatedServerId(HallAccount account)
         {
             byte table;
             byte chair;
-            HallRoom room = seatedRoom(account, out table, out chair);
-            return room == null ? 0u : room.ServerId;
+            HallRoom room = roomOf(account);
+            return room != null && room.SeatOf(account.UserId, out table, out chair) ? room.ServerId : 0u;
         }
 
         /// <summary>

@@ -22,7 +22,54 @@ namespace RenbeRio.Tests
         public bool Redrawn;
         public bool Connected;
         public string Scene;
+        public List<string> EnterRooms = new List<string>();
+        public bool NetTipShown;
+        public bool NetTipShowing;
         public string Output;
+    }
+
+    /// <summary>
+    /// The hall stand-in's log, which drops the player at the first enter-room it logs: the
+    /// stand-in has seated him and not answered yet.
+    /// </summary>
+    public sealed class DropAtEnterRoom : StringWriter
+    {
+        public HallServer Hall;
+        public volatile bool Dropped;
+
+        public override void WriteLine(string value)
+        {
+            lock (this)
+            {
+                base.WriteLine(value);
+            }
+            if (!Dropped && value.StartsWith("[HallServer] enter room "))
+            {
+                Dropped = true;
+                Hall.DropClients();
+            }
+        }
+
+        /// <summary>
+        /// The lines logged so far that begin with start, without the "[HallServer] " prefix.
+        /// </summary>
+        public List<string> Lines(string start)
+        {
+            string text;
+            lock (this)
+            {
+                text = ToString();
+            }
+            List<string> lines = new List<string>();
+            foreach (string line in text.Split('\n'))
+            {
+                if (line.StartsWith("[HallServer] " + start))
+                {
+                    lines.Add(line.Substring("[HallServer] ".Length).Trim());
+                }
+            }
+            return lines;
+        }
     }
 
     /// <summary>
@@ -82,18 +129,65 @@ namespace RenbeRio.Tests
             result.Output = output.ToString();
             return result;
         }
+
+        /// <summary>
+        /// The host's --play taps from the hall to the gold-room tile, whose enter-room the stand-in
+        /// takes and drops the player before its answer; the loop runs on until the stand-in saw
+        /// a second enter-room and the reconnect tip is gone.
+        /// </summary>
+        public NetDropResult RunInRoom(string urlPrefix, string persistent)
+        {
+            NetDropResult result = new NetDropResult();
+            HallAccount account = new HallAccount("player1", "secret", 700200u, "Player", 1000);
+            StringWriter output = new StringWriter();
+            using (HallServer hall = new HallServer(new[] { account }))
+            {
+                hall.AddBuiltInGames();
+                hall.Start();
+                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
+                settings.FillDefaults();
+                HostLoop host = new HostLoop(settings, output);
+                host.Start();
+                result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
+
+                NotifyHandler<bool> onRedraw = inRoomList => result.Redrawn = true;
+                BaseController.AddNotifyHandler(NotifyType.REDRAW_VIEW, onRedraw);
+                DropAtEnterRoom hallLog = new DropAtEnterRoom { Hall = hall };
+                hall.Log = hallLog;
+                PlayGame play = new PlayGame(MahjongTable.GameId, output);
+                host.RunUntil(() =>
+                {
+                    play.Step();
+                    return hallLog.Dropped;
+                }, 60);
+                host.RunUntil(() =>
+                {
+                    result.NetTipShown |= HostLoop.PanelIsShowing("Panel_NetTip");
+                    return hallLog.Lines("enter room ").Count == 2 && !HostLoop.PanelIsShowing("Panel_NetTip");
+                }, 30);
+                result.NetTipShowing = HostLoop.PanelIsShowing("Panel_NetTip");
+                result.Connected = SyComPacker.Singleton.Connected;
+                result.EnterRooms = hallLog.Lines("enter room ");
+                result.LoginsAfterDrop = hallLog.Lines("login ");
+                BaseController.DelNotifyHandler(NotifyType.REDRAW_VIEW, onRedraw);
+                host.Shutdown();
+                System.Threading.Thread.Sleep(500);
+                result.Output = output.ToString() + hallLog;
+            }
+            return result;
+        }
     }
 
     public class NetDropTests
     {
-        private static NetDropResult DropInOwnDomain(string changedPassword)
+        private static NetDropResult DropInOwnDomain(Func<NetDropRun, string, string, NetDropResult> run)
         {
             string scratch = Path.Combine(Path.GetTempPath(), "NetDropTests-" + Guid.NewGuid().ToString("N"));
             NetDropResult result;
             using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
             {
                 download.Start();
-                result = HostRuns.InOwnDomain<NetDropRun, NetDropResult>(run => run.Run(download.Url + "mobile/", Path.Combine(scratch, "persistent"), changedPassword));
+                result = HostRuns.InOwnDomain<NetDropRun, NetDropResult>(domainRun => run(domainRun, download.Url + "mobile/", Path.Combine(scratch, "persistent")));
             }
             Directory.Delete(scratch, true);
             Assert.True(result.HallUp, result.Output);
@@ -107,7 +201,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void DroppedConnection_TheHallLogsInAgainByItself()
         {
-            NetDropResult result = DropInOwnDomain(null);
+            NetDropResult result = DropInOwnDomain((run, urlPrefix, persistent) => run.Run(urlPrefix, persistent, null));
 
             Assert.Equal(new[] { "login player1: 0" }, result.LoginsAfterDrop);
             Assert.True(result.Redrawn, result.Output);
@@ -122,11 +216,31 @@ namespace RenbeRio.Tests
         [Fact]
         public void DroppedConnection_ARefusedLoginReturnsToTheLoadingScene()
         {
-            NetDropResult result = DropInOwnDomain("changed");
+            NetDropResult result = DropInOwnDomain((run, urlPrefix, persistent) => run.Run(urlPrefix, persistent, "changed"));
 
             Assert.Equal("login player1: " + (int)WPServer_Login_Ret._RES.INVALID_PASSWORD, result.LoginsAfterDrop[0]);
             Assert.Equal("Loading", result.Scene);
             Assert.False(result.Redrawn);
+        }
+
+        /// <summary>
+        /// The connection drops while the player enters a room (the stand-in has seated him and not
+        /// answered): the hall logs in again, the login's user data names the room he holds, and
+        /// the hall enters it again by itself; its answer ends the recovery (the reconnect tip goes)
+        /// with no redraw of the hall.
+        /// </summary>
+        [Fact]
+        public void DroppedConnectionWhileEnteringARoom_TheHallEntersItAgain()
+        {
+            NetDropResult result = DropInOwnDomain((run, urlPrefix, persistent) => run.RunInRoom(urlPrefix, persistent));
+
+            Assert.Equal(new[] { "login player1: 0" }, result.LoginsAfterDrop);
+            Assert.Equal(2, result.EnterRooms.Count);
+            Assert.All(result.EnterRooms, line => Assert.StartsWith("enter room 700200: server 1011,", line));
+            Assert.True(result.NetTipShown, result.Output);
+            Assert.False(result.NetTipShowing, result.Output);
+            Assert.False(result.Redrawn);
+            Assert.True(result.Connected);
         }
     }
 }
