@@ -175,6 +175,9 @@ namespace RenbeRio.Tests
             BaseController.AddNotifyHandler(result, handler);
             try
             {
+                // A serial another class's hall handed out at its login may still be cached: spend
+                // it, so the task's serial comes from this fixture's hall.
+                HelperWebSN.GetSN(sn => { });
                 HelperWebSN.GetSN(task);
                 RunFramesUntil(() => got.Count == 1, result.ToString());
             }
