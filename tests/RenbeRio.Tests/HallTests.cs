@@ -233,6 +233,9 @@ namespace RenbeRio.Tests
             HallUserState state = fixture.Server.HallStateOf(UserId);
             int purse = fixture.Account.Money;
 
+            // A list an earlier login asked for is refilled in place: start from none, so the day
+            // picked is an item of this answer.
+            SignDataManager.Instance.signItems = null;
             CommModule.SendSignReq();
             HallFixture.WaitUntil(() => SignDataManager.Instance.signItems != null && SignDataManager.Instance.signItems.Count == 7,
                 "the seven-day sign list");
