@@ -81,6 +81,8 @@ namespace Host
             GameConfig.Instance.MainSvrPort = mSettings.ServerPort;
             GameConfig.Instance.ProxySvrIp = mSettings.ProxyIp;
             GameConfig.Instance.ProxySvrPort = mSettings.ProxyPort;
+            GameConfig.Instance.RegisterSvrIp = mSettings.ServerIp;
+            GameConfig.Instance.RegisterSvrPort = mSettings.ServerPort;
 
             if (mSettings.SavedAccount != null)
             {

@@ -5,7 +5,7 @@ namespace Host
 {
     /// <summary>
     /// What the player would take from its build and device, given as arguments:
-    /// --url-prefix URL (download server), --server IP:PORT (main server), --proxy IP:PORT (defaults to the server),
+    /// --url-prefix URL (download server), --server IP:PORT (main and register server), --proxy IP:PORT (defaults to the server),
     /// --persistent DIR, --data DIR (scratch folders by default), --resources DIR (the project's Resources folder by default),
     /// --timeout SECONDS, --saved-login ACCOUNT:PASSWORD (the account record a previous session left in the prefs),
     /// --play GAMEID (the game the player picks in the hall once it is up).

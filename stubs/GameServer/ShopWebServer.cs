@@ -50,15 +50,19 @@ namespace GameServer
         /// </summary>
         public TextWriter Log;
 
-        public ShopWebServer(HallServer hall, BillingService billing)
+        public ShopWebServer(HallServer hall, BillingService billing, int port = 0)
         {
             mHall = hall;
             mBilling = billing;
             mBilling.Paid += settle;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            if (port == 0)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            Port = port;
             mListener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
         }
 

@@ -519,44 +519,35 @@ namespace RenbeRio.Tests
         public void Activities_ComeFromTheWebServiceForTheClientsSort()
         {
             string resources = EngineLoop.ResourcesPath;
-            string scratch = Path.Combine(Path.GetTempPath(), "hall-activity-" + Guid.NewGuid().ToString("N"));
             WebResult result = null;
             NotifyHandler<WebResult> onResult = r => result = r;
-            using (ActivityWebServer web = new ActivityWebServer())
+            // ActivityController reads the service's address from the project's PartIdConfig,
+            // which names the stand-in's fixed port.
+            ForgetPartIdConfig();
+            EngineLoop.ResourcesPath = Path.GetDirectoryName(ProjectConfigs());
+            try
             {
-                string sort = UtilPartUrl.SortId.ToString();
-                web.Activities.Add(new WebActivity { ID = "1", ActiveName = "新手场送金币", ImgLink = "jump?gameId=20", ImgUrl = "a1.png", SortId = sort, Extends1 = "hot" });
-                web.Activities.Add(new WebActivity { ID = "2", ActiveName = "别的渠道", ImgLink = "jump?keyword=share", ImgUrl = "a2.png", SortId = sort + "0" });
-                web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告（周二）", Content = "周二维护", AddTime = "2026-12-01" });
-                web.Start();
+                using (ActivityWebServer web = new ActivityWebServer(new Uri(UtilPartUrl.WebActivityUrl).Port))
+                {
+                    string sort = UtilPartUrl.SortId.ToString();
+                    web.Activities.Add(new WebActivity { ID = "1", ActiveName = "新手场送金币", ImgLink = "jump?gameId=20", ImgUrl = "a1.png", SortId = sort, Extends1 = "hot" });
+                    web.Activities.Add(new WebActivity { ID = "2", ActiveName = "别的渠道", ImgLink = "jump?keyword=share", ImgUrl = "a2.png", SortId = sort + "0" });
+                    web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告（周二）", Content = "周二维护", AddTime = "2026-12-01" });
+                    web.Start();
+                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
 
-                // ActivityController reads the service's address from PartIdConfig: a copy of the
-                // project's configs names the stand-in.
-                Directory.CreateDirectory(Path.Combine(scratch, "Config"));
-                foreach (string file in Directory.GetFiles(ProjectConfigs()))
-                {
-                    File.Copy(file, Path.Combine(Path.Combine(scratch, "Config"), Path.GetFileName(file)));
-                }
-                string partIds = Path.Combine(Path.Combine(scratch, "Config"), "PartIdConfig.txt");
-                File.WriteAllText(partIds, File.ReadAllText(partIds).Replace("web_activity_url =", "web_activity_url = " + web.Url));
-                ForgetPartIdConfig();
-                EngineLoop.ResourcesPath = scratch;
-                BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
-                BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
-                try
-                {
                     // As BaseGameConfig.OnLoginSuccess asks for the activity tabs.
                     ActivityController.Singleton.DoTask(TaskType.GET_ACTIVITY_TAB_INFO);
                     RunFramesUntil(() => result != null, "the activity list");
                 }
-                finally
-                {
-                    BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
-                    BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
-                    ForgetPartIdConfig();
-                    EngineLoop.ResourcesPath = resources;
-                    Directory.Delete(scratch, true);
-                }
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
+                ForgetPartIdConfig();
+                EngineLoop.ResourcesPath = resources;
             }
 
             Assert.True(result.WebStatusIsSuccess, result.ToString());

@@ -26,7 +26,6 @@ namespace RenbeRio.Tests
         public readonly HallServer Server;
         public readonly BillingService Billing = new BillingService();
         public readonly ShopWebServer Web;
-        private readonly string mScratch = Path.Combine(Path.GetTempPath(), "shop-order-" + Guid.NewGuid().ToString("N"));
 
         public ShopOrderFixture()
         {
@@ -36,34 +35,20 @@ namespace RenbeRio.Tests
             Server.ExchangeItems.Add(new ExchangeItem { UniqueId = RealRewardId, ExchangeType = EM_ExchangeType.RealReward, Name = "保温杯", Des = "保温杯", Price = 1500 });
             Server.Start();
 
-            Web = new ShopWebServer(Server, Billing);
+            // The shop's web addresses in the project's PartIdConfig, live and sandbox alike, name
+            // the stand-in's fixed port.
+            UseShopWeb();
+            Web = new ShopWebServer(Server, Billing, new Uri(UtilPartUrl.WebVipOuterUrl).Port);
             Web.Catalogue.ExchangeGoldRate = 1000;
             Web.Catalogue.BaseExchangeSendRate = 10;
             Web.Catalogue.RechargeItems.Add(new RechargeItem { ProductId = "ingot_6", GoodName = "6元", Count = 6, Price = 6 });
             Web.Catalogue.ShopItems.Add(new ShopItem { ProductId = "gold_100", ItemId = "10001", GoodName = "十万金币", Count = 100000, Price = 100 });
             Web.Start();
 
-            // The shop's web addresses, live and sandbox alike, name the stand-in.
-            string config = Path.Combine(mScratch, "Config");
-            Directory.CreateDirectory(config);
-            string source = Path.Combine(ProjectResources(), "Config");
-            foreach (string file in Directory.GetFiles(source))
-            {
-                File.Copy(file, Path.Combine(config, Path.GetFileName(file)));
-            }
-            StringBuilder partIds = new StringBuilder();
-            foreach (string line in File.ReadAllLines(Path.Combine(source, "PartIdConfig.txt")))
-            {
-                string key = line.Split('=')[0].Trim();
-                string job = key.EndsWith("_vip_url") ? "/vip" : key.EndsWith("_exchange_url") ? "/exchange" : key.EndsWith("_order_url") ? "/order" : null;
-                partIds.AppendLine(job == null ? line : key + " = " + Web.Url + job);
-            }
-            File.WriteAllText(Path.Combine(config, "PartIdConfig.txt"), partIds.ToString());
-
             HallFixture.LogIn(Server, Account);
         }
 
-        private static string ProjectResources()
+        internal static string ProjectResources()
         {
             for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
             {
@@ -77,14 +62,14 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// Loads this fixture's PartIdConfig into HelperConfig's cache (another class may have
-        /// loaded the project's own), and a version setting when no launch has set one.
+        /// Loads the project's PartIdConfig into HelperConfig's cache (another class may have
+        /// loaded another), and a version setting when no launch has set one.
         /// </summary>
         public void UseShopWeb()
         {
             string resources = EngineLoop.ResourcesPath;
             ForgetPartIdConfig();
-            EngineLoop.ResourcesPath = mScratch;
+            EngineLoop.ResourcesPath = ProjectResources();
             try
             {
                 Assert.NotNull(HelperConfig.Load("PartIdConfig"));
@@ -124,7 +109,6 @@ namespace RenbeRio.Tests
             CommModule.Disconnect();
             Web.Dispose();
             Server.Stop();
-            Directory.Delete(mScratch, true);
         }
     }
 

@@ -6,6 +6,7 @@ using Eldeto.Common;
 using GameServer;
 using Host;
 using RenbeRio.Modules;
+using UnityEngine;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -24,6 +25,9 @@ namespace RenbeRio.Tests
         public string LoginFailInfo;
         public int LoginRes;
         public List<string> Games = new List<string>();
+        public int ActivityBanner = -1;
+        public int CouponTasks = -1;
+        public string RegisterServer;
         public string Output;
     }
 
@@ -49,6 +53,17 @@ namespace RenbeRio.Tests
                 return host.HallIsUp || result.LoginViewShown;
             }, timeoutSeconds);
             result.HallUp = host.HallIsUp;
+            if (result.HallUp)
+            {
+                // The hall's activity banner, then its coupon button's view with the coupon tasks.
+                result.ActivityBanner = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect.totalCount;
+                WechatRun.Tap(host, "Panel_Hall", "Add_quanBtn");
+                host.RunUntil(() => HostLoop.PanelIsShowing("Panel_CouponTask"), 10);
+                GameObject coupons = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_CouponTask");
+                result.CouponTasks = coupons == null ? -1 : coupons.GetComponent<JYCouponTaskRef>().ScrollView.totalCount;
+            }
+            // Where the registration before login goes.
+            result.RegisterServer = Pub.REGISTER_SERVER_IP + ":" + Pub.REGISTER_SERVER_PORT;
             TLoginResult login = TSingleton<TLoginResult>.Singleton;
             result.LoginSucceeded = login.Success;
             result.LoginFailInfo = login.FailInfo;
@@ -110,10 +125,16 @@ namespace RenbeRio.Tests
                 Assert.True(ok.AutoLoginShown);
                 Assert.True(ok.LoginSucceeded, ok.LoginFailInfo);
                 Assert.Equal(new[] { "hbxlchmj:101:2:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
+                Assert.Equal(1, ok.ActivityBanner);
+                Assert.Equal(4, ok.CouponTasks);
+                Assert.Equal("127.0.0.1:" + hall.Port, ok.RegisterServer);
                 lock (served)
                 {
                     Assert.Contains("200 /mobile/windows/solravan/1/VersionInfo.txt", served);
                     Assert.Contains("200 /mobile/windows/solravan/1/GameListsConfig.txt", served);
+                    Assert.Contains("200 /mobile/windows/solravan/1/DebugConfig.txt", served);
+                    Assert.Contains("200 /mobile/windows/solravan/1/ActivityConfig.txt", served);
+                    Assert.Contains("200 /mobile/windows/solravan/1/CouponTaskConfig.txt", served);
                 }
 
                 StartResult wrong = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "not-the-password");

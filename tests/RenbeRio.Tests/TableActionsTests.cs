@@ -58,6 +58,7 @@ namespace RenbeRio.Tests
                     cardObject = card.gameObject;
                     card.SetUserInfo(new UserInfo { Uid = target.UserId, Nickname = target.NickName, Money = target.Money });
                     Assert.True(card.KickOne.activeSelf);
+                    Assert.StartsWith("胜局：", card.Win.text);
                     act(room, card);
                 }
                 finally
@@ -83,20 +84,13 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// The game's texts (Config/string) are not in the project; where none is found, the card
-        /// reads an empty one from a scratch Resources folder.
+        /// The game's texts (Config/string), loaded from the project's Resources as the host points
+        /// the engine at them.
         /// </summary>
         private static void Strings()
         {
-            if (HelperConfig.Load("string") != null)
-            {
-                return;
-            }
             string saved = EngineLoop.ResourcesPath;
-            string resources = Path.Combine(Path.GetTempPath(), "TableActionsTests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(resources, "Config"));
-            File.WriteAllText(Path.Combine(Path.Combine(resources, "Config"), "string.txt"), string.Empty);
-            EngineLoop.ResourcesPath = resources;
+            EngineLoop.ResourcesPath = ShopOrderFixture.ProjectResources();
             try
             {
                 Assert.NotNull(HelperConfig.Load("string"));
@@ -104,7 +98,6 @@ namespace RenbeRio.Tests
             finally
             {
                 EngineLoop.ResourcesPath = saved;
-                Directory.Delete(resources, true);
             }
         }
 

@@ -151,7 +151,7 @@ namespace RenbeRio.Tests
         /// A tap on the view's button as the event system hands it on: the placeholder button
         /// gets the project's click relay, which finds its view when it starts, then the click.
         /// </summary>
-        private static void Tap(HostLoop host, string panel, string button)
+        internal static void Tap(HostLoop host, string panel, string button)
         {
             GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
             target.GetComponent<UGUIClickTrigger>();

@@ -151,10 +151,10 @@ namespace RenbeRio.Modules
                         {
                             if (PermanentModel.DebugInfo == null)
                             {
-                                if (PermanentModel.SelfInfo.CurVipLv < int.Parse("banklevel_limit"))
+                                if (PermanentModel.SelfInfo.CurVipLv < int.Parse(HelperConfig.Get("banklevel_limit")))
                                 {
                                     CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.TABLE_LIST, BuryingID.EM_ViewId.TABLE, BuryingID.EM_ButtonId.TABLE_open_bank_levellimit);
-                                    DialogMgr.ShowCommonConfirmView(HelperConfig.Get("safebox_open_vip_limit_level", int.Parse("banklevel_limit")),
+                                    DialogMgr.ShowCommonConfirmView(HelperConfig.Get("safebox_open_vip_limit_level", int.Parse(HelperConfig.Get("banklevel_limit"))),
                                         () =>
                                         {
                                         Singleton<UIViewManager>.Instance.ShowUI<JYVipView>("Panel_Vip", false);
