@@ -28,6 +28,7 @@ namespace RenbeRio.Tests
         public int SelfTable;
         public int SelfChair;
         public int SelfStatus;
+        public List<string> Toasts = new List<string>();
         public string Output;
     }
 
@@ -100,8 +101,27 @@ namespace RenbeRio.Tests
                 PointerEventData tap = new PointerEventData(EventSystem.current);
                 tap.pointerPress = watch;
                 ExecuteEvents.Execute(watch, tap, ExecuteEvents.pointerClickHandler);
-                result.TableEntered = host.RunUntil(SubGameScene.TableEntered, 60);
+                string refused = HelperConfig.Get("game_inGame_tip");
+                result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered() || Toasts().Contains(refused), 60) && SubGameScene.TableEntered();
+                result.Toasts = Toasts();
             });
+        }
+
+        /// <summary>
+        /// The toasts up and those still queued.
+        /// </summary>
+        private static List<string> Toasts()
+        {
+            List<string> toasts = new List<string>();
+            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
+            {
+                toasts.Add(toast.Msg);
+            }
+            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
+            {
+                toasts.Add((string)queued[Toast.KEY_MSG]);
+            }
+            return toasts;
         }
 
         /// <summary>
@@ -274,6 +294,22 @@ namespace RenbeRio.Tests
             Assert.True(shown.TableEntered, shown.Output);
             Assert.Equal(new[] { 1, 1, (int)EM_PlayerStatus.Watching }, new[] { shown.SelfTable, shown.SelfChair, shown.SelfStatus });
             Assert.Equal(1, room.Players);
+        }
+
+        /// <summary>
+        /// A tap on his chair while his table is not in play: his info's watch button is refused
+        /// with its text (InfoConfig's game_inGame_tip) as a toast, and the player watches no one.
+        /// </summary>
+        [Fact]
+        public void Watcher_IsRefusedWithItsTextAtATableNotInPlay()
+        {
+            HallRoom room;
+            HallServer hall;
+            TablePasswordResult shown = InTableRoom(null, (run, url, port, persistent) => run.WatchHeldChair(url, port, persistent, 1, 1), out room, out hall);
+
+            Assert.Equal(new[] { false, false, false }, shown.Playing);
+            Assert.False(shown.TableEntered, shown.Output);
+            Assert.Contains("该座位已有玩家，游戏开始后才能观战", shown.Toasts);
         }
     }
 }
