@@ -29,10 +29,10 @@ namespace Eldeto.Common
         public const byte WCServer_IspQueryCmd = 251;
 
         // WMain
-        public const byte MS_MSG_Cash_Req = 254;
-        public const byte MS_MSG_Cash_Resp = 253;
-        public const byte MS_MSG_GoldIngots_Req = 252;
-        public const byte MS_MSG_GoldIngots_Resp = 251;
+        public const byte MS_MSG_Cash_Req = 118;
+        public const byte MS_MSG_Cash_Resp = 119;
+        public const byte MS_MSG_GoldIngots_Req = 101;
+        public const byte MS_MSG_GoldIngots_Resp = 103;
         public const byte MS_Msg_WebService_Req = 250;
         public const byte MS_Msg_WebService_Resp = 249;
         public const byte Msg_Json_CS_Req = 129;

@@ -81,9 +81,9 @@ namespace GameServer
 
         /// <summary>
         /// A client's player is ready at the seat (the players are told between rounds); the round is
-        /// dealt when every client's player is.
+        /// dealt when every player seated at the table is.
         /// </summary>
-        public void Ready(int seat, NetworkStream stream, HallAccount account)
+        public void Ready(int seat, NetworkStream stream, HallAccount account, bool[] seated)
         {
             mStreams[seat] = stream;
             mAccounts[seat] = account;
@@ -99,7 +99,7 @@ namespace GameServer
             }
             for (int i = 0; i < Seats; i++)
             {
-                if (mStreams[i] != null && !mReady[i])
+                if ((mStreams[i] != null || seated[i]) && !mReady[i])
                 {
                     return;
                 }
@@ -529,8 +529,12 @@ namespace GameServer
             }
             for (int s = 0; s < Seats; s++)
             {
-                msg.HandCards[s] = pile(mHands[s]);
                 Money[s] = Scores[s] * BaseMoney;
+            }
+            limitLosses();
+            for (int s = 0; s < Seats; s++)
+            {
+                msg.HandCards[s] = pile(mHands[s]);
                 msg.m_roomScoreMoney.roomStations[s] = (byte)(s + 1);
                 msg.m_roomScoreMoney.iScore[s] = Scores[s];
                 msg.m_roomScoreMoney.iMoney[s] = Money[s];
@@ -540,6 +544,7 @@ namespace GameServer
                     {
                         mAccounts[s].Money += Money[s];
                     }
+                    send(s, Eldeto.Common.Msg.WMain, Eldeto.Common.Msg.WPServer2_Update_Wealth, new WealthAnswer(mAccounts[s].UserId, Money[s], 0).ToBytes());
                 }
             }
             msg.m_byRunAwayUser = byte.MaxValue;
@@ -548,6 +553,53 @@ namespace GameServer
             for (int s = 0; s < Seats; s++)
             {
                 mTrust[s] = false;
+            }
+        }
+
+        /// <summary>
+        /// A loser pays no more than his purse holds: a winning banker gets what the three pay; a
+        /// losing banker's payment is shared by the three in proportion to what they won.
+        /// </summary>
+        private void limitLosses()
+        {
+            if (Money[Banker] >= 0)
+            {
+                Money[Banker] = 0;
+                for (int s = 0; s < Seats; s++)
+                {
+                    if (s != Banker)
+                    {
+                        Money[s] = -Math.Min(-Money[s], purse(s));
+                        Money[Banker] -= Money[s];
+                    }
+                }
+                return;
+            }
+            int owed = -Money[Banker];
+            int paid = Math.Min(owed, purse(Banker));
+            Money[Banker] = 0;
+            for (int s = 0; s < Seats; s++)
+            {
+                if (s != Banker)
+                {
+                    Money[s] = (int)((long)Money[s] * paid / owed);
+                    Money[Banker] -= Money[s];
+                }
+            }
+        }
+
+        /// <summary>
+        /// What the seat's player holds; a seat without one pays in full.
+        /// </summary>
+        private int purse(int seat)
+        {
+            if (mAccounts[seat] == null)
+            {
+                return int.MaxValue;
+            }
+            lock (mAccounts[seat])
+            {
+                return Math.Max(0, mAccounts[seat].Money);
             }
         }
 

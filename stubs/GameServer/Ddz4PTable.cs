@@ -74,7 +74,7 @@ namespace GameServer
             {
                 if (ready)
                 {
-                    game.Ready(seat, stream, account);
+                    game.Ready(seat, stream, account, seatedAt(room, account.UserId));
                     return true;
                 }
                 if (chat)
@@ -111,6 +111,27 @@ namespace GameServer
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// The seats (from 0) the room holds for a player at the user's table.
+        /// </summary>
+        private static bool[] seatedAt(HallRoom room, uint userId)
+        {
+            bool[] seated = new bool[Ddz4PGame.Seats];
+            byte table;
+            byte chair;
+            if (room.SeatOf(userId, out table, out chair))
+            {
+                foreach (KeyValuePair<int, uint> held in room.SeatedUsers())
+                {
+                    if (held.Key / room.Chairs == table - 1 && held.Key % room.Chairs < Ddz4PGame.Seats)
+                    {
+                        seated[held.Key % room.Chairs] = true;
+                    }
+                }
+            }
+            return seated;
         }
 
         private static T unpack<T>(byte[] body) where T : BasePacker, new()

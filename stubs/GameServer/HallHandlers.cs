@@ -406,7 +406,7 @@ namespace GameServer
 
         /// <summary>
         /// Seats the player in the asked room, or in the first room of the game whose minimum the
-        /// purse reaches.
+        /// purse reaches; a player holding a seat in one of them is seated at it again.
         /// </summary>
         private WPServer_EnterRoomResp answerEnterRoom(HallAccount account, WPServer_EnterRoomReq req)
         {
@@ -425,7 +425,8 @@ namespace GameServer
                 resp.RetInfo = "没有可进入的房间";
                 return resp;
             }
-            List<HallRoom> affordable = rooms.Where(r => account.Money >= r.MinMoney).ToList();
+            List<HallRoom> held = rooms.Where(r => r.SeatOf(account.UserId, out _, out _)).ToList();
+            List<HallRoom> affordable = held.Count > 0 ? held : rooms.Where(r => account.Money >= r.MinMoney).ToList();
             if (affordable.Count == 0)
             {
                 resp.iRes = (int)EM_ERR_ENTER_ROOM.LoginGSFail;
@@ -516,8 +517,15 @@ namespace GameServer
                     sendJson(stream, EM_JsonMsgType.GetSignListResp, signList(account));
                     break;
                 case EM_JsonReqMsgType.SignInReq:
-                    sendJson(stream, EM_JsonMsgType.SignInResp, signIn(account));
-                    break;
+                    {
+                        Json_SignInResp signed = signIn(account);
+                        sendJson(stream, EM_JsonMsgType.SignInResp, signed);
+                        if (signed.amount != 0)
+                        {
+                            sendWealth(stream, account, signed.amount, 0);
+                        }
+                        break;
+                    }
                 case EM_JsonReqMsgType.SendReNameReq:
                     sendJson(stream, EM_JsonMsgType.ReNameResp, rename(account, JsonUtils.ToObject<Json_Req_ReName>(json)));
                     break;
@@ -543,6 +551,13 @@ namespace GameServer
             Json_GetMailListResp resp = new Json_GetMailListResp();
             lock (state)
             {
+                foreach (MailDataManager.MailAttachItem mail in state.Mails)
+                {
+                    if (mail.PropItems == null && mail.GoldNum > 0)
+                    {
+                        mail.PropItems = new List<PropItem> { new PropItem(EM_RewardType.Gold, PropTypeId.PROP_ID_NONE, "金币", mail.Title, mail.GoldNum) };
+                    }
+                }
                 resp.Email = new List<MailDataManager.MailAttachItem>(state.Mails);
             }
             resp.Notice = new List<MailDataManager.MailNoticeItem>();

@@ -221,11 +221,18 @@ namespace GameServer
 
         /// <summary>
         /// The login's user data: the room the account holds a seat in, its third-party login,
-        /// its head and frame and its VIP grade.
+        /// its safe box deposit and coupons, its head and frame and its VIP grade.
         /// </summary>
         private byte[] loginUserData(HallAccount account)
         {
-            return withVip(withAvatar(new UserDataAnswer(account) { serverID = seatedServerId(account), wThirdLoginType = thirdLoginType(account) }, account), account).ToBytes();
+            UserDataAnswer answer = new UserDataAnswer(account) { serverID = seatedServerId(account), wThirdLoginType = thirdLoginType(account) };
+            HallUserState state = HallStateOf(account.UserId);
+            lock (state)
+            {
+                answer.eBankMoney = state.Deposit;
+                answer.dwCoupon = (uint)state.Coupons;
+            }
+            return withVip(withAvatar(answer, account), account).ToBytes();
         }
 
         /// <summary>

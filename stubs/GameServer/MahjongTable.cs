@@ -179,7 +179,7 @@ namespace GameServer
 
         private void play(MahjongGame game, MsgBase msg)
         {
-            if (game.Over)
+            if (game.Over && !(msg is MsgTrustBtn && !((MsgTrustBtn)msg).IsTrust))
             {
                 return;
             }

@@ -56,7 +56,7 @@ namespace RenbeRio.Tests
         /// The texts ShopController reports a buy with (Config/InfoConfig), loaded once from the
         /// project's Resources as the host points the engine at them.
         /// </summary>
-        private static void LoadInfoConfig()
+        internal static void LoadInfoConfig()
         {
             if (HelperConfig.Load("InfoConfig") != null)
             {

@@ -43,6 +43,7 @@ namespace RenbeRio.Tests
             state.Mails.Add(Mail(1, "欢迎", 100));
             state.Mails.Add(Mail(2, "签到奖励", 1000));
             state.Coupons = 300;
+            state.Deposit = 4321;
             Server.ExchangeItems.Add(Exchange(1, EM_ExchangeType.Gold, "一万金币", 100, 10000));
             Server.ExchangeItems.Add(Exchange(2, EM_ExchangeType.PhoneFee, "十元话费", 1000, 10));
             Server.ExchangeStocks[2] = 5;
@@ -225,6 +226,13 @@ namespace RenbeRio.Tests
                 "two mails in MailDataManager");
             Assert.Contains(MailDataManager.Instance.MailItems, m => m.Id == 1 && m.Title == "欢迎");
             Assert.Contains(MailDataManager.Instance.MailItems, m => m.Id == 2 && m.Title == "签到奖励");
+
+            // JYMailInfoView shows an attachment mail's items with its claim button, and hands
+            // them to the reward popup once claimed.
+            MailDataManager.MailAttachItem welcome = (MailDataManager.MailAttachItem)MailDataManager.Instance.MailItems.Find(m => m.Id == 1);
+            PropItem gold = Assert.Single(welcome.PropItems);
+            Assert.Equal(EM_RewardType.Gold, gold.rewardType);
+            Assert.Equal(100, gold.Num);
         }
 
         [Fact]
@@ -232,6 +240,7 @@ namespace RenbeRio.Tests
         {
             HallUserState state = fixture.Server.HallStateOf(UserId);
             int purse = fixture.Account.Money;
+            long gold = HallLogic.m_selfinfo.Gold;
 
             // A list an earlier login asked for is refilled in place: start from none, so the day
             // picked is an item of this answer.
@@ -248,6 +257,7 @@ namespace RenbeRio.Tests
             Assert.True(state.SignedToday);
             Assert.Equal(today.dayFlag, state.SignedDays);
             Assert.Equal(purse + today.dayFlag * 1000, fixture.Account.Money);
+            HallFixture.WaitUntil(() => HallLogic.m_selfinfo.Gold == gold + today.dayFlag * 1000, "the client's gold raised by the award");
         }
 
         [Fact]
@@ -270,6 +280,31 @@ namespace RenbeRio.Tests
 
             Assert.False(refused.Success);
             Assert.Contains("金币不足", refused.RetInfo);
+        }
+
+        [Fact]
+        public void EnterRoom_AgainSeatsThePlayerAtTheSeatHeldInTheGame()
+        {
+            const ushort gameId = 22;
+            HallRoom first = new HallRoom(301, gameId, "一号场", 0);
+            HallRoom second = new HallRoom(302, gameId, "二号场", 0);
+            lock (fixture.Server.Rooms)
+            {
+                fixture.Server.Rooms.Add(first);
+                fixture.Server.Rooms.Add(second);
+            }
+            second.SeatAt(UserId, 2, 3);
+
+            // As the hall enters the room the login's user data names, after a drop.
+            CommModule.EnterRoom(302, gameId);
+            WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+
+            Assert.True(entered.Success, entered.RetInfo);
+            Assert.Equal(302, entered.ServerId);
+            Assert.Equal(2, entered.roomID);
+            Assert.Equal(3, entered.roomStation);
+            Assert.Equal(0, first.Players);
+            Assert.Equal(1, second.Players);
         }
 
         [Fact]
@@ -355,6 +390,42 @@ namespace RenbeRio.Tests
             {
                 BaseController.DelNotifyHandler(NotifyType.GET_REDPACKET_REWARD_RESP, onReward);
             }
+        }
+
+        [Fact]
+        public void Login_HoldsTheCouponsAndDeposit_SoTheExchangeViewExchanges()
+        {
+            HallUserState state = fixture.Server.HallStateOf(UserId);
+            HallFixture.LogIn(fixture.Server, fixture.Account);
+            HallFixture.WaitUntil(() => HallLogic.m_selfinfo.Coupon == state.Coupons, "the coupons of the login's user data");
+            Assert.Equal(state.Deposit, HallLogic.m_selfinfo.eBankMoney);
+            Assert.Equal(state.Deposit, HallLogic.m_selfinfo.GoldBankDeposit);
+
+            bool listed = false;
+            NotifyHandler<Json_GetCouponExchangeListResp> onList = r => listed = r.Success;
+            BaseController.AddNotifyHandler(NotifyType.GET_EXCHANGE_LIST, onList);
+            try
+            {
+                ControllerOf("CouponExchangeController").DoTask(TaskType.GET_EXCHANGE_ITEMS_LIST, new object[0]);
+                RunFramesUntil(() => listed, "the exchange list");
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.GET_EXCHANGE_LIST, onList);
+            }
+            ExchangeItem goldItem = ExchangeManager.Instance[EM_ExchangeType.Gold][0];
+            int coupons = state.Coupons;
+
+            // The catalogue's item picked (UICouponExchangeItem), then the detail view's exchange
+            // button, which checks the client's coupons first.
+            HallMoreTests.LoadInfoConfig();
+            CouponExchangeModel.Singleton.CurSelectedExchangeItem = goldItem;
+            CouponExchangeItemDetailView detail = new CouponExchangeItemDetailView("Panel_ExchangeItemDetail");
+            detail.OnCreate();
+            detail.OnActive(true);
+            detail.OnClick(new GameObject("Button_Exchange"), null);
+            RunFramesUntil(() => HallLogic.m_selfinfo.Coupon == coupons - goldItem.Price, "the exchange's coupons taken");
+            Assert.Equal(coupons - goldItem.Price, state.Coupons);
         }
 
         [Fact]

@@ -203,11 +203,17 @@ namespace RenbeRio.Tests
 
             // The top bar's robot button; from here the table changes, discards and claims for
             // the player.
-            MahjongScene.Placeholder("TopBar").AddComponent<TopBar>().RobotClick(null);
+            TopBar topBar = MahjongScene.Placeholder("TopBar").AddComponent<TopBar>();
+            topBar.RobotClick(null);
             Tick(() => Object.FindObjectsOfType<Count>().Length == 4, "the game result", 60000);
             Assert.True(TopBar.isTrust);
             Assert.True(GamingData.CardPlayers[(int)self].IsTrust);
             Assert.NotEmpty(hand.dachu.MjList);
+
+            // The robot button again after the game: the table takes the seat off trust.
+            topBar.RobotClick(null);
+            Tick(() => !GamingData.CardPlayers[(int)self].IsTrust, "the seat off trust");
+            Assert.False(TopBar.isTrust);
         }
 
         [Fact]

@@ -217,6 +217,7 @@ namespace RenbeRio.Tests
                 BaseController.DelNotifyHandler(NotifyType.UPDATE_GOLDINGOT, onIngots);
             }
             Assert.Equal(ingots - 200, left[0].iGoldIngots);
+            Assert.Equal(ingots - 200, HallLogic.m_selfinfo.iGoldIngots);
             Assert.Equal(gold + 220000, HallLogic.m_selfinfo.Gold);
             Assert.Equal(ingots - 200, fixture.Account.GoldIngots);
             Assert.Equal(purse + 220000, fixture.Account.Money);
