@@ -577,15 +577,25 @@ namespace GameServer
             }
             int owed = -Money[Banker];
             int paid = Math.Min(owed, purse(Banker));
-            Money[Banker] = 0;
+            int left = paid;
             for (int s = 0; s < Seats; s++)
             {
                 if (s != Banker)
                 {
                     Money[s] = (int)((long)Money[s] * paid / owed);
-                    Money[Banker] -= Money[s];
+                    left -= Money[s];
                 }
             }
+            // What the shares leave over goes one to a seat, from the first.
+            for (int s = 0; s < Seats && left > 0; s++)
+            {
+                if (s != Banker)
+                {
+                    Money[s]++;
+                    left--;
+                }
+            }
+            Money[Banker] = -paid;
         }
 
         /// <summary>

@@ -369,6 +369,7 @@ namespace RenbeRio.Tests
         public const ushort ServerId = 1021;
 
         public readonly HallAccount Account = new HallAccount("dora", "pa55word", 800457u, "Dora", 100000);
+        public readonly HallAccount Other = new HallAccount("erin", "pa55word", 800458u, "Erin", 100);
         public readonly HallServer Server;
         public readonly Ddz4PTable Table = new Ddz4PTable(7);
         public readonly PlayControl Play;
@@ -376,7 +377,7 @@ namespace RenbeRio.Tests
 
         public Ddz4PTableFixture()
         {
-            Server = new HallServer(new[] { Account });
+            Server = new HallServer(new[] { Account, Other });
             Server.AddBuiltInGames();
             Server.Tables[Ddz4PTable.GameId] = Table;
             Server.Start();
@@ -487,6 +488,57 @@ namespace RenbeRio.Tests
     }
 
     /// <summary>
+    /// A second player at the four-player table, in an application domain of his own (the client's
+    /// connection and queues are one a domain): he logs in, enters the room and is ready through
+    /// the client's own calls, takes the deal and leaves his seat to the table (trust).
+    /// </summary>
+    public sealed class OtherDdzPlayer : MarshalByRefObject
+    {
+        public void Enter(int port, string name, string password, ushort serverId)
+        {
+            HallFixture.LogIn(port, name, password);
+            CommModule.EnterRoom(serverId, Ddz4PTable.GameId);
+            WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+            if (!entered.Success)
+            {
+                throw new InvalidOperationException("not seated: " + entered.RetInfo);
+            }
+        }
+
+        /// <summary>
+        /// The cards the deal gives him after his ready; 0 when no deal comes.
+        /// </summary>
+        public int ReadyAndTrust()
+        {
+            CommModule.Singleton.SendIAmReady();
+            DateTime end = DateTime.UtcNow.AddSeconds(10);
+            while (DateTime.UtcNow < end)
+            {
+                MsgItem item = NetMsgQueue.Count > 0 ? NetMsgQueue.Next : null;
+                if (item == null)
+                {
+                    System.Threading.Thread.Sleep(20);
+                    continue;
+                }
+                if (item.idMain == DDZ4PMsgs.WGS_JY_DDZ4P_MSG && item.idSub == DDZ4PMsgs.DDZ_MSG_GAMEBEGIN)
+                {
+                    DDZ4PMsgs._DDZ_GameBegin begin = (DDZ4PMsgs._DDZ_GameBegin)Eldeto.Common.Utils.BytesToStruct((byte[])item.msg, typeof(DDZ4PMsgs._DDZ_GameBegin), 4);
+                    MessageSendInterface.Singleton.sendSetTrust(true, HallLogic.curr_station);
+                    return begin.BaseCards.TotalCardsNum;
+                }
+            }
+            return 0;
+        }
+
+        public void Leave()
+        {
+            CommModule.Singleton.SendRoomLeft();
+            HallFixture.WaitFor<WPServer_YouLeftRoom>();
+            CommModule.Disconnect();
+        }
+    }
+
+    /// <summary>
     /// The client against the four-player table stand-in, through the scene controller and
     /// PlayControl as the program joins them.
     /// </summary>
@@ -511,7 +563,7 @@ namespace RenbeRio.Tests
         /// the back cards in hand and leads after the hidden-hand choice. A round still on is first
         /// played out on trust.
         /// </summary>
-        private Ddz4PGame BankerOfANewRound(out int seat)
+        private Ddz4PGame BankerOfANewRound(out int seat, Action othersReady = null)
         {
             HallRoom room = fixture.Server.Rooms.Find(r => r.ServerId == Ddz4PTableFixture.ServerId);
             Ddz4PGame game = fixture.Table.GameOf(fixture.Server, room, fixture.Account.UserId, out seat);
@@ -522,6 +574,10 @@ namespace RenbeRio.Tests
             }
 
             play.ClickReady();
+            if (othersReady != null)
+            {
+                othersReady();
+            }
             Ddz4PTableFixture.TickUntil(() => play.Player1.Count == Ddz4PGame.HandSize && play._script_panel.GetCallScorePanel(), "the deal and the player's turn to bid");
             play.sendCallScore(3);
             Ddz4PTableFixture.TickUntil(() => play._DZ_STATION == 1 && play._script_panel.GetPlayModelPanel(), "the bid won");
@@ -563,6 +619,7 @@ namespace RenbeRio.Tests
         {
             int seat;
             int purse = fixture.Account.Money;
+            long gold = HallLogic.m_selfinfo.Gold;
             Ddz4PGame game = BankerOfANewRound(out seat);
 
             // On trust the table plays the player's seat too, to the end of the round.
@@ -572,6 +629,7 @@ namespace RenbeRio.Tests
             Assert.Equal(emGameStateDDZ.gsEnd, game.State);
             Assert.Equal(0, game.Money[0] + game.Money[1] + game.Money[2] + game.Money[3]);
             Assert.Equal(game.Money[seat], fixture.Account.Money - purse);
+            Ddz4PTableFixture.TickUntil(() => HallLogic.m_selfinfo.Gold == gold + game.Money[seat], "the client's purse told the settlement");
             Transform settle = play._script_panel.root.transform.Find("SettlePanel");
             for (int s = 0; s < Ddz4PGame.Seats; s++)
             {
@@ -582,6 +640,43 @@ namespace RenbeRio.Tests
                 string shown = settle.Find("winNum" + position).GetComponent<UnityEngine.UI.Text>().text;
                 Assert.Equal(game.Money[s] >= 0 ? "<color=#fbab02>+" + game.Money[s] + "</color>" : "<color=#9c9c9c>" + game.Money[s] + "</color>", shown);
             }
+        }
+
+        /// <summary>
+        /// A second player seated at the table: the round is dealt once both are ready, to both.
+        /// The player bids 3 and both are played on trust to the end; with 100 in each purse the
+        /// losing side (the player as banker, or the other player against him) pays no more than
+        /// it holds.
+        /// </summary>
+        [Fact]
+        public void TwoPlayers_BothAreDealtAndALoserPaysNoMoreThanHeHolds()
+        {
+            int seat;
+            int dealt = 0;
+            lock (fixture.Account)
+            {
+                fixture.Account.Money = 100;
+            }
+            int otherPurse = fixture.Other.Money;
+            HostRuns.InOwnDomain<OtherDdzPlayer, bool>(other =>
+            {
+                other.Enter(fixture.Server.Port, fixture.Other.Name, fixture.Other.Password, Ddz4PTableFixture.ServerId);
+                Ddz4PGame game = BankerOfANewRound(out seat, () => dealt = other.ReadyAndTrust());
+                play.SendTrust(true);
+                Ddz4PTableFixture.TickUntil(() => play._GAME_STATE_ == emGameStateDDZ.gsEnd && PanelShown("SettlePanel"), "the game end");
+                byte table;
+                byte chair;
+                Assert.True(fixture.Server.Rooms.Find(r => r.ServerId == Ddz4PTableFixture.ServerId).SeatOf(fixture.Other.UserId, out table, out chair));
+                int otherSeat = chair - 1;
+                other.Leave();
+
+                Assert.Equal(Ddz4PGame.HandSize, dealt);
+                Assert.Equal(0, game.Money[0] + game.Money[1] + game.Money[2] + game.Money[3]);
+                Assert.Equal(100 + game.Money[seat], fixture.Account.Money);
+                Assert.Equal(otherPurse + game.Money[otherSeat], fixture.Other.Money);
+                Assert.Contains(-100, new[] { game.Money[seat], game.Money[otherSeat] });
+                return true;
+            });
         }
     }
 }

@@ -65,13 +65,18 @@ namespace RenbeRio.Tests
         /// </summary>
         internal static void LogIn(HallServer server, HallAccount account)
         {
+            LogIn(server.Port, account.Name, account.Password);
+        }
+
+        internal static void LogIn(int port, string name, string password)
+        {
             NetMsgHelper.Init();
             NetMsgQueue queue = NetMsgQueue.Singleton;
-            CommModule.SetSvrIpPort("127.0.0.1", server.Port, "127.0.0.1", server.Port, 20160701u);
-            Pub.SetProxyIpPort("127.0.0.1", server.Port);
+            CommModule.SetSvrIpPort("127.0.0.1", port, "127.0.0.1", port, 20160701u);
+            Pub.SetProxyIpPort("127.0.0.1", port);
 
             NetMsgQueue.Clear();
-            CommModule.Login(CommonLoginTests.NameLogin(account.Name, account.Password));
+            CommModule.Login(CommonLoginTests.NameLogin(name, password));
             SCMLoginResult result = WaitFor<SCMLoginResult>(30000);
             if (!result.Success)
             {
