@@ -76,6 +76,8 @@ namespace Host
             VersionSetting versionSetting = ScriptableObject.CreateInstance<VersionSetting>();
             versionSetting.UrlPrefix = mSettings.UrlPrefix;
             VersionManager.mVersionSetter = versionSetting;
+            // The phone's folder for a downloaded app package (/sdcard/...) is one under the persistent folder here.
+            RenbeRio.Helper.HelperFile.Path_apk = Path.Combine(mSettings.PersistentDataPath, "apk") + "/";
 
             GameConfig.Instance.MainSvrIp = mSettings.ServerIp;
             GameConfig.Instance.MainSvrPort = mSettings.ServerPort;

@@ -964,7 +964,7 @@ public class VersionManager : Singleton<VersionManager>
                 {
                     DownLoadEachPatch(successCb, failCb);
                 }
-            }, failCb, mNeedDownLoad[mDownLoadIndex].HashCode,
+            }, result => failCb(new object[] { result, mNeedDownLoad[mDownLoadIndex] }), mNeedDownLoad[mDownLoadIndex].HashCode,
             UpdatePatchesProgress
         );
     }

@@ -1,5 +1,5 @@
-// Stand-in for the game's download server: the console program. Arguments: [folder] [port]; the folder defaults to
-// the "files" folder beside the program, the port to 8080.
+// Stand-in for the game's download server: the console program. Arguments: [folder] [port] [version file]; the folder
+// defaults to the "files" folder beside the program, the port to 8080, the version file to VersionInfo.txt.
 using System;
 using System.IO;
 using System.Threading;
@@ -20,6 +20,7 @@ namespace DownloadServer
             };
             using (FileServer server = new FileServer(root, port))
             {
+                server.VersionFile = args.Length > 2 ? args[2] : null;
                 server.Served += (path, status) => Console.WriteLine("{0} {1}", status, path);
                 server.Start();
                 Console.WriteLine("Download stand-in on {0} serving {1}", server.Url, server.Root);

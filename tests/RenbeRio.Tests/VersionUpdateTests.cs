@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DownloadServer;
+using GameServer;
+using Host;
+using RenbeRio;
+using RenbeRio.Helper;
+using RenbeRio.Helper.EventSystems;
+using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one start against a server version showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class VersionUpdateResult
+    {
+        public bool DialogShown;
+        public bool HallUp;
+        public int LocalResVersion;
+        public bool PatchUnpacked;
+        public string Package;
+        public bool InstallFailShown;
+        public bool NewestShown;
+        public List<string> Scenes = new List<string>();
+        public string Output;
+    }
+
+    /// <summary>
+    /// A new player's start through the host's loop while the download stand-in serves a version file,
+    /// with the player's answer to the dialog the version check shows.
+    /// </summary>
+    public sealed class VersionUpdateRun : MarshalByRefObject
+    {
+        public VersionUpdateResult Run(string urlPrefix, int serverPort, string persistent, string mode, string stagedPatch, string servedPatch)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.FillDefaults();
+
+            VersionUpdateResult result = new VersionUpdateResult();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            if (mode != "current")
+            {
+                result.DialogShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 30);
+            }
+            if (mode == "patch")
+            {
+                // The retry once the patch is there.
+                File.Copy(stagedPatch, servedPatch);
+                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+            }
+            else if (mode == "force")
+            {
+                string folder = Path.Combine(persistent, "apk");
+                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                host.RunUntil(() => Directory.Exists(folder) && Directory.GetFiles(folder).Length > 0, 30);
+                result.Package = Directory.Exists(folder) ? string.Join(",", Array.ConvertAll(Directory.GetFiles(folder), Path.GetFileName)) : null;
+                result.InstallFailShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
+            }
+            else if (mode == "optional")
+            {
+                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Left");
+            }
+            result.HallUp = host.RunUntil(() => host.HallIsUp, mode == "force" ? 3 : 60);
+            if (result.HallUp && mode == "current")
+            {
+                Tap(host, "Panel_Hall", "Btn_set");
+                host.RunUntil(() => HostLoop.PanelIsShowing("Panel_LobbySetting"), 10);
+                Tap(host, "Panel_LobbySetting", "Update_btn");
+                string newest = HelperConfig.Get("hotfix_about_newest");
+                result.NewestShown = newest.Length > 0 && host.RunUntil(() => Toasts().Contains(newest), 20);
+            }
+            result.LocalResVersion = Singleton<VersionManager>.Instance.LocalVersionInfo.InternalResVersion;
+            result.PatchUnpacked = File.Exists(Path.Combine(persistent, "windows/Config/PatchNote.txt"));
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            result.Scenes = HostRuns.Scenes(result.Output);
+            return result;
+        }
+
+        private static List<string> Toasts()
+        {
+            List<string> toasts = new List<string>();
+            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
+            {
+                toasts.Add(toast.Msg);
+            }
+            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
+            {
+                toasts.Add((string)queued[Toast.KEY_MSG]);
+            }
+            return toasts;
+        }
+
+        /// <summary>
+        /// A tap on the view's button as the event system hands it on.
+        /// </summary>
+        private static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+    }
+
+    public class VersionUpdateTests
+    {
+        /// <summary>
+        /// A start while the download stand-in serves the shipped version file given (its addresses
+        /// pointed at the stand-in's port), the patch zip held back when asked; served are the paths it answered.
+        /// </summary>
+        private static VersionUpdateResult Start(string versionFile, string mode, List<string> served)
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "VersionUpdateTests-" + Guid.NewGuid().ToString("N"));
+            string files = Path.Combine(scratch, "files");
+            string shipped = Path.Combine(HostRuns.Bin, "files/mobile/windows/solravan");
+            using (FileServer download = new FileServer(files, 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+                {
+                    string copy = Path.Combine(files, "mobile/windows/solravan", file.Substring(shipped.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                    if (file.EndsWith(".txt"))
+                    {
+                        File.WriteAllText(copy, File.ReadAllText(file).Replace("http://127.0.0.1:8080/", download.Url));
+                    }
+                    else
+                    {
+                        File.Copy(file, copy);
+                    }
+                }
+                string servedPatch = Path.Combine(files, "mobile/windows/solravan/1/patch_1_1.zip");
+                string stagedPatch = Path.Combine(scratch, "patch_1_1.zip");
+                if (mode == "patch")
+                {
+                    File.Move(servedPatch, stagedPatch);
+                }
+                download.VersionFile = versionFile;
+                download.Served += (path, status) =>
+                {
+                    lock (served)
+                    {
+                        served.Add(status + " " + path);
+                    }
+                };
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+                VersionUpdateResult result = HostRuns.InOwnDomain<VersionUpdateRun, VersionUpdateResult>(run =>
+                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), mode, stagedPatch, servedPatch));
+                Directory.Delete(scratch, true);
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// A patch for the client's version, missing at first (404): the code's retry dialog; its retry
+        /// once the patch is there downloads it, unpacks it under the persistent folder, the local
+        /// resource version rises and the start goes on to login and the hall.
+        /// </summary>
+        [Fact]
+        public void MissingPatchRetriedThenPatchedAndOnToHall()
+        {
+            List<string> served = new List<string>();
+            VersionUpdateResult run = Start("VersionInfo.patch.txt", "patch", served);
+            Assert.True(run.DialogShown, run.Output);
+            Assert.True(run.HallUp, run.Output);
+            Assert.True(run.PatchUnpacked);
+            Assert.Equal(1, run.LocalResVersion);
+            Assert.Equal(new[] { "Launch", "Loading", "Hall" }, run.Scenes);
+            Assert.Equal(new[] { "404 /mobile/windows/solravan/1/patch_1_1.zip", "200 /mobile/windows/solravan/1/patch_1_1.zip" },
+                served.FindAll(s => s.EndsWith("patch_1_1.zip")));
+        }
+
+        /// <summary>
+        /// A minimum version above the client's: the forced update's dialog, whose confirm downloads
+        /// the package; the desktop cannot install it (the install's retry dialog), and no login follows.
+        /// </summary>
+        [Fact]
+        public void ForcedUpdateConfirmDownloadsThePackage()
+        {
+            List<string> served = new List<string>();
+            VersionUpdateResult run = Start("VersionInfo.force.txt", "force", served);
+            Assert.True(run.DialogShown, run.Output);
+            Assert.NotNull(run.Package);
+            Assert.EndsWith("_2.0.0.apk", run.Package);
+            Assert.Contains("200 /mobile/windows/solravan/2/solravan_2.0.apk", served);
+            Assert.True(run.InstallFailShown, run.Output);
+            Assert.False(run.HallUp, run.Output);
+            Assert.Equal(new[] { "Launch", "Loading" }, run.Scenes);
+        }
+
+        /// <summary>
+        /// A newer optional version: its dialog's "later" goes on to login and the hall, without the package.
+        /// </summary>
+        [Fact]
+        public void OptionalUpdateLaterGoesOnToLogin()
+        {
+            List<string> served = new List<string>();
+            VersionUpdateResult run = Start("VersionInfo.optional.txt", "optional", served);
+            Assert.True(run.DialogShown, run.Output);
+            Assert.True(run.HallUp, run.Output);
+            Assert.DoesNotContain(served, s => s.EndsWith(".apk"));
+        }
+
+        /// <summary>
+        /// The setting view's update check against the current version file reports "up to date".
+        /// </summary>
+        [Fact]
+        public void SettingViewCheckReportsUpToDate()
+        {
+            List<string> served = new List<string>();
+            VersionUpdateResult run = Start(null, "current", served);
+            Assert.True(run.HallUp, run.Output);
+            Assert.True(run.NewestShown, run.Output);
+            Assert.Equal(2, served.FindAll(s => s == "200 /mobile/windows/solravan/1/VersionInfo.txt").Count);
+        }
+    }
+}
