@@ -397,6 +397,48 @@ namespace SLua
 			throw badArg(L, p, typeof(T).Name + "[]");
 		}
 
+		// An overload's test: the arguments from `from` on are exactly as many as t and each can be read as its type.
+		public static bool matchType(IntPtr l, int total, int from, params Type[] t)
+		{
+			if (total - from + 1 != t.Length)
+			{
+				return false;
+			}
+			Lua L = Lua.FromIntPtr(l);
+			LuaState state = LuaState.get(l);
+			for (int i = 0; i < t.Length; i++)
+			{
+				if (!matchType(L, state, from + i, t[i]))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		static bool matchType(Lua L, LuaState state, int p, Type t)
+		{
+			switch (L.Type(p))
+			{
+				case LuaType.Nil:
+				case LuaType.None:
+					return !t.IsValueType || Nullable.GetUnderlyingType(t) != null;
+				case LuaType.Number:
+					return t.IsPrimitive && t != typeof(bool) || t.IsEnum || t == typeof(object);
+				case LuaType.String:
+					return t == typeof(string) || t == typeof(byte[]) || t == typeof(object);
+				case LuaType.Boolean:
+					return t == typeof(bool) || t == typeof(object);
+				case LuaType.Function:
+					return typeof(Delegate).IsAssignableFrom(t) || t == typeof(LuaFunction) || t == typeof(object);
+				case LuaType.Table:
+					return t.IsArray || t == typeof(LuaTable) || t == typeof(Vector2) || t == typeof(Quaternion) || t == typeof(Color) || t == typeof(object);
+				case LuaType.UserData:
+					return state.isObject(L, p) && t.IsInstanceOfType(state.objectAt(L, p));
+			}
+			return false;
+		}
+
 		// Returns 0 for a plain assignment (a function or nil), 1 for {"+=", f} and 2 for {"-=", f}.
 		public static int checkDelegate<T>(IntPtr l, int p, out T ua)
 		{

@@ -114,6 +114,12 @@ function slua.define(name, ctor, methods, getters, setters, smethods, sgetters, 
 		if n == nil then n = {} t[parts[i]] = n end
 		t = n
 	end
+	local old = rawget(t, parts[#parts])
+	if type(old) == 'table' then
+		for k, v in pairs(old) do
+			if rawget(cls, k) == nil then rawset(cls, k, v) end
+		end
+	end
 	t[parts[#parts]] = cls
 	return mt
 end

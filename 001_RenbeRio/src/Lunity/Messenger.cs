@@ -52,10 +52,16 @@ namespace Lunity
 
         public static void Broadcast<T>(string eventType, T arg1)
         {
-            Action<T> callback = Get(eventType) as Action<T>;
+            Delegate d = Get(eventType);
+            Action<T> callback = d as Action<T>;
             if (callback != null)
             {
                 callback(arg1);
+            }
+            else if (d is Action<object>)
+            {
+                // a Lua listener (Action<object>) hears a value-type argument too
+                ((Action<object>)d)(arg1);
             }
         }
 
