@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_DG_Tweening_DOTween : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			DG.Tweening.DOTween o;
+			if(argc==1){
+				o=new DG.Tweening.DOTween();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int Init_s(IntPtr l) {
 		try {
 			System.Nullable<System.Boolean> a1;
@@ -94,6 +112,6 @@ public class Lua_DG_Tweening_DOTween : LuaObject {
 		addMember(l,Init_s);
 		addMember(l,Sequence_s);
 		addMember(l,To_s);
-		createTypeMetatable(l,null, typeof(DG.Tweening.DOTween));
+		createTypeMetatable(l,constructor, typeof(DG.Tweening.DOTween));
 	}
 }

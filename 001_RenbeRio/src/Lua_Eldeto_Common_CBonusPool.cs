@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Eldeto_Common_CBonusPool : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Eldeto.Common.CBonusPool o;
+			if(argc==1){
+				o=new Eldeto.Common.CBonusPool();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int GetTotal(IntPtr l) {
 		try {
 			Eldeto.Common.CBonusPool self=(Eldeto.Common.CBonusPool)checkSelf(l);
@@ -685,6 +703,6 @@ public class Lua_Eldeto_Common_CBonusPool : LuaObject {
 		addMember(l,"m_fRecallRate",get_m_fRecallRate,set_m_fRecallRate,true);
 		addMember(l,"m_iCommitTime",get_m_iCommitTime,set_m_iCommitTime,true);
 		addMember(l,"m_iDifBonus",get_m_iDifBonus,set_m_iDifBonus,true);
-		createTypeMetatable(l,null, typeof(Eldeto.Common.CBonusPool));
+		createTypeMetatable(l,constructor, typeof(Eldeto.Common.CBonusPool));
 	}
 }

@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Eldeto_Common_GS_LuckyCoin_Set_AutoBuy_Resp : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Eldeto.Common.GS_LuckyCoin_Set_AutoBuy_Resp o;
+			if(argc==1){
+				o=new Eldeto.Common.GS_LuckyCoin_Set_AutoBuy_Resp();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int get__SIZE(IntPtr l) {
 		try {
 			pushValue(l,true);
@@ -77,6 +95,6 @@ public class Lua_Eldeto_Common_GS_LuckyCoin_Set_AutoBuy_Resp : LuaObject {
 		addMember(l,"_SIZE",get__SIZE,null,false);
 		addMember(l,"bSuccess",get_bSuccess,set_bSuccess,true);
 		addMember(l,"bIsAutoBuy",get_bIsAutoBuy,set_bIsAutoBuy,true);
-		createTypeMetatable(l,null, typeof(Eldeto.Common.GS_LuckyCoin_Set_AutoBuy_Resp),typeof(Eldeto.Common.BasePacker));
+		createTypeMetatable(l,constructor, typeof(Eldeto.Common.GS_LuckyCoin_Set_AutoBuy_Resp),typeof(Eldeto.Common.BasePacker));
 	}
 }

@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Eldeto_Common_HallLogic_UserData : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Eldeto.Common.HallLogic.UserData o;
+			if(argc==1){
+				o=new Eldeto.Common.HallLogic.UserData();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int IsWatcher(IntPtr l) {
 		try {
 			Eldeto.Common.HallLogic.UserData self=(Eldeto.Common.HallLogic.UserData)checkSelf(l);
@@ -1335,6 +1353,6 @@ public class Lua_Eldeto_Common_HallLogic_UserData : LuaObject {
 		addMember(l,"Name",get_Name,null,true);
 		addMember(l,"ThirdLogoUrl",get_ThirdLogoUrl,null,true);
 		addMember(l,"AvatarLogoId",get_AvatarLogoId,null,true);
-		createTypeMetatable(l,null, typeof(Eldeto.Common.HallLogic.UserData));
+		createTypeMetatable(l,constructor, typeof(Eldeto.Common.HallLogic.UserData));
 	}
 }

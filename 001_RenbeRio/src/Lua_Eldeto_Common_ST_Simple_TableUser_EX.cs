@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Eldeto_Common_ST_Simple_TableUser_EX : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Eldeto.Common.ST_Simple_TableUser_EX o;
+			if(argc==1){
+				o=new Eldeto.Common.ST_Simple_TableUser_EX();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int get__SIZE(IntPtr l) {
 		try {
 			pushValue(l,true);
@@ -525,6 +543,6 @@ public class Lua_Eldeto_Common_ST_Simple_TableUser_EX : LuaObject {
 		addMember(l,"PlayerStatus",get_PlayerStatus,null,true);
 		addMember(l,"Ready",get_Ready,null,true);
 		addMember(l,"NickName",get_NickName,set_NickName,true);
-		createTypeMetatable(l,null, typeof(Eldeto.Common.ST_Simple_TableUser_EX),typeof(Eldeto.Common.BasePacker));
+		createTypeMetatable(l,constructor, typeof(Eldeto.Common.ST_Simple_TableUser_EX),typeof(Eldeto.Common.BasePacker));
 	}
 }

@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Eldeto_Common_TableSetting : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Eldeto.Common.TableSetting o;
+			if(argc==1){
+				o=new Eldeto.Common.TableSetting();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int CompareTo(IntPtr l) {
 		try {
 			Eldeto.Common.TableSetting self=(Eldeto.Common.TableSetting)checkSelf(l);
@@ -371,6 +389,6 @@ public class Lua_Eldeto_Common_TableSetting : LuaObject {
 		addMember(l,"strName",get_strName,set_strName,true);
 		addMember(l,"iRangeMoney",get_iRangeMoney,set_iRangeMoney,true);
 		addMember(l,"iBaseMoney",get_iBaseMoney,set_iBaseMoney,true);
-		createTypeMetatable(l,null, typeof(Eldeto.Common.TableSetting));
+		createTypeMetatable(l,constructor, typeof(Eldeto.Common.TableSetting));
 	}
 }

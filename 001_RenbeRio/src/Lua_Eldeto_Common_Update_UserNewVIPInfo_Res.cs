@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Eldeto_Common_Update_UserNewVIPInfo_Res : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Eldeto.Common.Update_UserNewVIPInfo_Res o;
+			if(argc==1){
+				o=new Eldeto.Common.Update_UserNewVIPInfo_Res();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int get__SIZE(IntPtr l) {
 		try {
 			pushValue(l,true);
@@ -410,6 +428,6 @@ public class Lua_Eldeto_Common_Update_UserNewVIPInfo_Res : LuaObject {
 		addMember(l,"ulKey",get_ulKey,set_ulKey,true);
 		addMember(l,"bRealName",get_bRealName,set_bRealName,true);
 		addMember(l,"IsInGame",get_IsInGame,null,true);
-		createTypeMetatable(l,null, typeof(Eldeto.Common.Update_UserNewVIPInfo_Res),typeof(Eldeto.Common.BasePacker));
+		createTypeMetatable(l,constructor, typeof(Eldeto.Common.Update_UserNewVIPInfo_Res),typeof(Eldeto.Common.BasePacker));
 	}
 }

@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Eldeto_Common_WP_WPServer_Hint_Msg_Ex : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Eldeto.Common.WP_WPServer_Hint_Msg_Ex o;
+			if(argc==1){
+				o=new Eldeto.Common.WP_WPServer_Hint_Msg_Ex();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int GetBuryingPointResult(IntPtr l) {
 		try {
 			Eldeto.Common.WP_WPServer_Hint_Msg_Ex self=(Eldeto.Common.WP_WPServer_Hint_Msg_Ex)checkSelf(l);
@@ -403,6 +421,6 @@ public class Lua_Eldeto_Common_WP_WPServer_Hint_Msg_Ex : LuaObject {
 		addMember(l,"IsLockInRoom",get_IsLockInRoom,null,true);
 		addMember(l,"IsPreventAddicHint",get_IsPreventAddicHint,null,true);
 		addMember(l,"WillGameServeCut",get_WillGameServeCut,null,true);
-		createTypeMetatable(l,null, typeof(Eldeto.Common.WP_WPServer_Hint_Msg_Ex),typeof(Eldeto.Common.BasePacker));
+		createTypeMetatable(l,constructor, typeof(Eldeto.Common.WP_WPServer_Hint_Msg_Ex),typeof(Eldeto.Common.BasePacker));
 	}
 }

@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_LuaValueInfo : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			LuaValueInfo o;
+			if(argc==1){
+				o=new LuaValueInfo();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int get_name(IntPtr l) {
 		try {
 			LuaValueInfo self=(LuaValueInfo)checkSelf(l);
@@ -122,6 +140,6 @@ public class Lua_LuaValueInfo : LuaObject {
 		addMember(l,"valueType",get_valueType,set_valueType,true);
 		addMember(l,"valueStr",get_valueStr,set_valueStr,true);
 		addMember(l,"isValue",get_isValue,set_isValue,true);
-		createTypeMetatable(l,null, typeof(LuaValueInfo));
+		createTypeMetatable(l,constructor, typeof(LuaValueInfo));
 	}
 }

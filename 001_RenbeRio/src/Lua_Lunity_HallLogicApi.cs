@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Lunity_HallLogicApi : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Lunity.HallLogicApi o;
+			if(argc==1){
+				o=new Lunity.HallLogicApi();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int isMoneyRoom_s(IntPtr l) {
 		try {
 			var ret=Lunity.HallLogicApi.isMoneyRoom();
@@ -336,6 +354,6 @@ public class Lua_Lunity_HallLogicApi : LuaObject {
 		addMember(l,IsNetReachable_s);
 		addMember(l,GetRMMatchRoomInfo_s);
 		addMember(l,GeTableSetting_s);
-		createTypeMetatable(l,null, typeof(Lunity.HallLogicApi));
+		createTypeMetatable(l,constructor, typeof(Lunity.HallLogicApi));
 	}
 }

@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_Lunity_Lua : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			Lunity.Lua o;
+			if(argc==1){
+				o=new Lunity.Lua();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int DestoryInstance_s(IntPtr l) {
 		try {
 			Lunity.Lua.DestoryInstance();
@@ -189,6 +207,6 @@ public class Lua_Lunity_Lua : LuaObject {
 		addMember(l,"isReady",get_isReady,set_isReady,true);
 		addMember(l,"luaState",get_luaState,set_luaState,true);
 		addMember(l,"Inst",get_Inst,null,false);
-		createTypeMetatable(l,null, typeof(Lunity.Lua));
+		createTypeMetatable(l,constructor, typeof(Lunity.Lua));
 	}
 }

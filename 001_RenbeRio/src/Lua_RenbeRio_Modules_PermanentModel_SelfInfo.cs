@@ -5,6 +5,24 @@ using System.Collections.Generic;
 public class Lua_RenbeRio_Modules_PermanentModel_SelfInfo : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			RenbeRio.Modules.PermanentModel.SelfInfo o;
+			if(argc==1){
+				o=new RenbeRio.Modules.PermanentModel.SelfInfo();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int SetAccount_s(IntPtr l) {
 		try {
 			System.String a1;
@@ -862,6 +880,6 @@ public class Lua_RenbeRio_Modules_PermanentModel_SelfInfo : LuaObject {
 		addMember(l,"AvatarFrameId",get_AvatarFrameId,null,false);
 		addMember(l,"HasAuthenticated",get_HasAuthenticated,null,false);
 		addMember(l,"XmlInfo",get_XmlInfo,null,false);
-		createTypeMetatable(l,null, typeof(RenbeRio.Modules.PermanentModel.SelfInfo));
+		createTypeMetatable(l,constructor, typeof(RenbeRio.Modules.PermanentModel.SelfInfo));
 	}
 }

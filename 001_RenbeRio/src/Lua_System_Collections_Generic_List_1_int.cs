@@ -5,6 +5,40 @@ using System.Collections.Generic;
 public class Lua_System_Collections_Generic_List_1_int : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			System.Collections.Generic.List<System.Int32> o;
+			if(matchType(l,argc,2)){
+				o=new System.Collections.Generic.List<System.Int32>();
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			else if(matchType(l,argc,2,typeof(System.Int32))){
+				System.Int32 a1;
+				checkType(l,2,out a1);
+				o=new System.Collections.Generic.List<System.Int32>(a1);
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			else if(matchType(l,argc,2,typeof(System.Collections.Generic.IEnumerable<System.Int32>))){
+				System.Collections.Generic.IEnumerable<System.Int32> a1;
+				checkType(l,2,out a1);
+				o=new System.Collections.Generic.List<System.Int32>(a1);
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int Add(IntPtr l) {
 		try {
 			System.Collections.Generic.List<System.Int32> self=(System.Collections.Generic.List<System.Int32>)checkSelf(l);
@@ -776,6 +810,6 @@ public class Lua_System_Collections_Generic_List_1_int : LuaObject {
 		addMember(l,setItem);
 		addMember(l,"Capacity",get_Capacity,set_Capacity,true);
 		addMember(l,"Count",get_Count,null,true);
-		createTypeMetatable(l,null, typeof(System.Collections.Generic.List<System.Int32>));
+		createTypeMetatable(l,constructor, typeof(System.Collections.Generic.List<System.Int32>));
 	}
 }

@@ -5,6 +5,48 @@ using System.Collections.Generic;
 public class Lua_System_String : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	[UnityEngine.Scripting.Preserve]
+	static public int constructor(IntPtr l) {
+		try {
+			int argc = LuaDLL.lua_gettop(l);
+			System.String o;
+			if(argc==2){
+				System.Char[] a1;
+				checkArray(l,2,out a1);
+				o=new System.String(a1);
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			else if(argc==4){
+				System.Char[] a1;
+				checkArray(l,2,out a1);
+				System.Int32 a2;
+				checkType(l,3,out a2);
+				System.Int32 a3;
+				checkType(l,4,out a3);
+				o=new System.String(a1,a2,a3);
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			else if(argc==3){
+				System.Char a1;
+				checkValueType(l,2,out a1);
+				System.Int32 a2;
+				checkType(l,3,out a2);
+				o=new System.String(a1,a2);
+				pushValue(l,true);
+				pushValue(l,o);
+				return 2;
+			}
+			return error(l,"New object failed.");
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	[UnityEngine.Scripting.Preserve]
 	static public int Compare_s(IntPtr l) {
 		try {
 			int argc = LuaDLL.lua_gettop(l);
@@ -1707,6 +1749,6 @@ public class Lua_System_String : LuaObject {
 		addMember(l,getItem);
 		addMember(l,"Empty",get_Empty,null,false);
 		addMember(l,"Length",get_Length,null,true);
-		createTypeMetatable(l,null, typeof(System.String));
+		createTypeMetatable(l,constructor, typeof(System.String));
 	}
 }
