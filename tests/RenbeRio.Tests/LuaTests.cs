@@ -1,8 +1,11 @@
 using System;
 using System.Text;
 using Eldeto.Common;
+using Lunity;
+using RenbeRio.Manager;
 using SLua;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -13,7 +16,7 @@ namespace RenbeRio.Tests
     /// </summary>
     public class LuaTests
     {
-        private static object RunScript(string script, Action<LuaState> setup = null)
+        private static object RunScript(string script, Action<LuaState> setup = null, Func<LuaState, object> after = null)
         {
             LuaSvr svr = new LuaSvr();
             svr.init(null, null, LuaSvrFlag.LSF_BASIC);
@@ -26,7 +29,8 @@ namespace RenbeRio.Tests
                 }
                 byte[] bytes = Encoding.UTF8.GetBytes(script);
                 state.loaderDelegate = (string fn, ref string absoluteFn) => fn == "test_main" ? bytes : null;
-                return state.doFile("test_main");
+                object ret = state.doFile("test_main");
+                return after != null ? after(state) : ret;
             }
             finally
             {
@@ -73,6 +77,40 @@ return sorted:getItem(0), sorted:getItem(1), sorted:getItem(2), sorted:getItem(3
             {
                 HallLogic.m_tableDataManager.table_setting_list.Remove(tier);
                 UnityEngine.Object.Destroy(control.gameObject);
+            }
+        }
+
+        [Fact]
+        public void SettingDialogsMusicVolumeReachesALuaListener()
+        {
+            AudioManager audio = RenbeRio.Singleton<AudioManager>.Instance;
+            float volume = audio.BgMusicVolume;
+            // The dialog's prefab: its sliders under Back.
+            GameObject dialog = new GameObject("SettingDialog_sdb");
+            Transform back = new GameObject("Back").transform;
+            back.SetParent(dialog.transform);
+            Slider music = new GameObject("Slider_music").AddComponent<Slider>();
+            music.transform.SetParent(back);
+            new GameObject("Slider_sound").AddComponent<Slider>().transform.SetParent(back);
+            dialog.AddComponent(typeof(TableControl_gd).Assembly.GetType("SettingDialog_sdb"));
+            EngineLoop.Tick(0.02f);
+            try
+            {
+                object heard = RunScript(@"
+Lunity.Messenger.AddListener('ChangeMusicVolume', function(v) heard = v end)
+", null, state =>
+                {
+                    music.value = 0.25f;
+                    return state["heard"];
+                });
+
+                Assert.Equal(0.25d, heard);
+            }
+            finally
+            {
+                Messenger.Cleanup();
+                audio.BgMusicVolume = volume;
+                UnityEngine.Object.Destroy(dialog);
             }
         }
 
