@@ -49,6 +49,7 @@ namespace GameServer
         public void Stop()
         {
             mStopped = true;
+            sendServerCut();
             mListener.Stop();
             lock (mClients)
             {
@@ -216,6 +217,7 @@ namespace GameServer
                 send(stream, Msg.WPServer_Login_UserData, loginUserData(account));
                 sendServerListEx(stream);
                 sendCutUserReturn(stream, account);
+                replaceSessions(stream, account);
             }
         }
 

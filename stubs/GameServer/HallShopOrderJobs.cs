@@ -105,6 +105,7 @@ namespace GameServer
             {
                 sendWealth(stream, account, gold, 0);
             }
+            raiseVip(account, gold);
         }
     }
 

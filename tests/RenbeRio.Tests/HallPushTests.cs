@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using DownloadServer;
+using Eldeto.Common;
+using GameServer;
+using Host;
+using RenbeRio.Helper.EventSystems;
+using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// A player's run in its own application domain, step by step, up to the hall; then what the
+    /// hall's pushes do to it.
+    /// </summary>
+    public sealed class PushRun : MarshalByRefObject
+    {
+        private readonly StringWriter mOutput = new StringWriter();
+        private HostLoop mHost;
+        private bool mCut;
+
+        public bool ToHall(string urlPrefix, int serverPort, string persistent)
+        {
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.FillDefaults();
+            mHost = new HostLoop(settings, mOutput);
+            mHost.Start();
+            NotifyHandler<WP_Bank_Server_Cut> onCut = msg => mCut = msg.CutType == WP_Bank_Server_Cut.OP.EM_CUT_MAINSERVER;
+            BaseController.AddNotifyHandler(NotifyType.SERVER_CUT, onCut);
+            return mHost.RunUntil(() => mHost.HallIsUp, 60);
+        }
+
+        /// <summary>
+        /// The dialog the duplicate-login hint shows, confirmed; true when the login view is up.
+        /// </summary>
+        public bool ConfirmReturnToLogin()
+        {
+            if (!mHost.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 30))
+            {
+                return false;
+            }
+            Tap("Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+            return ReachesLoginView();
+        }
+
+        public bool ReachesLoginView()
+        {
+            return mHost.RunUntil(() => mHost.CurrentScene == "Loading" && HostLoop.PanelIsShowing("Panel_Login"), 30);
+        }
+
+        /// <summary>
+        /// Whether the main server's cut reached PermanentController.
+        /// </summary>
+        public bool Cut
+        {
+            get { return mCut; }
+        }
+
+        /// <summary>
+        /// Whether the mail list the hall fetched by itself holds the mail.
+        /// </summary>
+        public bool MailListed(int mailId)
+        {
+            return mHost.RunUntil(() => MailDataManager.Instance.MailItems != null && MailDataManager.Instance.MailItems.Exists(m => m.Id == mailId), 30);
+        }
+
+        private void Tap(string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            if (target.GetComponent<UGUIClickTrigger>() == null)
+            {
+                target.AddComponent<UGUIClickTrigger>();
+            }
+            mHost.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        public string Output
+        {
+            get { return mOutput.ToString(); }
+        }
+
+        public void Shutdown()
+        {
+            mHost.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+        }
+    }
+
+    public class HallPushTests
+    {
+        private const uint PlayerId = 700200u;
+
+        /// <summary>
+        /// A download server and a hall holding player1; run gets player1's run in its own domain,
+        /// in the hall, with the hall and the download server's url prefix.
+        /// </summary>
+        private static void InHall(Action<PushRun, HallServer, string> run)
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "HallPushTests-" + Guid.NewGuid().ToString("N"));
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", PlayerId, "Player", 1000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+                HostRuns.InOwnDomain<PushRun, bool>(player =>
+                {
+                    try
+                    {
+                        Assert.True(player.ToHall(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")), player.Output);
+                        run(player, hall, download.Url + "mobile/");
+                    }
+                    finally
+                    {
+                        player.Shutdown();
+                    }
+                    return true;
+                });
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        /// <summary>
+        /// The same account logged in from a second player's run: the first gets the duplicate-login
+        /// hint, whose dialog sends it back to the login view; the second stays in the hall.
+        /// </summary>
+        [Fact]
+        public void SecondLogin_SendsTheFirstConnectionBackToTheLoginView()
+        {
+            InHall((player, hall, urlPrefix) =>
+            {
+                string scratch = Path.Combine(Path.GetTempPath(), "HallPushTests-" + Guid.NewGuid().ToString("N"));
+                HostRuns.InOwnDomain<PushRun, bool>(second =>
+                {
+                    try
+                    {
+                        Assert.True(second.ToHall(urlPrefix, hall.Port, Path.Combine(scratch, "persistent")), second.Output);
+                        Assert.True(player.ConfirmReturnToLogin(), player.Output);
+                        Assert.True(hall.IsLoggedIn(PlayerId));
+                    }
+                    finally
+                    {
+                        second.Shutdown();
+                    }
+                    return true;
+                });
+                Directory.Delete(scratch, true);
+            });
+        }
+
+        /// <summary>
+        /// A mail added to the account while it is on line: the push makes the hall fetch the mail
+        /// list, which holds it. Then the hall stops: the main server's cut takes the player back
+        /// to the login view.
+        /// </summary>
+        [Fact]
+        public void NewMailIsFetched_AndTheHallsStopCutsTheClient()
+        {
+            InHall((player, hall, urlPrefix) =>
+            {
+                MailDataManager.MailAttachItem mail = new MailDataManager.MailAttachItem();
+                mail.Id = 31;
+                mail.Title = "系统邮件";
+                mail.Content = "系统邮件";
+                hall.AddMail(PlayerId, mail);
+                Assert.True(player.MailListed(31), player.Output);
+
+                hall.Stop();
+                Assert.True(player.ReachesLoginView(), player.Output);
+                Assert.True(player.Cut);
+            });
+        }
+    }
+}
