@@ -67,6 +67,23 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// The toasts up and those still queued.
+        /// </summary>
+        public static List<string> Toasts()
+        {
+            List<string> toasts = new List<string>();
+            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
+            {
+                toasts.Add(toast.Msg);
+            }
+            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
+            {
+                toasts.Add((string)queued[Toast.KEY_MSG]);
+            }
+            return toasts;
+        }
+
+        /// <summary>
         /// From the hall, the host's own --play taps until the Table scene shows the room's tables.
         /// </summary>
         public static bool ToTableList(HostLoop host, ushort gameId, TextWriter output)

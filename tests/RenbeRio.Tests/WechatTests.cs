@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using DownloadServer;
 using Eldeto.Common;
@@ -33,6 +34,10 @@ namespace RenbeRio.Tests
         public bool ResultViewShown;
         public int NextLoginThirdType;
         public int OtherNextLoginThirdType;
+        public bool ShareViewShown;
+        public long GoldGainedSignedOut;
+        public List<string> Toasts;
+        public string NotInstalledText;
         public string Output;
     }
 
@@ -135,6 +140,53 @@ namespace RenbeRio.Tests
 
                 result.NextLoginThirdType = NextLoginThirdType(account);
                 result.OtherNextLoginThirdType = NextLoginThirdType(other);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Logged in with WeChat, the hall's share button and the share view's friend button: with
+        /// the user signed in to WeChat, then with nobody signed in.
+        /// </summary>
+        public WechatResult Share(string urlPrefix, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            WechatResult result = new WechatResult();
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", UserId, "Player", 1000) }))
+            {
+                hall.AddBuiltInGames();
+                hall.BindWechat(UserId, OpenId);
+                hall.ShareRules[0] = new Json_ShareInfo { Key = 0, HasReward = true, Des = "分享", AwardItems = new List<AwardInfo> { new AwardInfo { AwardType = EM_AwardType.Gold, count = 500, des = "金币" } } };
+                hall.Start();
+                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, null, null);
+                settings.FillDefaults();
+                HostLoop host = new HostLoop(settings, output);
+                host.Start();
+                if (host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Login"), 60))
+                {
+                    EngineLoop.Platform = RuntimePlatform.Android;
+                    WeChatService.SignIn(OpenId, WeChatNick);
+                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
+                }
+                if (result.HallUp)
+                {
+                    long gold = HallLogic.m_selfinfo.Gold;
+                    Tap(host, "Panel_Hall", "Btn_share");
+                    result.ShareViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Share"), 10);
+                    Tap(host, "Panel_Share", "Button_Friend");
+                    host.RunUntil(() => HallLogic.m_selfinfo.Gold != gold, 30);
+                    result.GoldGained = HallLogic.m_selfinfo.Gold - gold;
+
+                    WeChatService.SignOut();
+                    gold = HallLogic.m_selfinfo.Gold;
+                    Tap(host, "Panel_Share", "Button_Friend");
+                    host.RunUntil(() => false, 2);
+                    result.GoldGainedSignedOut = HallLogic.m_selfinfo.Gold - gold;
+                    result.Toasts = HostRuns.Toasts();
+                    result.NotInstalledText = RenbeRio.Helper.HelperConfig.Get("wechat_not_install");
+                }
+                Finish(host, output, result);
             }
             return result;
         }
@@ -244,6 +296,26 @@ namespace RenbeRio.Tests
             Assert.Equal(2000, shown.GoldGained);
             Assert.Equal((int)EM_LoginType3rd.ByWeChat, shown.NextLoginThirdType);
             Assert.Equal(0, shown.OtherNextLoginThirdType);
+        }
+    
+        /// <summary>
+        /// The hall's share, logged in with WeChat: the WeChat stand-in takes it and calls the game
+        /// back, whose share confirm pays the share rule's reward; with nobody signed in to WeChat
+        /// the share view stops at its "not installed" notice and nothing is paid.
+        /// </summary>
+        [Fact]
+        public void Share_PaysTheRulesReward_NotWithNobodySignedIn()
+        {
+            WechatResult shown = InOwnDomain((run, url, persistent) => run.Share(url, persistent));
+
+            Assert.True(shown.HallUp, shown.Output);
+            Assert.True(shown.ShareViewShown, shown.Output);
+            Assert.Equal(500, shown.GoldGained);
+            Assert.Equal(0, shown.GoldGainedSignedOut);
+            if (shown.NotInstalledText != string.Empty)
+            {
+                Assert.Contains(shown.NotInstalledText, shown.Toasts);
+            }
         }
     }
 }

@@ -7,7 +7,7 @@ namespace RenbeRio.Helper
     /// device facts come from the machine, and the phone SDKs (third-party login, payment, share,
     /// album, apk install, statistics) are not available, so those calls are logged and start
     /// nothing, and no callback arrives. WeChat is the WeChat stand-in: installed, and its login
-    /// answering, only while a user is signed in to it.
+    /// and web page share answering, only while a user is signed in to it.
     /// </summary>
     public static class HelperPlatform
     {
@@ -200,11 +200,16 @@ namespace RenbeRio.Helper
 
         public static void ShareWebpage(string objName, string callBack, SharePlatform platform, string url, string title, string des)
         {
-            NotAvailable("ShareWebpage");
+            ShareWebpage(objName, callBack, platform, url, null, title, des);
         }
 
         public static void ShareWebpage(string objName, string callBack, SharePlatform platform, string url, string imgUrl, string title, string des)
         {
+            if ((platform == SharePlatform.WechatSession || platform == SharePlatform.WechatTimeline) && WeChat.WeChatSdk.IsInstalled)
+            {
+                WeChat.WeChatSdk.ShareWebpage(objName, callBack, (int)platform);
+                return;
+            }
             NotAvailable("ShareWebpage");
         }
 
