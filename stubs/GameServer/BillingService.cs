@@ -1,6 +1,7 @@
 // Stand-in for the payment side of a recharge (the pay apps' merchant service and the App Store's
 // receipt check): it holds each order's payment, unpaid until a test's own call (Pay) pays it,
-// and then tells the order server (Paid), as a payment service's notice does.
+// and then tells the order server (Paid), as a payment service's notice does, and the phone's pay
+// app that holds the order.
 using System;
 using System.Collections.Generic;
 
@@ -50,6 +51,7 @@ namespace GameServer
             {
                 paid(orderId);
             }
+            PayApps.PaySdk.Paid(orderId);
             return receipt;
         }
 

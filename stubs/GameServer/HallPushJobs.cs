@@ -1,8 +1,9 @@
 // Stand-in for the game's hall server: what it pushes to an account's connections unasked. A
 // second login of the account replaces the connections logged in before: each gets the hint (4,50)
-// with the duplicate-login bit and its session ends. The JSON push (23) tells of a VIP grade the
-// account's recharges raised (flag 1) and of a mail added while it is on line (flag 4). A hall that
-// stops tells its clients the main server is cut (4,144) before it closes their connections.
+// with the duplicate-login bit and its session ends. A VIP grade the account's recharges raised
+// comes as the VIP info update (104) and the JSON push (23, flag 1); a mail added while the account
+// is on line, as the push with flag 4. A hall that stops tells its clients the main server is cut
+// (4,144) before it closes their connections.
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -73,6 +74,10 @@ namespace GameServer
             }
             SetVip(account.UserId, grade);
             log("vip {0}: grade {1}, recharged {2}", account.UserId, grade, total);
+            foreach (NetworkStream stream in sessionsOf(account.UserId))
+            {
+                sendAnswer(stream, new NewVipInfoAnswer(account.UserId, grade));
+            }
             pushMessage(account.UserId, PUSH_VIP_UP);
         }
 
@@ -122,6 +127,38 @@ namespace GameServer
                 {
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// The account's new VIP, active: its grade as the user type the login's user data carries.
+    /// </summary>
+    class NewVipInfoAnswer : Update_UserNewVIPInfo_Res
+    {
+        public NewVipInfoAnswer(uint userId, byte grade)
+        {
+            ulId = userId;
+            iUpdateflag = (ushort)(UPDATE_FLAG.enVipLevel | UPDATE_FLAG.enNewVIP | UPDATE_FLAG.enNewVIPActive);
+            byReserved = 1;
+            iNewVIPLevel = grade + 6 - 1;
+            bNewVIP = 1;
+            bNewVIPActive = 1;
+        }
+
+        protected override void packMsgBody()
+        {
+            packField(ulId);
+            packField(iUpdateflag);
+            packField(byReserved);
+            packField(byIsRealName);
+            packField(iGoldIngots);
+            packField(iDiffGold);
+            packField(iNewVIPLevel);
+            packField(bNewVIP);
+            packField(bNewVIPActive);
+            packField(iNewVIPPoint);
+            packField(dbNewVIPExpireTime);
+            packField(ulKey);
         }
     }
 

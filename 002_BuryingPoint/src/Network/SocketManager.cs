@@ -406,7 +406,11 @@ namespace BuryingPoint.Network
 
         ~SocketManager()
         {
-            Close();
+            // No thread may start while the domain unloads; its sockets are released with it.
+            if (!AppDomain.CurrentDomain.IsFinalizingForUnload())
+            {
+                Close();
+            }
         }
 
 

@@ -4,10 +4,10 @@ namespace RenbeRio.Helper
 {
     /// <summary>
     /// The bridge to the native side of the phone. In the desktop player there is no native side:
-    /// device facts come from the machine, and the phone SDKs (third-party login, payment, share,
-    /// album, apk install, statistics) are not available, so those calls are logged and start
-    /// nothing, and no callback arrives. WeChat is the WeChat stand-in: installed, and its login
-    /// and web page share answering, only while a user is signed in to it.
+    /// device facts come from the machine, and the phone SDKs (third-party login, share, album, apk
+    /// install, statistics) are not available, so those calls are logged and start nothing, and no
+    /// callback arrives. WeChat is the WeChat stand-in: installed, and its login and web page share
+    /// answering, only while a user is signed in to it; the pay apps are the pay apps' stand-in.
     /// </summary>
     public static class HelperPlatform
     {
@@ -185,7 +185,7 @@ namespace RenbeRio.Helper
 
         public static void buy(int payWay, string order, string objName, string callBack)
         {
-            NotAvailable("buy");
+            PayApps.PaySdk.Buy(payWay, order, objName, callBack);
         }
 
         public static void SharePhoto(string objName, string callBack, SharePlatform platform, byte[] image, string des)

@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using DownloadServer;
+using Eldeto.Common;
+using GameServer;
+using Host;
+using PayApps;
+using RenbeRio.Helper.EventSystems;
+using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one phone purchase run showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class PhonePayResult
+    {
+        public bool HallUp;
+        public bool RechargeWayShown;
+        public bool AppHoldsOrder;
+        public long GoldGainedUnpaid;
+        public long GoldGained;
+        public int PurseGained;
+        public int ClientOkays;
+        public bool VipUpdateShown;
+        public int VipGrade;
+        public bool CancelledOrderLeft;
+        public long GoldGainedCancelled;
+        public int ClientOkaysAfterCancel;
+        public string Output;
+    }
+
+    /// <summary>
+    /// The host's loop on a phone with the hall, shop web and billing stand-ins in the run's own
+    /// application domain (the pay apps hear of a payment from the billing stand-in there); the
+    /// shop's web addresses in the run's config name the shop web stand-in.
+    /// </summary>
+    public sealed class PhonePayRun : MarshalByRefObject
+    {
+        public const uint UserId = 700200u;
+
+        /// <summary>
+        /// From the hall, the shop button, the 6-yuan recharge item and the recharge way view's Alipay
+        /// button: the order stays unpaid in the pay app until the run pays it; then a second order,
+        /// left unpaid in the app.
+        /// </summary>
+        public PhonePayResult Buy(string urlPrefix, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            PhonePayResult result = new PhonePayResult();
+            HallAccount account = new HallAccount("player1", "secret", UserId, "Player", 1000);
+            BillingService billing = new BillingService();
+            using (HallServer hall = new HallServer(new[] { account }))
+            using (ShopWebServer web = new ShopWebServer(hall, billing))
+            {
+                hall.AddBuiltInGames();
+                hall.VipRecharges.Add(6000);
+                hall.VipLevels.Add(new VipDataManager.VipItem { id = 1, msg = "VIP1", props = new List<PropItem>() });
+                hall.Start();
+                web.Catalogue.ExchangeGoldRate = 1000;
+                web.Catalogue.RechargeItems.Add(new RechargeItem { ProductId = "ingot_6", GoodName = "6元", Count = 6, Price = 6 });
+                web.Start();
+
+                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
+                settings.FillDefaults();
+                settings.ResourcesPath = ShopResources(settings.ResourcesPath, Path.Combine(Path.GetDirectoryName(persistent), "Resources"), web.Url);
+                HostLoop host = new HostLoop(settings, output);
+                host.Start();
+                result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
+                if (result.HallUp)
+                {
+                    EngineLoop.Platform = RuntimePlatform.Android;
+                    List<string> orders = new List<string>();
+                    NotifyHandler<IOrderInfo> onOrder = o => orders.Add(((AlipayOrder)o).orderstr.Split('&')[0].Substring("out_trade_no=".Length));
+                    NotifyHandler<NotifyType> onOkay = t => result.ClientOkays++;
+                    BaseController.AddNotifyHandler(NotifyType.SHOP_ORDER_SUCCESS, onOrder);
+                    BaseController.AddNotifyHandler(NotifyType.SHOP_ANDROID_CLIENT_OKAY, onOkay);
+
+                    // The player first closes the sign-in view the hall pops up at login.
+                    if (host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Sign"), 5))
+                    {
+                        Tap(host, "Panel_Sign", "Button_Close");
+                        host.RunUntil(() => !HostLoop.PanelIsShowing("Panel_Sign"), 5);
+                    }
+                    long gold = HallLogic.m_selfinfo.Gold;
+                    int purse = account.Money;
+                    Tap(host, "Panel_Hall", "Btn_shop");
+                    host.RunUntil(() => GameObject.Find("ingot_6") != null, 30);
+                    TapObject(host, GameObject.Find("ingot_6"));
+                    result.RechargeWayShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_RechargeWay"), 10);
+
+                    // The first order is left unpaid in the pay app.
+                    Tap(host, "Panel_RechargeWay", "UI/BG_Content/Button_Alipay");
+                    host.RunUntil(() => orders.Count == 1 && PaySdk.IsOpen(orders[0]), 30);
+                    PaySdk.Leave();
+                    host.RunUntil(() => false, 1);
+                    result.CancelledOrderLeft = orders.Count == 1 && !PaySdk.IsOpen(orders[0]);
+                    result.GoldGainedCancelled = HallLogic.m_selfinfo.Gold - gold;
+                    result.ClientOkaysAfterCancel = result.ClientOkays;
+
+                    // The second is paid by the run, once the app has held it a while.
+                    Tap(host, "Panel_RechargeWay", "UI/BG_Content/Button_Alipay");
+                    result.AppHoldsOrder = host.RunUntil(() => orders.Count == 2 && PaySdk.IsOpen(orders[1]), 30);
+                    host.RunUntil(() => false, 1);
+                    result.GoldGainedUnpaid = HallLogic.m_selfinfo.Gold - gold;
+                    billing.Pay(orders[1]);
+                    host.RunUntil(() => HallLogic.m_selfinfo.Gold != gold && HostLoop.PanelIsShowing("Panel_VipUpdate"), 30);
+                    billing.Pay(orders[1]);
+                    host.RunUntil(() => false, 1);
+                    result.GoldGained = HallLogic.m_selfinfo.Gold - gold;
+                    result.PurseGained = account.Money - purse;
+                    result.VipUpdateShown = HostLoop.PanelIsShowing("Panel_VipUpdate");
+                    result.VipGrade = PermanentModel.SelfInfo.CurVipLv;
+
+                    BaseController.DelNotifyHandler(NotifyType.SHOP_ORDER_SUCCESS, onOrder);
+                    BaseController.DelNotifyHandler(NotifyType.SHOP_ANDROID_CLIENT_OKAY, onOkay);
+                }
+                host.Shutdown();
+                // The analytics socket closes on a thread of its own a moment after its object goes.
+                System.Threading.Thread.Sleep(500);
+                result.Output = output.ToString();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// A copy of the project's config whose shop web addresses, live and sandbox alike, name the
+        /// shop web stand-in.
+        /// </summary>
+        private static string ShopResources(string source, string target, string webUrl)
+        {
+            string config = Path.Combine(target, "Config");
+            Directory.CreateDirectory(config);
+            foreach (string file in Directory.GetFiles(Path.Combine(source, "Config")))
+            {
+                File.Copy(file, Path.Combine(config, Path.GetFileName(file)));
+            }
+            StringBuilder partIds = new StringBuilder();
+            foreach (string line in File.ReadAllLines(Path.Combine(config, "PartIdConfig.txt")))
+            {
+                string key = line.Split('=')[0].Trim();
+                string job = key.EndsWith("_vip_url") ? "/vip" : key.EndsWith("_exchange_url") ? "/exchange" : key.EndsWith("_order_url") ? "/order" : null;
+                partIds.AppendLine(job == null ? line : key + " = " + webUrl + job);
+            }
+            File.WriteAllText(Path.Combine(config, "PartIdConfig.txt"), partIds.ToString());
+            return target;
+        }
+
+        /// <summary>
+        /// A tap on the view's button: the placeholder button gets the project's click relay, which
+        /// finds its view when it starts.
+        /// </summary>
+        private static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            TapObject(host, target);
+        }
+
+        /// <summary>
+        /// A tap as the event system hands it on, a frame after the relay was added.
+        /// </summary>
+        private static void TapObject(HostLoop host, GameObject target)
+        {
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+    }
+
+    /// <summary>
+    /// The pay app's result in an application domain of its own, where no analytics connection was
+    /// ever made.
+    /// </summary>
+    public sealed class PayCallBackRun : MarshalByRefObject
+    {
+        public bool CallBack(string result)
+        {
+            HelperThirdPay.CallBack(result);
+            return true;
+        }
+    }
+
+    public class PhonePayTests
+    {
+        /// <summary>
+        /// The pay app's result records its analytics event with no analytics connection; the
+        /// domain then unloads without the analytics client starting a thread as it goes.
+        /// </summary>
+        [Fact]
+        public void PayResult_WithNoAnalyticsConnection_LetsTheDomainUnload()
+        {
+            Assert.True(HostRuns.InOwnDomain<PayCallBackRun, bool>(r => r.CallBack("{\"payType\":0,\"errCode\":6001}")));
+        }
+
+        /// <summary>
+        /// A phone purchase through the shop's views: the pay app holds the order unpaid and nothing
+        /// is paid until the test pays it; then the order's gold comes once, the pay app's result
+        /// reaches the recharge way view (SHOP_ANDROID_CLIENT_OKAY), and the recharge raises the VIP
+        /// grade, whose push shows the VIP view. An order left unpaid in the app comes back
+        /// cancelled and pays nothing.
+        /// </summary>
+        [Fact]
+        public void PhonePurchase_UnpaidUntilPaid_PaysItsGoldOnceAndRaisesTheVip()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "PhonePayTests-" + Guid.NewGuid().ToString("N"));
+            PhonePayResult shown;
+            try
+            {
+                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+                {
+                    download.Start();
+                    shown = HostRuns.InOwnDomain<PhonePayRun, PhonePayResult>(r => r.Buy(download.Url + "mobile/", Path.Combine(scratch, "persistent")));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(scratch))
+                {
+                    Directory.Delete(scratch, true);
+                }
+            }
+
+            Assert.True(shown.HallUp, shown.Output);
+            Assert.True(shown.RechargeWayShown, shown.Output);
+            Assert.True(shown.AppHoldsOrder, shown.Output);
+            Assert.Equal(0, shown.GoldGainedUnpaid);
+            Assert.Equal(6000, shown.GoldGained);
+            Assert.Equal(6000, shown.PurseGained);
+            Assert.Equal(1, shown.ClientOkays);
+            Assert.True(shown.VipUpdateShown, shown.Output);
+            Assert.Equal(1, shown.VipGrade);
+            Assert.True(shown.CancelledOrderLeft, shown.Output);
+            Assert.Equal(0, shown.GoldGainedCancelled);
+            Assert.Equal(0, shown.ClientOkaysAfterCancel);
+        }
+    }
+}
