@@ -89,7 +89,7 @@ namespace GameServer
     class ServerNodeAnswer : ServerNode
     {
         /// <summary>
-        /// A gold room (flag bit 2) at the given address.
+        /// A gold room (flag bit 2), or a match room, at the given address.
         /// </summary>
         public ServerNodeAnswer(HallRoom room, uint ip, uint port)
         {
@@ -97,7 +97,7 @@ namespace GameServer
             dwPort = port;
             wUsers = (ushort)room.Players;
             wMaxUsers = (ushort)(room.Tables * room.Chairs);
-            wFlagId = 2;
+            wFlagId = (ushort)(room.MatchRoom ? 2 | HallRoom.MATCH_FLAG : 2);
             wActID = room.ServerId;
             wGameID = room.GameId;
             Utils.Utf8StringToUtf8Bytes(room.Name).CopyTo(strName, 0);

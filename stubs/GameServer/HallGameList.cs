@@ -15,7 +15,8 @@ namespace GameServer
 
         /// <summary>
         /// The sub-games built into the client (the blood-flow mahjong, 4-player and 3-player
-        /// dou-di-zhu), each with a room open to all and one for the rich.
+        /// dou-di-zhu), each with a room open to all and one for the rich; the mahjong has a match
+        /// room too.
         /// </summary>
         public void AddBuiltInGames()
         {
@@ -29,6 +30,7 @@ namespace GameServer
             {
                 Rooms.Add(new HallRoom(1011, HallGame.XlchMahjongId, "血流成河新手场", 0));
                 Rooms.Add(new HallRoom(1012, HallGame.XlchMahjongId, "血流成河高手场", 10000));
+                Rooms.Add(new HallRoom(1013, HallGame.XlchMahjongId, "血流成河比赛场", 0) { MatchRoom = true });
                 Rooms.Add(new HallRoom(1021, HallGame.Ddz4PId, "四人斗地主新手场", 0));
                 Rooms.Add(new HallRoom(1022, HallGame.Ddz4PId, "四人斗地主高手场", 10000));
                 Rooms.Add(new HallRoom(1031, HallGame.Ddz3PId, "三人斗地主新手场", 0, 10, 3));

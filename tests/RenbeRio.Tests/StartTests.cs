@@ -109,7 +109,7 @@ namespace RenbeRio.Tests
                 Assert.Equal(new[] { "Launch", "Loading", "Hall" }, ok.Scenes);
                 Assert.True(ok.AutoLoginShown);
                 Assert.True(ok.LoginSucceeded, ok.LoginFailInfo);
-                Assert.Equal(new[] { "hbxlchmj:101:2:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
+                Assert.Equal(new[] { "hbxlchmj:101:3:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
                 lock (served)
                 {
                     Assert.Contains("200 /mobile/windows/solravan/1/VersionInfo.txt", served);

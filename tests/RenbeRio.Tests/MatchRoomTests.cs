@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DownloadServer;
+using Eldeto.Common;
+using GameServer;
+using Host;
+using RenbeRio.Helper.EventSystems;
+using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What one run to a match room showed, handed back from the run's own application domain.
+    /// </summary>
+    [Serializable]
+    public sealed class MatchRoomResult
+    {
+        public bool InRoomList;
+        public bool MatchListShown;
+        public int MatchRoomsListed;
+        public bool MatchViewShown;
+        public bool TableEntered;
+        public int RoomServerId;
+        public List<string> Scenes = new List<string>();
+        public string Output;
+    }
+
+    /// <summary>
+    /// From the hall, the mahjong slot, the room list's match tile, the match room's view and its
+    /// enter button, in a fresh application domain of this process.
+    /// </summary>
+    public sealed class MatchRoomRun : MarshalByRefObject
+    {
+        public MatchRoomResult Run(string urlPrefix, int serverPort, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            MatchRoomResult result = new MatchRoomResult();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.FillDefaults();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            if (host.RunUntil(() => host.HallIsUp, 60))
+            {
+                PlayGame play = new PlayGame(HallGame.XlchMahjongId, output);
+                result.InRoomList = host.RunUntil(() =>
+                {
+                    if (SceneManager.GetActiveScene().name == "Hall")
+                    {
+                        play.Step();
+                    }
+                    return host.CurrentScene == "Room" && HostLoop.PanelIsShowing("Panel_Rooms");
+                }, 60);
+            }
+            if (result.InRoomList)
+            {
+                Tap(host, "Panel_Rooms", "match");
+                result.MatchListShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoomList"), 10);
+                result.MatchRoomsListed = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>().totalCount;
+
+                // The list's cell prefab (a match UIHallRoomItem) is not in the code and the blank
+                // list draws no cell: the cell is made here and filled as the list fills its cells.
+                Transform list = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch");
+                GameObject cell = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/UISlots/MatchRoomItem"));
+                UIHallRoomItem item = cell.GetComponent<UIHallRoomItem>();
+                item.RoomTypes = UIHallRoomItem.RoomType.Match;
+                cell.transform.SetParent(list, false);
+                cell.SendMessage("ScrollCellContent", RoomManager.Instance.GetRoomsTypeDicByGameId(HallGame.XlchMahjongId)[EM_RoomType.Match][0], SendMessageOptions.RequireReceiver);
+                host.RunUntil(() => false, 0.1);
+                TapObject(host, item.MatchInfoBtn.gameObject);
+                result.MatchViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoom"), 10);
+
+                Tap(host, "Panel_MatchRoom", "Button_Enter");
+                result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered(), 60);
+                result.RoomServerId = HallLogic.CurrentRoom == null ? 0 : HallLogic.CurrentRoom.server_id;
+            }
+            host.Shutdown();
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            result.Scenes = HostRuns.Scenes(result.Output);
+            return result;
+        }
+
+        /// <summary>
+        /// A tap as the event system hands it on: the placeholder gets the project's click relay,
+        /// which finds its view when it starts, then the click.
+        /// </summary>
+        private static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            TapObject(host, target);
+        }
+
+        private static void TapObject(HostLoop host, GameObject target)
+        {
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+    }
+
+    public class MatchRoomTests
+    {
+        /// <summary>
+        /// The hall stand-in's match room: the room list shows the match tile, whose tap opens the
+        /// match room list holding it; the room's cell opens its view, whose enter button enters a
+        /// room of the game and plays it.
+        /// </summary>
+        [Fact]
+        public void MatchTile_ListsTheMatchRoom_WhoseEnterButtonPlaysTheGame()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "MatchRoomTests-" + Guid.NewGuid().ToString("N"));
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+
+                MatchRoomResult shown = HostRuns.InOwnDomain<MatchRoomRun, MatchRoomResult>(run =>
+                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
+
+                Assert.True(shown.InRoomList, shown.Output);
+                Assert.True(shown.MatchListShown, shown.Output);
+                Assert.Equal(1, shown.MatchRoomsListed);
+                Assert.True(shown.MatchViewShown, shown.Output);
+                Assert.True(shown.TableEntered, shown.Output);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, shown.Scenes);
+                // The enter button's request (the smart method) names the game and no room: the
+                // hall seats him in the first room of the game his purse reaches.
+                Assert.Equal(1011, shown.RoomServerId);
+            }
+            Directory.Delete(scratch, true);
+        }
+    }
+}
