@@ -129,6 +129,7 @@ namespace GameServer
                 sendAnswer(stream, new ThirdPartyDataAnswer(JsonUtils.ToJson(data)));
                 sendServerListEx(stream);
                 sendCutUserReturn(stream, account);
+                replaceSessions(stream, account);
             }
             return true;
         }
