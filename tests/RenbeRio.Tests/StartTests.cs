@@ -124,7 +124,7 @@ namespace RenbeRio.Tests
                 Assert.Equal(new[] { "Launch", "Loading", "Hall" }, ok.Scenes);
                 Assert.True(ok.AutoLoginShown);
                 Assert.True(ok.LoginSucceeded, ok.LoginFailInfo);
-                Assert.Equal(new[] { "hbxlchmj:101:2:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
+                Assert.Equal(new[] { "hbxlchmj:101:3:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
                 Assert.Equal(1, ok.ActivityBanner);
                 Assert.Equal(4, ok.CouponTasks);
                 Assert.Equal("127.0.0.1:" + hall.Port, ok.RegisterServer);
