@@ -27,6 +27,15 @@ namespace Host
         {
             mSettings = settings;
             mOutput = output;
+            // The engine's settings come before any game code runs (Mono may build a game class's
+            // statics, the saved prefs read with them, when it compiles a method that uses them).
+            EngineLoop.Platform = RuntimePlatform.WindowsPlayer;
+            EngineLoop.InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            EngineLoop.DataPath = mSettings.DataPath;
+            EngineLoop.StreamingAssetsPath = Path.Combine(mSettings.DataPath, "StreamingAssets");
+            EngineLoop.TemporaryCachePath = Path.Combine(mSettings.DataPath, "Temp");
+            EngineLoop.PersistentDataPath = mSettings.PersistentDataPath;
+            EngineLoop.ResourcesPath = mSettings.ResourcesPath;
         }
 
         public string CurrentScene
@@ -61,18 +70,10 @@ namespace Host
         }
 
         /// <summary>
-        /// Applies the settings, then asks for the "Launch" scene; the first frame builds it.
+        /// Applies the game's settings, then asks for the "Launch" scene; the first frame builds it.
         /// </summary>
         public void Start()
         {
-            EngineLoop.Platform = RuntimePlatform.WindowsPlayer;
-            EngineLoop.InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-            EngineLoop.DataPath = mSettings.DataPath;
-            EngineLoop.StreamingAssetsPath = Path.Combine(mSettings.DataPath, "StreamingAssets");
-            EngineLoop.TemporaryCachePath = Path.Combine(mSettings.DataPath, "Temp");
-            EngineLoop.PersistentDataPath = mSettings.PersistentDataPath;
-            EngineLoop.ResourcesPath = mSettings.ResourcesPath;
-
             VersionSetting versionSetting = ScriptableObject.CreateInstance<VersionSetting>();
             versionSetting.UrlPrefix = mSettings.UrlPrefix;
             VersionManager.mVersionSetter = versionSetting;
@@ -81,6 +82,8 @@ namespace Host
             GameConfig.Instance.MainSvrPort = mSettings.ServerPort;
             GameConfig.Instance.ProxySvrIp = mSettings.ProxyIp;
             GameConfig.Instance.ProxySvrPort = mSettings.ProxyPort;
+            GameConfig.Instance.RegisterSvrIp = mSettings.ServerIp;
+            GameConfig.Instance.RegisterSvrPort = mSettings.ServerPort;
 
             if (mSettings.SavedAccount != null)
             {

@@ -1157,6 +1157,7 @@ public class PlayControlDDZ3P : MonoBehaviour
 			RemovePlayerAtPos(_DZ_STATION);
 			PlayerAnimotionInit(_DZ_STATION, true);
 		}
+		BankerCard.Clear();
 		for (int i = 0; i < 3; i++)
 		{
 			int station = GetStationByMsgIndex(i);

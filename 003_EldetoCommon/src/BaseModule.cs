@@ -348,6 +348,7 @@ namespace Eldeto.Common
             vfr.LoginName = res.LoginName;
             vfr.NickName = res.NickName;
             vfr.FailInfo = res.FailInfo;
+            vfr.UserId = res.reqUser;
 
             if (!res.Success)
             {
@@ -2242,6 +2243,12 @@ namespace Eldeto.Common
                     {
                         HallLogic.IsBoundMachineNumber = res.IsBoundMachineNumber;
                     }
+                    vfr.FailInfo = res.FailInfo;
+                }
+                else if (item.msgRecvAry[0] is WRServer_NewGameReg_Resp)
+                {
+                    WRServer_NewGameReg_Resp res = (WRServer_NewGameReg_Resp)item.msgRecvAry[0];
+                    mRegisterResult.Success = res.Success;
                     vfr.FailInfo = res.FailInfo;
                 }
             }

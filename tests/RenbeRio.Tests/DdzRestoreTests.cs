@@ -181,6 +181,14 @@ namespace RenbeRio.Tests
             return suit * 100 + (point == 12 ? 1 : point + 2);
         }
 
+        /// <summary>
+        /// The bottom cards the three-player table shows (PlayControlDDZ3P's private BankerCard).
+        /// </summary>
+        private static List<int> BankerCards(PlayControlDDZ3P play)
+        {
+            return (List<int>)typeof(PlayControlDDZ3P).GetField("BankerCard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(play);
+        }
+
         [Fact]
         public void Ddz3P_AnswerLostInTheDrop_IsRestoredAfterTheLoginAgain()
         {
@@ -220,6 +228,8 @@ namespace RenbeRio.Tests
                     int lowest = play.Player1.OrderBy(c => c % 100 == 1 ? 11 : c % 100 == 2 ? 12 : c % 100 >= 14 ? c % 100 - 1 : c % 100 - 3).First();
                     Assert.True(play.OnCheckAvi(new List<int> { lowest }));
                     HallFixture.WaitUntil(() => { lock (game) { return game.HandOf(seat).Count == 19 && game.Turn == seat; } }, "the lead taken and answered");
+                    List<int> bottom = new List<int>(BankerCards(play));
+                    Assert.Equal(3, bottom.Count);
                     DropAndLogInAgain(account);
 
                     // The hand and whose turn it is come back as the table has them.
@@ -228,6 +238,8 @@ namespace RenbeRio.Tests
                     Assert.Equal(game.HandOf(seat).Select(ClientCard3P).OrderBy(c => c).ToList(), play.Player1.OrderBy(c => c).ToList());
                     Assert.Equal(Eldeto.DDZ3P.GameStateType.PlayCard, play._GAME_STATE_);
                     Assert.Equal(game.Turn == seat, play._script_panel.GetActionPanel() || play._script_panel.GetYaoBuQiButton());
+                    // The bottom cards are the table's three again, not added to those shown.
+                    Assert.Equal(bottom.OrderBy(c => c), BankerCards(play).OrderBy(c => c));
                 }
                 finally
                 {

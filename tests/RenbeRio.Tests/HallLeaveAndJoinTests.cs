@@ -35,6 +35,18 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// A first start, with no account record: true when it stops on the login view.
+        /// </summary>
+        public bool ToLoginView(string urlPrefix, int serverPort, string persistent)
+        {
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, null, null);
+            settings.FillDefaults();
+            mHost = new HostLoop(settings, mOutput);
+            mHost.Start();
+            return mHost.RunUntil(() => mHost.CurrentScene == "Loading" && HostLoop.PanelIsShowing("Panel_Login"), 60);
+        }
+
+        /// <summary>
         /// The setting view's exit, confirmed (CommonManager.LogOut); true when the login view is up.
         /// </summary>
         public bool LogOut()
@@ -42,6 +54,37 @@ namespace RenbeRio.Tests
             HallController.Singleton.DoTask(TaskType.LOGOUT);
             return mHost.RunUntil(() => mHost.CurrentScene == "Loading" && HostLoop.PanelIsShowing("Panel_Login"), 30)
                 && !HostLoop.PanelIsShowing("Panel_AutoLogin") && !mHost.RunUntil(() => mHost.HallIsUp, 2);
+        }
+
+        /// <summary>
+        /// The password view's code request by account and phone (PasswordController's
+        /// FETCH_AUTHENTICATION_CODE); true when the answer reports the code sent.
+        /// </summary>
+        public bool AskPhoneCode(string account, string phone)
+        {
+            BaseController passwords = (BaseController)typeof(HallController).Assembly.GetType("RenbeRio.Modules.PasswordController", true).GetField("Singleton").GetValue(null);
+            ControllerResult got = null;
+            NotifyHandler<ControllerResult> onResult = r => got = r;
+            BaseController.AddNotifyHandler(NotifyType.FETCH_AUTHENTICATIONCODE_BYACCOUNT_RESULT, onResult);
+            passwords.DoTask(TaskType.FETCH_AUTHENTICATION_CODE, HallPasswordTests.TaskObject("TRetrievePassword1", account, phone));
+            mHost.RunUntil(() => got != null, 30);
+            BaseController.DelNotifyHandler(NotifyType.FETCH_AUTHENTICATIONCODE_BYACCOUNT_RESULT, onResult);
+            return got != null && got.Success;
+        }
+
+        /// <summary>
+        /// The password view's change (PasswordController's MODIFYPASSWORD); true when it is accepted.
+        /// </summary>
+        public bool ChangePassword(string oldPassword, string newPassword)
+        {
+            BaseController passwords = (BaseController)typeof(HallController).Assembly.GetType("RenbeRio.Modules.PasswordController", true).GetField("Singleton").GetValue(null);
+            ControllerResult got = null;
+            NotifyHandler<ControllerResult> onResult = r => got = r;
+            BaseController.AddNotifyHandler(NotifyType.MODIFY_PASSWORD_RESULT, onResult);
+            passwords.DoTask(TaskType.MODIFYPASSWORD, TModifyUserInfo.InitWithParams(string.Empty, string.Empty, newPassword, oldPassword, TModifyUserInfo.ModifyOption.Password));
+            mHost.RunUntil(() => got != null, 30);
+            BaseController.DelNotifyHandler(NotifyType.MODIFY_PASSWORD_RESULT, onResult);
+            return got != null && got.Success;
         }
 
         /// <summary>
@@ -174,7 +217,8 @@ namespace RenbeRio.Tests
         /// <summary>
         /// The setting view's log out closes the hall connection (nothing is sent) and goes back to the
         /// Loading scene's login view, without logging in on its own; the hall's session of the player
-        /// ends with the connection. The account view then logs in again.
+        /// ends with the connection; the player is off line, so the phone code goes through the register
+        /// server. The account view then logs in again.
         /// </summary>
         [Fact]
         public void LogOut_EndsOnTheLoginViewAndTheSessionEnds_ThenLogsInAgain()
@@ -185,6 +229,10 @@ namespace RenbeRio.Tests
 
                 Assert.True(player.LogOut());
                 HallFixture.WaitUntil(() => !hall.IsLoggedIn(PlayerId), "the session's end");
+
+                hall.HallStateOf(PlayerId).Mobile = "13800000005";
+                Assert.True(player.AskPhoneCode("player1", "13800000005"));
+                Assert.NotNull(hall.CheckCodeSentTo(PlayerId, "13800000005"));
 
                 Assert.True(player.LogInAgain(PlayerId, "secret"));
                 Assert.True(hall.IsLoggedIn(PlayerId));

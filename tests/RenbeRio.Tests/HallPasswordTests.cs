@@ -220,6 +220,11 @@ namespace RenbeRio.Tests
                 HallTests.RunFramesUntil(() => results.Count == 4, "the server's answer for a free name");
                 Assert.True(results[3].Success, results[3].FailInfo);
                 Assert.True(verify.AccountVerificationResult("freshname7"));
+
+                // A blank name is refused here.
+                verify.DoTask(TaskType.VERIFY_ACCOUNT, "  ");
+                Assert.Equal(5, results.Count);
+                Assert.False(results[4].Success);
             }
             finally
             {

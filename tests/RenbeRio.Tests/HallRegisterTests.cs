@@ -92,14 +92,13 @@ namespace RenbeRio.Tests
 
             SCMLoginResult login = LogIn("dave8", "d4vePass");
             Assert.True(login.Success, login.ToString());
+            Assert.Equal(login.UserData.userID, made.ResData.UserId);
 
             NetMsgQueue.Clear();
             CommModule.Register_NewGame("javgame", "1.0.0", "dave8", "Dave2", "other1", "mac-0004", 0);
             SCMRegisterResult refused = WaitForRegisterResult(before);
             Assert.False(refused.Success);
-            MsgItem reply = before.FindLast(m => m.msg is WRServer_NewGameReg_Resp);
-            Assert.NotNull(reply);
-            Assert.Equal("账号已被注册", ((WRServer_NewGameReg_Resp)reply.msg).FailInfo);
+            Assert.Equal("账号已被注册", refused.FailInfo);
             Assert.True(LogIn("dave8", "d4vePass").Success);
         }
     }

@@ -21,9 +21,11 @@ namespace RenbeRio.Tests
         public bool HallUp;
         public bool LoginViewShown;
         public bool LoginSucceeded;
+        public bool FirstLoginInDay;
         public string LoginFailInfo;
         public int LoginRes;
         public List<string> Games = new List<string>();
+        public List<string> Unhandled = new List<string>();
         public string Output;
     }
 
@@ -40,6 +42,8 @@ namespace RenbeRio.Tests
             settings.FillDefaults();
 
             StartResult result = new StartResult();
+            UnhandledExceptionEventHandler onUnhandled = (sender, e) => result.Unhandled.Add(e.ExceptionObject.ToString());
+            AppDomain.CurrentDomain.UnhandledException += onUnhandled;
             HostLoop host = new HostLoop(settings, output);
             host.Start();
             host.RunUntil(() =>
@@ -51,6 +55,7 @@ namespace RenbeRio.Tests
             result.HallUp = host.HallIsUp;
             TLoginResult login = TSingleton<TLoginResult>.Singleton;
             result.LoginSucceeded = login.Success;
+            result.FirstLoginInDay = PermanentModel.IsFirstLoginInDay;
             result.LoginFailInfo = login.FailInfo;
             result.LoginRes = login.LoginRetMsg == null ? -1 : login.LoginRetMsg.iRes;
             // Each game the hall lists: its short name, id, rooms, and whether the downloaded game
@@ -64,6 +69,7 @@ namespace RenbeRio.Tests
             host.Shutdown();
             // The analytics socket closes on a thread of its own a moment after its object goes.
             System.Threading.Thread.Sleep(500);
+            AppDomain.CurrentDomain.UnhandledException -= onUnhandled;
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;
@@ -82,7 +88,8 @@ namespace RenbeRio.Tests
         /// stand-in, the auto-login view, the login at the hall stand-in with its game list (each game with
         /// its rooms and in the downloaded game list config), then the Hall scene's Panel_Hall.
         /// The next start with a saved password the server no longer takes ends on the login view, with
-        /// the failure the code reports.
+        /// the failure the code reports. Another account on the device (its id part of the first's)
+        /// then logs in for the first time that day.
         /// </summary>
         [Fact]
         public void SavedLoginReachesHallAndWrongSavedPasswordEndsOnLoginView()
@@ -90,7 +97,7 @@ namespace RenbeRio.Tests
             string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
             string persistent = Path.Combine(scratch, "persistent");
             using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), new HallAccount("player2", "s3cret", 200u, "Other", 1000) }))
             {
                 List<string> served = new List<string>();
                 download.Served += (path, status) =>
@@ -109,6 +116,7 @@ namespace RenbeRio.Tests
                 Assert.Equal(new[] { "Launch", "Loading", "Hall" }, ok.Scenes);
                 Assert.True(ok.AutoLoginShown);
                 Assert.True(ok.LoginSucceeded, ok.LoginFailInfo);
+                Assert.Empty(ok.Unhandled);
                 Assert.Equal(new[] { "hbxlchmj:101:2:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
                 lock (served)
                 {
@@ -122,9 +130,52 @@ namespace RenbeRio.Tests
                 Assert.True(wrong.AutoLoginShown, wrong.Output);
                 Assert.True(wrong.LoginViewShown, wrong.Output);
                 Assert.False(wrong.LoginSucceeded);
+                Assert.Empty(wrong.Unhandled);
                 Assert.Equal((int)Eldeto.Common.WPServer_Login_Ret._RES.INVALID_PASSWORD, wrong.LoginRes);
                 Assert.False(string.IsNullOrEmpty(wrong.LoginFailInfo));
                 Assert.Empty(wrong.Games);
+
+                StartResult other = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player2", "s3cret");
+                Assert.True(other.HallUp, other.Output);
+                Assert.True(other.FirstLoginInDay);
+                Assert.Empty(other.Unhandled);
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        /// <summary>
+        /// A first start with no record stops on the login view, where the player logs in with his
+        /// id and password and then changes the password; the next start with the same persistent
+        /// folder logs in by itself, with the new password.
+        /// </summary>
+        [Fact]
+        public void LoginFromTheLoginView_NextStartLogsInByItself()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
+            string persistent = Path.Combine(scratch, "persistent");
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+
+                Assert.True(HostRuns.InOwnDomain<LeaveAndJoinRun, bool>(player =>
+                {
+                    try
+                    {
+                        return player.ToLoginView(download.Url + "mobile/", hall.Port, persistent) && player.LogInAgain(700200u, "secret")
+                            && player.ChangePassword("secret", "n3wPass");
+                    }
+                    finally
+                    {
+                        player.Shutdown();
+                    }
+                }));
+
+                StartResult next = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, null, null);
+                Assert.True(next.AutoLoginShown, next.Output);
+                Assert.True(next.HallUp, next.Output);
             }
             Directory.Delete(scratch, true);
         }

@@ -389,8 +389,12 @@ namespace BuryingPoint.Network
                         {
                             Common.Log.Exception(">>Recevie exception...", ex);
                             receiveThread = null;
-                            m_socket.Close();
-                            m_socket = null;
+                            lock (this)
+                            {
+                                if (m_socket != null)
+                                    m_socket.Close();
+                                m_socket = null;
+                            }
                             state = SocketState.Close;
                             break;
                         }

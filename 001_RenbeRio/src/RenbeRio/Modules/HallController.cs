@@ -124,6 +124,7 @@ namespace RenbeRio.Modules
         {
             PermanentModel.IsLogining = false;
             CommModule.Singleton.Stop();
+            PermanentModel.SelfInfo.ClearUserData();
 
             LoginModel.Singleton.ReturnToLoginType = RenbeRio.Helper.EM_ReturnToLoginType.LoginOut;
 

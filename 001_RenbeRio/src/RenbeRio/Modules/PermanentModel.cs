@@ -295,7 +295,7 @@ namespace RenbeRio.Modules
             string strUid = uid.ToString();
             string dataInfo = ObscuredPrefs.GetString(KEY_LAST_LOGIN_DATE, string.Empty);
             DebugLog.LogWar("##### Before set new login date: {0}", dataInfo);
-            int index = dataInfo.IndexOf(strUid);
+            int index = (";" + dataInfo).IndexOf(";" + strUid + ":");
             if (index == -1)
             {
                 string info = string.Format("{0}:{1}", strUid, date);
@@ -324,7 +324,7 @@ namespace RenbeRio.Modules
         {
             string dataInfo = ObscuredPrefs.GetString(KEY_LAST_LOGIN_DATE, string.Empty);
             string strUid = uid.ToString();
-            int index = dataInfo.IndexOf(strUid);
+            int index = (";" + dataInfo).IndexOf(";" + strUid + ":");
             if (index == -1)
             {
                 return string.Empty;
@@ -341,7 +341,7 @@ namespace RenbeRio.Modules
         {
             string dataInfo = ObscuredPrefs.GetString(key, string.Empty);
             string strUid = uid.ToString();
-            int index = dataInfo.IndexOf(strUid);
+            int index = (";" + dataInfo).IndexOf(";" + strUid + ":");
             if (index == -1)
             {
                 return true;
@@ -364,7 +364,7 @@ namespace RenbeRio.Modules
             string strUid = uid.ToString();
             string dataInfo = ObscuredPrefs.GetString(key, string.Empty);
             DebugLog.LogWar("##### Before set new login date: {0}", dataInfo);
-            int index = dataInfo.IndexOf(strUid);
+            int index = (";" + dataInfo).IndexOf(";" + strUid + ":");
             if (index == -1)
             {
                 string info = string.Format("{0}:{1}", strUid, today);
@@ -640,7 +640,15 @@ namespace RenbeRio.Modules
 
             // 登录相关
             public static void SetAccount(string account) { }
-            public static void SetPassword(string password) { }
+            public static void SetPassword(string password) {
+                TLogin login = TSingleton<TLogin>.Singleton;
+                login.LoginInfos.Password = password;
+                if (!IsThroughThirdInterfaceLogin) {
+                    EM_LoginAccountType type = LoginModel.Singleton.LoginAccountType;
+                    string account = type == EM_LoginAccountType.Name ? login.LoginInfos.UserName : login.LoginInfos.UserId.ToString();
+                    LoginModel.Singleton.AddAccountInfo(type, DateTime.Now.Ticks, account, password);
+                }
+            }
             public static void SetPswMD5(string PswMD5) { }
 
             // 修改记录

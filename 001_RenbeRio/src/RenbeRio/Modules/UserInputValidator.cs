@@ -83,6 +83,7 @@ namespace RenbeRio.Modules
                 {
                     ToastMgr.Show(errorMessage);
                 }
+                return false;
             }
             return true;
         }
