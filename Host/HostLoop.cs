@@ -163,6 +163,7 @@ namespace Host
         private void BuildScene(string sceneName)
         {
             mOutput.WriteLine("[host] scene: " + sceneName);
+            BlankArt.Fill();
             if (sceneName == "Launch")
             {
                 new GameObject("Launcher").AddComponent<Launcher>();

@@ -135,6 +135,7 @@ return slua
 			if (mainState == null)
 			{
 				mainState = this;
+				AppDomain.CurrentDomain.ProcessExit += closeAtQuit;
 			}
 
 			if (L.LoadString(bootstrap, "slua") != LuaStatus.OK)
@@ -156,6 +157,17 @@ return slua
 			L.Remove(-2);
 			L.Call(0, 1);
 			defaultMetaRef = L.Ref(LuaRegistry.Index);
+		}
+
+		// The application's end closes the main state while its callbacks still live; finalised undisposed,
+		// the state's __gc calls back into delegates already collected.
+		static void closeAtQuit(object sender, EventArgs e)
+		{
+			AppDomain.CurrentDomain.ProcessExit -= closeAtQuit;
+			if (mainState != null)
+			{
+				mainState.Dispose();
+			}
 		}
 
 		public static LuaState main
@@ -191,6 +203,7 @@ return slua
 			if (mainState == this)
 			{
 				mainState = null;
+				AppDomain.CurrentDomain.ProcessExit -= closeAtQuit;
 			}
 		}
 

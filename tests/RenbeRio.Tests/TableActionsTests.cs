@@ -52,7 +52,7 @@ namespace RenbeRio.Tests
                     SceneManager.LoadScene("TableActions");
                     EngineLoop.Tick(0.02f);
                     new GameObject("PanelRoot");
-                    Heads();
+                    Host.BlankArt.Fill();
                     Strings();
                     UI_UserInfoPanelRef card = MahjongScene.Placeholder("UserInfoPanel").AddComponent<UI_UserInfoPanelRef>();
                     cardObject = card.gameObject;
@@ -65,20 +65,6 @@ namespace RenbeRio.Tests
                     CommModule.Disconnect();
                     UnityEngine.Object.DestroyImmediate(cardObject);
                 }
-            }
-        }
-
-        /// <summary>
-        /// The head atlas (a placeholder here) holds the eight avatars and two other images.
-        /// </summary>
-        private static void Heads()
-        {
-            ImageTitle heads = ResourceManager.Instance.LoadPrefab("UserHeadAtlas", "Prefabs/Atlas/").GetComponent<ImageTitle>();
-            for (int i = heads.Images.Count; i < 10; i++)
-            {
-                Sprite head = Sprite.Create(null, new Rect(0, 0, 1, 1), Vector2.zero);
-                head.name = "head" + i;
-                heads.Images.Add(head);
             }
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: what a missing prefab's serialized data would have given a component added to a
 // blank placeholder GameObject. Each serialized reference field (public or [SerializeField]) of a GameObject,
-// Transform or component type that is still null gets a blank placeholder child of that name (with that component);
-// arrays, lists, assets (sprites, materials, fonts…) and value fields keep their defaults. The child's own component
+// Transform or component type that is still null gets a blank placeholder child of that name (with that component),
+// one of a ScriptableObject type a blank instance of it; arrays, lists, assets (sprites, materials, fonts…) and value
+// fields keep their defaults. The child's own component
 // is filled in turn when it is added; a type already being filled further up is added without a fill.
 using System;
 using System.Collections.Generic;
@@ -56,12 +57,16 @@ namespace UnityEngine
                 return false;
             }
             // A field of an abstract or base type (Graphic, MonoBehaviour…) names no component to make.
-            return ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract
+            return ft == typeof(GameObject) || (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract
                 && ft != typeof(Component) && ft != typeof(Behaviour) && ft != typeof(MonoBehaviour));
         }
 
         private static Object MakePart(Component owner, FieldInfo f)
         {
+            if (typeof(ScriptableObject).IsAssignableFrom(f.FieldType))
+            {
+                return ScriptableObject.CreateInstance(f.FieldType);
+            }
             string name = f.Name.StartsWith("m_") ? f.Name.Substring(2) : f.Name;
             Transform parent = owner.m_GameObject.m_Transform;
             GameObject child = new GameObject(name, parent is RectTransform || f.FieldType == typeof(RectTransform));

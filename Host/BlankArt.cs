@@ -1,0 +1,29 @@
+using RenbeRio.Modules;
+using UnityEngine;
+
+namespace Host
+{
+    /// <summary>
+    /// The art the code reads by name, without its pictures: the head atlas holds a blank sprite for
+    /// each head the player can wear (Avatar_0..7) and its two backgrounds, as the atlas prefab would.
+    /// </summary>
+    public static class BlankArt
+    {
+        private static readonly string[] sHeads = { "Avatar_0", "Avatar_1", "Avatar_2", "Avatar_3", "Avatar_4", "Avatar_5", "Avatar_6", "Avatar_7", "Avatar_BG", "Avatar_BGCommon" };
+
+        public static void Fill()
+        {
+            ImageTitle heads = Resources.Load<GameObject>("Prefabs/Atlas/" + Contants.ATLAS_AVATAR).GetComponent<ImageTitle>();
+            if (heads.Images.Count > 0)
+            {
+                return;
+            }
+            foreach (string name in sHeads)
+            {
+                Sprite head = Sprite.Create(null, new Rect(0, 0, 1, 1), Vector2.zero);
+                head.name = name;
+                heads.Images.Add(head);
+            }
+        }
+    }
+}
