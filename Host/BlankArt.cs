@@ -5,7 +5,9 @@ namespace Host
 {
     /// <summary>
     /// The art the code reads by name, without its pictures: the head atlas holds a blank sprite for
-    /// each head the player can wear (Avatar_0..7) and its two backgrounds, as the atlas prefab would.
+    /// each head the player can wear (Avatar_0..7) and its two backgrounds, as the atlas prefab would;
+    /// the face animation's atlas two blank frames of each chat face; the reward popup its VIP text,
+    /// which the popup finds by a path through the scene.
     /// </summary>
     public static class BlankArt
     {
@@ -13,6 +15,8 @@ namespace Host
 
         public static void Fill()
         {
+            Resources.Load<GameObject>("Prefabs/UIPanel/Panel_GetReward").transform.Find("UI/bg/VipExtra");
+            Faces();
             ImageTitle heads = Resources.Load<GameObject>("Prefabs/Atlas/" + Contants.ATLAS_AVATAR).GetComponent<ImageTitle>();
             if (heads.Images.Count > 0)
             {
@@ -23,6 +27,24 @@ namespace Host
                 Sprite head = Sprite.Create(null, new Rect(0, 0, 1, 1), Vector2.zero);
                 head.name = name;
                 heads.Images.Add(head);
+            }
+        }
+
+        private static void Faces()
+        {
+            UIAtlas faces = Resources.Load<GameObject>("Prefabs/animFace").GetComponent<UISpriteAnimationDrasazo>().mSprite.atlas;
+            if (faces.spriteList.Count > 0)
+            {
+                return;
+            }
+            foreach (string face in PropsFace.FACE)
+            {
+                for (int frame = 1; frame <= 2; frame++)
+                {
+                    UISpriteData sprite = new UISpriteData();
+                    sprite.name = face + "0" + frame;
+                    faces.spriteList.Add(sprite);
+                }
             }
         }
     }

@@ -1,4 +1,5 @@
 // Stand-in for NGUI's UISpriteData: one sprite's rectangle and padding in its atlas.
+[System.Serializable]
 public class UISpriteData
 {
 	public string name = "Sprite";

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: what a missing prefab's serialized data would have given a component added to a
 // blank placeholder GameObject. Each serialized reference field (public or [SerializeField]) of a GameObject,
 // Transform or component type that is still null gets a blank placeholder child of that name (with that component),
-// one of a ScriptableObject type a blank instance of it; arrays, lists, assets (sprites, materials, fonts…) and value
+// one of a ScriptableObject type a blank instance of it (an input field's placeholder is a Text child, and a mesh
+// effect's child holds a Text for it to change); arrays, lists, assets (sprites, materials, fonts…) and value
 // fields keep their defaults. The child's own component
 // is filled in turn when it is added; a type already being filled further up is added without a fill.
 using System;
@@ -13,7 +14,8 @@ namespace UnityEngine
     internal static class PlaceholderFill
     {
         private const BindingFlags InstanceFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        // A toggle's group is a shared object outside the toggle, not a part of it: a new toggle has none.
+        // A toggle's group is a shared object outside the toggle, not a part of it: a new toggle has none
+        // (a view's reference to a group of its own is a part).
         private static readonly Type[] s_NotParts = { typeof(UI.ToggleGroup) };
         [ThreadStatic]
         private static List<Type> s_Filling;
@@ -51,8 +53,8 @@ namespace UnityEngine
 
         private static bool IsPart(FieldInfo f)
         {
-            Type ft = f.FieldType;
-            if (!ObjectCloner.IsSerializedField(f) || Array.IndexOf(s_NotParts, ft) >= 0)
+            Type ft = PartType(f);
+            if (!ObjectCloner.IsSerializedField(f) || (Array.IndexOf(s_NotParts, ft) >= 0 && typeof(UI.Toggle).IsAssignableFrom(f.DeclaringType)))
             {
                 return false;
             }
@@ -76,7 +78,22 @@ namespace UnityEngine
             {
                 return child;
             }
-            return Lifecycle.AddComponent(child, f.FieldType);
+            // A mesh effect changes the graphic of its own object: its part is made on a text.
+            if (typeof(UI.BaseMeshEffect).IsAssignableFrom(f.FieldType))
+            {
+                Lifecycle.AddComponent(child, typeof(UI.Text));
+            }
+            return Lifecycle.AddComponent(child, PartType(f));
+        }
+
+        // An input field's placeholder (a Graphic) is the text a new input field holds.
+        private static Type PartType(FieldInfo f)
+        {
+            if (f.DeclaringType == typeof(UI.InputField) && f.FieldType == typeof(UI.Graphic))
+            {
+                return typeof(UI.Text);
+            }
+            return f.FieldType;
         }
     }
 }

@@ -1,0 +1,251 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using DownloadServer;
+using Eldeto.Common;
+using GameServer;
+using Host;
+using RenbeRio.Helper.EventSystems;
+using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RenbeRio.Tests
+{
+    /// <summary>
+    /// What the popups showed in one run, handed back from the run's own application domain: for
+    /// each, whether it came up and the exceptions logged while it was opened and used.
+    /// </summary>
+    [Serializable]
+    public sealed class HallPopupResult
+    {
+        public bool RewardShown;
+        public int RewardItems;
+        public List<string> RewardErrors = new List<string>();
+        public bool RankShown;
+        public int RankRequests;
+        public List<string> RankErrors = new List<string>();
+        public string FeedbackTip;
+        public List<string> FeedbackErrors = new List<string>();
+        public string ExchangeTip;
+        public List<string> ExchangeErrors = new List<string>();
+        public bool FaceShown;
+        public string FaceFrame;
+        public List<string> FaceErrors = new List<string>();
+        public string Output;
+    }
+
+    /// <summary>
+    /// The host's loop to the hall of a saved login, the player's taps on the hall's popups, then
+    /// --play 101 to the mahjong table and a chat face sent there.
+    /// </summary>
+    public sealed class HallPopupRun : MarshalByRefObject
+    {
+        private List<string> mErrors = new List<string>();
+
+        public HallPopupResult Run(string urlPrefix, int serverPort, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.FillDefaults();
+            HallPopupResult result = new HallPopupResult();
+            Application.logMessageReceived += (text, stack, type) =>
+            {
+                if (type == LogType.Exception)
+                {
+                    mErrors.Add(text + "\n" + stack);
+                }
+            };
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            try
+            {
+                Popups(host, output, result);
+            }
+            catch (Exception e)
+            {
+                // What the program's own caller would have logged; an exception left to cross the
+                // domain's edge takes the test host down when the domain unloads.
+                output.WriteLine(e);
+            }
+            finally
+            {
+                host.Shutdown();
+            }
+            // The analytics socket closes on a thread of its own a moment after its object goes.
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            return result;
+        }
+
+        private void Popups(HostLoop host, TextWriter output, HallPopupResult result)
+        {
+            if (host.RunUntil(() => host.HallIsUp, 60) && host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Sign"), 5))
+            {
+                // The sign-in view the hall pops up at login: its sign button, then the reward.
+                mErrors = result.RewardErrors;
+                Panel("Panel_Sign").GetComponent<JYSignRef>().SignIn_btn.onClick.Invoke();
+                result.RewardShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_GetReward"), 10);
+                result.RewardItems = Panel("Panel_GetReward").transform.Find("UI/bg/Grid").childCount;
+                Tap(host, "Panel_GetReward", "BG_Mask");
+
+                // The rank list's button, its first tabs chosen as it opens, then the gold tab.
+                mErrors = result.RankErrors;
+                int requests = 0;
+                NotifyHandler<Json_RankListResp> counted = m => requests++;
+                BaseController.AddNotifyHandler(NotifyType.GET_RANK_RESP, counted);
+                Tap(host, "Panel_Hall", "Btn_rank");
+                result.RankShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Rank") && requests == 1, 10);
+                TextToggle gold = Array.Find(Panel("Panel_Rank").GetComponentsInChildren<TextToggle>(), t => t.name == "GoldTab");
+                ExecuteEvents.Execute(gold.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+                host.RunUntil(() => requests == 2, 10);
+                result.RankRequests = requests;
+                Tap(host, "Panel_Rank", "Button_Close");
+
+                // The feedback form sent with a phone too short for a number, which is told off at its field.
+                mErrors = result.FeedbackErrors;
+                Tap(host, "Panel_Hall", "Button_Feedback");
+                host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Feedback"), 10);
+                Transform form = Panel("Panel_Feedback").transform;
+                form.Find("BG_Content/InputField_Content").GetComponent<InputField>().text = "出牌按钮没有反应";
+                form.Find("BG_Content/InputField_Phone").GetComponent<InputField>().text = "1380";
+                Tap(host, "Panel_Feedback", "Button_Submit");
+                result.FeedbackTip = Tip(host);
+                Tap(host, "Panel_Feedback", "Button_Close");
+
+                // The exchange form of a phone-fee item, as the item's detail view opens it, sent empty.
+                mErrors = result.ExchangeErrors;
+                CouponExchangeModel.Singleton.CurSelectedExchangeItem = new ExchangeItem { UniqueId = 2, ExchangeType = EM_ExchangeType.PhoneFee, Name = "十元话费", Price = 1000 };
+                Type views = typeof(JYScene).Assembly.GetType("UIViewManager", true);
+                object manager = views.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+                views.GetMethod("ShowUI").MakeGenericMethod(typeof(CouponExchangeInputInfoView)).Invoke(manager, new object[] { "Panel_ExchangeInputInfo", false });
+                Tap(host, "Panel_ExchangeInputInfo", "Button_Exchange");
+                result.ExchangeTip = Tip(host);
+                Tap(host, "Panel_ExchangeInputInfo", "Button_Close");
+
+                // At the mahjong table, a face from the chat's face list.
+                mErrors = result.FaceErrors;
+                if (new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60))
+                {
+                    ClickBtnChatFace.OnClickFaceItem(3);
+                    UISpriteAnimationDrasazo face = Array.Find(UnityEngine.Object.FindObjectsOfType<UISpriteAnimationDrasazo>(), f => f.namePrefix == PropsFace.FACE[3]);
+                    result.FaceShown = face != null && face.isPlaying;
+                    result.FaceFrame = face == null ? null : face.mSprite.spriteName;
+                }
+            }
+        }
+
+        private static GameObject Panel(string panel)
+        {
+            return GameObject.Find(LobbyScene.PanelRootPath + "/" + panel);
+        }
+
+        // The tip view's text once it shows.
+        private static string Tip(HostLoop host)
+        {
+            return host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Tip"), 5) ? Panel("Panel_Tip").transform.Find("Content/Text").GetComponent<Text>().text : null;
+        }
+
+        /// <summary>
+        /// A tap on the view's button as the event system hands it on: the placeholder button
+        /// gets the project's click relay, which finds its view when it starts, then the click.
+        /// </summary>
+        private static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = Panel(panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+            host.RunUntil(() => false, 0.1);
+        }
+    }
+
+    /// <summary>
+    /// The hall's popups and the table's face chat open and do their work without an exception,
+    /// on the blank prefabs and art the host's scene build and the engine stand-in give.
+    /// </summary>
+    public class HallPopupTests : IClassFixture<HallPopupTests.Played>
+    {
+        public sealed class Played
+        {
+            public readonly HallPopupResult Result;
+
+            public Played()
+            {
+                string scratch = Path.Combine(Path.GetTempPath(), "HallPopupTests-" + Guid.NewGuid().ToString("N"));
+                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+                using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+                {
+                    download.Start();
+                    hall.AddBuiltInGames();
+                    // The sign-in asks for a bound WeChat.
+                    hall.BindWechat(700200u, "wx-open-700200");
+                    hall.Start();
+                    Result = HostRuns.InOwnDomain<HallPopupRun, HallPopupResult>(run =>
+                        run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
+                }
+                Directory.Delete(scratch, true);
+            }
+        }
+
+        private readonly HallPopupResult result;
+
+        public HallPopupTests(Played played)
+        {
+            result = played.Result;
+        }
+
+        /// <summary>
+        /// The sign-in's reward is listed in the reward popup, which first finds its VIP line by its
+        /// path through the scene.
+        /// </summary>
+        [Fact]
+        public void SignInReward_ShowsInTheRewardPopup()
+        {
+            Assert.True(result.RewardShown, result.Output);
+            Assert.Equal(1, result.RewardItems);
+            Assert.Empty(result.RewardErrors);
+        }
+
+        /// <summary>
+        /// The rank list's tabs (text toggles with an outline on their text) switch and each asks
+        /// for its list.
+        /// </summary>
+        [Fact]
+        public void RankTabs_SwitchAndAskForTheirLists()
+        {
+            Assert.True(result.RankShown, result.Output);
+            Assert.Equal(2, result.RankRequests);
+            Assert.Empty(result.RankErrors);
+        }
+
+        /// <summary>
+        /// The feedback and exchange forms tell a wrong field off in the tip view, at the field's
+        /// placeholder text.
+        /// </summary>
+        [Fact]
+        public void Forms_ShowTheirTipAtTheField()
+        {
+            Assert.Equal("您输入的手机号不足11位", result.FeedbackTip);
+            Assert.Empty(result.FeedbackErrors);
+            Assert.Equal("手机号不能为空", result.ExchangeTip);
+            Assert.Empty(result.ExchangeErrors);
+        }
+
+        /// <summary>
+        /// A face chosen at the table plays at the player's seat from its first frame.
+        /// </summary>
+        [Fact]
+        public void ChatFace_PlaysAtTheTable()
+        {
+            Assert.True(result.FaceShown, result.Output);
+            Assert.Equal(PropsFace.FACE[3] + "01", result.FaceFrame);
+            Assert.Empty(result.FaceErrors);
+        }
+    }
+}
