@@ -168,6 +168,7 @@ namespace Host
         private void BuildScene(string sceneName)
         {
             mOutput.WriteLine("[host] scene: " + sceneName);
+            BlankArt.Fill();
             if (sceneName == "Launch")
             {
                 new GameObject("Launcher").AddComponent<Launcher>();
