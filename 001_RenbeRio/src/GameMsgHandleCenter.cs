@@ -101,6 +101,12 @@ public class GameMsgHandleCenter
 
         if (item.idMain == 1)
         {
+            if (item.idSub == 2)
+            {
+                OfflineReComeIn.CheckLoginRetServerId((SCMLoginResult)item.msg);
+                return false;
+            }
+
             if (item.idSub == 255)
             {
                 SCMDisconnectOrHeartMissed deal = (SCMDisconnectOrHeartMissed)item.msg;
@@ -141,6 +147,17 @@ public class GameMsgHandleCenter
                 MessageUtil.HandleCommonMsg(item);
             }
             return true;
+        }
+
+        // 断线重登后再进房间：回到座位时牌桌重置，由服务器的还原消息重建
+        if (item.idMain == 3 && item.idSub == 97)
+        {
+            OfflineReComeIn.HandleEnterRoomRespMsg((WPServer_EnterRoomResp)item.msg);
+            if (GameMain.IsOfflineReIn)
+            {
+                GameRootPanel.Instance.GamingCutUserBack();
+            }
+            return false;
         }
 
         if (item.idMain == 18 && item.idSub == 54)

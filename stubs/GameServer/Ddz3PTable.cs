@@ -6,7 +6,7 @@ using System.Net.Sockets;
 
 namespace GameServer
 {
-    public class Ddz3PTable : IGameTable
+    public partial class Ddz3PTable : IGameTable
     {
         public const ushort GameId = HallGame.Ddz3PId;
 

@@ -9,7 +9,7 @@ using Eldeto.DDZ4P;
 
 namespace GameServer
 {
-    public class Ddz4PTable : IGameTable
+    public partial class Ddz4PTable : IGameTable
     {
         /// <summary>
         /// The hall's four-player dou-di-zhu (PlayControl takes its doubling path; the Yancheng game 44

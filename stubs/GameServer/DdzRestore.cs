@@ -1,6 +1,7 @@
-// Stand-in for the dou-di-zhu game servers: a player who comes back to the seat he holds while its
-// round is on (the enter-room request a client sends again after its login) is sent the table's
-// current state in the game's restore packet, and the table talks to his new connection.
+// Stand-in for the game servers: a player who comes back to the seat he holds while its round is on
+// (the enter-room request a client sends again after its login) is told so in the enter-room answer
+// and sent the table's current state (the dou-di-zhu games' restore packets here, the mahjong
+// table's in MahjongRestore.cs), and the table talks to his new connection.
 using System.Net.Sockets;
 using System.Collections.Generic;
 using Eldeto.Common;
@@ -12,39 +13,88 @@ namespace GameServer
     public partial class HallServer
     {
         /// <summary>
-        /// After the enter-room answer: a dou-di-zhu round the seat takes part in is sent to the
-        /// player as it stands.
+        /// The enter-room answer of a player whose round is on at the seat he holds says he comes
+        /// back (he logged in again after a drop).
+        /// </summary>
+        private void markCutReturn(HallAccount account, WPServer_EnterRoomResp entered)
+        {
+            HallRoom room;
+            IGameTable table;
+            if (seatTable(entered, out room, out table) && table.InRound(this, room, account.UserId, entered.roomID, entered.roomStation))
+            {
+                entered.CutReturnType = Msg_EnterRoom_Resp.EM_CUT_RETURN_TYPE.RELOGIN;
+            }
+        }
+
+        /// <summary>
+        /// After the enter-room answer: the round the seat takes part in is sent to the player as
+        /// it stands.
         /// </summary>
         private void restoreTable(NetworkStream stream, HallAccount account, WPServer_EnterRoomResp entered)
         {
-            if (entered == null || !entered.Success || entered.roomID == 0)
-            {
-                return;
-            }
-            HallRoom room = roomOf(entered.ServerId);
+            HallRoom room;
             IGameTable table;
-            if (room == null || !Tables.TryGetValue(room.GameId, out table))
+            if (seatTable(entered, out room, out table))
+            {
+                table.Restore(this, stream, account, room, entered.roomID, entered.roomStation);
+            }
+        }
+
+        /// <summary>
+        /// The room and game table of an answer that seated the player.
+        /// </summary>
+        private bool seatTable(WPServer_EnterRoomResp entered, out HallRoom room, out IGameTable table)
+        {
+            table = null;
+            room = entered == null || !entered.Success || entered.roomID == 0 ? null : roomOf(entered.ServerId);
+            return room != null && Tables.TryGetValue(room.GameId, out table);
+        }
+    }
+
+    public partial class Ddz4PTable
+    {
+        public bool InRound(HallServer server, HallRoom room, uint userId, byte table, byte chair)
+        {
+            int seat;
+            Ddz4PGame game = GameOf(server, room, userId, out seat);
+            lock (game)
+            {
+                return game.State != emGameStateDDZ.gsNull && game.State != emGameStateDDZ.gsEnd;
+            }
+        }
+
+        public void Restore(HallServer server, NetworkStream stream, HallAccount account, HallRoom room, byte table, byte chair)
+        {
+            int seat;
+            Ddz4PGame game = GameOf(server, room, account.UserId, out seat);
+            lock (game)
+            {
+                game.Restore(seat, stream, account);
+            }
+        }
+    }
+
+    public partial class Ddz3PTable
+    {
+        public bool InRound(HallServer server, HallRoom room, uint userId, byte table, byte chair)
+        {
+            Ddz3PGame game = GameAt(server, room, table);
+            lock (game)
+            {
+                return chair <= Ddz3PGame.Seats && game.State != Ddz3PGame.Phase.Waiting && game.State != Ddz3PGame.Phase.Ended;
+            }
+        }
+
+        public void Restore(HallServer server, NetworkStream stream, HallAccount account, HallRoom room, byte table, byte chair)
+        {
+            if (chair > Ddz3PGame.Seats)
             {
                 return;
             }
-            Ddz4PTable ddz4P = table as Ddz4PTable;
-            if (ddz4P != null)
+            Ddz3PGame game = GameAt(server, room, table);
+            lock (game)
             {
-                int seat;
-                Ddz4PGame game = ddz4P.GameOf(this, room, account.UserId, out seat);
-                lock (game)
-                {
-                    game.Restore(seat, stream, account);
-                }
-            }
-            Ddz3PTable ddz3P = table as Ddz3PTable;
-            if (ddz3P != null && entered.roomStation <= Ddz3PGame.Seats)
-            {
-                Ddz3PGame game = ddz3P.GameAt(this, room, entered.roomID);
-                lock (game)
-                {
-                    game.Restore(entered.roomStation - 1, stream);
-                }
+                game.Restore(chair - 1, stream);
             }
         }
     }

@@ -160,6 +160,7 @@ namespace GameServer
             else if (isRequest<WPServer_EnterRoomReq>(idMain, idSub))
             {
                 answer = answerEnterRoom(account, unpack<WPServer_EnterRoomReq>(body));
+                markCutReturn(account, (WPServer_EnterRoomResp)answer);
                 sendTableStates(stream, (WPServer_EnterRoomResp)answer);
                 sendTableLocks(stream, (WPServer_EnterRoomResp)answer);
                 sendPlayingTables(stream, (WPServer_EnterRoomResp)answer);

@@ -12,7 +12,10 @@ namespace GameServer
     internal class MahjongGame
     {
         public readonly HallServer Server;
-        public readonly NetworkStream Stream;
+        /// <summary>
+        /// The player's connection, the new one when he comes back after a drop.
+        /// </summary>
+        public NetworkStream Stream;
         public readonly SitDirection Self;
         public readonly List<byte> Wall = new List<byte>();
         public readonly List<byte>[] Hands = new List<byte>[MahjongTable.SEATS];
@@ -21,6 +24,12 @@ namespace GameServer
         /// The player's pengs, which a fourth tile can make a gang.
         /// </summary>
         public readonly List<byte> Pengs = new List<byte>();
+
+        /// <summary>
+        /// Each seat's discards still on the table, and the player's claimed sets.
+        /// </summary>
+        public readonly List<byte>[] Rivers = new List<byte>[MahjongTable.SEATS];
+        public readonly List<MjPileInfo> Piles = new List<MjPileInfo>();
         public SitDirection Turn;
 
         /// <summary>
@@ -48,6 +57,7 @@ namespace GameServer
             for (int seat = 0; seat < MahjongTable.SEATS; seat++)
             {
                 Hands[seat] = new List<byte>();
+                Rivers[seat] = new List<byte>();
             }
             foreach (MaJiangPaiTypes type in new[] { MaJiangPaiTypes.Wan, MaJiangPaiTypes.Tiao, MaJiangPaiTypes.Tong })
             {

@@ -15,7 +15,7 @@ using MsgBase = EvtaLin.DouNiu.Base.MsgBase;
 
 namespace GameServer
 {
-    public class MahjongTable : IGameTable
+    public partial class MahjongTable : IGameTable
     {
         /// <summary>
         /// The hall learns game ids from the server's game list; the code fixes none for XLCH, so
@@ -33,7 +33,7 @@ namespace GameServer
         /// </summary>
         private static readonly byte BACK = (byte)MaJiangPai.Convert(new MaJiangPai(MaJiangPaiTypes.Back, MaJiangPaiValues.BACK));
 
-        private readonly Dictionary<NetworkStream, MahjongGame> mGames = new Dictionary<NetworkStream, MahjongGame>();
+        private readonly Dictionary<uint, MahjongGame> mGames = new Dictionary<uint, MahjongGame>();
         private readonly Random mRandom;
 
         public MahjongTable(int seed)
@@ -60,7 +60,7 @@ namespace GameServer
                 MahjongGame game = new MahjongGame(server, stream, (SitDirection)(chair - 1), mRandom);
                 lock (mGames)
                 {
-                    mGames[stream] = game;
+                    mGames[account.UserId] = game;
                 }
                 lock (game)
                 {
@@ -84,7 +84,7 @@ namespace GameServer
             MahjongGame current;
             lock (mGames)
             {
-                if (!mGames.TryGetValue(stream, out current))
+                if (!mGames.TryGetValue(account.UserId, out current))
                 {
                     return false;
                 }
@@ -296,6 +296,7 @@ namespace GameServer
             grab.OperCard = (MjUICardType)game.Offered;
             grab.OperID = type;
             send(game, grab);
+            keepPile(game, type);
             game.Offered = 0;
         }
 
@@ -313,6 +314,7 @@ namespace GameServer
             played.Turn = seat;
             played.Card = (MjUICardType)card;
             send(game, played);
+            game.Rivers[(int)seat].Add(card);
             if (seat == game.Self)
             {
                 playOn(game, next(seat));
