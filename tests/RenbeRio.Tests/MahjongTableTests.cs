@@ -4,6 +4,7 @@ using System.Threading;
 using Eldeto.Common;
 using Eldeto.Game.MaJiang.Base;
 using GameServer;
+using RenbeRio.Modules;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -36,6 +37,10 @@ namespace RenbeRio.Tests
         {
             Object.DestroyImmediate(sceneManage);
             Object.DestroyImmediate(root);
+            // The game is left as the hall leaves it (HallController.GameToHall): a seat held
+            // after a relogin is no longer the one to return to, and the hall listens again.
+            PermanentModel.CutUserReturn = null;
+            HallController.Singleton.ListenMessage(true, true);
         }
 
         private static void Tick(Func<bool> condition, string what, int timeoutMs = 20000)
@@ -103,6 +108,77 @@ namespace RenbeRio.Tests
             return self;
         }
 
+        /// <summary>
+        /// Change three: once the table's seats have given theirs and the hand is offered for the
+        /// choice, the first three of the first suit holding three are picked and confirmed;
+        /// returns them.
+        /// </summary>
+        private static List<string> ChangeThree(SitDirection self)
+        {
+            Tick(() => Change3Cards.HasShowHeapNum == 3, "the seats' three tiles");
+            for (int i = 0; i < 30; i++)
+            {
+                EngineLoop.Tick(0.05f);
+            }
+            List<string> given = new List<string>();
+            List<MJPUIInfo> shou = MJPUI.Instance.Data.Get(self, MJPUIType.SHOU);
+            MaJiangPaiTypes suit = shou.Find(i => shou.FindAll(j => j.value.MjType == i.value.MjType).Count >= 3).value.MjType;
+            foreach (MJPUIInfo tile in shou.FindAll(i => i.value.MjType == suit).GetRange(0, 3))
+            {
+                given.Add(tile.value.ToString());
+                MJPUIEvent ev = new MJPUIEvent();
+                ev.type = MJPUIEvent.EVENT.SELECT;
+                ev.state = MJPUIOPState.MULTI;
+                ev.value = tile.value;
+                ev.obj = tile.obj;
+                MJPUIOp.Handle(ev);
+            }
+            PaiOperation.ConfirmButton.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
+            return given;
+        }
+
+        /// <summary>
+        /// Every drawn tile goes out as its click sends it, once the last discard is back from the
+        /// table; every claim is passed, the win is taken; until the result is shown.
+        /// </summary>
+        private static void PlayToTheResult(SitDirection self)
+        {
+            int played = -1;
+            Tick(() =>
+            {
+                MajiangFu hand = GamingData.CardPlayers[(int)self].pai;
+                GameObject panel = ButtonPanel;
+                List<MJPUIInfo> drawn = MJPUI.Instance.Data.Get(self, MJPUIType.MO);
+                if (panel != null)
+                {
+                    if (panel.transform.Find("HuButton").gameObject.activeSelf)
+                    {
+                        ButtonPanelUtil.HuAction();
+                    }
+                    else
+                    {
+                        ButtonPanelUtil.PassAction();
+                    }
+                }
+                else if (GamingData.SetTurn == self && drawn.Count > 0 && hand.dachu.MjList.Count != played)
+                {
+                    played = hand.dachu.MjList.Count;
+                    Discard(drawn[0]);
+                }
+                return Object.FindObjectsOfType<Count>().Length == 4;
+            }, "the game result", 60000);
+        }
+
+        private static void Discard(MJPUIInfo tile)
+        {
+            MJPUIEvent ev = new MJPUIEvent();
+            ev.type = MJPUIEvent.EVENT.OUTCARD;
+            ev.state = MJPUIOPState.OUTCARD;
+            ev.value = tile.value;
+            ev.obj = tile.obj;
+            MJPUIOp.Handle(ev);
+        }
+
         [Fact]
         public void Table_DealsChangesThreeThePlayerDiscardsAndClaims_CountShowsEachSeatsScore()
         {
@@ -120,26 +196,12 @@ namespace RenbeRio.Tests
             // Change three: the table's seats give theirs at once, and a second later the hand is
             // offered for the choice; the first three of the first suit holding three are picked
             // and confirmed.
-            Tick(() => Change3Cards.HasShowHeapNum == 3, "the seats' three tiles");
-            for (int i = 0; i < 30; i++)
-            {
-                EngineLoop.Tick(0.05f);
-            }
             List<string> kept = hand.shouzhong.MjList.ConvertAll(p => p.ToString());
             kept.Add(hand.mopai.ToString());
-            List<MJPUIInfo> shou = MJPUI.Instance.Data.Get(self, MJPUIType.SHOU);
-            MaJiangPaiTypes suit = shou.Find(i => shou.FindAll(j => j.value.MjType == i.value.MjType).Count >= 3).value.MjType;
-            foreach (MJPUIInfo tile in shou.FindAll(i => i.value.MjType == suit).GetRange(0, 3))
+            foreach (string given in ChangeThree(self))
             {
-                kept.Remove(tile.value.ToString());
-                MJPUIEvent ev = new MJPUIEvent();
-                ev.type = MJPUIEvent.EVENT.SELECT;
-                ev.state = MJPUIOPState.MULTI;
-                ev.value = tile.value;
-                ev.obj = tile.obj;
-                MJPUIOp.Handle(ev);
+                kept.Remove(given);
             }
-            PaiOperation.ConfirmButton.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
             Tick(() => MaJiangGameModule.Instance.GameState == MjGameStateType.PlayCard, "the three tiles changed");
             Assert.Equal(14, PaiOperation.GetHandMjNum());
             List<string> now = hand.shouzhong.MjList.ConvertAll(p => p.ToString());
@@ -149,35 +211,7 @@ namespace RenbeRio.Tests
 
             // Every drawn tile goes out as its click sends it, once the last discard is back from
             // the table; every claim is passed, the win is taken.
-            int played = -1;
-            Tick(() =>
-            {
-                GameObject panel = ButtonPanel;
-                List<MJPUIInfo> drawn = MJPUI.Instance.Data.Get(self, MJPUIType.MO);
-                if (panel != null)
-                {
-                    if (panel.transform.Find("HuButton").gameObject.activeSelf)
-                    {
-                        ButtonPanelUtil.HuAction();
-                    }
-                    else
-                    {
-                        ButtonPanelUtil.PassAction();
-                    }
-                }
-                else if (GamingData.SetTurn == self && drawn.Count > 0 && hand.dachu.MjList.Count != played)
-                {
-                    played = hand.dachu.MjList.Count;
-                    MJPUIInfo tile = drawn[0];
-                    MJPUIEvent ev = new MJPUIEvent();
-                    ev.type = MJPUIEvent.EVENT.OUTCARD;
-                    ev.state = MJPUIOPState.OUTCARD;
-                    ev.value = tile.value;
-                    ev.obj = tile.obj;
-                    MJPUIOp.Handle(ev);
-                }
-                return Object.FindObjectsOfType<Count>().Length == 4;
-            }, "the game result", 60000);
+            PlayToTheResult(self);
 
             Assert.Equal(MjGameStateType.GameEnd, MaJiangGameModule.Instance.GameState);
             Dictionary<int, Count> panels = new Dictionary<int, Count>();
@@ -191,6 +225,82 @@ namespace RenbeRio.Tests
             Assert.Equal("m_1", panels[(int)Orientation.Left].CoinNum.spriteName);
             Assert.Equal("p_0", panels[(int)Orientation.Right].CoinNum.spriteName);
             Assert.Equal("p_0", panels[(int)Orientation.Against].CoinNum.spriteName);
+        }
+
+        /// <summary>
+        /// The hall stand-in drops the player mid-round; the scene's own relogin enters the room
+        /// again, the table sends the game as it stands (OfflineReComeIn), and the player plays on
+        /// to the result.
+        /// </summary>
+        [Fact]
+        public void Table_DroppedMidRound_RestoresTheGameAfterTheClientsRelogin()
+        {
+            SitDirection self = SitDown(584);
+            // The saved login the relogin uses, and the hall stops listening as it does when the game
+            // is entered (CommonManager.EnterGame).
+            HallTests.ControllerOf("LoginController");
+            TSingleton<TLogin>.Singleton.LoginInfos = CommonLoginTests.NameLogin(fixture.Account.Name, fixture.Account.Password);
+            HallController.Singleton.ListenMessage(false);
+            PrepareUtil.PrepareAction();
+            Tick(() => GamingData.CardPlayers[(int)self].pai.mopai != null, "the deal and the first draw");
+            ChangeThree(self);
+            Tick(() => MaJiangGameModule.Instance.GameState == MjGameStateType.PlayCard, "the three tiles changed");
+
+            // One tile out, and the table's seats play until the turn is the player's again.
+            MajiangFu hand = GamingData.CardPlayers[(int)self].pai;
+            Discard(MJPUI.Instance.Data.Get(self, MJPUIType.MO)[0]);
+            Tick(() =>
+            {
+                if (ButtonPanel != null)
+                {
+                    ButtonPanelUtil.PassAction();
+                }
+                return Array.TrueForAll(GamingData.CardPlayers, p => p.pai.dachu.MjList.Count > 0)
+                    && GamingData.SetTurn == self && hand.mopai != null && MJPUI.Instance.Data.Get(self, MJPUIType.MO).Count > 0;
+            }, "the turn back");
+            List<string> tiles = Tiles(hand);
+            List<string>[] discards = new List<string>[4];
+            for (int seat = 0; seat < 4; seat++)
+            {
+                discards[seat] = GamingData.CardPlayers[seat].pai.dachu.MjList.ConvertAll(p => p.ToString());
+                Assert.NotEmpty(discards[seat]);
+            }
+
+            // The room's game is listed at the next login, so its room is known to the relogin.
+            lock (fixture.Server.Games)
+            {
+                fixture.Server.Games.Add(new HallGame(MahjongTable.GameId, "hbxlchmj", "血流成河", 1));
+            }
+            fixture.Server.DropClients();
+            Tick(() =>
+            {
+                MajiangFu now = GamingData.CardPlayers[(int)self].pai;
+                return now != null && now != hand && now.mopai != null && !GameMain.IsOfflineReIn && NetMsgQueue.Count == 0;
+            }, "the game restored", 30000);
+            EngineLoop.Tick(0.05f);
+
+            MajiangFu restored = GamingData.CardPlayers[(int)self].pai;
+            Assert.Equal(MjGameStateType.PlayCard, MaJiangGameModule.Instance.GameState);
+            Assert.Equal(self, GamingData.SetTurn);
+            Assert.Equal(13, restored.shouzhong.MjList.Count);
+            Assert.Equal(tiles, Tiles(restored));
+            for (int seat = 0; seat < 4; seat++)
+            {
+                Assert.Equal(discards[seat], GamingData.CardPlayers[seat].pai.dachu.MjList.ConvertAll(p => p.ToString()));
+            }
+            PlayToTheResult(self);
+            Assert.Equal(MjGameStateType.GameEnd, MaJiangGameModule.Instance.GameState);
+        }
+
+        /// <summary>
+        /// The hand's tiles with the one drawn, in order.
+        /// </summary>
+        private static List<string> Tiles(MajiangFu hand)
+        {
+            List<string> tiles = hand.shouzhong.MjList.ConvertAll(p => p.ToString());
+            tiles.Add(hand.mopai.ToString());
+            tiles.Sort();
+            return tiles;
         }
 
         [Fact]
