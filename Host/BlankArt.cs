@@ -7,7 +7,8 @@ namespace Host
     /// The art the code reads by name, without its pictures: the head atlas holds a blank sprite for
     /// each head the player can wear (Avatar_0..7) and its two backgrounds, as the atlas prefab would;
     /// the face animation's atlas two blank frames of each chat face; the reward popup its VIP text,
-    /// which the popup finds by a path through the scene.
+    /// which the popup finds by a path through the scene; the mail list's row and the mail's item
+    /// cell their scripts, which the lists fill.
     /// </summary>
     public static class BlankArt
     {
@@ -16,6 +17,8 @@ namespace Host
         public static void Fill()
         {
             Resources.Load<GameObject>("Prefabs/UIPanel/Panel_GetReward").transform.Find("UI/bg/VipExtra");
+            Resources.Load<GameObject>("Prefabs/UISlots/MailItem").GetComponent<JYMailItem>();
+            Resources.Load<GameObject>("Prefabs/UISlots/PropItem").GetComponent<JYPropItem>();
             Faces();
             ImageTitle heads = Resources.Load<GameObject>("Prefabs/Atlas/" + Contants.ATLAS_AVATAR).GetComponent<ImageTitle>();
             if (heads.Images.Count > 0)

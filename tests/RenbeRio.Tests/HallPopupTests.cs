@@ -35,6 +35,12 @@ namespace RenbeRio.Tests
         public bool FaceShown;
         public string FaceFrame;
         public List<string> FaceErrors = new List<string>();
+        public string MailButton;
+        public string MailItem;
+        public bool MailClaimed;
+        public bool MailRewardShown;
+        public int MailRewardItems;
+        public List<string> MailErrors = new List<string>();
         public string Output;
     }
 
@@ -126,6 +132,21 @@ namespace RenbeRio.Tests
                 result.ExchangeTip = Tip(host);
                 Tap(host, "Panel_ExchangeInputInfo", "Button_Close");
 
+                // The hall's mail button, the gold mail's row, its claim button, then the reward.
+                mErrors = result.MailErrors;
+                Tap(host, "Panel_Hall", "Btn_email");
+                host.RunUntil(() => Panel("Panel_Mail").GetComponentInChildren<JYMailItem>() != null, 10);
+                Panel("Panel_Mail").GetComponentInChildren<JYMailItem>().Get_btn.onClick.Invoke();
+                host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MailInfo"), 10);
+                JYMailInfoRef mail = Panel("Panel_MailInfo").GetComponent<JYMailInfoRef>();
+                result.MailButton = mail.Text_sure.text;
+                result.MailItem = mail.ScrollRect.GetComponentInChildren<JYPropItem>().Prop_num.text;
+                mail.Button_Sure.onClick.Invoke();
+                result.MailRewardShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_GetReward"), 10);
+                result.MailClaimed = !MailDataManager.Instance.MailItems.Exists(m => m.Id == 1);
+                result.MailRewardItems = Array.FindAll(Panel("Panel_GetReward").GetComponentsInChildren<JYPropItem>(), i => i.gameObject.activeSelf).Length;
+                Tap(host, "Panel_GetReward", "BG_Mask");
+
                 // At the mahjong table, a face from the chat's face list.
                 mErrors = result.FaceErrors;
                 if (new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60))
@@ -185,6 +206,7 @@ namespace RenbeRio.Tests
                     hall.AddBuiltInGames();
                     // The sign-in asks for a bound WeChat.
                     hall.BindWechat(700200u, "wx-open-700200");
+                    hall.AddMail(700200u, new MailDataManager.MailAttachItem { Id = 1, Title = "补偿", Content = "维护补偿", GoldNum = 500 });
                     hall.Start();
                     Result = HostRuns.InOwnDomain<HallPopupRun, HallPopupResult>(run =>
                         run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
@@ -235,6 +257,20 @@ namespace RenbeRio.Tests
             Assert.Empty(result.FeedbackErrors);
             Assert.Equal("手机号不能为空", result.ExchangeTip);
             Assert.Empty(result.ExchangeErrors);
+        }
+
+        /// <summary>
+        /// A mail with gold shows its claim button; claimed, its item is listed in the reward popup.
+        /// </summary>
+        [Fact]
+        public void AttachmentMail_ClaimsIntoTheRewardPopup()
+        {
+            Assert.Equal("领 取", result.MailButton);
+            Assert.Equal("金币", result.MailItem);
+            Assert.True(result.MailClaimed, result.Output);
+            Assert.True(result.MailRewardShown, result.Output);
+            Assert.Equal(1, result.MailRewardItems);
+            Assert.Empty(result.MailErrors);
         }
 
         /// <summary>
