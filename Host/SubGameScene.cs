@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using Eldeto.Game.MaJiang.Base;
 using RenbeRio.Modules;
 using UnityEngine;
@@ -26,27 +28,109 @@ namespace Host
                 case Contants.PKGNAME_XLCHMJ:
                     // The manager first: GameRootPanel.Awake starts the game through XLCH_SceneManage.Instance.
                     SceneObject("SceneManage").AddComponent<XLCH_SceneManage>();
-                    // NGUI's camera, the base score's label (found by name) and the table's root.
-                    GameObject camera = SceneObject("UICamera");
-                    camera.AddComponent<Camera>();
-                    camera.AddComponent<UICamera>();
+                    // The base score's label (found by name) and the top bar with its leave, settings and robot buttons.
                     SceneObject("base_score");
-                    SceneObject("PanelRoot").AddComponent<GameRootPanel>();
+                    SceneObject("TopBar").AddComponent<TopBar>();
+                    MahjongTable();
+                    TableRoot();
                     break;
                 case Contants.PKGNAME_FOURDDZ:
-                    BuildDdzTable("DDZ4P", 4, typeof(DDZ4P_SceneManage), typeof(PlayCardType), typeof(TipsLogic), typeof(TitleButton),
-                        typeof(PlayerNodeShow), typeof(SettleScript), typeof(PanelControl), typeof(PlayControl));
+                    Ddz4PTable();
                     break;
                 case Contants.PKGNAME_THREEDDZ:
-                    BuildDdzTable("DDZ3P", 3, typeof(SceneManageDDZ3P), typeof(PlayCardTypeDDZ3P), typeof(TipsLogicDDZ3P), typeof(TitleButtonDDZ3P),
-                        typeof(PlayerNodeShowDDZ3P), typeof(SettleScriptDDZ3P), typeof(PanelControlDDZ3P), typeof(PlayControlDDZ3P));
+                    Ddz3PTable();
                     break;
             }
         }
 
-        // The dou-di-zhu table scene: the objects the table's scripts find by name, then the table with
-        // its scripts (the scene manager first), woken together once all are on it, as a scene loads them.
-        private static void BuildDdzTable(string tableName, int seats, params System.Type[] scripts)
+        /// <summary>
+        /// The mahjong table's objects: NGUI's camera, the prefabs the table loads with their scripts,
+        /// the tile panel MJPUI draws into, the tile operations, the settings' anchor, and PanelRoot with
+        /// the receiver of the table's buttons and the tips' panel. PanelRoot is the scene's own object:
+        /// the popups it holds are there only once put there.
+        /// </summary>
+        public static void MahjongTable()
+        {
+            GameObject camera = SceneObject("UICamera");
+            camera.AddComponent<Camera>();
+            camera.AddComponent<UICamera>();
+            Prefab("Prefabs/Clock", typeof(Clock));
+            Prefab("Prefabs/Game/Change3Cards", typeof(Change3Cards));
+            Prefab("Prefabs/Game/DiceAni", typeof(DiceAnimation));
+            Prefab("Prefabs/Game/Count", typeof(Count));
+            Prefab("Prefabs/Game/CountOther", typeof(Count));
+            SceneObject("MJPUIPanel").AddComponent<MJPUIPanel>().gameObject.AddComponent<UIPanel>();
+            SceneObject("PaiOperation").AddComponent<PaiOperation>();
+            SceneObject("UI Root (2D)").transform.Find("Camera/AnchorCenter");
+            GameObject root = new GameObject("PanelRoot");
+            SceneObject("PanelTip").transform.SetParent(root.transform, false);
+            root.AddComponent<GameButtonMessager>();
+        }
+
+        /// <summary>
+        /// The mahjong table's root on PanelRoot, its tips shown in PanelTip; it starts the game.
+        /// </summary>
+        public static GameRootPanel TableRoot()
+        {
+            GameObject root = GameObject.Find("/PanelRoot");
+            GameRootPanel table = root.AddComponent<GameRootPanel>();
+            table.PanelTip = root.transform.Find("PanelTip");
+            return table;
+        }
+
+        // A prefab's script, as the prefab holds it: its arrays of parts point at the children named
+        // after the field and the index (the other parts come with the placeholder).
+        private static void Prefab(string path, System.Type script)
+        {
+            GameObject prefab = Resources.Load<GameObject>(path);
+            Component c = prefab.GetComponent(script);
+            foreach (FieldInfo f in script.GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.FieldType.IsArray && typeof(Component).IsAssignableFrom(f.FieldType.GetElementType()))
+                {
+                    System.Array items = (System.Array)f.GetValue(c);
+                    for (int i = 0; i < items.Length; i++)
+                    {
+                        items.SetValue(prefab.transform.Find(f.Name + i).GetComponent(f.FieldType.GetElementType()), i);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The four-player dou-di-zhu table scene; returns its PlayControl.
+        /// </summary>
+        public static PlayControl Ddz4PTable()
+        {
+            GameObject table = DdzTable("DDZ4P", 4, typeof(DDZ4P_SceneManage), typeof(PlayCardType), typeof(TipsLogic), typeof(TitleButton),
+                typeof(PlayerNodeShow), typeof(SettleScript), typeof(PanelControl), typeof(PlayControl));
+            table.GetComponent<TitleButton>()._ListTitleButton = TitleButtons();
+            PanelControl panel = table.GetComponent<PanelControl>();
+            panel.root = GameObject.Find("/UGUIPanels");
+            panel.root_panel = GameObject.Find("/Panels");
+            table.SetActive(true);
+            return table.GetComponent<PlayControl>();
+        }
+
+        /// <summary>
+        /// The three-player dou-di-zhu table scene; returns its PlayControlDDZ3P.
+        /// </summary>
+        public static PlayControlDDZ3P Ddz3PTable()
+        {
+            GameObject table = DdzTable("DDZ3P", 3, typeof(SceneManageDDZ3P), typeof(PlayCardTypeDDZ3P), typeof(TipsLogicDDZ3P), typeof(TitleButtonDDZ3P),
+                typeof(PlayerNodeShowDDZ3P), typeof(SettleScriptDDZ3P), typeof(PanelControlDDZ3P), typeof(PlayControlDDZ3P));
+            table.GetComponent<TitleButtonDDZ3P>()._ListTitleButton = TitleButtons();
+            PanelControlDDZ3P panel = table.GetComponent<PanelControlDDZ3P>();
+            panel.root = GameObject.Find("/UGUIPanels");
+            panel.root_panel = GameObject.Find("/Panels");
+            table.SetActive(true);
+            return table.GetComponent<PlayControlDDZ3P>();
+        }
+
+        // The dou-di-zhu table scene: the objects the table's scripts find by name and the art they load by
+        // a path that names no prefab, then the table with its scripts (the scene manager first), left
+        // inactive for its references to the scene; it wakes once all are on it, as a scene loads them.
+        private static GameObject DdzTable(string tableName, int seats, params System.Type[] scripts)
         {
             foreach (string name in new[] { "Panels", "PlayerNode", "TableInfo", "HandCard", "ChatNode", "ServerInfo", "Title" })
             {
@@ -58,13 +142,30 @@ namespace Host
             {
                 SceneObject("CardPlay" + i).transform.Find("Clock").GetComponent<Text>();
             }
+            // The banker's and the farmers' figures, the effects, and the image a card sits in.
+            Resources.Load<GameObject>("VFX/dizhu/dizhu").GetComponent<Animator>();
+            Resources.Load<GameObject>("VFX/nonmin/nongmi").GetComponent<Animator>();
+            Resources.Load<GameObject>("VFX/FX_guexchange");
+            Resources.Load<GameObject>("VFX/FX_gustart");
+            Resources.Load<GameObject>("Prefebs/CardNewBig").GetComponent<Image>();
             GameObject table = SceneObject(tableName);
             table.SetActive(false);
             foreach (System.Type script in scripts)
             {
                 table.AddComponent(script);
             }
-            table.SetActive(true);
+            return table;
+        }
+
+        // The title's shape tabs in their order: bomb, plane, double run, run, triple.
+        private static List<Button> TitleButtons()
+        {
+            List<Button> buttons = new List<Button>();
+            for (int i = 1; i <= 5; i++)
+            {
+                buttons.Add(GameObject.Find("/Title").transform.Find("Button_" + i).GetComponent<Button>());
+            }
+            return buttons;
         }
 
         // A scene object without its art: the engine stand-in's placeholder, whose children and components

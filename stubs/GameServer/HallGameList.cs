@@ -15,7 +15,7 @@ namespace GameServer
 
         /// <summary>
         /// The sub-games built into the client (the blood-flow mahjong, 4-player and 3-player
-        /// dou-di-zhu), each with a room open to all and one for the rich.
+        /// dou-di-zhu), each with a room open to all and one for the rich, and their tables.
         /// </summary>
         public void AddBuiltInGames()
         {
@@ -34,6 +34,10 @@ namespace GameServer
                 Rooms.Add(new HallRoom(1031, HallGame.Ddz3PId, "三人斗地主新手场", 0, 10, 3));
                 Rooms.Add(new HallRoom(1032, HallGame.Ddz3PId, "三人斗地主高手场", 10000, 10, 3));
             }
+            // Their tables deal and play with the seats the players leave empty.
+            Tables[MahjongTable.GameId] = new MahjongTable();
+            Tables[Ddz4PTable.GameId] = new Ddz4PTable();
+            Tables[Ddz3PTable.GameId] = new Ddz3PTable();
         }
 
         /// <summary>

@@ -46,57 +46,17 @@ namespace RenbeRio.Tests
             Seat = entered.roomStation - 1;
             TableNo = entered.roomID;
 
-            // The scene's objects; the art is missing, so each is a blank prefab stand-in.
-            foreach (string name in new[] { "UGUIPanels", "PlayerNode", "CardPlay0", "CardPlay1", "CardPlay2", "ChatNode", "HandCard", "Panels", "ServerInfo", "TableInfo" })
-            {
-                mScene.Add(Blank(name));
-            }
-            // What the scene's prefabs hold beyond blank objects: the clocks' texts, the seats'
-            // animated figures and effects (loaded by path), and the image a hand card sits in.
-            foreach (string clock in new[] { "CardPlay0/Clock", "CardPlay1/Clock", "CardPlay2/Clock", "UGUIPanels/SettlePanel/Clock" })
-            {
-                GameObject root = GameObject.Find(clock.Substring(0, clock.IndexOf('/')));
-                root.transform.Find(clock.Substring(clock.IndexOf('/') + 1)).GetComponent<Text>();
-            }
-            Resources.Load<GameObject>("VFX/dizhu/dizhu").AddComponent<Animator>();
-            Resources.Load<GameObject>("VFX/nonmin/nongmi").AddComponent<Animator>();
-            Resources.Load<GameObject>("VFX/FX_guexchange");
-            Resources.Load<GameObject>("VFX/FX_gustart");
-            Resources.Load<GameObject>("Prefebs/CardNewBig").AddComponent<Image>();
-
             // The hall picked the game before the table scene loaded.
             mSelected = JYHallModel.Singleton.CurSelectSubGame;
             JYHallModel.Singleton.CurSelectSubGame = new BuildinSubGame(new SubGameInfo { PkgName = Contants.PKGNAME_THREEDDZ, GameId = Ddz3PTable.GameId }, null);
 
-            GameObject sceneManage = new GameObject("SceneManage");
-            sceneManage.AddComponent<SceneManageDDZ3P>();
-            mScene.Add(sceneManage);
-            GameObject table = Blank("Table");
-            table.SetActive(false);
-            table.AddComponent<PlayCardTypeDDZ3P>();
-            table.AddComponent<TipsLogicDDZ3P>();
-            GameObject title = Blank("Title");
-            mScene.Add(title);
-            table.AddComponent<TitleButtonDDZ3P>()._ListTitleButton =
-                Enumerable.Range(1, 5).Select(i => title.transform.Find("Button_" + i).GetComponent<Button>()).ToList();
-            table.AddComponent<PlayerNodeShowDDZ3P>();
-            table.AddComponent<SettleScriptDDZ3P>();
-            PanelControlDDZ3P panel = table.AddComponent<PanelControlDDZ3P>();
-            panel.root = mScene[0];
-            panel.root_panel = GameObject.Find("Panels");
-            Play = table.AddComponent<PlayControlDDZ3P>();
-            table.SetActive(true);
-            mScene.Add(table);
+            // The table scene as the host builds it; its objects go with the fixture.
+            List<GameObject> before = new List<GameObject>(UnityEngine.Object.FindObjectsOfType<GameObject>());
+            Play = Host.SubGameScene.Ddz3PTable();
+            mScene.AddRange(UnityEngine.Object.FindObjectsOfType<GameObject>().Where(go => go.transform.parent == null && !before.Contains(go)));
 
             NetMsgDispatcher.Singleton.OnStart();
             Tick(() => Play.StationNode != null, "the table's Start");
-        }
-
-        private static GameObject Blank(string name)
-        {
-            GameObject go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefebs/" + name));
-            go.name = name;
-            return go;
         }
 
         public Ddz3PGame Game

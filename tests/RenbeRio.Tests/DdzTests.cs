@@ -395,12 +395,6 @@ namespace RenbeRio.Tests
 
             SubGameInfo game = new SubGameInfo { PkgName = Contants.PKGNAME_FOURDDZ, GameId = Ddz4PTable.GameId };
             JYHallModel.Singleton.CurSelectSubGame = Singleton<SubGameFactory>.Instance.GetOrCreate(game, game, SubGameType.Buildin);
-            // The card prefab's face (CardControl reads it from the card's root), and the
-            // animations the scene loads by a path that does not name a prefab.
-            Resources.Load<GameObject>("Prefebs/CardNewBig").GetComponent<UnityEngine.UI.Image>();
-            Resources.Load<GameObject>("VFX/dizhu/dizhu").GetComponent<Animator>();
-            Resources.Load<GameObject>("VFX/nonmin/nongmi").GetComponent<Animator>();
-
             // The game's messages reach the scene through the dispatcher the first use of the
             // handlers makes, started as the init scene starts it.
             BaseNetMsgHandler.Init();
@@ -410,57 +404,15 @@ namespace RenbeRio.Tests
                 new GameObject("Messenger").AddComponent<NetMsgDispatcher>();
             }
             NetMsgDispatcher.Singleton.OnStart();
-            // The panels' root, where SettleScript reads its clock's text.
-            GameObject panels = SceneObject("UGUIPanels");
-            panels.transform.Find("SettlePanel/Clock").GetComponent<UnityEngine.UI.Text>();
-            foreach (string name in new[] { "PlayerNode", "TableInfo", "HandCard", "ChatNode", "ServerInfo" })
-            {
-                SceneObject(name);
-            }
-            for (int i = 0; i < 4; i++)
-            {
-                // Each seat's clock shows its seconds in a text below it.
-                SceneObject("CardPlay" + i).transform.Find("Clock").GetComponent<UnityEngine.UI.Text>();
-            }
-            GameObject table = new GameObject("DDZ4P");
-            mScene.Add(table);
-            table.SetActive(false);
-            table.AddComponent<DDZ4P_SceneManage>();
-            table.AddComponent<PlayCardType>();
-            table.AddComponent<TipsLogic>();
-            TitleButton tabs = table.AddComponent<TitleButton>();
-            GameObject title = SceneObject("Title");
-            tabs._ListTitleButton = new List<UnityEngine.UI.Button>();
-            for (int i = 1; i <= 5; i++)
-            {
-                tabs._ListTitleButton.Add(title.transform.Find("Button_" + i).GetComponent<UnityEngine.UI.Button>());
-            }
-            table.AddComponent<PlayerNodeShow>();
-            table.AddComponent<SettleScript>();
-            PanelControl panel = table.AddComponent<PanelControl>();
-            panel.root = panels;
-            panel.root_panel = SceneObject("Panels");
-            Play = table.AddComponent<PlayControl>();
-            Play.OtherImage = SceneObject("OtherImage").GetComponent<ImageTitle>();
-            Play.CardImage = SceneObject("CardImage");
-            table.SetActive(true);
+            // The table scene as the host builds it; its objects go with the fixture.
+            List<GameObject> before = new List<GameObject>(UnityEngine.Object.FindObjectsOfType<GameObject>());
+            Play = Host.SubGameScene.Ddz4PTable();
+            mScene.AddRange(Array.FindAll(UnityEngine.Object.FindObjectsOfType<GameObject>(), go => go.transform.parent == null && !before.Contains(go)));
             EngineLoop.Tick(0.02f);
             if (PlayControl.GetInstance() != Play)
             {
                 throw new InvalidOperationException("the table scene did not start");
             }
-        }
-
-        /// <summary>
-        /// A scene object standing for one the table scene holds: its children and their
-        /// components come into being as the scripts look them up.
-        /// </summary>
-        private GameObject SceneObject(string name)
-        {
-            GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/DDZ4P/" + name));
-            go.name = name;
-            mScene.Add(go);
-            return go;
         }
 
         /// <summary>

@@ -95,8 +95,7 @@ namespace RenbeRio.Tests
             sceneManage = new GameObject("SceneManage");
             sceneManage.AddComponent<XLCH_SceneManage>();
             new GameObject("base_score").AddComponent<UILabel>();
-            root = MahjongScene.Placeholder("GameRootPanel");
-            root.AddComponent<GameRootPanel>();
+            root = Host.SubGameScene.TableRoot().gameObject;
             SitDirection self = (SitDirection)(entered.roomStation - 1);
             NetMsgDispatcher.Singleton.OnStart();
             EngineLoop.Tick(0.02f);

@@ -24,6 +24,8 @@ namespace RenbeRio.Tests
         public int RoomServerId;
         public bool TableStarted;
         public string Output;
+        public bool RoundPlayed;
+        public string Exceptions = string.Empty;
     }
 
     /// <summary>
@@ -56,6 +58,44 @@ namespace RenbeRio.Tests
             System.Threading.Thread.Sleep(500);
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
+            return result;
+        }
+
+        /// <summary>
+        /// After --play 103, the player in the host's table scene taps its ready button and, once dealt,
+        /// its robot button; the table plays the round for him to its result panel.
+        /// </summary>
+        public PlayResult PlayRound(string urlPrefix, int serverPort, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.PlayGameId = HallGame.Ddz3PId;
+            settings.FillDefaults();
+            PlayResult result = new PlayResult();
+            UnityEngine.Application.LogCallback onLog = (condition, stackTrace, type) =>
+            {
+                if (type == UnityEngine.LogType.Exception)
+                {
+                    result.Exceptions += condition + "\n" + stackTrace + "\n";
+                }
+            };
+            UnityEngine.Application.logMessageReceived += onLog;
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.Ddz3PId, output).Run(host, 60);
+            if (result.TableEntered)
+            {
+                PlayControlDDZ3P play = PlayControlDDZ3P.GetInstance();
+                play.ClickReady();
+                result.RoundPlayed = host.RunUntil(() => play.Player1.Count > 0, 30);
+                play.SendTrust(true);
+                result.RoundPlayed &= host.RunUntil(() => play._GAME_STATE_ == Eldeto.DDZ3P.GameStateType.GameEnd
+                    && play._script_panel.root.transform.Find("SettlePanel").gameObject.activeSelf, 90);
+            }
+            host.Shutdown();
+            UnityEngine.Application.logMessageReceived -= onLog;
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
             return result;
         }
     }
@@ -92,6 +132,32 @@ namespace RenbeRio.Tests
                 Assert.Equal(1011, played.RoomServerId);
                 Assert.Equal(1, hall.Rooms.Find(r => r.ServerId == 1011).Players);
                 Assert.True(played.TableStarted);
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        /// <summary>
+        /// The three-player game from --play, in the host's own table scene: the table's ready button,
+        /// then its robot button once dealt, bring the round to its settle panel, with no exception on
+        /// the way.
+        /// </summary>
+        [Fact]
+        public void ReadyAndRobot_PlayARoundToItsResult()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "SubGameStartTests-" + Guid.NewGuid().ToString("N"));
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 100000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+
+                PlayResult played = HostRuns.InOwnDomain<PlayRun, PlayResult>(run =>
+                    run.PlayRound(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
+
+                Assert.True(played.TableEntered, played.Output);
+                Assert.True(played.RoundPlayed, played.Output + played.Exceptions);
+                Assert.Equal(string.Empty, played.Exceptions);
             }
             Directory.Delete(scratch, true);
         }
