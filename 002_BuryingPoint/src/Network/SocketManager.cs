@@ -389,8 +389,15 @@ namespace BuryingPoint.Network
                         {
                             Common.Log.Exception(">>Recevie exception...", ex);
                             receiveThread = null;
-                            m_socket.Close();
-                            m_socket = null;
+                            // Close's thread may have closed and dropped the socket meanwhile, under the same lock.
+                            lock (this)
+                            {
+                                if (m_socket != null)
+                                {
+                                    m_socket.Close();
+                                    m_socket = null;
+                                }
+                            }
                             state = SocketState.Close;
                             break;
                         }
