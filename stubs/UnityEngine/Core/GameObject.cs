@@ -293,6 +293,14 @@ namespace UnityEngine
                         return found.gameObject;
                     }
                 }
+                // Held by none: the first placeholder on the path holds it, as the missing prefab would.
+                foreach (GameObject go in Lifecycle.SceneObjects())
+                {
+                    if (rest != null && go.m_IsPlaceholder && go.name == first && go.activeInHierarchy && (!fromRoot || go.m_Transform.parent == null))
+                    {
+                        return go.m_Transform.FindPath(rest, true).gameObject;
+                    }
+                }
                 return null;
             }
             foreach (GameObject go in Lifecycle.SceneObjects())
