@@ -267,8 +267,9 @@ namespace UnityEngine.UI
         {
         }
 
+        // A new input field's placeholder is a Text (so a placeholder field gets one).
         [SerializeField]
-        private Graphic m_Placeholder;
+        private Text m_Placeholder;
         [SerializeField]
         private string m_Text = string.Empty;
         [SerializeField]
@@ -283,7 +284,7 @@ namespace UnityEngine.UI
             get { return m_Placeholder; }
             set
             {
-                m_Placeholder = value;
+                m_Placeholder = value as Text;
                 UpdatePlaceholder();
             }
         }
