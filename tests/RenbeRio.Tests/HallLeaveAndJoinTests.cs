@@ -7,10 +7,8 @@ using Eldeto.Common;
 using GameServer;
 using Host;
 using RenbeRio;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -92,31 +90,14 @@ namespace RenbeRio.Tests
         /// </summary>
         public bool LogInAgain(uint userId, string password)
         {
-            Tap("Panel_Login", "Button_AccountLogin");
+            HostRuns.Tap(mHost, "Panel_Login", "Button_AccountLogin");
             mHost.RunUntil(() => HostLoop.PanelIsShowing("Panel_AccountLogin"), 10);
             // The view opens on the id login, with no record of it: the player types his id and password.
             LoginViewPanel fields = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_AccountLogin").GetComponent<LoginViewPanel>();
             fields.IdInputField.text = userId.ToString();
             fields.PswInputField.text = password;
-            Tap("Panel_AccountLogin", "Button_Login");
+            HostRuns.Tap(mHost, "Panel_AccountLogin", "Button_Login");
             return mHost.RunUntil(() => mHost.HallIsUp, 60);
-        }
-
-        /// <summary>
-        /// A pointer click, as the event system hands it on, on the view's button, whose click relay
-        /// finds its view when it starts (a frame before).
-        /// </summary>
-        private void Tap(string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            if (target.GetComponent<UGUIClickTrigger>() == null)
-            {
-                target.AddComponent<UGUIClickTrigger>();
-            }
-            mHost.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -149,18 +148,10 @@ namespace RenbeRio.Tests
             return host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Tip"), 5) ? Panel("Panel_Tip").transform.Find("Content/Text").GetComponent<Text>().text : null;
         }
 
-        /// <summary>
-        /// A tap on the view's button as the event system hands it on: the placeholder button
-        /// gets the project's click relay, which finds its view when it starts, then the click.
-        /// </summary>
+        // A tap on the view's button, and a moment for what it opens.
         private static void Tap(HostLoop host, string panel, string button)
         {
-            GameObject target = Panel(panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+            HostRuns.Tap(host, panel, button);
             host.RunUntil(() => false, 0.1);
         }
     }

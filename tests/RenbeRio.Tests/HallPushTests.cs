@@ -4,10 +4,8 @@ using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -42,7 +40,7 @@ namespace RenbeRio.Tests
             {
                 return false;
             }
-            Tap("Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+            HostRuns.Tap(mHost, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
             return ReachesLoginView();
         }
 
@@ -65,19 +63,6 @@ namespace RenbeRio.Tests
         public bool MailListed(int mailId)
         {
             return mHost.RunUntil(() => MailDataManager.Instance.MailItems != null && MailDataManager.Instance.MailItems.Exists(m => m.Id == mailId), 30);
-        }
-
-        private void Tap(string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            if (target.GetComponent<UGUIClickTrigger>() == null)
-            {
-                target.AddComponent<UGUIClickTrigger>();
-            }
-            mHost.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
 
         public string Output

@@ -6,7 +6,10 @@ using GameServer;
 using Eldeto.Common;
 using Host;
 using RenbeRio.Helper;
+using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace RenbeRio.Tests
 {
@@ -81,6 +84,28 @@ namespace RenbeRio.Tests
                 toasts.Add((string)queued[Toast.KEY_MSG]);
             }
             return toasts;
+        }
+
+        /// <summary>
+        /// A tap on the view's button as the event system hands it on: the placeholder button
+        /// gets the project's click relay, which finds its view when it starts, then the click.
+        /// </summary>
+        public static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            TapObject(host, target);
+        }
+
+        /// <summary>
+        /// A tap as the event system hands it on, a frame after the relay was added.
+        /// </summary>
+        public static void TapObject(HostLoop host, GameObject target)
+        {
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
 
         /// <summary>

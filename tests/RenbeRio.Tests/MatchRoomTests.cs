@@ -5,10 +5,8 @@ using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -59,7 +57,7 @@ namespace RenbeRio.Tests
             }
             if (result.InRoomList)
             {
-                Tap(host, "Panel_Rooms", "match");
+                HostRuns.Tap(host, "Panel_Rooms", "match");
                 result.MatchListShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoomList"), 10);
                 result.MatchRoomsListed = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>().totalCount;
 
@@ -72,10 +70,10 @@ namespace RenbeRio.Tests
                 cell.transform.SetParent(list, false);
                 cell.SendMessage("ScrollCellContent", RoomManager.Instance.GetRoomsTypeDicByGameId(HallGame.XlchMahjongId)[EM_RoomType.Match][0], SendMessageOptions.RequireReceiver);
                 host.RunUntil(() => false, 0.1);
-                TapObject(host, item.MatchInfoBtn.gameObject);
+                HostRuns.TapObject(host, item.MatchInfoBtn.gameObject);
                 result.MatchViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoom"), 10);
 
-                Tap(host, "Panel_MatchRoom", "Button_Enter");
+                HostRuns.Tap(host, "Panel_MatchRoom", "Button_Enter");
                 result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered(), 60);
                 result.RoomServerId = HallLogic.CurrentRoom == null ? 0 : HallLogic.CurrentRoom.server_id;
             }
@@ -85,25 +83,6 @@ namespace RenbeRio.Tests
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;
-        }
-
-        /// <summary>
-        /// A tap as the event system hands it on: the placeholder gets the project's click relay,
-        /// which finds its view when it starts, then the click.
-        /// </summary>
-        private static void Tap(HostLoop host, string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            TapObject(host, target);
-        }
-
-        private static void TapObject(HostLoop host, GameObject target)
-        {
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
     }
 

@@ -7,10 +7,8 @@ using Eldeto.Common;
 using GameServer;
 using Host;
 using PayApps;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -85,18 +83,18 @@ namespace RenbeRio.Tests
                     // The player first closes the sign-in view the hall pops up at login.
                     if (host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Sign"), 5))
                     {
-                        Tap(host, "Panel_Sign", "Button_Close");
+                        HostRuns.Tap(host, "Panel_Sign", "Button_Close");
                         host.RunUntil(() => !HostLoop.PanelIsShowing("Panel_Sign"), 5);
                     }
                     long gold = HallLogic.m_selfinfo.Gold;
                     int purse = account.Money;
-                    Tap(host, "Panel_Hall", "Btn_shop");
+                    HostRuns.Tap(host, "Panel_Hall", "Btn_shop");
                     host.RunUntil(() => GameObject.Find("ingot_6") != null, 30);
-                    TapObject(host, GameObject.Find("ingot_6"));
+                    HostRuns.TapObject(host, GameObject.Find("ingot_6"));
                     result.RechargeWayShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_RechargeWay"), 10);
 
                     // The first order is left unpaid in the pay app.
-                    Tap(host, "Panel_RechargeWay", "UI/BG_Content/Button_Alipay");
+                    HostRuns.Tap(host, "Panel_RechargeWay", "UI/BG_Content/Button_Alipay");
                     host.RunUntil(() => orders.Count == 1 && PaySdk.IsOpen(orders[0]), 30);
                     PaySdk.Leave();
                     host.RunUntil(() => false, 1);
@@ -105,7 +103,7 @@ namespace RenbeRio.Tests
                     result.ClientOkaysAfterCancel = result.ClientOkays;
 
                     // The second is paid by the run, once the app has held it a while.
-                    Tap(host, "Panel_RechargeWay", "UI/BG_Content/Button_Alipay");
+                    HostRuns.Tap(host, "Panel_RechargeWay", "UI/BG_Content/Button_Alipay");
                     result.AppHoldsOrder = host.RunUntil(() => orders.Count == 2 && PaySdk.IsOpen(orders[1]), 30);
                     host.RunUntil(() => false, 1);
                     result.GoldGainedUnpaid = HallLogic.m_selfinfo.Gold - gold;
@@ -150,28 +148,6 @@ namespace RenbeRio.Tests
             }
             File.WriteAllText(Path.Combine(config, "PartIdConfig.txt"), partIds.ToString());
             return target;
-        }
-
-        /// <summary>
-        /// A tap on the view's button: the placeholder button gets the project's click relay, which
-        /// finds its view when it starts.
-        /// </summary>
-        private static void Tap(HostLoop host, string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            TapObject(host, target);
-        }
-
-        /// <summary>
-        /// A tap as the event system hands it on, a frame after the relay was added.
-        /// </summary>
-        private static void TapObject(HostLoop host, GameObject target)
-        {
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
     }
 

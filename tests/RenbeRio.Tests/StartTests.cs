@@ -61,7 +61,7 @@ namespace RenbeRio.Tests
             {
                 // The hall's activity banner, then its coupon button's view with the coupon tasks.
                 result.ActivityBanner = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect.totalCount;
-                WechatRun.Tap(host, "Panel_Hall", "Add_quanBtn");
+                HostRuns.Tap(host, "Panel_Hall", "Add_quanBtn");
                 host.RunUntil(() => HostLoop.PanelIsShowing("Panel_CouponTask"), 10);
                 GameObject coupons = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_CouponTask");
                 result.CouponTasks = coupons == null ? -1 : coupons.GetComponent<JYCouponTaskRef>().ScrollView.totalCount;

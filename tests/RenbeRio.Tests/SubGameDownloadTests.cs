@@ -7,9 +7,7 @@ using GameServer;
 using Host;
 using ICSharpCode.SharpZipLib.Zip;
 using Lunity;
-using RenbeRio.Helper.EventSystems;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -57,7 +55,7 @@ namespace RenbeRio.Tests
                 // The player first closes the sign-in view the hall pops up at login.
                 if (host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Sign"), 5))
                 {
-                    Tap(host, "Panel_Sign", "Button_Close");
+                    HostRuns.Tap(host, "Panel_Sign", "Button_Close");
                     host.RunUntil(() => !HostLoop.PanelIsShowing("Panel_Sign"), 5);
                 }
                 EngineLoop.InternetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
@@ -67,14 +65,14 @@ namespace RenbeRio.Tests
 
                 new PlayGame(SubGameDownloadTests.GameId, output).Step();
                 result.FailTipShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
-                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
                 result.FailEnded = host.RunUntil(() => !manager.IsDownloading && !game.DownloadingProgress.IsDownloading, 30);
                 result.NeedsDownloadAfterFail = game.NeedDownloadGame();
 
                 File.Copy(stagedPack, servedPack);
                 new PlayGame(SubGameDownloadTests.GameId, output).Step();
                 result.TipShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
-                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
                 result.Downloaded = host.RunUntil(() => game.GameInfo.HasDownload, 30);
                 result.NeedsDownloadAfter = game.NeedDownloadGame();
                 result.BundleInPlace = File.Exists(PathManager.GetAssetBundlePathForGame(game.GameName));
@@ -88,20 +86,6 @@ namespace RenbeRio.Tests
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;
-        }
-
-        /// <summary>
-        /// A tap on the view's button as the event system hands it on: the placeholder button
-        /// gets the project's click relay, which finds its view when it starts, then the click.
-        /// </summary>
-        private static void Tap(HostLoop host, string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
     }
 

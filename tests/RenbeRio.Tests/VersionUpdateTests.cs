@@ -6,10 +6,8 @@ using GameServer;
 using Host;
 using RenbeRio;
 using RenbeRio.Helper;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -54,26 +52,26 @@ namespace RenbeRio.Tests
             {
                 // The retry once the patch is there.
                 File.Copy(stagedPatch, servedPatch);
-                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
             }
             else if (mode == "force")
             {
                 string folder = Path.Combine(persistent, "apk");
-                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
                 host.RunUntil(() => Directory.Exists(folder) && Directory.GetFiles(folder).Length > 0, 30);
                 result.Package = Directory.Exists(folder) ? string.Join(",", Array.ConvertAll(Directory.GetFiles(folder), Path.GetFileName)) : null;
                 result.InstallFailShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
             }
             else if (mode == "optional")
             {
-                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Left");
+                HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Left");
             }
             result.HallUp = host.RunUntil(() => host.HallIsUp, mode == "force" ? 3 : 60);
             if (result.HallUp && mode == "current")
             {
-                Tap(host, "Panel_Hall", "Btn_set");
+                HostRuns.Tap(host, "Panel_Hall", "Btn_set");
                 host.RunUntil(() => HostLoop.PanelIsShowing("Panel_LobbySetting"), 10);
-                Tap(host, "Panel_LobbySetting", "Update_btn");
+                HostRuns.Tap(host, "Panel_LobbySetting", "Update_btn");
                 string newest = HelperConfig.Get("hotfix_about_newest");
                 result.NewestShown = newest.Length > 0 && host.RunUntil(() => Toasts().Contains(newest), 20);
             }
@@ -99,19 +97,6 @@ namespace RenbeRio.Tests
                 toasts.Add((string)queued[Toast.KEY_MSG]);
             }
             return toasts;
-        }
-
-        /// <summary>
-        /// A tap on the view's button as the event system hands it on.
-        /// </summary>
-        private static void Tap(HostLoop host, string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
     }
 

@@ -5,10 +5,8 @@ using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using WeChat;
 using Xunit;
 
@@ -74,13 +72,13 @@ namespace RenbeRio.Tests
                 if (result.LoginViewShown)
                 {
                     EngineLoop.Platform = RuntimePlatform.Android;
-                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    HostRuns.Tap(host, "Panel_Login", "Button_WechatLogin");
                     host.RunUntil(() => false, 1);
                     result.NotInstalledStaysOnLoginView = HostLoop.PanelIsShowing("Panel_Login")
                         && !(TSingleton<TLogin>.Singleton.ThirdLoginInfos is WeChatLoginInfo);
 
                     WeChatService.SignIn(OpenId, WeChatNick);
-                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    HostRuns.Tap(host, "Panel_Login", "Button_WechatLogin");
                     result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
                     result.UserId = HallLogic.m_selfinfo.dwUserID;
                     result.IsBindWechat = HallLogic.m_selfinfo.IsBindWechat;
@@ -122,13 +120,13 @@ namespace RenbeRio.Tests
                     EngineLoop.Platform = RuntimePlatform.Android;
                     WeChatService.SignIn(OpenId, WeChatNick);
                     long gold = HallLogic.m_selfinfo.Gold;
-                    Tap(host, "Panel_Hall", "Button_wechat");
+                    HostRuns.Tap(host, "Panel_Hall", "Button_wechat");
                     result.BindViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_BindWechat"), 10);
-                    Tap(host, "Panel_BindWechat", "Button_GetReward");
+                    HostRuns.Tap(host, "Panel_BindWechat", "Button_GetReward");
                     if (openIdTaken)
                     {
                         result.ResultViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_BindWechatResult"), 30);
-                        Tap(host, "Panel_BindWechatResult", "Button_Confirm");
+                        HostRuns.Tap(host, "Panel_BindWechatResult", "Button_Confirm");
                     }
                     host.RunUntil(() => HallLogic.m_selfinfo.IsBindWechat && HallLogic.m_selfinfo.Gold != gold, 30);
                     result.IsBindWechat = HallLogic.m_selfinfo.IsBindWechat;
@@ -166,21 +164,21 @@ namespace RenbeRio.Tests
                 {
                     EngineLoop.Platform = RuntimePlatform.Android;
                     WeChatService.SignIn(OpenId, WeChatNick);
-                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    HostRuns.Tap(host, "Panel_Login", "Button_WechatLogin");
                     result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
                 }
                 if (result.HallUp)
                 {
                     long gold = HallLogic.m_selfinfo.Gold;
-                    Tap(host, "Panel_Hall", "Btn_share");
+                    HostRuns.Tap(host, "Panel_Hall", "Btn_share");
                     result.ShareViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Share"), 10);
-                    Tap(host, "Panel_Share", "Button_Friend");
+                    HostRuns.Tap(host, "Panel_Share", "Button_Friend");
                     host.RunUntil(() => HallLogic.m_selfinfo.Gold != gold, 30);
                     result.GoldGained = HallLogic.m_selfinfo.Gold - gold;
 
                     WeChatService.SignOut();
                     gold = HallLogic.m_selfinfo.Gold;
-                    Tap(host, "Panel_Share", "Button_Friend");
+                    HostRuns.Tap(host, "Panel_Share", "Button_Friend");
                     host.RunUntil(() => false, 2);
                     result.GoldGainedSignedOut = HallLogic.m_selfinfo.Gold - gold;
                     result.Toasts = HostRuns.Toasts();
@@ -197,20 +195,6 @@ namespace RenbeRio.Tests
             CommModule.Login(CommonLoginTests.NameLogin(account.Name, account.Password));
             SCMLoginResult next = HallFixture.WaitFor<SCMLoginResult>(30000);
             return next.Success ? next.UserData.wThirdLoginType : -1;
-        }
-
-        /// <summary>
-        /// A tap on the view's button as the event system hands it on: the placeholder button
-        /// gets the project's click relay, which finds its view when it starts, then the click.
-        /// </summary>
-        internal static void Tap(HostLoop host, string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
 
         private static void Finish(HostLoop host, StringWriter output, WechatResult result)
