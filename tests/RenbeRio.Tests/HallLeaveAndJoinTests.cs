@@ -140,16 +140,7 @@ namespace RenbeRio.Tests
         /// </summary>
         public List<string> Toasts()
         {
-            List<string> toasts = new List<string>();
-            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
-            {
-                toasts.Add(toast.Msg);
-            }
-            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
-            {
-                toasts.Add((string)queued[Toast.KEY_MSG]);
-            }
-            return toasts;
+            return HostRuns.Toasts();
         }
 
         public void Shutdown()

@@ -102,26 +102,9 @@ namespace RenbeRio.Tests
                 tap.pointerPress = watch;
                 ExecuteEvents.Execute(watch, tap, ExecuteEvents.pointerClickHandler);
                 string refused = HelperConfig.Get("game_inGame_tip");
-                result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered() || Toasts().Contains(refused), 60) && SubGameScene.TableEntered();
-                result.Toasts = Toasts();
+                result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered() || HostRuns.Toasts().Contains(refused), 60) && SubGameScene.TableEntered();
+                result.Toasts = HostRuns.Toasts();
             });
-        }
-
-        /// <summary>
-        /// The toasts up and those still queued.
-        /// </summary>
-        private static List<string> Toasts()
-        {
-            List<string> toasts = new List<string>();
-            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
-            {
-                toasts.Add(toast.Msg);
-            }
-            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
-            {
-                toasts.Add((string)queued[Toast.KEY_MSG]);
-            }
-            return toasts;
         }
 
         /// <summary>

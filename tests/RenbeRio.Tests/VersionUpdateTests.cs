@@ -73,7 +73,7 @@ namespace RenbeRio.Tests
                 host.RunUntil(() => HostLoop.PanelIsShowing("Panel_LobbySetting"), 10);
                 HostRuns.Tap(host, "Panel_LobbySetting", "Update_btn");
                 string newest = HelperConfig.Get("hotfix_about_newest");
-                result.NewestShown = newest.Length > 0 && host.RunUntil(() => Toasts().Contains(newest), 20);
+                result.NewestShown = newest.Length > 0 && host.RunUntil(() => HostRuns.Toasts().Contains(newest), 20);
             }
             result.LocalResVersion = Singleton<VersionManager>.Instance.LocalVersionInfo.InternalResVersion;
             result.PatchUnpacked = File.Exists(Path.Combine(persistent, "windows/Config/PatchNote.txt"));
@@ -83,20 +83,6 @@ namespace RenbeRio.Tests
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;
-        }
-
-        private static List<string> Toasts()
-        {
-            List<string> toasts = new List<string>();
-            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
-            {
-                toasts.Add(toast.Msg);
-            }
-            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
-            {
-                toasts.Add((string)queued[Toast.KEY_MSG]);
-            }
-            return toasts;
         }
     }
 
