@@ -4,111 +4,39 @@
 // (or of every sort) and all news.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Eldeto.Common;
 using RenbeRio.Modules;
 
 namespace GameServer
 {
-    public class ActivityWebServer : IDisposable
+    public class ActivityWebServer : WebServer
     {
-        private readonly HttpListener mListener = new HttpListener();
-        private Thread mThread;
-
         /// <summary>
         /// The activities on offer; one with no SortId is shown to every sort.
         /// </summary>
         public readonly List<WebActivity> Activities = new List<WebActivity>();
         public readonly List<NewsInfo> News = new List<NewsInfo>();
 
-        /// <summary>
-        /// Written to for every request, when set.
-        /// </summary>
-        public TextWriter Log;
-
         public ActivityWebServer(int port = 0)
+            : base("web", port)
         {
-            if (port == 0)
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
-            Port = port;
-            mListener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
-
-        public int Port { get; private set; }
 
         public string Url
         {
             get { return "http://127.0.0.1:" + Port + "/activity"; }
         }
 
-        public void Start()
+        protected override string Answer(HttpListenerRequest request, string form, HttpListenerResponse response)
         {
-            mListener.Start();
-            mThread = new Thread(serve) { IsBackground = true, Name = "ActivityWebServer" };
-            mThread.Start();
-        }
-
-        public void Dispose()
-        {
-            mListener.Close();
-        }
-
-        private void serve()
-        {
-            while (mListener.IsListening)
+            if (request.HttpMethod != "POST")
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = mListener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                HttpListenerResponse response = context.Response;
-                try
-                {
-                    string form = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                    if (Log != null)
-                    {
-                        Log.WriteLine("[web] {0} {1}: {2}", context.Request.HttpMethod, context.Request.RawUrl, form);
-                    }
-                    byte[] data = new byte[0];
-                    if (context.Request.HttpMethod != "POST")
-                    {
-                        response.StatusCode = 405;
-                    }
-                    else
-                    {
-                        data = Encoding.UTF8.GetBytes(JsonUtils.ToJson(answer(parseForm(form))));
-                    }
-                    response.ContentType = "application/json; charset=utf-8";
-                    response.ContentLength64 = data.Length;
-                    response.OutputStream.Write(data, 0, data.Length);
-                }
-                catch (Exception ex)
-                {
-                    if (Log != null)
-                    {
-                        Log.WriteLine("[web] client closed: {0}", ex.Message);
-                    }
-                }
-                finally
-                {
-                    response.Close();
-                }
+                response.StatusCode = 405;
+                return "";
             }
+            return JsonUtils.ToJson(answer(parseForm(form)));
         }
 
         private Dictionary<string, object> answer(Dictionary<string, string> form)

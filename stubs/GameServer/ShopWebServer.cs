@@ -9,8 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
@@ -20,7 +18,7 @@ using RenbeRio.Modules;
 
 namespace GameServer
 {
-    public class ShopWebServer : IDisposable
+    public class ShopWebServer : WebServer
     {
         private class ShopOrder
         {
@@ -31,12 +29,10 @@ namespace GameServer
             public bool Credited;
         }
 
-        private readonly HttpListener mListener = new HttpListener();
         private readonly HallServer mHall;
         private readonly BillingService mBilling;
         private readonly Dictionary<string, ShopOrder> mOrders = new Dictionary<string, ShopOrder>();
         private int mOrderNo;
-        private Thread mThread;
 
         /// <summary>
         /// The recharge items (Price in yuan, Count in gold ingots worth ExchangeGoldRate gold
@@ -45,28 +41,13 @@ namespace GameServer
         /// </summary>
         public readonly RechargeInfo Catalogue = new RechargeInfo();
 
-        /// <summary>
-        /// Written to for every request, when set.
-        /// </summary>
-        public TextWriter Log;
-
         public ShopWebServer(HallServer hall, BillingService billing, int port = 0)
+            : base("shop web", port)
         {
             mHall = hall;
             mBilling = billing;
             mBilling.Paid += settle;
-            if (port == 0)
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
-            Port = port;
-            mListener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
         }
-
-        public int Port { get; private set; }
 
         /// <summary>
         /// The service's address; its jobs are under /vip, /exchange, /order and /notify.
@@ -76,67 +57,21 @@ namespace GameServer
             get { return "http://127.0.0.1:" + Port; }
         }
 
-        public void Start()
-        {
-            mListener.Start();
-            mThread = new Thread(serve) { IsBackground = true, Name = "ShopWebServer" };
-            mThread.Start();
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             mBilling.Paid -= settle;
-            mListener.Close();
+            base.Dispose();
         }
 
-        private void serve()
+        protected override string Answer(HttpListenerRequest request, string body, HttpListenerResponse response)
         {
-            while (mListener.IsListening)
+            JObject req = request.HttpMethod == "POST" ? JsonConvert.DeserializeObject(body) as JObject : null;
+            if (req == null)
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = mListener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                HttpListenerResponse response = context.Response;
-                try
-                {
-                    string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                    if (Log != null)
-                    {
-                        Log.WriteLine("[shop web] {0} {1}: {2}", context.Request.HttpMethod, context.Request.RawUrl, body);
-                    }
-                    string text = "";
-                    JObject req = context.Request.HttpMethod == "POST" ? JsonConvert.DeserializeObject(body) as JObject : null;
-                    if (req == null)
-                    {
-                        response.StatusCode = 400;
-                    }
-                    else
-                    {
-                        text = answer(context.Request.Url.AbsolutePath.TrimEnd('/'), req);
-                    }
-                    byte[] data = Encoding.UTF8.GetBytes(text);
-                    response.ContentType = text.StartsWith("<") ? "text/xml; charset=utf-8" : "application/json; charset=utf-8";
-                    response.ContentLength64 = data.Length;
-                    response.OutputStream.Write(data, 0, data.Length);
-                }
-                catch (Exception ex)
-                {
-                    if (Log != null)
-                    {
-                        Log.WriteLine("[shop web] {0}", ex.Message);
-                    }
-                }
-                finally
-                {
-                    response.Close();
-                }
+                response.StatusCode = 400;
+                return "";
             }
+            return answer(request.Url.AbsolutePath.TrimEnd('/'), req);
         }
 
         private string answer(string path, JObject req)
