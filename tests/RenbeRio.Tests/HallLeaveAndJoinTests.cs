@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -161,29 +160,23 @@ namespace RenbeRio.Tests
         /// </summary>
         private static void InHall(int purse, IEnumerable<HallRoom> rooms, Action<LeaveAndJoinRun, HallServer> run)
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "HallLeaveAndJoinTests-" + Guid.NewGuid().ToString("N"));
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", PlayerId, "Player", purse) }))
+            HostRuns.InHall(purse, hall =>
             {
-                download.Start();
                 hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
                 hall.Rooms.AddRange(rooms);
-                hall.Start();
-                HostRuns.InOwnDomain<LeaveAndJoinRun, bool>(player =>
+            }, (hall, urlPrefix, persistent) => HostRuns.InOwnDomain<LeaveAndJoinRun, bool>(player =>
+            {
+                try
                 {
-                    try
-                    {
-                        Assert.True(player.ToHall(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
-                        run(player, hall);
-                    }
-                    finally
-                    {
-                        player.Shutdown();
-                    }
-                    return true;
-                });
-            }
-            Directory.Delete(scratch, true);
+                    Assert.True(player.ToHall(urlPrefix, hall.Port, persistent));
+                    run(player, hall);
+                }
+                finally
+                {
+                    player.Shutdown();
+                }
+                return true;
+            }));
         }
 
         /// <summary>

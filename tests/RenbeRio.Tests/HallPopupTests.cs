@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -168,19 +167,12 @@ namespace RenbeRio.Tests
 
             public Played()
             {
-                string scratch = Path.Combine(Path.GetTempPath(), "HallPopupTests-" + Guid.NewGuid().ToString("N"));
-                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-                using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+                Result = HostRuns.InHall(1000, hall =>
                 {
-                    download.Start();
                     hall.AddBuiltInGames();
                     // The sign-in asks for a bound WeChat.
                     hall.BindWechat(700200u, "wx-open-700200");
-                    hall.Start();
-                    Result = HostRuns.InOwnDomain<HallPopupRun, HallPopupResult>(run =>
-                        run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
-                }
-                Directory.Delete(scratch, true);
+                }, (hall, urlPrefix, persistent) => HostRuns.InOwnDomain<HallPopupRun, HallPopupResult>(run => run.Run(urlPrefix, hall.Port, persistent)));
             }
         }
 

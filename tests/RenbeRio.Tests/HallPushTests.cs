@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -84,32 +83,32 @@ namespace RenbeRio.Tests
 
         /// <summary>
         /// A download server and a hall holding player1; run gets player1's run in its own domain,
-        /// in the hall, with the hall and the download server's url prefix.
+        /// in the hall, with the hall, the download server's url prefix and its persistent folder.
         /// </summary>
-        private static void InHall(Action<PushRun, HallServer, string> run)
+        private static void InHall(Action<PushRun, HallServer, string, string> run)
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "HallPushTests-" + Guid.NewGuid().ToString("N"));
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", PlayerId, "Player", 1000) }))
+            HostRuns.InHall(1000, hall => hall.AddBuiltInGames(), (hall, urlPrefix, persistent) =>
+                InHallAs(hall, urlPrefix, persistent, player => run(player, hall, urlPrefix, persistent)));
+        }
+
+        /// <summary>
+        /// player1's run in its own domain, with the persistent folder given, in the hall.
+        /// </summary>
+        private static bool InHallAs(HallServer hall, string urlPrefix, string persistent, Action<PushRun> run)
+        {
+            return HostRuns.InOwnDomain<PushRun, bool>(player =>
             {
-                download.Start();
-                hall.AddBuiltInGames();
-                hall.Start();
-                HostRuns.InOwnDomain<PushRun, bool>(player =>
+                try
                 {
-                    try
-                    {
-                        Assert.True(player.ToHall(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")), player.Output);
-                        run(player, hall, download.Url + "mobile/");
-                    }
-                    finally
-                    {
-                        player.Shutdown();
-                    }
-                    return true;
-                });
-            }
-            Directory.Delete(scratch, true);
+                    Assert.True(player.ToHall(urlPrefix, hall.Port, persistent), player.Output);
+                    run(player);
+                }
+                finally
+                {
+                    player.Shutdown();
+                }
+                return true;
+            });
         }
 
         /// <summary>
@@ -119,25 +118,11 @@ namespace RenbeRio.Tests
         [Fact]
         public void SecondLogin_SendsTheFirstConnectionBackToTheLoginView()
         {
-            InHall((player, hall, urlPrefix) =>
+            InHall((player, hall, urlPrefix, persistent) => InHallAs(hall, urlPrefix, Path.Combine(Path.GetDirectoryName(persistent), "second", "persistent"), second =>
             {
-                string scratch = Path.Combine(Path.GetTempPath(), "HallPushTests-" + Guid.NewGuid().ToString("N"));
-                HostRuns.InOwnDomain<PushRun, bool>(second =>
-                {
-                    try
-                    {
-                        Assert.True(second.ToHall(urlPrefix, hall.Port, Path.Combine(scratch, "persistent")), second.Output);
-                        Assert.True(player.ConfirmReturnToLogin(), player.Output);
-                        Assert.True(hall.IsLoggedIn(PlayerId));
-                    }
-                    finally
-                    {
-                        second.Shutdown();
-                    }
-                    return true;
-                });
-                Directory.Delete(scratch, true);
-            });
+                Assert.True(player.ConfirmReturnToLogin(), player.Output);
+                Assert.True(hall.IsLoggedIn(PlayerId));
+            }));
         }
 
         /// <summary>
@@ -148,7 +133,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void NewMailIsFetched_AndTheHallsStopCutsTheClient()
         {
-            InHall((player, hall, urlPrefix) =>
+            InHall((player, hall, urlPrefix, persistent) =>
             {
                 MailDataManager.MailAttachItem mail = new MailDataManager.MailAttachItem();
                 mail.Id = 31;

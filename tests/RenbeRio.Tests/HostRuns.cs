@@ -133,6 +133,26 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// A download server and a hall holding player1 with the purse given, which setUp fills before
+        /// it starts; run gets the hall, the download server's url prefix and a persistent folder.
+        /// </summary>
+        public static R InHall<R>(int purse, Action<HallServer> setUp, Func<HallServer, string, string, R> run)
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "HostRuns-" + Guid.NewGuid().ToString("N"));
+            R result;
+            using (FileServer download = new FileServer(Path.Combine(Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", purse) }))
+            {
+                download.Start();
+                setUp(hall);
+                hall.Start();
+                result = run(hall, download.Url + "mobile/", Path.Combine(scratch, "persistent"));
+            }
+            Directory.Delete(scratch, true);
+            return result;
+        }
+
+        /// <summary>
         /// A download server and a hall whose mahjong table room (3 tables of 4) has player2 at chair 1 of
         /// the table given; check sees what player1's run in its own domain returned (given the url
         /// prefix, the hall's port and a persistent folder) and the room while the hall is up.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -96,28 +95,18 @@ namespace RenbeRio.Tests
         [Fact]
         public void MatchTile_ListsTheMatchRoom_WhoseEnterButtonPlaysTheGame()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "MatchRoomTests-" + Guid.NewGuid().ToString("N"));
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
-            {
-                download.Start();
-                hall.AddBuiltInGames();
-                hall.Start();
+            MatchRoomResult shown = HostRuns.InHall(1000, hall => hall.AddBuiltInGames(), (hall, urlPrefix, persistent) =>
+                HostRuns.InOwnDomain<MatchRoomRun, MatchRoomResult>(run => run.Run(urlPrefix, hall.Port, persistent)));
 
-                MatchRoomResult shown = HostRuns.InOwnDomain<MatchRoomRun, MatchRoomResult>(run =>
-                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
-
-                Assert.True(shown.InRoomList, shown.Output);
-                Assert.True(shown.MatchListShown, shown.Output);
-                Assert.Equal(1, shown.MatchRoomsListed);
-                Assert.True(shown.MatchViewShown, shown.Output);
-                Assert.True(shown.TableEntered, shown.Output);
-                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, shown.Scenes);
-                // The enter button's request (the smart method) names the game and no room: the
-                // hall seats him in the first room of the game his purse reaches.
-                Assert.Equal(1011, shown.RoomServerId);
-            }
-            Directory.Delete(scratch, true);
+            Assert.True(shown.InRoomList, shown.Output);
+            Assert.True(shown.MatchListShown, shown.Output);
+            Assert.Equal(1, shown.MatchRoomsListed);
+            Assert.True(shown.MatchViewShown, shown.Output);
+            Assert.True(shown.TableEntered, shown.Output);
+            Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, shown.Scenes);
+            // The enter button's request (the smart method) names the game and no room: the
+            // hall seats him in the first room of the game his purse reaches.
+            Assert.Equal(1011, shown.RoomServerId);
         }
     }
 }

@@ -172,20 +172,13 @@ namespace RenbeRio.Tests
         [Fact]
         public void LoginFromTheLoginView_NextStartLogsInByItself()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
-            string persistent = Path.Combine(scratch, "persistent");
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            HostRuns.InHall(1000, hall => hall.AddBuiltInGames(), (hall, urlPrefix, persistent) =>
             {
-                download.Start();
-                hall.AddBuiltInGames();
-                hall.Start();
-
                 Assert.True(HostRuns.InOwnDomain<LeaveAndJoinRun, bool>(player =>
                 {
                     try
                     {
-                        return player.ToLoginView(download.Url + "mobile/", hall.Port, persistent) && player.LogInAgain(700200u, "secret")
+                        return player.ToLoginView(urlPrefix, hall.Port, persistent) && player.LogInAgain(700200u, "secret")
                             && player.ChangePassword("secret", "n3wPass");
                     }
                     finally
@@ -194,11 +187,11 @@ namespace RenbeRio.Tests
                     }
                 }));
 
-                StartResult next = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, null, null);
+                StartResult next = StartInOwnDomain(urlPrefix, hall.Port, persistent, null, null);
                 Assert.True(next.AutoLoginShown, next.Output);
                 Assert.True(next.HallUp, next.Output);
-            }
-            Directory.Delete(scratch, true);
+                return true;
+            });
         }
     }
 }
