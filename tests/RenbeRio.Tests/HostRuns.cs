@@ -133,6 +133,30 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// A download server and a T in its own domain, which run gives the server's url prefix and a
+        /// persistent folder (a run that makes its hall in its own domain).
+        /// </summary>
+        public static R WithDownload<T, R>(Func<T, string, string, R> run) where T : MarshalByRefObject
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), typeof(T).Name + "-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (FileServer download = new FileServer(Path.Combine(Bin, "files"), 0))
+                {
+                    download.Start();
+                    return InOwnDomain<T, R>(domainRun => run(domainRun, download.Url + "mobile/", Path.Combine(scratch, "persistent")));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(scratch))
+                {
+                    Directory.Delete(scratch, true);
+                }
+            }
+        }
+
+        /// <summary>
         /// A download server and a hall holding player1 with the purse given, which setUp fills before
         /// it starts; run gets the hall, the download server's url prefix and a persistent folder.
         /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -186,23 +185,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void PhonePurchase_UnpaidUntilPaid_PaysItsGoldOnceAndRaisesTheVip()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "PhonePayTests-" + Guid.NewGuid().ToString("N"));
-            PhonePayResult shown;
-            try
-            {
-                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-                {
-                    download.Start();
-                    shown = HostRuns.InOwnDomain<PhonePayRun, PhonePayResult>(r => r.Buy(download.Url + "mobile/", Path.Combine(scratch, "persistent")));
-                }
-            }
-            finally
-            {
-                if (Directory.Exists(scratch))
-                {
-                    Directory.Delete(scratch, true);
-                }
-            }
+            PhonePayResult shown = HostRuns.WithDownload<PhonePayRun, PhonePayResult>((r, url, persistent) => r.Buy(url, persistent));
 
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.RechargeWayShown, shown.Output);

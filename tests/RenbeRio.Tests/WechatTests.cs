@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
@@ -208,26 +207,6 @@ namespace RenbeRio.Tests
 
     public class WechatTests
     {
-        private static WechatResult InOwnDomain(Func<WechatRun, string, string, WechatResult> run)
-        {
-            string scratch = Path.Combine(Path.GetTempPath(), "WechatTests-" + Guid.NewGuid().ToString("N"));
-            try
-            {
-                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-                {
-                    download.Start();
-                    return HostRuns.InOwnDomain<WechatRun, WechatResult>(r => run(r, download.Url + "mobile/", Path.Combine(scratch, "persistent")));
-                }
-            }
-            finally
-            {
-                if (Directory.Exists(scratch))
-                {
-                    Directory.Delete(scratch, true);
-                }
-            }
-        }
-
         /// <summary>
         /// With nobody signed in to WeChat the login view's WeChat button finds no WeChat and starts
         /// no login; signed in, WeChat's code logs in the account its open id is bound to, through
@@ -236,7 +215,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void WechatLogin_LogsInTheBoundAccount_NotWithNobodySignedIn()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.LogIn(url, persistent));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.LogIn(url, persistent));
 
             Assert.True(shown.LoginViewShown, shown.Output);
             Assert.True(shown.NotInstalledStaysOnLoginView, shown.Output);
@@ -255,7 +234,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void WechatBind_BindsTheAccountAndPaysTheReward()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent, false));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.Bind(url, persistent, false));
 
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.BindViewShown, shown.Output);
@@ -273,7 +252,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void WechatBind_OfAWechatBoundElsewhere_MovesTheBindingOnConfirm()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent, true));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.Bind(url, persistent, true));
 
             Assert.True(shown.ResultViewShown, shown.Output);
             Assert.True(shown.IsBindWechat, shown.Output);
@@ -290,7 +269,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void Share_PaysTheRulesReward_NotWithNobodySignedIn()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.Share(url, persistent));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.Share(url, persistent));
 
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.ShareViewShown, shown.Output);
