@@ -144,9 +144,7 @@ namespace RenbeRio.Tests
 
         public void Shutdown()
         {
-            mHost.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(mHost);
         }
     }
 

@@ -71,10 +71,8 @@ namespace RenbeRio.Tests
             }
             finally
             {
-                host.Shutdown();
+                HostRuns.Shutdown(host);
             }
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
             result.Output = output.ToString();
             return result;
         }

@@ -54,6 +54,16 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// Ends the host's run and waits for the analytics socket, which closes on a thread of its
+        /// own a moment after its object goes.
+        /// </summary>
+        public static void Shutdown(HostLoop host)
+        {
+            host.Shutdown();
+            System.Threading.Thread.Sleep(500);
+        }
+
+        /// <summary>
         /// The scene changes the host printed, in order.
         /// </summary>
         public static List<string> Scenes(string output)

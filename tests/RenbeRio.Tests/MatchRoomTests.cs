@@ -76,9 +76,7 @@ namespace RenbeRio.Tests
                 result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered(), 60);
                 result.RoomServerId = HallLogic.CurrentRoom == null ? 0 : HallLogic.CurrentRoom.server_id;
             }
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;

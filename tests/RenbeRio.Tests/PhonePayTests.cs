@@ -118,9 +118,7 @@ namespace RenbeRio.Tests
                     BaseController.DelNotifyHandler(NotifyType.SHOP_ORDER_SUCCESS, onOrder);
                     BaseController.DelNotifyHandler(NotifyType.SHOP_ANDROID_CLIENT_OKAY, onOkay);
                 }
-                host.Shutdown();
-                // The analytics socket closes on a thread of its own a moment after its object goes.
-                System.Threading.Thread.Sleep(500);
+                HostRuns.Shutdown(host);
                 result.Output = output.ToString();
             }
             return result;

@@ -81,9 +81,7 @@ namespace RenbeRio.Tests
                     BaseSingleton<RoomManager>.Instance.GetNormalRoomsByGameId(node.gameID).Count,
                     Singleton<SubGameManager>.Instance.IsBuildinGame("com.solravan." + node.GameEName.ToLower())));
             }
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             AppDomain.CurrentDomain.UnhandledException -= onUnhandled;
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);

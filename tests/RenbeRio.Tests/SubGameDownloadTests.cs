@@ -80,9 +80,7 @@ namespace RenbeRio.Tests
                 result.LocalVersion = game.GameInfo.InnerVersion;
                 result.RoomSceneReached = host.RunUntil(() => host.CurrentScene == "Room", 10);
             }
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;

@@ -144,9 +144,7 @@ namespace RenbeRio.Tests
                 result.SelfChair = HallLogic.MsgSelfComeInRoomEX.roomStation;
                 result.SelfStatus = (int)HallLogic.MsgSelfComeInRoomEX.PlayerStatus;
             }
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
             return result;
         }

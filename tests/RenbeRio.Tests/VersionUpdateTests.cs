@@ -77,9 +77,7 @@ namespace RenbeRio.Tests
             }
             result.LocalResVersion = Singleton<VersionManager>.Instance.LocalVersionInfo.InternalResVersion;
             result.PatchUnpacked = File.Exists(Path.Combine(persistent, "windows/Config/PatchNote.txt"));
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;

@@ -198,9 +198,7 @@ namespace RenbeRio.Tests
 
         private static void Finish(HostLoop host, StringWriter output, WechatResult result)
         {
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
         }
     }
