@@ -24,10 +24,7 @@ namespace RenbeRio.Tests
 
         public bool ToHall(string urlPrefix, int serverPort, string persistent)
         {
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-            mHost = new HostLoop(settings, mOutput);
-            mHost.Start();
+            mHost = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", mOutput);
             return mHost.RunUntil(() => mHost.HallIsUp, 60);
         }
 
@@ -36,10 +33,7 @@ namespace RenbeRio.Tests
         /// </summary>
         public bool ToLoginView(string urlPrefix, int serverPort, string persistent)
         {
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, null, null);
-            settings.FillDefaults();
-            mHost = new HostLoop(settings, mOutput);
-            mHost.Start();
+            mHost = HostRuns.Start(urlPrefix, serverPort, persistent, null, null, mOutput);
             return mHost.RunUntil(() => mHost.CurrentScene == "Loading" && HostLoop.PanelIsShowing("Panel_Login"), 60);
         }
 

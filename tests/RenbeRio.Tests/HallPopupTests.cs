@@ -47,8 +47,6 @@ namespace RenbeRio.Tests
         public HallPopupResult Run(string urlPrefix, int serverPort, string persistent)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
             HallPopupResult result = new HallPopupResult();
             Application.logMessageReceived += (text, stack, type) =>
             {
@@ -57,8 +55,7 @@ namespace RenbeRio.Tests
                     mErrors.Add(text + "\n" + stack);
                 }
             };
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             try
             {
                 Popups(host, output, result);

@@ -21,10 +21,7 @@ namespace RenbeRio.Tests
 
         public bool ToHall(string urlPrefix, int serverPort, string persistent)
         {
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-            mHost = new HostLoop(settings, mOutput);
-            mHost.Start();
+            mHost = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", mOutput);
             NotifyHandler<WP_Bank_Server_Cut> onCut = msg => mCut = msg.CutType == WP_Bank_Server_Cut.OP.EM_CUT_MAINSERVER;
             BaseController.AddNotifyHandler(NotifyType.SERVER_CUT, onCut);
             return mHost.RunUntil(() => mHost.HallIsUp, 60);

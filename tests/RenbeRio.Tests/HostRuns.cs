@@ -38,6 +38,18 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// The host's loop on those settings (the rest filled in), started, writing to output.
+        /// </summary>
+        public static HostLoop Start(string urlPrefix, int serverPort, string persistent, string account, string password, TextWriter output)
+        {
+            HostSettings settings = Settings(urlPrefix, serverPort, persistent, account, password);
+            settings.FillDefaults();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            return host;
+        }
+
+        /// <summary>
         /// Makes a T in a new application domain, hands it to run and unloads the domain after.
         /// </summary>
         public static R InOwnDomain<T, R>(Func<T, R> run) where T : MarshalByRefObject

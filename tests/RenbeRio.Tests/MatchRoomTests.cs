@@ -38,10 +38,7 @@ namespace RenbeRio.Tests
         {
             StringWriter output = new StringWriter();
             MatchRoomResult result = new MatchRoomResult();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             if (host.RunUntil(() => host.HallIsUp, 60))
             {
                 PlayGame play = new PlayGame(HallGame.XlchMahjongId, output);

@@ -42,14 +42,10 @@ namespace RenbeRio.Tests
         public StartResult Run(string urlPrefix, int serverPort, string persistent, string account, string password, double timeoutSeconds)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, account, password);
-            settings.FillDefaults();
-
             StartResult result = new StartResult();
             UnhandledExceptionEventHandler onUnhandled = (sender, e) => result.Unhandled.Add(e.ExceptionObject.ToString());
             AppDomain.CurrentDomain.UnhandledException += onUnhandled;
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, account, password, output);
             host.RunUntil(() =>
             {
                 result.AutoLoginShown |= HostLoop.PanelIsShowing("Panel_AutoLogin");

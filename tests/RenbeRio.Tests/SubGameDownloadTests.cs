@@ -43,12 +43,8 @@ namespace RenbeRio.Tests
         public SubGameDownloadResult Run(string urlPrefix, int serverPort, string persistent, string stagedPack, string servedPack)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-
             SubGameDownloadResult result = new SubGameDownloadResult();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
             if (result.HallUp)
             {

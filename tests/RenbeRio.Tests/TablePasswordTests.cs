@@ -125,12 +125,8 @@ namespace RenbeRio.Tests
         private static TablePasswordResult Run(string urlPrefix, int serverPort, string persistent, Action<HostLoop, TablePasswordResult> inTableList)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-
             TablePasswordResult result = new TablePasswordResult();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             if (HostRuns.ToTableList(host, HallGame.XlchMahjongId, output))
             {
                 List<table_data> tables = TableModel.Singleton.GetTableDatasBySection(SectionType.Normal);

@@ -38,12 +38,8 @@ namespace RenbeRio.Tests
         public VersionUpdateResult Run(string urlPrefix, int serverPort, string persistent, string mode, string stagedPatch, string servedPatch)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-
             VersionUpdateResult result = new VersionUpdateResult();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             if (mode != "current")
             {
                 result.DialogShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 30);

@@ -63,10 +63,7 @@ namespace RenbeRio.Tests
                 hall.AddBuiltInGames();
                 hall.BindWechat(UserId, OpenId);
                 hall.Start();
-                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, null, null);
-                settings.FillDefaults();
-                HostLoop host = new HostLoop(settings, output);
-                host.Start();
+                HostLoop host = HostRuns.Start(urlPrefix, hall.Port, persistent, null, null, output);
                 result.LoginViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Login"), 60);
                 if (result.LoginViewShown)
                 {
@@ -109,10 +106,7 @@ namespace RenbeRio.Tests
                     hall.BindWechat(other.UserId, OpenId);
                 }
                 hall.Start();
-                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
-                settings.FillDefaults();
-                HostLoop host = new HostLoop(settings, output);
-                host.Start();
+                HostLoop host = HostRuns.Start(urlPrefix, hall.Port, persistent, account.Name, account.Password, output);
                 result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
                 if (result.HallUp)
                 {
@@ -155,10 +149,7 @@ namespace RenbeRio.Tests
                 hall.BindWechat(UserId, OpenId);
                 hall.ShareRules[0] = new Json_ShareInfo { Key = 0, HasReward = true, Des = "分享", AwardItems = new List<AwardInfo> { new AwardInfo { AwardType = EM_AwardType.Gold, count = 500, des = "金币" } } };
                 hall.Start();
-                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, null, null);
-                settings.FillDefaults();
-                HostLoop host = new HostLoop(settings, output);
-                host.Start();
+                HostLoop host = HostRuns.Start(urlPrefix, hall.Port, persistent, null, null, output);
                 if (host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Login"), 60))
                 {
                     EngineLoop.Platform = RuntimePlatform.Android;
