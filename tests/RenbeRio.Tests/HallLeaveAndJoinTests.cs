@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
 using RenbeRio;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -27,10 +24,7 @@ namespace RenbeRio.Tests
 
         public bool ToHall(string urlPrefix, int serverPort, string persistent)
         {
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-            mHost = new HostLoop(settings, mOutput);
-            mHost.Start();
+            mHost = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", mOutput);
             return mHost.RunUntil(() => mHost.HallIsUp, 60);
         }
 
@@ -39,10 +33,7 @@ namespace RenbeRio.Tests
         /// </summary>
         public bool ToLoginView(string urlPrefix, int serverPort, string persistent)
         {
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, null, null);
-            settings.FillDefaults();
-            mHost = new HostLoop(settings, mOutput);
-            mHost.Start();
+            mHost = HostRuns.Start(urlPrefix, serverPort, persistent, null, null, mOutput);
             return mHost.RunUntil(() => mHost.CurrentScene == "Loading" && HostLoop.PanelIsShowing("Panel_Login"), 60);
         }
 
@@ -92,31 +83,14 @@ namespace RenbeRio.Tests
         /// </summary>
         public bool LogInAgain(uint userId, string password)
         {
-            Tap("Panel_Login", "Button_AccountLogin");
+            HostRuns.Tap(mHost, "Panel_Login", "Button_AccountLogin");
             mHost.RunUntil(() => HostLoop.PanelIsShowing("Panel_AccountLogin"), 10);
             // The view opens on the id login, with no record of it: the player types his id and password.
             LoginViewPanel fields = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_AccountLogin").GetComponent<LoginViewPanel>();
             fields.IdInputField.text = userId.ToString();
             fields.PswInputField.text = password;
-            Tap("Panel_AccountLogin", "Button_Login");
+            HostRuns.Tap(mHost, "Panel_AccountLogin", "Button_Login");
             return mHost.RunUntil(() => mHost.HallIsUp, 60);
-        }
-
-        /// <summary>
-        /// A pointer click, as the event system hands it on, on the view's button, whose click relay
-        /// finds its view when it starts (a frame before).
-        /// </summary>
-        private void Tap(string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            if (target.GetComponent<UGUIClickTrigger>() == null)
-            {
-                target.AddComponent<UGUIClickTrigger>();
-            }
-            mHost.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
 
         /// <summary>
@@ -159,23 +133,12 @@ namespace RenbeRio.Tests
         /// </summary>
         public List<string> Toasts()
         {
-            List<string> toasts = new List<string>();
-            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
-            {
-                toasts.Add(toast.Msg);
-            }
-            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
-            {
-                toasts.Add((string)queued[Toast.KEY_MSG]);
-            }
-            return toasts;
+            return HostRuns.Toasts();
         }
 
         public void Shutdown()
         {
-            mHost.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(mHost);
         }
     }
 
@@ -189,29 +152,23 @@ namespace RenbeRio.Tests
         /// </summary>
         private static void InHall(int purse, IEnumerable<HallRoom> rooms, Action<LeaveAndJoinRun, HallServer> run)
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "HallLeaveAndJoinTests-" + Guid.NewGuid().ToString("N"));
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", PlayerId, "Player", purse) }))
+            HostRuns.InHall(purse, hall =>
             {
-                download.Start();
                 hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
                 hall.Rooms.AddRange(rooms);
-                hall.Start();
-                HostRuns.InOwnDomain<LeaveAndJoinRun, bool>(player =>
+            }, (hall, urlPrefix, persistent) => HostRuns.InOwnDomain<LeaveAndJoinRun, bool>(player =>
+            {
+                try
                 {
-                    try
-                    {
-                        Assert.True(player.ToHall(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
-                        run(player, hall);
-                    }
-                    finally
-                    {
-                        player.Shutdown();
-                    }
-                    return true;
-                });
-            }
-            Directory.Delete(scratch, true);
+                    Assert.True(player.ToHall(urlPrefix, hall.Port, persistent));
+                    run(player, hall);
+                }
+                finally
+                {
+                    player.Shutdown();
+                }
+                return true;
+            }));
         }
 
         /// <summary>

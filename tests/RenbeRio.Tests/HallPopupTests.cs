@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -55,8 +53,6 @@ namespace RenbeRio.Tests
         public HallPopupResult Run(string urlPrefix, int serverPort, string persistent)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
             HallPopupResult result = new HallPopupResult();
             Application.logMessageReceived += (text, stack, type) =>
             {
@@ -65,8 +61,7 @@ namespace RenbeRio.Tests
                     mErrors.Add(text + "\n" + stack);
                 }
             };
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             try
             {
                 Popups(host, output, result);
@@ -79,10 +74,8 @@ namespace RenbeRio.Tests
             }
             finally
             {
-                host.Shutdown();
+                HostRuns.Shutdown(host);
             }
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
             result.Output = output.ToString();
             return result;
         }
@@ -170,18 +163,10 @@ namespace RenbeRio.Tests
             return host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Tip"), 5) ? Panel("Panel_Tip").transform.Find("Content/Text").GetComponent<Text>().text : null;
         }
 
-        /// <summary>
-        /// A tap on the view's button as the event system hands it on: the placeholder button
-        /// gets the project's click relay, which finds its view when it starts, then the click.
-        /// </summary>
+        // A tap on the view's button, and a moment for what it opens.
         private static void Tap(HostLoop host, string panel, string button)
         {
-            GameObject target = Panel(panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+            HostRuns.Tap(host, panel, button);
             host.RunUntil(() => false, 0.1);
         }
     }
@@ -198,20 +183,13 @@ namespace RenbeRio.Tests
 
             public Played()
             {
-                string scratch = Path.Combine(Path.GetTempPath(), "HallPopupTests-" + Guid.NewGuid().ToString("N"));
-                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-                using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+                Result = HostRuns.InHall(1000, hall =>
                 {
-                    download.Start();
                     hall.AddBuiltInGames();
                     // The sign-in asks for a bound WeChat.
                     hall.BindWechat(700200u, "wx-open-700200");
                     hall.AddMail(700200u, new MailDataManager.MailAttachItem { Id = 1, Title = "补偿", Content = "维护补偿", GoldNum = 500 });
-                    hall.Start();
-                    Result = HostRuns.InOwnDomain<HallPopupRun, HallPopupResult>(run =>
-                        run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
-                }
-                Directory.Delete(scratch, true);
+                }, (hall, urlPrefix, persistent) => HostRuns.InOwnDomain<HallPopupRun, HallPopupResult>(run => run.Run(urlPrefix, hall.Port, persistent)));
             }
         }
 

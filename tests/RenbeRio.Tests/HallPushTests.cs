@@ -1,13 +1,10 @@
 using System;
 using System.IO;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -24,10 +21,7 @@ namespace RenbeRio.Tests
 
         public bool ToHall(string urlPrefix, int serverPort, string persistent)
         {
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-            mHost = new HostLoop(settings, mOutput);
-            mHost.Start();
+            mHost = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", mOutput);
             NotifyHandler<WP_Bank_Server_Cut> onCut = msg => mCut = msg.CutType == WP_Bank_Server_Cut.OP.EM_CUT_MAINSERVER;
             BaseController.AddNotifyHandler(NotifyType.SERVER_CUT, onCut);
             return mHost.RunUntil(() => mHost.HallIsUp, 60);
@@ -42,7 +36,7 @@ namespace RenbeRio.Tests
             {
                 return false;
             }
-            Tap("Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+            HostRuns.Tap(mHost, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
             return ReachesLoginView();
         }
 
@@ -67,19 +61,6 @@ namespace RenbeRio.Tests
             return mHost.RunUntil(() => MailDataManager.Instance.MailItems != null && MailDataManager.Instance.MailItems.Exists(m => m.Id == mailId), 30);
         }
 
-        private void Tap(string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            if (target.GetComponent<UGUIClickTrigger>() == null)
-            {
-                target.AddComponent<UGUIClickTrigger>();
-            }
-            mHost.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
-        }
-
         public string Output
         {
             get { return mOutput.ToString(); }
@@ -87,9 +68,7 @@ namespace RenbeRio.Tests
 
         public void Shutdown()
         {
-            mHost.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(mHost);
         }
     }
 
@@ -99,32 +78,32 @@ namespace RenbeRio.Tests
 
         /// <summary>
         /// A download server and a hall holding player1; run gets player1's run in its own domain,
-        /// in the hall, with the hall and the download server's url prefix.
+        /// in the hall, with the hall, the download server's url prefix and its persistent folder.
         /// </summary>
-        private static void InHall(Action<PushRun, HallServer, string> run)
+        private static void InHall(Action<PushRun, HallServer, string, string> run)
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "HallPushTests-" + Guid.NewGuid().ToString("N"));
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", PlayerId, "Player", 1000) }))
+            HostRuns.InHall(1000, hall => hall.AddBuiltInGames(), (hall, urlPrefix, persistent) =>
+                InHallAs(hall, urlPrefix, persistent, player => run(player, hall, urlPrefix, persistent)));
+        }
+
+        /// <summary>
+        /// player1's run in its own domain, with the persistent folder given, in the hall.
+        /// </summary>
+        private static bool InHallAs(HallServer hall, string urlPrefix, string persistent, Action<PushRun> run)
+        {
+            return HostRuns.InOwnDomain<PushRun, bool>(player =>
             {
-                download.Start();
-                hall.AddBuiltInGames();
-                hall.Start();
-                HostRuns.InOwnDomain<PushRun, bool>(player =>
+                try
                 {
-                    try
-                    {
-                        Assert.True(player.ToHall(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")), player.Output);
-                        run(player, hall, download.Url + "mobile/");
-                    }
-                    finally
-                    {
-                        player.Shutdown();
-                    }
-                    return true;
-                });
-            }
-            Directory.Delete(scratch, true);
+                    Assert.True(player.ToHall(urlPrefix, hall.Port, persistent), player.Output);
+                    run(player);
+                }
+                finally
+                {
+                    player.Shutdown();
+                }
+                return true;
+            });
         }
 
         /// <summary>
@@ -134,25 +113,11 @@ namespace RenbeRio.Tests
         [Fact]
         public void SecondLogin_SendsTheFirstConnectionBackToTheLoginView()
         {
-            InHall((player, hall, urlPrefix) =>
+            InHall((player, hall, urlPrefix, persistent) => InHallAs(hall, urlPrefix, Path.Combine(Path.GetDirectoryName(persistent), "second", "persistent"), second =>
             {
-                string scratch = Path.Combine(Path.GetTempPath(), "HallPushTests-" + Guid.NewGuid().ToString("N"));
-                HostRuns.InOwnDomain<PushRun, bool>(second =>
-                {
-                    try
-                    {
-                        Assert.True(second.ToHall(urlPrefix, hall.Port, Path.Combine(scratch, "persistent")), second.Output);
-                        Assert.True(player.ConfirmReturnToLogin(), player.Output);
-                        Assert.True(hall.IsLoggedIn(PlayerId));
-                    }
-                    finally
-                    {
-                        second.Shutdown();
-                    }
-                    return true;
-                });
-                Directory.Delete(scratch, true);
-            });
+                Assert.True(player.ConfirmReturnToLogin(), player.Output);
+                Assert.True(hall.IsLoggedIn(PlayerId));
+            }));
         }
 
         /// <summary>
@@ -163,7 +128,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void NewMailIsFetched_AndTheHallsStopCutsTheClient()
         {
-            InHall((player, hall, urlPrefix) =>
+            InHall((player, hall, urlPrefix, persistent) =>
             {
                 MailDataManager.MailAttachItem mail = new MailDataManager.MailAttachItem();
                 mail.Id = 31;

@@ -6,7 +6,10 @@ using GameServer;
 using Eldeto.Common;
 using Host;
 using RenbeRio.Helper;
+using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
+using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace RenbeRio.Tests
 {
@@ -35,6 +38,18 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// The host's loop on those settings (the rest filled in), started, writing to output.
+        /// </summary>
+        public static HostLoop Start(string urlPrefix, int serverPort, string persistent, string account, string password, TextWriter output)
+        {
+            HostSettings settings = Settings(urlPrefix, serverPort, persistent, account, password);
+            settings.FillDefaults();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            return host;
+        }
+
+        /// <summary>
         /// Makes a T in a new application domain, hands it to run and unloads the domain after.
         /// </summary>
         public static R InOwnDomain<T, R>(Func<T, R> run) where T : MarshalByRefObject
@@ -48,6 +63,16 @@ namespace RenbeRio.Tests
             {
                 AppDomain.Unload(domain);
             }
+        }
+
+        /// <summary>
+        /// Ends the host's run and waits for the analytics socket, which closes on a thread of its
+        /// own a moment after its object goes.
+        /// </summary>
+        public static void Shutdown(HostLoop host)
+        {
+            host.Shutdown();
+            System.Threading.Thread.Sleep(500);
         }
 
         /// <summary>
@@ -84,6 +109,28 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// A tap on the view's button as the event system hands it on: the placeholder button
+        /// gets the project's click relay, which finds its view when it starts, then the click.
+        /// </summary>
+        public static void Tap(HostLoop host, string panel, string button)
+        {
+            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
+            target.GetComponent<UGUIClickTrigger>();
+            TapObject(host, target);
+        }
+
+        /// <summary>
+        /// A tap as the event system hands it on, a frame after the relay was added.
+        /// </summary>
+        public static void TapObject(HostLoop host, GameObject target)
+        {
+            host.RunUntil(() => false, 0.1);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = target;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        /// <summary>
         /// From the hall, the host's own --play taps until the Table scene shows the room's tables.
         /// </summary>
         public static bool ToTableList(HostLoop host, ushort gameId, TextWriter output)
@@ -105,6 +152,50 @@ namespace RenbeRio.Tests
             hall.Games.Add(new HallGame(HallGame.XlchMahjongId, "hbxlchmj", "血流成河", 1));
             hall.Rooms.Add(room);
             hall.Rooms.Add(new HallRoom((ushort)(room.ServerId + 1), HallGame.XlchMahjongId, "血流成河高手场", 10000));
+        }
+
+        /// <summary>
+        /// A download server and a T in its own domain, which run gives the server's url prefix and a
+        /// persistent folder (a run that makes its hall in its own domain).
+        /// </summary>
+        public static R WithDownload<T, R>(Func<T, string, string, R> run) where T : MarshalByRefObject
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), typeof(T).Name + "-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (FileServer download = new FileServer(Path.Combine(Bin, "files"), 0))
+                {
+                    download.Start();
+                    return InOwnDomain<T, R>(domainRun => run(domainRun, download.Url + "mobile/", Path.Combine(scratch, "persistent")));
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(scratch))
+                {
+                    Directory.Delete(scratch, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A download server and a hall holding player1 with the purse given, which setUp fills before
+        /// it starts; run gets the hall, the download server's url prefix and a persistent folder.
+        /// </summary>
+        public static R InHall<R>(int purse, Action<HallServer> setUp, Func<HallServer, string, string, R> run)
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "HostRuns-" + Guid.NewGuid().ToString("N"));
+            R result;
+            using (FileServer download = new FileServer(Path.Combine(Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", purse) }))
+            {
+                download.Start();
+                setUp(hall);
+                hall.Start();
+                result = run(hall, download.Url + "mobile/", Path.Combine(scratch, "persistent"));
+            }
+            Directory.Delete(scratch, true);
+            return result;
         }
 
         /// <summary>

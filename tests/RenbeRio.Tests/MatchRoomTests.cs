@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -41,10 +38,7 @@ namespace RenbeRio.Tests
         {
             StringWriter output = new StringWriter();
             MatchRoomResult result = new MatchRoomResult();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             if (host.RunUntil(() => host.HallIsUp, 60))
             {
                 PlayGame play = new PlayGame(HallGame.XlchMahjongId, output);
@@ -59,7 +53,7 @@ namespace RenbeRio.Tests
             }
             if (result.InRoomList)
             {
-                Tap(host, "Panel_Rooms", "match");
+                HostRuns.Tap(host, "Panel_Rooms", "match");
                 result.MatchListShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoomList"), 10);
                 result.MatchRoomsListed = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>().totalCount;
 
@@ -72,38 +66,17 @@ namespace RenbeRio.Tests
                 cell.transform.SetParent(list, false);
                 cell.SendMessage("ScrollCellContent", RoomManager.Instance.GetRoomsTypeDicByGameId(HallGame.XlchMahjongId)[EM_RoomType.Match][0], SendMessageOptions.RequireReceiver);
                 host.RunUntil(() => false, 0.1);
-                TapObject(host, item.MatchInfoBtn.gameObject);
+                HostRuns.TapObject(host, item.MatchInfoBtn.gameObject);
                 result.MatchViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoom"), 10);
 
-                Tap(host, "Panel_MatchRoom", "Button_Enter");
+                HostRuns.Tap(host, "Panel_MatchRoom", "Button_Enter");
                 result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered(), 60);
                 result.RoomServerId = HallLogic.CurrentRoom == null ? 0 : HallLogic.CurrentRoom.server_id;
             }
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;
-        }
-
-        /// <summary>
-        /// A tap as the event system hands it on: the placeholder gets the project's click relay,
-        /// which finds its view when it starts, then the click.
-        /// </summary>
-        private static void Tap(HostLoop host, string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            TapObject(host, target);
-        }
-
-        private static void TapObject(HostLoop host, GameObject target)
-        {
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
         }
     }
 
@@ -117,28 +90,18 @@ namespace RenbeRio.Tests
         [Fact]
         public void MatchTile_ListsTheMatchRoom_WhoseEnterButtonPlaysTheGame()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "MatchRoomTests-" + Guid.NewGuid().ToString("N"));
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
-            {
-                download.Start();
-                hall.AddBuiltInGames();
-                hall.Start();
+            MatchRoomResult shown = HostRuns.InHall(1000, hall => hall.AddBuiltInGames(), (hall, urlPrefix, persistent) =>
+                HostRuns.InOwnDomain<MatchRoomRun, MatchRoomResult>(run => run.Run(urlPrefix, hall.Port, persistent)));
 
-                MatchRoomResult shown = HostRuns.InOwnDomain<MatchRoomRun, MatchRoomResult>(run =>
-                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
-
-                Assert.True(shown.InRoomList, shown.Output);
-                Assert.True(shown.MatchListShown, shown.Output);
-                Assert.Equal(1, shown.MatchRoomsListed);
-                Assert.True(shown.MatchViewShown, shown.Output);
-                Assert.True(shown.TableEntered, shown.Output);
-                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, shown.Scenes);
-                // The enter button's request (the smart method) names the game and no room: the
-                // hall seats him in the first room of the game his purse reaches.
-                Assert.Equal(1011, shown.RoomServerId);
-            }
-            Directory.Delete(scratch, true);
+            Assert.True(shown.InRoomList, shown.Output);
+            Assert.True(shown.MatchListShown, shown.Output);
+            Assert.Equal(1, shown.MatchRoomsListed);
+            Assert.True(shown.MatchViewShown, shown.Output);
+            Assert.True(shown.TableEntered, shown.Output);
+            Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, shown.Scenes);
+            // The enter button's request (the smart method) names the game and no room: the
+            // hall seats him in the first room of the game his purse reaches.
+            Assert.Equal(1011, shown.RoomServerId);
         }
     }
 }

@@ -42,14 +42,10 @@ namespace RenbeRio.Tests
         public StartResult Run(string urlPrefix, int serverPort, string persistent, string account, string password, double timeoutSeconds)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, account, password);
-            settings.FillDefaults();
-
             StartResult result = new StartResult();
             UnhandledExceptionEventHandler onUnhandled = (sender, e) => result.Unhandled.Add(e.ExceptionObject.ToString());
             AppDomain.CurrentDomain.UnhandledException += onUnhandled;
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, account, password, output);
             host.RunUntil(() =>
             {
                 result.AutoLoginShown |= HostLoop.PanelIsShowing("Panel_AutoLogin");
@@ -61,7 +57,7 @@ namespace RenbeRio.Tests
             {
                 // The hall's activity banner, then its coupon button's view with the coupon tasks.
                 result.ActivityBanner = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect.totalCount;
-                WechatRun.Tap(host, "Panel_Hall", "Add_quanBtn");
+                HostRuns.Tap(host, "Panel_Hall", "Add_quanBtn");
                 host.RunUntil(() => HostLoop.PanelIsShowing("Panel_CouponTask"), 10);
                 GameObject coupons = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_CouponTask");
                 result.CouponTasks = coupons == null ? -1 : coupons.GetComponent<JYCouponTaskRef>().ScrollView.totalCount;
@@ -81,9 +77,7 @@ namespace RenbeRio.Tests
                     BaseSingleton<RoomManager>.Instance.GetNormalRoomsByGameId(node.gameID).Count,
                     Singleton<SubGameManager>.Instance.IsBuildinGame("com.solravan." + node.GameEName.ToLower())));
             }
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             AppDomain.CurrentDomain.UnhandledException -= onUnhandled;
             result.Output = output.ToString();
             result.Scenes = HostRuns.Scenes(result.Output);
@@ -172,20 +166,13 @@ namespace RenbeRio.Tests
         [Fact]
         public void LoginFromTheLoginView_NextStartLogsInByItself()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
-            string persistent = Path.Combine(scratch, "persistent");
-            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            HostRuns.InHall(1000, hall => hall.AddBuiltInGames(), (hall, urlPrefix, persistent) =>
             {
-                download.Start();
-                hall.AddBuiltInGames();
-                hall.Start();
-
                 Assert.True(HostRuns.InOwnDomain<LeaveAndJoinRun, bool>(player =>
                 {
                     try
                     {
-                        return player.ToLoginView(download.Url + "mobile/", hall.Port, persistent) && player.LogInAgain(700200u, "secret")
+                        return player.ToLoginView(urlPrefix, hall.Port, persistent) && player.LogInAgain(700200u, "secret")
                             && player.ChangePassword("secret", "n3wPass");
                     }
                     finally
@@ -194,11 +181,11 @@ namespace RenbeRio.Tests
                     }
                 }));
 
-                StartResult next = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, null, null);
+                StartResult next = StartInOwnDomain(urlPrefix, hall.Port, persistent, null, null);
                 Assert.True(next.AutoLoginShown, next.Output);
                 Assert.True(next.HallUp, next.Output);
-            }
-            Directory.Delete(scratch, true);
+                return true;
+            });
         }
     }
 }

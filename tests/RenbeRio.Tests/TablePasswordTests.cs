@@ -102,26 +102,9 @@ namespace RenbeRio.Tests
                 tap.pointerPress = watch;
                 ExecuteEvents.Execute(watch, tap, ExecuteEvents.pointerClickHandler);
                 string refused = HelperConfig.Get("game_inGame_tip");
-                result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered() || Toasts().Contains(refused), 60) && SubGameScene.TableEntered();
-                result.Toasts = Toasts();
+                result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered() || HostRuns.Toasts().Contains(refused), 60) && SubGameScene.TableEntered();
+                result.Toasts = HostRuns.Toasts();
             });
-        }
-
-        /// <summary>
-        /// The toasts up and those still queued.
-        /// </summary>
-        private static List<string> Toasts()
-        {
-            List<string> toasts = new List<string>();
-            foreach (Toast toast in UnityEngine.Object.FindObjectsOfType<Toast>())
-            {
-                toasts.Add(toast.Msg);
-            }
-            foreach (System.Collections.Hashtable queued in ToastMgr.Singleton.MsgQueue)
-            {
-                toasts.Add((string)queued[Toast.KEY_MSG]);
-            }
-            return toasts;
         }
 
         /// <summary>
@@ -142,12 +125,8 @@ namespace RenbeRio.Tests
         private static TablePasswordResult Run(string urlPrefix, int serverPort, string persistent, Action<HostLoop, TablePasswordResult> inTableList)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.FillDefaults();
-
             TablePasswordResult result = new TablePasswordResult();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
             if (HostRuns.ToTableList(host, HallGame.XlchMahjongId, output))
             {
                 List<table_data> tables = TableModel.Singleton.GetTableDatasBySection(SectionType.Normal);
@@ -161,9 +140,7 @@ namespace RenbeRio.Tests
                 result.SelfChair = HallLogic.MsgSelfComeInRoomEX.roomStation;
                 result.SelfStatus = (int)HallLogic.MsgSelfComeInRoomEX.PlayerStatus;
             }
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
             return result;
         }

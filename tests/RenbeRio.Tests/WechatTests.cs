@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DownloadServer;
 using Eldeto.Common;
 using GameServer;
 using Host;
-using RenbeRio.Helper.EventSystems;
 using RenbeRio.Modules;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using WeChat;
 using Xunit;
 
@@ -66,21 +63,18 @@ namespace RenbeRio.Tests
                 hall.AddBuiltInGames();
                 hall.BindWechat(UserId, OpenId);
                 hall.Start();
-                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, null, null);
-                settings.FillDefaults();
-                HostLoop host = new HostLoop(settings, output);
-                host.Start();
+                HostLoop host = HostRuns.Start(urlPrefix, hall.Port, persistent, null, null, output);
                 result.LoginViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Login"), 60);
                 if (result.LoginViewShown)
                 {
                     EngineLoop.Platform = RuntimePlatform.Android;
-                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    HostRuns.Tap(host, "Panel_Login", "Button_WechatLogin");
                     host.RunUntil(() => false, 1);
                     result.NotInstalledStaysOnLoginView = HostLoop.PanelIsShowing("Panel_Login")
                         && !(TSingleton<TLogin>.Singleton.ThirdLoginInfos is WeChatLoginInfo);
 
                     WeChatService.SignIn(OpenId, WeChatNick);
-                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    HostRuns.Tap(host, "Panel_Login", "Button_WechatLogin");
                     result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
                     result.UserId = HallLogic.m_selfinfo.dwUserID;
                     result.IsBindWechat = HallLogic.m_selfinfo.IsBindWechat;
@@ -112,23 +106,20 @@ namespace RenbeRio.Tests
                     hall.BindWechat(other.UserId, OpenId);
                 }
                 hall.Start();
-                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
-                settings.FillDefaults();
-                HostLoop host = new HostLoop(settings, output);
-                host.Start();
+                HostLoop host = HostRuns.Start(urlPrefix, hall.Port, persistent, account.Name, account.Password, output);
                 result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
                 if (result.HallUp)
                 {
                     EngineLoop.Platform = RuntimePlatform.Android;
                     WeChatService.SignIn(OpenId, WeChatNick);
                     long gold = HallLogic.m_selfinfo.Gold;
-                    Tap(host, "Panel_Hall", "Button_wechat");
+                    HostRuns.Tap(host, "Panel_Hall", "Button_wechat");
                     result.BindViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_BindWechat"), 10);
-                    Tap(host, "Panel_BindWechat", "Button_GetReward");
+                    HostRuns.Tap(host, "Panel_BindWechat", "Button_GetReward");
                     if (openIdTaken)
                     {
                         result.ResultViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_BindWechatResult"), 30);
-                        Tap(host, "Panel_BindWechatResult", "Button_Confirm");
+                        HostRuns.Tap(host, "Panel_BindWechatResult", "Button_Confirm");
                     }
                     host.RunUntil(() => HallLogic.m_selfinfo.IsBindWechat && HallLogic.m_selfinfo.Gold != gold, 30);
                     result.IsBindWechat = HallLogic.m_selfinfo.IsBindWechat;
@@ -158,29 +149,26 @@ namespace RenbeRio.Tests
                 hall.BindWechat(UserId, OpenId);
                 hall.ShareRules[0] = new Json_ShareInfo { Key = 0, HasReward = true, Des = "分享", AwardItems = new List<AwardInfo> { new AwardInfo { AwardType = EM_AwardType.Gold, count = 500, des = "金币" } } };
                 hall.Start();
-                HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, null, null);
-                settings.FillDefaults();
-                HostLoop host = new HostLoop(settings, output);
-                host.Start();
+                HostLoop host = HostRuns.Start(urlPrefix, hall.Port, persistent, null, null, output);
                 if (host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Login"), 60))
                 {
                     EngineLoop.Platform = RuntimePlatform.Android;
                     WeChatService.SignIn(OpenId, WeChatNick);
-                    Tap(host, "Panel_Login", "Button_WechatLogin");
+                    HostRuns.Tap(host, "Panel_Login", "Button_WechatLogin");
                     result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
                 }
                 if (result.HallUp)
                 {
                     long gold = HallLogic.m_selfinfo.Gold;
-                    Tap(host, "Panel_Hall", "Btn_share");
+                    HostRuns.Tap(host, "Panel_Hall", "Btn_share");
                     result.ShareViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Share"), 10);
-                    Tap(host, "Panel_Share", "Button_Friend");
+                    HostRuns.Tap(host, "Panel_Share", "Button_Friend");
                     host.RunUntil(() => HallLogic.m_selfinfo.Gold != gold, 30);
                     result.GoldGained = HallLogic.m_selfinfo.Gold - gold;
 
                     WeChatService.SignOut();
                     gold = HallLogic.m_selfinfo.Gold;
-                    Tap(host, "Panel_Share", "Button_Friend");
+                    HostRuns.Tap(host, "Panel_Share", "Button_Friend");
                     host.RunUntil(() => false, 2);
                     result.GoldGainedSignedOut = HallLogic.m_selfinfo.Gold - gold;
                     result.Toasts = HostRuns.Toasts();
@@ -199,51 +187,15 @@ namespace RenbeRio.Tests
             return next.Success ? next.UserData.wThirdLoginType : -1;
         }
 
-        /// <summary>
-        /// A tap on the view's button as the event system hands it on: the placeholder button
-        /// gets the project's click relay, which finds its view when it starts, then the click.
-        /// </summary>
-        internal static void Tap(HostLoop host, string panel, string button)
-        {
-            GameObject target = GameObject.Find(LobbyScene.PanelRootPath + "/" + panel).transform.Find(button).gameObject;
-            target.GetComponent<UGUIClickTrigger>();
-            host.RunUntil(() => false, 0.1);
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
-        }
-
         private static void Finish(HostLoop host, StringWriter output, WechatResult result)
         {
-            host.Shutdown();
-            // The analytics socket closes on a thread of its own a moment after its object goes.
-            System.Threading.Thread.Sleep(500);
+            HostRuns.Shutdown(host);
             result.Output = output.ToString();
         }
     }
 
     public class WechatTests
     {
-        private static WechatResult InOwnDomain(Func<WechatRun, string, string, WechatResult> run)
-        {
-            string scratch = Path.Combine(Path.GetTempPath(), "WechatTests-" + Guid.NewGuid().ToString("N"));
-            try
-            {
-                using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
-                {
-                    download.Start();
-                    return HostRuns.InOwnDomain<WechatRun, WechatResult>(r => run(r, download.Url + "mobile/", Path.Combine(scratch, "persistent")));
-                }
-            }
-            finally
-            {
-                if (Directory.Exists(scratch))
-                {
-                    Directory.Delete(scratch, true);
-                }
-            }
-        }
-
         /// <summary>
         /// With nobody signed in to WeChat the login view's WeChat button finds no WeChat and starts
         /// no login; signed in, WeChat's code logs in the account its open id is bound to, through
@@ -252,7 +204,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void WechatLogin_LogsInTheBoundAccount_NotWithNobodySignedIn()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.LogIn(url, persistent));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.LogIn(url, persistent));
 
             Assert.True(shown.LoginViewShown, shown.Output);
             Assert.True(shown.NotInstalledStaysOnLoginView, shown.Output);
@@ -271,7 +223,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void WechatBind_BindsTheAccountAndPaysTheReward()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent, false));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.Bind(url, persistent, false));
 
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.BindViewShown, shown.Output);
@@ -289,7 +241,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void WechatBind_OfAWechatBoundElsewhere_MovesTheBindingOnConfirm()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.Bind(url, persistent, true));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.Bind(url, persistent, true));
 
             Assert.True(shown.ResultViewShown, shown.Output);
             Assert.True(shown.IsBindWechat, shown.Output);
@@ -306,7 +258,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void Share_PaysTheRulesReward_NotWithNobodySignedIn()
         {
-            WechatResult shown = InOwnDomain((run, url, persistent) => run.Share(url, persistent));
+            WechatResult shown = HostRuns.WithDownload<WechatRun, WechatResult>((run, url, persistent) => run.Share(url, persistent));
 
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.ShareViewShown, shown.Output);
