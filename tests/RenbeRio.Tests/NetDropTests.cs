@@ -143,6 +143,8 @@ namespace RenbeRio.Tests
             using (HallServer hall = new HallServer(new[] { account }))
             {
                 hall.AddBuiltInGames();
+                // The room he holds has no game table: the login names it, with no seat at a table to return to (4,51).
+                hall.Tables.Clear();
                 hall.Start();
                 HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
                 settings.FillDefaults();
