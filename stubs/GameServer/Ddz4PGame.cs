@@ -1,7 +1,8 @@
 // Stand-in for the game server's four-player dou-di-zhu table: one table's round, from the deal
 // through the bidding, the doubling, the banker's choice of play mode and the play in turn to the
 // game end with scores. Seats nobody plays from a client (or whose player is on trust) are played by
-// the table: they pass a bid, do not double, never open their hand, and pass or play the smallest
+// the table: they bid 1 if nobody has bid (so a round with such a seat is not dealt again) and
+// pass otherwise, do not double, never open their hand, and pass or play the smallest
 // set that beats. A player's chat goes to the other players at the table.
 using System;
 using System.Collections.Generic;
@@ -459,7 +460,7 @@ namespace GameServer
                 }
                 if (State == emGameStateDDZ.gsCall)
                 {
-                    call(Turn, 0);
+                    call(Turn, CallScore == 0 ? 1 : 0);
                 }
                 else if (State == emGameStateDDZ.gsSelPlayMode)
                 {

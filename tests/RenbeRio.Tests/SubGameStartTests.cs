@@ -62,14 +62,14 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// After --play 103, the player in the host's table scene taps its ready button and, once dealt,
+        /// After --play 103 or 102, the player in the host's table scene taps its ready button and, once dealt,
         /// its robot button; the table plays the round for him to its result panel.
         /// </summary>
-        public PlayResult PlayRound(string urlPrefix, int serverPort, string persistent)
+        public PlayResult PlayRound(string urlPrefix, int serverPort, string persistent, ushort gameId)
         {
             StringWriter output = new StringWriter();
             HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.PlayGameId = HallGame.Ddz3PId;
+            settings.PlayGameId = gameId;
             settings.FillDefaults();
             PlayResult result = new PlayResult();
             UnityEngine.Application.LogCallback onLog = (condition, stackTrace, type) =>
@@ -82,8 +82,17 @@ namespace RenbeRio.Tests
             UnityEngine.Application.logMessageReceived += onLog;
             HostLoop host = new HostLoop(settings, output);
             host.Start();
-            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.Ddz3PId, output).Run(host, 60);
-            if (result.TableEntered)
+            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(gameId, output).Run(host, 60);
+            if (result.TableEntered && gameId == HallGame.Ddz4PId)
+            {
+                PlayControl play = PlayControl.GetInstance();
+                play.ClickReady();
+                result.RoundPlayed = host.RunUntil(() => play.Player1.Count > 0, 30);
+                play.SendTrust(true);
+                result.RoundPlayed &= host.RunUntil(() => play._GAME_STATE_ == Eldeto.DDZ4P.emGameStateDDZ.gsEnd
+                    && play._script_panel.root.transform.Find("SettlePanel").gameObject.activeSelf, 90);
+            }
+            else if (result.TableEntered)
             {
                 PlayControlDDZ3P play = PlayControlDDZ3P.GetInstance();
                 play.ClickReady();
@@ -137,12 +146,14 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// The three-player game from --play, in the host's own table scene: the table's ready button,
-        /// then its robot button once dealt, bring the round to its settle panel, with no exception on
-        /// the way.
+        /// The three- and four-player games from --play, in the host's own table scene: the table's ready
+        /// button, then its robot button once dealt, bring the round to its settle panel, with no exception
+        /// on the way.
         /// </summary>
-        [Fact]
-        public void ReadyAndRobot_PlayARoundToItsResult()
+        [Theory]
+        [InlineData(HallGame.Ddz3PId)]
+        [InlineData(HallGame.Ddz4PId)]
+        public void ReadyAndRobot_PlayARoundToItsResult(ushort gameId)
         {
             string scratch = Path.Combine(Path.GetTempPath(), "SubGameStartTests-" + Guid.NewGuid().ToString("N"));
             using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
@@ -153,7 +164,7 @@ namespace RenbeRio.Tests
                 hall.Start();
 
                 PlayResult played = HostRuns.InOwnDomain<PlayRun, PlayResult>(run =>
-                    run.PlayRound(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
+                    run.PlayRound(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), gameId));
 
                 Assert.True(played.TableEntered, played.Output);
                 Assert.True(played.RoundPlayed, played.Output + played.Exceptions);
