@@ -62,8 +62,8 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// After --play 103 or 102, the player in the host's table scene taps its ready button and, once dealt,
-        /// its robot button; the table plays the round for him to its result panel.
+        /// After --play 101, 103 or 102, the player in the host's table scene taps its ready button and, once
+        /// dealt, its robot button; the table plays the round for him to its result panel.
         /// </summary>
         public PlayResult PlayRound(string urlPrefix, int serverPort, string persistent, ushort gameId)
         {
@@ -91,6 +91,15 @@ namespace RenbeRio.Tests
                 play.SendTrust(true);
                 result.RoundPlayed &= host.RunUntil(() => play._GAME_STATE_ == Eldeto.DDZ4P.emGameStateDDZ.gsEnd
                     && play._script_panel.root.transform.Find("SettlePanel").gameObject.activeSelf, 90);
+            }
+            else if (result.TableEntered && gameId == HallGame.XlchMahjongId)
+            {
+                // The ready button on PanelRoot, then the top bar's robot button once dealt; the result
+                // panel shows each seat's score.
+                UnityEngine.GameObject.Find("/PanelRoot").SendMessage("Prepare", UnityEngine.SendMessageOptions.RequireReceiver);
+                result.RoundPlayed = host.RunUntil(() => (int)MaJiangGameModule.Instance.GameState >= 1, 30);
+                UnityEngine.GameObject.Find("/TopBar").GetComponent<TopBar>().RobotClick(null);
+                result.RoundPlayed &= host.RunUntil(() => UnityEngine.Object.FindObjectsOfType<Count>().Length == 4, 120);
             }
             else if (result.TableEntered)
             {
@@ -146,11 +155,12 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
-        /// The three- and four-player games from --play, in the host's own table scene: the table's ready
-        /// button, then its robot button once dealt, bring the round to its settle panel, with no exception
-        /// on the way.
+        /// The mahjong and the three- and four-player games from --play, in the host's own table scene: the
+        /// table's ready button, then its robot button once dealt, bring the round to its result panel, with
+        /// no exception on the way.
         /// </summary>
         [Theory]
+        [InlineData(HallGame.XlchMahjongId)]
         [InlineData(HallGame.Ddz3PId)]
         [InlineData(HallGame.Ddz4PId)]
         public void ReadyAndRobot_PlayARoundToItsResult(ushort gameId)
