@@ -640,10 +640,12 @@ namespace RenbeRio.Modules
 
             // 登录相关
             public static void SetAccount(string account) { }
-            public static void SetPassword(string password) {
+            public static void SetPassword(string password)
+            {
                 TLogin login = TSingleton<TLogin>.Singleton;
                 login.LoginInfos.Password = password;
-                if (!IsThroughThirdInterfaceLogin) {
+                if (!IsThroughThirdInterfaceLogin)
+                {
                     EM_LoginAccountType type = LoginModel.Singleton.LoginAccountType;
                     string account = type == EM_LoginAccountType.Name ? login.LoginInfos.UserName : login.LoginInfos.UserId.ToString();
                     LoginModel.Singleton.AddAccountInfo(type, DateTime.Now.Ticks, account, password);
