@@ -1,5 +1,6 @@
 using RenbeRio.Modules;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Host
 {
@@ -8,7 +9,8 @@ namespace Host
     /// each head the player can wear (Avatar_0..7) and its two backgrounds, as the atlas prefab would;
     /// the face animation's atlas two blank frames of each chat face; the reward popup its VIP text,
     /// which the popup finds by a path through the scene; the mail list's row and the mail's item
-    /// cell their scripts, which the lists fill.
+    /// cell their scripts, which the lists fill; the lists whose cells the scene names (the hall's
+    /// banner, the match-room list) their cell prefabs.
     /// </summary>
     public static class BlankArt
     {
@@ -20,6 +22,7 @@ namespace Host
             Resources.Load<GameObject>("Prefabs/UISlots/MailItem").GetComponent<JYMailItem>();
             Resources.Load<GameObject>("Prefabs/UISlots/PropItem").GetComponent<JYPropItem>();
             Faces();
+            ListCells();
             ImageTitle heads = Resources.Load<GameObject>("Prefabs/Atlas/" + Contants.ATLAS_AVATAR).GetComponent<ImageTitle>();
             if (heads.Images.Count > 0)
             {
@@ -31,6 +34,25 @@ namespace Host
                 head.name = name;
                 heads.Images.Add(head);
             }
+        }
+
+        // The cell prefab each list's scene names, with the script the list fills: the banner's
+        // cell a button drawn by its image, the match-room list's cell a match room's.
+        private static void ListCells()
+        {
+            CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect, "ActivityItem");
+            // UIActivityItem_Ref is internal to the game's scripts; the prefab names it by its class.
+            GameObject banner = Resources.Load<GameObject>("Prefabs/UISlots/ActivityItem");
+            banner.GetComponent(typeof(JYScene).Assembly.GetType("UIActivityItem_Ref", true));
+            banner.transform.Find("Btn").GetComponent<Button>().targetGraphic = banner.transform.Find("Btn").GetComponent<Image>();
+            CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>(), "MatchRoomItem");
+            Resources.Load<GameObject>("Prefabs/UISlots/MatchRoomItem").GetComponent<UIHallRoomItem>().RoomTypes = UIHallRoomItem.RoomType.Match;
+        }
+
+        private static void CellPrefab(LoopScrollRect list, string cell)
+        {
+            list.prefabSource.path = "Prefabs/UISlots/";
+            list.prefabSource.prefabName = cell;
         }
 
         private static void Faces()

@@ -55,18 +55,9 @@ namespace RenbeRio.Tests
             {
                 HostRuns.Tap(host, "Panel_Rooms", "match");
                 result.MatchListShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoomList"), 10);
-                result.MatchRoomsListed = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>().totalCount;
-
-                // The list's cell prefab (a match UIHallRoomItem) is not in the code and the blank
-                // list draws no cell: the cell is made here and filled as the list fills its cells.
-                Transform list = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch");
-                GameObject cell = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/UISlots/MatchRoomItem"));
-                UIHallRoomItem item = cell.GetComponent<UIHallRoomItem>();
-                item.RoomTypes = UIHallRoomItem.RoomType.Match;
-                cell.transform.SetParent(list, false);
-                cell.SendMessage("ScrollCellContent", RoomManager.Instance.GetRoomsTypeDicByGameId(HallGame.XlchMahjongId)[EM_RoomType.Match][0], SendMessageOptions.RequireReceiver);
-                host.RunUntil(() => false, 0.1);
-                HostRuns.TapObject(host, item.MatchInfoBtn.gameObject);
+                LoopVerticalScrollRect list = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>();
+                result.MatchRoomsListed = list.totalCount;
+                HostRuns.TapObject(host, list.content.GetChild(0).GetComponent<UIHallRoomItem>().MatchInfoBtn.gameObject);
                 result.MatchViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoom"), 10);
 
                 HostRuns.Tap(host, "Panel_MatchRoom", "Button_Enter");

@@ -27,6 +27,8 @@ namespace RenbeRio.Tests
         public int LoginRes;
         public List<string> Games = new List<string>();
         public int ActivityBanner = -1;
+        public bool BannerOpened;
+        public List<string> NoPrefab = new List<string>();
         public int CouponTasks = -1;
         public string RegisterServer;
         public List<string> Unhandled = new List<string>();
@@ -45,6 +47,13 @@ namespace RenbeRio.Tests
             StartResult result = new StartResult();
             UnhandledExceptionEventHandler onUnhandled = (sender, e) => result.Unhandled.Add(e.ExceptionObject.ToString());
             AppDomain.CurrentDomain.UnhandledException += onUnhandled;
+            Application.logMessageReceived += (text, stack, type) =>
+            {
+                if (text.StartsWith("[LoopScrollRect] no prefab"))
+                {
+                    result.NoPrefab.Add(text);
+                }
+            };
             HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, account, password, output);
             host.RunUntil(() =>
             {
@@ -61,6 +70,9 @@ namespace RenbeRio.Tests
                 host.RunUntil(() => HostLoop.PanelIsShowing("Panel_CouponTask"), 10);
                 GameObject coupons = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_CouponTask");
                 result.CouponTasks = coupons == null ? -1 : coupons.GetComponent<JYCouponTaskRef>().ScrollView.totalCount;
+                // The banner's cell opens its activity: the game it names, in the Room scene.
+                HostRuns.TapObject(host, GameObject.Find(LobbyScene.PanelRootPath + "/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect.content.GetChild(0).Find("Btn").gameObject);
+                result.BannerOpened = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Rooms"), 30) && JYHallModel.Singleton.CurSelectSubGame.GameId == HallGame.XlchMahjongId;
             }
             // Where the registration before login goes.
             result.RegisterServer = Pub.REGISTER_SERVER_IP + ":" + Pub.REGISTER_SERVER_PORT;
@@ -122,12 +134,14 @@ namespace RenbeRio.Tests
 
                 StartResult ok = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "secret");
                 Assert.True(ok.HallUp, ok.Output);
-                Assert.Equal(new[] { "Launch", "Loading", "Hall" }, ok.Scenes);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room" }, ok.Scenes);
                 Assert.True(ok.AutoLoginShown);
                 Assert.True(ok.LoginSucceeded, ok.LoginFailInfo);
                 Assert.Empty(ok.Unhandled);
                 Assert.Equal(new[] { "hbxlchmj:101:3:True", "ddz4p:102:2:True", "ddz:103:2:True" }, ok.Games);
                 Assert.Equal(1, ok.ActivityBanner);
+                Assert.True(ok.BannerOpened, ok.Output);
+                Assert.Empty(ok.NoPrefab);
                 Assert.Equal(4, ok.CouponTasks);
                 Assert.Equal("127.0.0.1:" + hall.Port, ok.RegisterServer);
                 lock (served)
