@@ -6,8 +6,10 @@ using Eldeto.Common;
 using GameServer;
 using Host;
 using PayApps;
+using RenbeRio.Helper;
 using RenbeRio.Modules;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace RenbeRio.Tests
@@ -20,6 +22,12 @@ namespace RenbeRio.Tests
     {
         public bool HallUp;
         public bool RechargeWayShown;
+        public bool ShopItemDrawn;
+        public int IngotsLeft;
+        public int AccountIngotsLeft;
+        public long ExchangeGold;
+        public bool LackShown;
+        public int ExchangeResults;
         public bool AppHoldsOrder;
         public long GoldGainedUnpaid;
         public long GoldGained;
@@ -45,7 +53,8 @@ namespace RenbeRio.Tests
         /// <summary>
         /// From the hall, the shop button, the 6-yuan recharge item and the recharge way view's Alipay
         /// button: the order stays unpaid in the pay app until the run pays it; then a second order,
-        /// left unpaid in the app.
+        /// left unpaid in the app. Before that, the shop tab's 100-ingot item for its gold, then
+        /// again with too few ingots.
         /// </summary>
         public PhonePayResult Buy(string urlPrefix, string persistent)
         {
@@ -56,12 +65,14 @@ namespace RenbeRio.Tests
             using (HallServer hall = new HallServer(new[] { account }))
             using (ShopWebServer web = new ShopWebServer(hall, billing))
             {
+                account.GoldIngots = 150;
                 hall.AddBuiltInGames();
                 hall.VipRecharges.Add(6000);
                 hall.VipLevels.Add(new VipDataManager.VipItem { id = 1, msg = "VIP1", props = new List<PropItem>() });
                 hall.Start();
                 web.Catalogue.ExchangeGoldRate = 1000;
                 web.Catalogue.RechargeItems.Add(new RechargeItem { ProductId = "ingot_6", GoodName = "6元", Count = 6, Price = 6 });
+                web.Catalogue.ShopItems.Add(new ShopItem { ProductId = "gold_100", ItemId = "10001", GoodName = "十万金币", Count = 100000, Price = 100 });
                 web.Start();
 
                 HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
@@ -76,6 +87,8 @@ namespace RenbeRio.Tests
                     List<string> orders = new List<string>();
                     NotifyHandler<IOrderInfo> onOrder = o => orders.Add(((AlipayOrder)o).orderstr.Split('&')[0].Substring("out_trade_no=".Length));
                     NotifyHandler<NotifyType> onOkay = t => result.ClientOkays++;
+                    NotifyHandler<WebResult> onExchange = r => result.ExchangeResults++;
+                    BaseController.AddNotifyHandler(NotifyType.SHOP_EXCHANGE_WEB_RESULT, onExchange);
                     BaseController.AddNotifyHandler(NotifyType.SHOP_ORDER_SUCCESS, onOrder);
                     BaseController.AddNotifyHandler(NotifyType.SHOP_ANDROID_CLIENT_OKAY, onOkay);
 
@@ -86,8 +99,24 @@ namespace RenbeRio.Tests
                         host.RunUntil(() => !HostLoop.PanelIsShowing("Panel_Sign"), 5);
                     }
                     long gold = HallLogic.m_selfinfo.Gold;
-                    int purse = account.Money;
                     HostRuns.Tap(host, "Panel_Hall", "Btn_shop");
+                    host.RunUntil(() => HostLoop.PanelIsShowing("Panel_VipRecharge"), 30);
+                    HostRuns.TapObject(host, GameObject.Find(LobbyScene.PanelRootPath + "/Panel_VipRecharge").GetComponent<UI_ShopViewRef>().ShopToggle.gameObject);
+                    result.ShopItemDrawn = host.RunUntil(() => GameObject.Find("gold_100") != null, 30);
+                    HostRuns.TapObject(host, GameObject.Find("gold_100"));
+                    host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
+                    HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                    host.RunUntil(() => HallLogic.m_selfinfo.Gold != gold && PermanentModel.SelfInfo.GoldIngots != 150, 30);
+                    result.ExchangeGold = HallLogic.m_selfinfo.Gold - gold;
+                    // Too few ingots: the lack dialog, whose confirm goes back to the recharge tab.
+                    HostRuns.TapObject(host, GameObject.Find("gold_100"));
+                    result.LackShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand") && GameObject.Find(LobbyScene.PanelRootPath + "/Panel_ConfirmLand/UI/Content/Text").GetComponent<Text>().text == HelperConfig.Get("vip_goldingot_lack"), 10);
+                    HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                    host.RunUntil(() => false, 1);
+                    result.IngotsLeft = PermanentModel.SelfInfo.GoldIngots;
+                    result.AccountIngotsLeft = account.GoldIngots;
+                    gold = HallLogic.m_selfinfo.Gold;
+                    int purse = account.Money;
                     host.RunUntil(() => GameObject.Find("ingot_6") != null, 30);
                     HostRuns.TapObject(host, GameObject.Find("ingot_6"));
                     result.RechargeWayShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_RechargeWay"), 10);
@@ -117,6 +146,7 @@ namespace RenbeRio.Tests
 
                     BaseController.DelNotifyHandler(NotifyType.SHOP_ORDER_SUCCESS, onOrder);
                     BaseController.DelNotifyHandler(NotifyType.SHOP_ANDROID_CLIENT_OKAY, onOkay);
+                    BaseController.DelNotifyHandler(NotifyType.SHOP_EXCHANGE_WEB_RESULT, onExchange);
                 }
                 HostRuns.Shutdown(host);
                 result.Output = output.ToString();
@@ -178,7 +208,8 @@ namespace RenbeRio.Tests
         /// is paid until the test pays it; then the order's gold comes once, the pay app's result
         /// reaches the recharge way view (SHOP_ANDROID_CLIENT_OKAY), and the recharge raises the VIP
         /// grade, whose push shows the VIP view. An order left unpaid in the app comes back
-        /// cancelled and pays nothing.
+        /// cancelled and pays nothing. The shop tab's item, tapped and confirmed, takes its ingots for
+        /// its gold; with too few ingots the lack dialog shows and nothing is sent.
         /// </summary>
         [Fact]
         public void PhonePurchase_UnpaidUntilPaid_PaysItsGoldOnceAndRaisesTheVip()
@@ -187,6 +218,12 @@ namespace RenbeRio.Tests
 
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.RechargeWayShown, shown.Output);
+            Assert.True(shown.ShopItemDrawn, shown.Output);
+            Assert.Equal(100000, shown.ExchangeGold);
+            Assert.True(shown.LackShown, shown.Output);
+            Assert.Equal(50, shown.IngotsLeft);
+            Assert.Equal(50, shown.AccountIngotsLeft);
+            Assert.Equal(1, shown.ExchangeResults);
             Assert.True(shown.AppHoldsOrder, shown.Output);
             Assert.Equal(0, shown.GoldGainedUnpaid);
             Assert.Equal(6000, shown.GoldGained);

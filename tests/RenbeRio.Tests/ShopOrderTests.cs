@@ -182,8 +182,8 @@ namespace RenbeRio.Tests
             long gold = HallLogic.m_selfinfo.Gold;
             Assert.Equal(ingots, HallLogic.m_selfinfo.iGoldIngots);
 
-            // JYShopView.ExchangeShopItem: two of the item, 100 ingots each, for 100000 gold and
-            // the shop's 10% each.
+            // SHOP_EXCHANGE with a count of two (the shop tab's cells send one): 100 ingots each,
+            // for 100000 gold and the shop's 10% each.
             // The ingots left come as PermanentController's UPDATE_GOLDINGOT, which JYShopView
             // listens to.
             ControllerOf("PermanentController");

@@ -81,6 +81,14 @@ namespace RenbeRio.Modules
                     SetView(true, ShopModel.Singleton.ShowAutoExchangeTip);
                 }
             });
+            mReffer.ShopToggle.onValueChanged.AddListener(delegate(bool isOn)
+            {
+                if (isOn)
+                {
+                    ShopType = EM_ShopType.Shop;
+                    SetView(false, false);
+                }
+            });
 
             mAgree = true;
         }
