@@ -46,8 +46,8 @@ namespace Host
         /// <summary>
         /// The mahjong table's objects: NGUI's camera, the prefabs the table loads with their scripts,
         /// the tile panel MJPUI draws into, the tile operations, the settings' anchor, and PanelRoot with
-        /// the receiver of the table's buttons and the tips' panel. PanelRoot is the scene's own object:
-        /// the popups it holds are there only once put there.
+        /// the receiver of the table's buttons and the tips' panel, the claims' effects and the chat bubble.
+        /// PanelRoot is the scene's own object: the popups it holds are there only once put there.
         /// </summary>
         public static void MahjongTable()
         {
@@ -65,6 +65,34 @@ namespace Host
             GameObject root = new GameObject("PanelRoot");
             SceneObject("PanelTip").transform.SetParent(root.transform, false);
             root.AddComponent<GameButtonMessager>();
+            ClaimEffects();
+            SpeakBubbles();
+        }
+
+        // The claims' effects (peng, gang, hu, self-drawn hu) and a gang's wind (a concealed one's rain),
+        // loaded by a path that names no prefab.
+        private static void ClaimEffects()
+        {
+            foreach (string effect in new[] { "Oper/pa/fx_peng", "Oper/pa/fx_gang", "Oper/pa/fx_hu", "Oper/pa/fx_zimo", "GuaFeng/fx_xuanfen", "XiaYu/fx_xiayu" })
+            {
+                Resources.Load<GameObject>("Atlases/Ani/" + effect);
+            }
+        }
+
+        // The chat bubble: each seat's bubble, before and in the game, holds its text and its background,
+        // and is hidden until a message shows it.
+        private static void SpeakBubbles()
+        {
+            Transform speak = Resources.Load<GameObject>("Prefabs/Game/Speak").transform;
+            foreach (string seat in new[] { "self", "right", "against", "left" })
+            {
+                foreach (string bubble in new[] { "pre_" + seat, "game_" + seat })
+                {
+                    speak.Find(bubble + "/text").GetComponent<UILabel>();
+                    speak.Find(bubble + "/speak_bg").GetComponent<UISprite>();
+                    speak.Find(bubble).gameObject.SetActive(false);
+                }
+            }
         }
 
         /// <summary>

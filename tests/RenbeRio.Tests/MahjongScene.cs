@@ -28,7 +28,7 @@ namespace RenbeRio.Tests
         /// A new table scene with the objects the handlers look up: the NGUI camera, PanelRoot with
         /// the scene's button receiver, the tile panel MJPUI draws into and the tile operations;
         /// the scripts of the prefabs the table loads sit on their placeholders, and the head atlas
-        /// holds its images. Effects are off, so no effect prefabs are needed.
+        /// holds its images; the claims' effects play.
         /// </summary>
         public static void Build()
         {
@@ -39,7 +39,8 @@ namespace RenbeRio.Tests
             MJPUIhelper.Clear();
             ButtonPanelUtil.ini();
             ChaTingUtil.ini();
-            GameMain.IsEffect = false;
+            // Effects on, as the program starts without a saved setting (the prefs file the tests share may hold one).
+            GameMain.IsEffect = true;
             Host.SubGameScene.MahjongTable();
             Host.BlankArt.Fill();
             EngineLoop.Tick(0.02f);

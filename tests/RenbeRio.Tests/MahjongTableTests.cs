@@ -112,7 +112,7 @@ namespace RenbeRio.Tests
         /// choice, the first three of the first suit holding three are picked and confirmed;
         /// returns them.
         /// </summary>
-        private static List<string> ChangeThree(SitDirection self)
+        internal static List<string> ChangeThree(SitDirection self)
         {
             Tick(() => Change3Cards.HasShowHeapNum == 3, "the seats' three tiles");
             for (int i = 0; i < 30; i++)
@@ -168,7 +168,7 @@ namespace RenbeRio.Tests
             }, "the game result", 60000);
         }
 
-        private static void Discard(MJPUIInfo tile)
+        internal static void Discard(MJPUIInfo tile)
         {
             MJPUIEvent ev = new MJPUIEvent();
             ev.type = MJPUIEvent.EVENT.OUTCARD;
@@ -329,14 +329,6 @@ namespace RenbeRio.Tests
         public void TableChat_ComesBackFromThePlayer()
         {
             SitDirection self = SitDown(1);
-            // The bubble prefab's parts: each seat's bubble holds its text and its background.
-            Transform speak = ((GameObject)Resources.Load("Prefabs/Game/Speak", typeof(GameObject))).transform;
-            foreach (string bubble in new[] { "pre_self", "game_self" })
-            {
-                speak.Find(bubble + "/text").GetComponent<UILabel>();
-                speak.Find(bubble + "/speak_bg").GetComponent<UISprite>();
-            }
-
             ClickBtnChatFace.OnClickChatItem("快点吧");
             Tick(() => Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "快点吧"), "the chat back");
         }

@@ -111,6 +111,8 @@ namespace RenbeRio.Tests
         private static void NewScene(MjGameStateType state)
         {
             MahjongScene.Build();
+            // No table root (GameRootPanel) holds the effects' panels here: the handlers' data is what is read.
+            GameMain.IsEffect = false;
             NewTable(state);
         }
 

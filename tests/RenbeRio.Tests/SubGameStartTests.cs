@@ -26,6 +26,7 @@ namespace RenbeRio.Tests
         public string Output;
         public bool RoundPlayed;
         public string Exceptions = string.Empty;
+        public string Melds;
     }
 
     /// <summary>
@@ -116,6 +117,54 @@ namespace RenbeRio.Tests
             result.Output = output.ToString();
             return result;
         }
+
+        /// <summary>
+        /// After --play 101 the player taps ready and gives three tiles, then discards each tile he draws
+        /// (after a peng, the last in his hand) and takes what the claim panel offers (hu, else gang, else
+        /// peng) with its buttons, to the result panel; the melds he took are handed back.
+        /// </summary>
+        public PlayResult ClaimRound(string urlPrefix, int serverPort, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.PlayGameId = HallGame.XlchMahjongId;
+            settings.FillDefaults();
+            PlayResult result = new PlayResult();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60);
+            if (result.TableEntered)
+            {
+                UnityEngine.GameObject root = UnityEngine.GameObject.Find("/PanelRoot");
+                root.SendMessage("Prepare", UnityEngine.SendMessageOptions.RequireReceiver);
+                SitDirection self = GamingData.CurrentIdx;
+                MahjongTableTests.ChangeThree(self);
+                int played = -1;
+                result.RoundPlayed = host.RunUntil(() =>
+                {
+                    MajiangFu hand = GamingData.CardPlayers[(int)self].pai;
+                    List<MJPUIInfo> drawn = MJPUI.Instance.Data.Get(self, MJPUIType.MO);
+                    List<MJPUIInfo> shou = MJPUI.Instance.Data.Get(self, MJPUIType.SHOU);
+                    UnityEngine.Transform panel = root.transform.Find("ButtonPanel(Clone)");
+                    if (panel != null)
+                    {
+                        string take = Array.Find(new[] { "Hu", "Gang", "Peng", "Pass" }, b => panel.Find(b + "Button").gameObject.activeSelf);
+                        root.SendMessage(take + "Action", UnityEngine.SendMessageOptions.RequireReceiver);
+                    }
+                    else if (GamingData.SetTurn == self && hand.dachu.MjList.Count != played && (drawn.Count > 0 || shou.Count % 3 == 2))
+                    {
+                        played = hand.dachu.MjList.Count;
+                        MahjongTableTests.Discard(drawn.Count > 0 ? drawn[0] : shou[shou.Count - 1]);
+                    }
+                    return UnityEngine.Object.FindObjectsOfType<Count>().Length == 4;
+                }, 120);
+                result.Melds = string.Join(",", GamingData.CardPlayers[(int)self].pai.pengGangList.ConvertAll(m => m.Type.ToString()));
+            }
+            host.Shutdown();
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            return result;
+        }
     }
 
     public class SubGameStartTests
@@ -179,6 +228,32 @@ namespace RenbeRio.Tests
                 Assert.True(played.TableEntered, played.Output);
                 Assert.True(played.RoundPlayed, played.Output + played.Exceptions);
                 Assert.Equal(string.Empty, played.Exceptions);
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        /// <summary>
+        /// --play 101 on a table whose wall gives the player a gang on a discard and then a peng: both are
+        /// taken from the claim panel, their effects play in the host's scene, and the round goes on to
+        /// its result panels.
+        /// </summary>
+        [Fact]
+        public void ClaimPanel_GangAndPengTaken_RoundReachesTheResult()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "SubGameStartTests-" + Guid.NewGuid().ToString("N"));
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 100000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Tables[MahjongTable.GameId] = new MahjongTable(9);
+                hall.Start();
+
+                PlayResult played = HostRuns.InOwnDomain<PlayRun, PlayResult>(run =>
+                    run.ClaimRound(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
+
+                Assert.True(played.RoundPlayed, played.Output);
+                Assert.Equal("mingGang,peng", played.Melds);
             }
             Directory.Delete(scratch, true);
         }
