@@ -59,12 +59,27 @@ namespace Host
             Prefab("Prefabs/Game/DiceAni", typeof(DiceAnimation));
             Prefab("Prefabs/Game/Count", typeof(Count));
             Prefab("Prefabs/Game/CountOther", typeof(Count));
+            PlayerCard();
             SceneObject("MJPUIPanel").AddComponent<MJPUIPanel>().gameObject.AddComponent<UIPanel>();
             SceneObject("PaiOperation").AddComponent<PaiOperation>();
             SceneObject("UI Root (2D)").transform.Find("Camera/AnchorCenter");
             GameObject root = new GameObject("PanelRoot");
             SceneObject("PanelTip").transform.SetParent(root.transform, false);
             root.AddComponent<GameButtonMessager>();
+        }
+
+        /// <summary>
+        /// The head prefab's picture, whose tap opens the head's card (its info panel), and the card,
+        /// whose kick button asks the hall to send the player away.
+        /// </summary>
+        private static void PlayerCard()
+        {
+            UI_UserHeadRef head = Resources.Load<GameObject>("Prefabs/Game/UserHead").GetComponent<UI_UserHeadRef>();
+            head.HeadImage.GetComponent<HeadClick>().Reffer = head;
+            GameObject card = head.UserInfoPanel;
+            UIButtonMessage kick = card.GetComponent<UI_UserInfoPanelRef>().KickOne.GetComponent<UIButtonMessage>();
+            kick.target = card;
+            kick.functionName = "KickOutThisPeople";
         }
 
         /// <summary>

@@ -56,11 +56,11 @@ public class UserHeaderUtil
     }
 
     /// <summary>
-    /// 进入房间：按当前摆法画出四家。
+    /// 进入房间：补上大厅记下的同桌玩家（HallLogic.table_users），按当前摆法画出四家。
     /// </summary>
     public static void iniRoomUser()
     {
-        assignUser(currentType);
+        InitUserByTableUserEx();
     }
 
     /// <summary>

@@ -39,6 +39,7 @@ namespace GameServer
             {
                 send(stream, Msg.WPMain, Msg.WP_WPServe_UserComeInRoomEX,
                     new UserComeInRoomAnswer(account, answer.byRoomID, answer.byRoomStation, logo).ToBytes());
+                sendTableMates(stream, account, room, answer.byRoomID, answer.byRoomStation);
             }
             return true;
         }

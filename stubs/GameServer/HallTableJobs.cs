@@ -126,6 +126,7 @@ namespace GameServer
             sendAnswer(stream, answer);
             if (answer is UserComeInRoomAnswer)
             {
+                sendTableMates(stream, account, room, table, chair);
                 WPServer_EnterRoomResp resp = new WPServer_EnterRoomResp();
                 resp.roomID = (byte)table;
                 resp.roomStation = chair;

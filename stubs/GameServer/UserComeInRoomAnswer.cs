@@ -56,6 +56,7 @@ namespace GameServer
             {
                 send(stream, Msg.WPMain, Msg.WP_WPServe_UserComeInRoomEX,
                     new UserComeInRoomAnswer(account, resp.roomID, resp.roomStation, logoOf(account)).ToBytes());
+                sendTableMates(stream, account, roomOf(resp.ServerId), resp.roomID, resp.roomStation);
             }
         }
 
