@@ -37,7 +37,8 @@ namespace Host
         }
 
         // The cell prefab each list's scene names, with the script the list fills: the banner's
-        // cell a button drawn by its image, the match-room list's cell a match room's.
+        // cell a button drawn by its image, the match-room list's cell a match room's, the coupon
+        // exchange's cell an exchange item's.
         private static void ListCells()
         {
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect, "ActivityItem");
@@ -47,6 +48,8 @@ namespace Host
             banner.transform.Find("Btn").GetComponent<Button>().targetGraphic = banner.transform.Find("Btn").GetComponent<Image>();
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>(), "MatchRoomItem");
             Resources.Load<GameObject>("Prefabs/UISlots/MatchRoomItem").GetComponent<UIHallRoomItem>().RoomTypes = UIHallRoomItem.RoomType.Match;
+            CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_CouponExchange").GetComponent<UICouponExchangeView_Ref>().ScrollRect, "CouponExchangeItem");
+            Resources.Load<GameObject>("Prefabs/UISlots/CouponExchangeItem").GetComponent<UICouponExchangeItem>();
         }
 
         private static void CellPrefab(LoopScrollRect list, string cell)

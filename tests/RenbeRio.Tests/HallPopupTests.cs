@@ -30,6 +30,7 @@ namespace RenbeRio.Tests
         public List<string> FeedbackErrors = new List<string>();
         public string ExchangeTip;
         public List<string> ExchangeErrors = new List<string>();
+        public bool ExchangeItemShown;
         public bool FaceShown;
         public string FaceFrame;
         public List<string> FaceErrors = new List<string>();
@@ -125,6 +126,14 @@ namespace RenbeRio.Tests
                 result.ExchangeTip = Tip(host);
                 Tap(host, "Panel_ExchangeInputInfo", "Button_Close");
 
+                // The hall's coupon button, then the catalogue's cell's exchange button to the item's detail.
+                Tap(host, "Panel_Hall", "Btn_coupon");
+                host.RunUntil(() => Panel("Panel_CouponExchange").GetComponentInChildren<UICouponExchangeItem>() != null, 10);
+                HostRuns.TapObject(host, Panel("Panel_CouponExchange").GetComponentInChildren<UICouponExchangeItem>().GetComponentInChildren<Button>().gameObject);
+                result.ExchangeItemShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ExchangeItemDetail"), 10) && CouponExchangeModel.Singleton.CurSelectedExchangeItem.UniqueId == 1;
+                Tap(host, "Panel_ExchangeItemDetail", "Button_Close");
+                Tap(host, "Panel_CouponExchange", "Button_Close");
+
                 // The hall's mail button, the gold mail's row, its claim button, then the reward.
                 mErrors = result.MailErrors;
                 Tap(host, "Panel_Hall", "Btn_email");
@@ -189,6 +198,7 @@ namespace RenbeRio.Tests
                     // The sign-in asks for a bound WeChat.
                     hall.BindWechat(700200u, "wx-open-700200");
                     hall.AddMail(700200u, new MailDataManager.MailAttachItem { Id = 1, Title = "补偿", Content = "维护补偿", GoldNum = 500 });
+                    hall.ExchangeItems.Add(new ExchangeItem { UniqueId = 1, ExchangeType = EM_ExchangeType.Gold, Name = "一万金币", Price = 100 });
                 }, (hall, urlPrefix, persistent) => HostRuns.InOwnDomain<HallPopupRun, HallPopupResult>(run => run.Run(urlPrefix, hall.Port, persistent)));
             }
         }
@@ -234,6 +244,17 @@ namespace RenbeRio.Tests
             Assert.Equal("您输入的手机号不足11位", result.FeedbackTip);
             Assert.Empty(result.FeedbackErrors);
             Assert.Equal("手机号不能为空", result.ExchangeTip);
+            Assert.Empty(result.ExchangeErrors);
+        }
+
+        /// <summary>
+        /// The coupon exchange's catalogue draws the hall's item in a cell, whose exchange button
+        /// opens the item's detail.
+        /// </summary>
+        [Fact]
+        public void ExchangeCatalogue_CellOpensTheItemsDetail()
+        {
+            Assert.True(result.ExchangeItemShown, result.Output);
             Assert.Empty(result.ExchangeErrors);
         }
 
