@@ -643,8 +643,9 @@ namespace RenbeRio.Tests
             // As FeedbackView's submit button sends it.
             CommModule.SendFeedback(EM_FeedbackSubject.Game, "出牌按钮没有反应", "1.0.3", 13800000000L);
 
-            HallFixture.WaitUntil(() => fixture.Server.Feedbacks.Count == 1, "the feedback at the server");
-            Json_Req_GameFeedback feedback = fixture.Server.Feedbacks[0];
+            List<Json_Req_GameFeedback> feedbacks = fixture.Server.Feedbacks;
+            HallFixture.WaitUntil(() => { lock (feedbacks) { return feedbacks.Count == 1; } }, "the feedback at the server");
+            Json_Req_GameFeedback feedback = feedbacks[0];
             Assert.Equal(UserId, feedback.UserId);
             Assert.Equal((byte)EM_FeedbackSubject.Game, feedback.Subject);
             Assert.Equal("出牌按钮没有反应", feedback.Content);
