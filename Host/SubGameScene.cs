@@ -31,6 +31,8 @@ namespace Host
                     // The base score's label (found by name) and the top bar with its leave, settings and robot buttons.
                     SceneObject("base_score");
                     SceneObject("TopBar").AddComponent<TopBar>();
+                    LeaveTip();
+                    ChangeDeskButton();
                     MahjongTable();
                     TableRoot();
                     break;
@@ -76,6 +78,30 @@ namespace Host
             GameRootPanel table = root.AddComponent<GameRootPanel>();
             table.PanelTip = root.transform.Find("PanelTip");
             return table;
+        }
+
+        /// <summary>
+        /// The tip the top bar's leave opens mid-round (it hides itself as it starts): NGUI buttons whose
+        /// clicks call its confirm, leave-for-now and cancel.
+        /// </summary>
+        public static LeftTipPan LeaveTip()
+        {
+            LeftTipPan tip = SceneObject("LeftTipPan").AddComponent<LeftTipPan>();
+            EventDelegate.Add(tip.Btn_confirm.AddComponent<UIButton>().onClick, tip.ClickConfirm);
+            EventDelegate.Add(tip.Btn_left.AddComponent<UIButton>().onClick, tip.ClickLeft);
+            EventDelegate.Add(tip.Btn_cancel.AddComponent<UIButton>().onClick, tip.ClickCancel);
+            return tip;
+        }
+
+        /// <summary>
+        /// The change-desk button: NGUI's image button on its sprite, and ChangeDesk taking its click.
+        /// </summary>
+        public static GameObject ChangeDeskButton()
+        {
+            GameObject button = SceneObject("ChangeDeskButton");
+            button.AddComponent<UIImageButton>().target = button.AddComponent<UISprite>();
+            button.AddComponent<ChangeDesk>();
+            return button;
         }
 
         // A prefab's script, as the prefab holds it: its arrays of parts point at the children named

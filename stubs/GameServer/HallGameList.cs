@@ -16,7 +16,8 @@ namespace GameServer
         /// <summary>
         /// The sub-games built into the client (the blood-flow mahjong, 4-player and 3-player
         /// dou-di-zhu), each with a room open to all and one for the rich, and their tables; the
-        /// mahjong has a match room too.
+        /// mahjong has a match room too. They are queue rooms, as the client's enter and leave
+        /// expect of a room it plays straight from the room list.
         /// </summary>
         public void AddBuiltInGames()
         {
@@ -28,13 +29,13 @@ namespace GameServer
             }
             lock (Rooms)
             {
-                Rooms.Add(new HallRoom(1011, HallGame.XlchMahjongId, "血流成河新手场", 0));
-                Rooms.Add(new HallRoom(1012, HallGame.XlchMahjongId, "血流成河高手场", 10000));
-                Rooms.Add(new HallRoom(1013, HallGame.XlchMahjongId, "血流成河比赛场", 0) { MatchRoom = true });
-                Rooms.Add(new HallRoom(1021, HallGame.Ddz4PId, "四人斗地主新手场", 0));
-                Rooms.Add(new HallRoom(1022, HallGame.Ddz4PId, "四人斗地主高手场", 10000));
-                Rooms.Add(new HallRoom(1031, HallGame.Ddz3PId, "三人斗地主新手场", 0, 10, 3));
-                Rooms.Add(new HallRoom(1032, HallGame.Ddz3PId, "三人斗地主高手场", 10000, 10, 3));
+                Rooms.Add(new HallRoom(1011, HallGame.XlchMahjongId, "血流成河新手场", 0) { QueueRoom = true });
+                Rooms.Add(new HallRoom(1012, HallGame.XlchMahjongId, "血流成河高手场", 10000) { QueueRoom = true });
+                Rooms.Add(new HallRoom(1013, HallGame.XlchMahjongId, "血流成河比赛场", 0) { MatchRoom = true, QueueRoom = true });
+                Rooms.Add(new HallRoom(1021, HallGame.Ddz4PId, "四人斗地主新手场", 0) { QueueRoom = true });
+                Rooms.Add(new HallRoom(1022, HallGame.Ddz4PId, "四人斗地主高手场", 10000) { QueueRoom = true });
+                Rooms.Add(new HallRoom(1031, HallGame.Ddz3PId, "三人斗地主新手场", 0, 10, 3) { QueueRoom = true });
+                Rooms.Add(new HallRoom(1032, HallGame.Ddz3PId, "三人斗地主高手场", 10000, 10, 3) { QueueRoom = true });
             }
             // Their tables deal and play with the seats the players leave empty.
             Tables[MahjongTable.GameId] = new MahjongTable();

@@ -288,7 +288,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Frees the seat the account holds; it is then in no room.
+        /// Frees the seat the account holds; it is then in no room. He leaves a queue room as a match
+        /// (reason 1, which the mahjong table takes for a leave of his own), any other room normally.
         /// </summary>
         private WPServer_YouLeftRoom leaveRoom(HallAccount account)
         {
@@ -296,7 +297,7 @@ namespace GameServer
             bool left = room != null && room.Leave(account.UserId);
             log("room left {0}: {1}", account.UserId, left);
             WPServer_YouLeftRoom answer = new WPServer_YouLeftRoom();
-            answer.LeftReson = EM_YOU_LEFT_ROOM.Normal;
+            answer.LeftReson = room != null && room.QueueRoom ? EM_YOU_LEFT_ROOM.Match : EM_YOU_LEFT_ROOM.Normal;
             return answer;
         }
 

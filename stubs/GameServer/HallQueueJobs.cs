@@ -1,7 +1,7 @@
 // Stand-in for the game's hall server: a queue room, where the enter-room answer seats no one and
 // the client then asks to join the room's queue (WPServer_HallQueueJoin). The game server's
 // information (4,42) carries the queue flag ahead of the room's properties; the queue join is
-// answered with its result, and the queue seats the player at the first free chair: the
+// answered with its result, and the queue seats the player at the seat he holds or the first free chair: the
 // user-in-room message (4,94), then the enter-room answer (3,97) for that seat.
 using System.Net.Sockets;
 using Eldeto.Common;
@@ -53,7 +53,7 @@ namespace GameServer
                 return false;
             }
             WPServer_EnterRoomResp resp = new WPServer_EnterRoomResp();
-            if (!room.SeatFree(account.UserId, t => true, out resp.roomID, out resp.roomStation))
+            if (!room.Seat(account.UserId, out resp.roomID, out resp.roomStation))
             {
                 sendAnswer(stream, new QueueJoinAnswer(WPServer_HallQueueJoinResult.RES.Unknow));
                 return true;

@@ -19,11 +19,12 @@ namespace GameServer
         public bool TableRoom;
 
         /// <summary>
-        /// The seat the enter-room answer gives: none yet in a table or queue room, else the one Seat finds.
+        /// The seat the enter-room answer gives: none yet in a table room or in a queue room where the
+        /// user holds none, else the one Seat finds.
         /// </summary>
         public bool Enter(uint userId, out byte table, out byte chair)
         {
-            if (TableRoom || QueueRoom)
+            if (TableRoom || (QueueRoom && !SeatOf(userId, out table, out chair)))
             {
                 table = 0;
                 chair = 0;

@@ -23,12 +23,9 @@ namespace RenbeRio.Tests
             WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
             Assert.True(entered.Success, entered.RetInfo);
             HallRoom room = state.Room;
-            // The table's change-desk button (NGUI's image button and ChangeDesk on one object), with
-            // the seats GameRootPanel sets up when the table starts.
+            // The mahjong scene's change-desk button, with the seats GameRootPanel sets up when the table starts.
             GamingData.Init();
-            GameObject button = new GameObject("ChangeDesk");
-            button.AddComponent<UIImageButton>().target = button.AddComponent<UISprite>();
-            button.AddComponent<ChangeDesk>();
+            GameObject button = Host.SubGameScene.ChangeDeskButton();
             try
             {
                 // As NGUI's UICamera hands the button its click; ChangeDesk.FindNewSeat asks for a new seat.

@@ -125,8 +125,7 @@ namespace RenbeRio.Tests
             ControllerOf("PermanentController");
             HallFixture.LogIn(server, account);
             JYHallModel.Singleton.CurSelectSubGame = new BaseSubGame(game, null);
-            CommModule.EnterRoom(serverId, (ushort)game.GameId);
-            WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+            WPServer_EnterRoomResp entered = HallFixture.EnterQueueRoom(serverId, (ushort)game.GameId);
             Assert.True(entered.Success, entered.RetInfo);
             HallFixture.WaitUntil(() => HallLogic.CurrentRoom != null && HallLogic.CurrentRoom.server_id == serverId, "the room entered");
             HallController.Singleton.PlayGame(JYHallModel.Singleton.CurSelectSubGame);

@@ -385,8 +385,7 @@ namespace RenbeRio.Tests
             HallFixture.LogIn(Server, Account);
 
             // Seated before the table scene loads, as the hall does it.
-            CommModule.EnterRoom(ServerId, Ddz4PTable.GameId);
-            WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+            WPServer_EnterRoomResp entered = HallFixture.EnterQueueRoom(ServerId, Ddz4PTable.GameId);
             if (!entered.Success)
             {
                 throw new InvalidOperationException("not seated: " + entered.RetInfo);
@@ -449,8 +448,7 @@ namespace RenbeRio.Tests
         public void Enter(int port, string name, string password, ushort serverId)
         {
             HallFixture.LogIn(port, name, password);
-            CommModule.EnterRoom(serverId, Ddz4PTable.GameId);
-            WPServer_EnterRoomResp entered = HallFixture.WaitFor<WPServer_EnterRoomResp>();
+            WPServer_EnterRoomResp entered = HallFixture.EnterQueueRoom(serverId, Ddz4PTable.GameId);
             if (!entered.Success)
             {
                 throw new InvalidOperationException("not seated: " + entered.RetInfo);

@@ -107,6 +107,22 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// Enters a queue room (3,96), as the hall does, and joins its queue (4,224), which seats the
+        /// player; returns the answer that seats him, or the refusal.
+        /// </summary>
+        internal static WPServer_EnterRoomResp EnterQueueRoom(ushort serverId, ushort gameId)
+        {
+            CommModule.EnterRoom(serverId, gameId);
+            WPServer_EnterRoomResp entered = WaitFor<WPServer_EnterRoomResp>();
+            if (entered.Success)
+            {
+                CommModule.Singleton.SendHallQueneJoin(1);
+                entered = WaitFor<WPServer_EnterRoomResp>();
+            }
+            return entered;
+        }
+
+        /// <summary>
         /// Takes UI messages off NetMsgQueue until one of type T arrives.
         /// </summary>
         public static T WaitFor<T>(int timeoutMs = 10000) where T : class

@@ -145,6 +145,8 @@ namespace RenbeRio.Tests
                 hall.AddBuiltInGames();
                 // The room he holds has no game table: the login names it, with no seat at a table to return to (4,51).
                 hall.Tables.Clear();
+                // And no queue: the enter-room itself seats him, and he is dropped before its answer.
+                hall.Rooms.Find(r => r.ServerId == 1011).QueueRoom = false;
                 hall.Start();
                 HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
                 settings.FillDefaults();

@@ -30,6 +30,7 @@ namespace RenbeRio.Tests
         public bool PackLeft;
         public int LocalVersion;
         public bool RoomSceneReached;
+        public bool LuaClosed;
         public List<string> Scenes = new List<string>();
         public string Output;
     }
@@ -81,6 +82,33 @@ namespace RenbeRio.Tests
             result.Scenes = HostRuns.Scenes(result.Output);
             return result;
         }
+
+        /// <summary>
+        /// From the hall the player taps the Lua game's slot (the game downloads without a tip on the
+        /// local network) and, in its rooms, the gold tile; the game's main script leaves at once.
+        /// </summary>
+        public SubGameDownloadResult PlayAndReturn(string urlPrefix, int serverPort, string persistent)
+        {
+            StringWriter output = new StringWriter();
+            SubGameDownloadResult result = new SubGameDownloadResult();
+            HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
+            PlayGame play = new PlayGame(SubGameDownloadTests.GameId, output);
+            result.HallUp = host.RunUntil(() => host.HallIsUp, 60);
+            if (result.HallUp && host.RunUntil(() => HostLoop.PanelIsShowing("Panel_Sign"), 5))
+            {
+                HostRuns.Tap(host, "Panel_Sign", "Button_Close");
+            }
+            result.RoomSceneReached = result.HallUp && host.RunUntil(() =>
+            {
+                play.Step();
+                return HostRuns.Scenes(output.ToString()).Contains("Lunity/LuaGameScene") && host.CurrentScene == "Room";
+            }, 60);
+            result.LuaClosed = SLua.LuaState.main == null;
+            HostRuns.Shutdown(host);
+            result.Output = output.ToString();
+            result.Scenes = HostRuns.Scenes(result.Output);
+            return result;
+        }
     }
 
     public class SubGameDownloadTests
@@ -98,20 +126,10 @@ namespace RenbeRio.Tests
         [Fact]
         public void ConfirmedTipDownloadsTheGameAndTheHallGoesOnToItsRooms()
         {
-            string scratch = Path.Combine(Path.GetTempPath(), "SubGameDownloadTests-" + Guid.NewGuid().ToString("N"));
-            string files = Path.Combine(scratch, "files");
-            string versionDir = Path.Combine(files, "mobile/windows/solravan/1");
-            Directory.CreateDirectory(versionDir);
-            File.Copy(Path.Combine(HostRuns.Bin, "files/mobile/windows/solravan/1/VersionInfo.txt"), Path.Combine(versionDir, "VersionInfo.txt"));
-            string stagedPack = Path.Combine(scratch, "luadown.zip");
-            WritePack(stagedPack);
-
-            using (FileServer download = new FileServer(files, 0))
-            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            WithLuaGame("lua_main_ran = true", (download, hall, versionDir, scratch) =>
             {
-                File.WriteAllText(Path.Combine(versionDir, "GameListsConfig.txt"), "{\"VersionIndex\":1,\"SubGames\":[{\"PkgName\":\"" + Pkg
-                    + "\",\"CNName\":\"下载测试\",\"GameName\":\"LuaDown\",\"GameId\":902,\"IsAssetBundle\":true,\"InnerVersion\":2,\"Version\":\"1.1\",\"Size\":35,"
-                    + "\"URL\":\"" + download.Url + "mobile/{$PLATFORM}/luadown.zip\"}]}");
+                string stagedPack = Path.Combine(scratch, "luadown.zip");
+                File.Move(Path.Combine(versionDir, "luadown.zip"), stagedPack);
                 List<string> served = new List<string>();
                 download.Served += (path, status) =>
                 {
@@ -120,11 +138,6 @@ namespace RenbeRio.Tests
                         served.Add(status + " " + path);
                     }
                 };
-                download.Start();
-                hall.Games.Add(new HallGame(GameId, "luadown", "下载测试", 1));
-                hall.Rooms.Add(new HallRoom(9021, GameId, "下载测试新手场", 0));
-                hall.Rooms.Add(new HallRoom(9022, GameId, "下载测试高手场", 10000));
-                hall.Start();
 
                 SubGameDownloadResult run = HostRuns.InOwnDomain<SubGameDownloadRun, SubGameDownloadResult>(r =>
                     r.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), stagedPack, Path.Combine(versionDir, "luadown.zip")));
@@ -147,21 +160,67 @@ namespace RenbeRio.Tests
                     Assert.Equal(new[] { "404 /mobile/windows/solravan/1/luadown.zip", "200 /mobile/windows/solravan/1/luadown.zip" },
                         served.FindAll(s => s.EndsWith("luadown.zip")));
                 }
+            });
+        }
+
+        /// <summary>
+        /// A Lua game's ReturnToHall(false, false) from its table, entered from its room list: the room
+        /// is left (4,62)/(4,63), the game server cut, and the player is back at the game's room list with
+        /// the game's Lua state closed and his seat free.
+        /// </summary>
+        [Fact]
+        public void LuaGameReturnToHall_GoesBackToItsRoomList()
+        {
+            const string main = "local gc = Lunity.GameSession.Instance.gameController\ngc:StartGame()\ngc:ReturnToHall(false, false)";
+            WithLuaGame(main, (download, hall, versionDir, scratch) =>
+            {
+                SubGameDownloadResult run = HostRuns.InOwnDomain<SubGameDownloadRun, SubGameDownloadResult>(r =>
+                    r.PlayAndReturn(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent")));
+
+                Assert.True(run.RoomSceneReached, run.Output);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "Lunity/LuaGameScene", "Room" }, run.Scenes);
+                Assert.True(run.LuaClosed);
+                Assert.Equal(0, hall.Rooms.Find(r => r.ServerId == 9021).Players);
+            });
+        }
+
+        // The download stand-in with a game list naming the Lua game (version 2, its pack served with
+        // the main script given) and a hall with the game's two queue rooms, for run.
+        private static void WithLuaGame(string main, Action<FileServer, HallServer, string, string> run)
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "SubGameDownloadTests-" + Guid.NewGuid().ToString("N"));
+            string files = Path.Combine(scratch, "files");
+            string versionDir = Path.Combine(files, "mobile/windows/solravan/1");
+            Directory.CreateDirectory(versionDir);
+            File.Copy(Path.Combine(HostRuns.Bin, "files/mobile/windows/solravan/1/VersionInfo.txt"), Path.Combine(versionDir, "VersionInfo.txt"));
+            WritePack(Path.Combine(versionDir, "luadown.zip"), main);
+            using (FileServer download = new FileServer(files, 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                File.WriteAllText(Path.Combine(versionDir, "GameListsConfig.txt"), "{\"VersionIndex\":1,\"SubGames\":[{\"PkgName\":\"" + Pkg
+                    + "\",\"CNName\":\"下载测试\",\"GameName\":\"LuaDown\",\"GameId\":902,\"IsAssetBundle\":true,\"InnerVersion\":2,\"Version\":\"1.1\",\"Size\":35,"
+                    + "\"URL\":\"" + download.Url + "mobile/{$PLATFORM}/luadown.zip\"}]}");
+                download.Start();
+                hall.Games.Add(new HallGame(GameId, "luadown", "下载测试", 1));
+                hall.Rooms.Add(new HallRoom(9021, GameId, "下载测试新手场", 0) { QueueRoom = true });
+                hall.Rooms.Add(new HallRoom(9022, GameId, "下载测试高手场", 10000) { QueueRoom = true });
+                hall.Start();
+                run(download, hall, versionDir, scratch);
             }
             Directory.Delete(scratch, true);
         }
 
         // The game's pack: the bundle (in the engine stand-in's layout, a zip of script files) that
         // unpacks into the game's folder.
-        private static void WritePack(string path)
+        private static void WritePack(string path, string main)
         {
             MemoryStream bundle = new MemoryStream();
             using (ZipOutputStream scripts = new ZipOutputStream(bundle))
             {
                 scripts.IsStreamOwner = false;
-                byte[] main = Encoding.UTF8.GetBytes("lua_main_ran = true");
+                byte[] script = Encoding.UTF8.GetBytes(main);
                 scripts.PutNextEntry(new ZipEntry("Lua/lua_main.txt"));
-                scripts.Write(main, 0, main.Length);
+                scripts.Write(script, 0, script.Length);
                 scripts.CloseEntry();
             }
             using (ZipOutputStream pack = new ZipOutputStream(File.Create(path)))

@@ -25,6 +25,8 @@ namespace RenbeRio.Tests
         public bool TableStarted;
         public string Output;
         public bool RoundPlayed;
+        public bool TipShown;
+        public bool BackInRoomList;
         public string Exceptions = string.Empty;
     }
 
@@ -116,6 +118,50 @@ namespace RenbeRio.Tests
             result.Output = output.ToString();
             return result;
         }
+
+        /// <summary>
+        /// After --play 101, the top bar's leave before the round, mid-round (once dealt; the tip opens and
+        /// its confirm is tapped) or after it (the ready and robot buttons play it to its result); the run
+        /// goes on until the Room scene's room list is up.
+        /// </summary>
+        public PlayResult Leave(string urlPrefix, int serverPort, string persistent, string when)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.PlayGameId = HallGame.XlchMahjongId;
+            settings.FillDefaults();
+            PlayResult result = new PlayResult();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60);
+            if (result.TableEntered && when != "before")
+            {
+                UnityEngine.GameObject.Find("/PanelRoot").SendMessage("Prepare", UnityEngine.SendMessageOptions.RequireReceiver);
+                result.RoundPlayed = host.RunUntil(() => MaJiangGameModule.Instance.GameState == MjGameStateType.DealBaseCard, 30);
+                if (when == "after")
+                {
+                    UnityEngine.GameObject.Find("/TopBar").GetComponent<TopBar>().RobotClick(null);
+                    result.RoundPlayed = host.RunUntil(() => UnityEngine.Object.FindObjectsOfType<Count>().Length == 4, 120);
+                }
+            }
+            if (result.TableEntered)
+            {
+                UnityEngine.GameObject.Find("/TopBar").GetComponent<TopBar>().LeaveClick(null);
+                UnityEngine.GameObject tip = UnityEngine.GameObject.Find("/LeftTipPan");
+                result.TipShown = tip != null;
+                if (result.TipShown)
+                {
+                    // As NGUI's camera hands the tip's confirm button its click.
+                    tip.transform.Find("Btn_confirm").gameObject.SendMessage("OnClick", UnityEngine.SendMessageOptions.RequireReceiver);
+                }
+                result.BackInRoomList = host.RunUntil(() => host.CurrentScene == "Room" && HostLoop.PanelIsShowing("Panel_Rooms"), 30);
+            }
+            host.Shutdown();
+            System.Threading.Thread.Sleep(500);
+            result.Output = output.ToString();
+            result.Scenes = HostRuns.Scenes(result.Output);
+            return result;
+        }
     }
 
     public class SubGameStartTests
@@ -123,7 +169,7 @@ namespace RenbeRio.Tests
         /// <summary>
         /// From the hall the player taps the mahjong slot (the slot's click relay, JYHallView.OnClickGame,
         /// SubGameManager's check) and lands in the Room scene; a tap on the gold-room tile enters a room of
-        /// the game at the hall stand-in, which seats him and says the room is a match room; the hall then
+        /// the game at the hall stand-in, a queue room with the match background, whose queue seats him; the hall then
         /// plays the game: GameLoading loads the scene GameListsConfig names, whose table root starts
         /// XLCH_SceneManage and the mahjong module.
         /// </summary>
@@ -146,7 +192,7 @@ namespace RenbeRio.Tests
                 Assert.Contains("[host] tap: game slot 1 hbxlchmj", played.Output);
                 Assert.Equal("XLCH", played.LastGameScene);
                 Assert.Equal(Contants.PKGNAME_XLCHMJ, played.LastGamePkgName);
-                // The first room of the game the purse reaches, where the stand-in seated the player.
+                // The first room of the game the purse reaches, where the queue seated the player.
                 Assert.Equal(1011, played.RoomServerId);
                 Assert.Equal(1, hall.Rooms.Find(r => r.ServerId == 1011).Players);
                 Assert.True(played.TableStarted);
@@ -179,6 +225,37 @@ namespace RenbeRio.Tests
                 Assert.True(played.TableEntered, played.Output);
                 Assert.True(played.RoundPlayed, played.Output + played.Exceptions);
                 Assert.Equal(string.Empty, played.Exceptions);
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        /// <summary>
+        /// The top bar's leave at the mahjong table before the round, mid-round (through the leave tip's
+        /// confirm) and after it: the player is back at the game's room list and his seat is free.
+        /// </summary>
+        [Theory]
+        [InlineData("before")]
+        [InlineData("mid")]
+        [InlineData("after")]
+        public void LeaveFromTheTable_ReturnsToTheRoomListWithTheSeatFreed(string when)
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "SubGameStartTests-" + Guid.NewGuid().ToString("N"));
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+
+                PlayResult played = HostRuns.InOwnDomain<PlayRun, PlayResult>(run =>
+                    run.Leave(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), when));
+
+                Assert.True(played.TableEntered, played.Output);
+                Assert.True(when == "before" || played.RoundPlayed, played.Output);
+                Assert.Equal(when == "mid", played.TipShown);
+                Assert.True(played.BackInRoomList, played.Output);
+                Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH", "Room" }, played.Scenes);
+                Assert.Equal(0, hall.Rooms.Find(r => r.ServerId == 1011).Players);
             }
             Directory.Delete(scratch, true);
         }
