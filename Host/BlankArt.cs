@@ -10,7 +10,7 @@ namespace Host
     /// the face animation's atlas two blank frames of each chat face; the reward popup its VIP text,
     /// which the popup finds by a path through the scene; the mail list's row and the mail's item
     /// cell their scripts, which the lists fill; the lists whose cells the scene names (the hall's
-    /// banner, the match-room list) their cell prefabs.
+    /// banner, the match-room list, the official account's steps) their cell prefabs.
     /// </summary>
     public static class BlankArt
     {
@@ -38,7 +38,7 @@ namespace Host
 
         // The cell prefab each list's scene names, with the script the list fills: the banner's
         // cell a button drawn by its image, the match-room list's cell a match room's, the coupon
-        // exchange's cell an exchange item's.
+        // exchange's cell an exchange item's, the WeChat official account's steps an image's.
         private static void ListCells()
         {
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect, "ActivityItem");
@@ -50,6 +50,8 @@ namespace Host
             Resources.Load<GameObject>("Prefabs/UISlots/MatchRoomItem").GetComponent<UIHallRoomItem>().RoomTypes = UIHallRoomItem.RoomType.Match;
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_CouponExchange").GetComponent<UICouponExchangeView_Ref>().ScrollRect, "CouponExchangeItem");
             Resources.Load<GameObject>("Prefabs/UISlots/CouponExchangeItem").GetComponent<UICouponExchangeItem>();
+            CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_WechatOffical").transform.Find("UI/Steps").GetComponent<LoopHorizontalScrollRect>(), "OfficialImageItem");
+            Resources.Load<GameObject>("Prefabs/UISlots/OfficialImageItem").GetComponent(typeof(JYScene).Assembly.GetType("UIOfficialImageItem_Ref", true));
         }
 
         private static void CellPrefab(LoopScrollRect list, string cell)

@@ -31,6 +31,8 @@ namespace RenbeRio.Tests
         public string ExchangeTip;
         public List<string> ExchangeErrors = new List<string>();
         public bool ExchangeItemShown;
+        public int OfficialSteps;
+        public string OfficialStep;
         public bool FaceShown;
         public string FaceFrame;
         public List<string> FaceErrors = new List<string>();
@@ -133,6 +135,13 @@ namespace RenbeRio.Tests
                 result.ExchangeItemShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ExchangeItemDetail"), 10) && CouponExchangeModel.Singleton.CurSelectedExchangeItem.UniqueId == 1;
                 Tap(host, "Panel_ExchangeItemDetail", "Button_Close");
                 Tap(host, "Panel_CouponExchange", "Button_Close");
+
+                // The hall's WeChat official account button, its steps list as long as NumberConfig says.
+                Tap(host, "Panel_Hall", "Btn_wechatOffical");
+                LoopScrollRect steps = Panel("Panel_WechatOffical").transform.Find("UI/Steps").GetComponent<LoopScrollRect>();
+                result.OfficialSteps = host.RunUntil(() => steps.content.childCount > 0, 10) ? steps.totalCount : 0;
+                result.OfficialStep = Panel("Panel_WechatOffical").transform.Find("UI/Text_Step").GetComponent<Text>().text;
+                Tap(host, "Panel_WechatOffical", "Button_Close");
 
                 // The hall's mail button, the gold mail's row, its claim button, then the reward.
                 mErrors = result.MailErrors;
@@ -256,6 +265,17 @@ namespace RenbeRio.Tests
         {
             Assert.True(result.ExchangeItemShown, result.Output);
             Assert.Empty(result.ExchangeErrors);
+        }
+
+        /// <summary>
+        /// The official account's steps list holds the steps NumberConfig counts, its first cell
+        /// drawn with the first step's label.
+        /// </summary>
+        [Fact]
+        public void WechatOfficial_DrawsItsSteps()
+        {
+            Assert.Equal(5, result.OfficialSteps);
+            Assert.Equal("步骤一", result.OfficialStep);
         }
 
         /// <summary>
