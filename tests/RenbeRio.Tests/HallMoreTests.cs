@@ -302,7 +302,9 @@ namespace RenbeRio.Tests
             {
                 List<Hashtable> found = Notified<Hashtable>(NotifyType.TABLE_FIND_SEAT_SUCCESS, got =>
                 {
-                    // The table list's quick find, before any room is entered.
+                    // The table list's quick find, before any room is entered (no game server's flags
+                    // yet: an earlier test's queue room may have left its queue bit).
+                    HallLogic.m_tableDataManager.m_GameServerInfo = new GameServerInfo();
                     table.DoTask(TaskType.TABLE_QUCIK_FIND_SEAT);
                     RunFramesUntil(() => failed > 0, "the failed find");
 
