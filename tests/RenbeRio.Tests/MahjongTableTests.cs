@@ -24,6 +24,7 @@ namespace RenbeRio.Tests
         private readonly HallFixture fixture;
         private GameObject sceneManage;
         private GameObject root;
+        private bool? tablesListened;
 
         public MahjongTableTests(HallFixture fixture)
         {
@@ -41,6 +42,11 @@ namespace RenbeRio.Tests
             // after a relogin is no longer the one to return to, and the hall listens again.
             PermanentModel.CutUserReturn = null;
             HallController.Singleton.ListenMessage(true, true);
+            // The table list's controller listens as it did before the relogin test.
+            if (tablesListened.HasValue)
+            {
+                TableController.Singleton.ListenMessage(tablesListened.Value);
+            }
         }
 
         private static void Tick(Func<bool> condition, string what, int timeoutMs = 20000)
@@ -236,10 +242,13 @@ namespace RenbeRio.Tests
         {
             SitDirection self = SitDown(584);
             // The saved login the relogin uses, and the hall stops listening as it does when the game
-            // is entered (CommonManager.EnterGame).
+            // is entered (CommonManager.EnterGame), as does the table list's controller once its scene
+            // is left (TableSceneController.OnDestroy): the game's scene alone logs in again.
             HallTests.ControllerOf("LoginController");
             TSingleton<TLogin>.Singleton.LoginInfos = CommonLoginTests.NameLogin(fixture.Account.Name, fixture.Account.Password);
             HallController.Singleton.ListenMessage(false);
+            tablesListened = TableController.Singleton.Active;
+            TableController.Singleton.ListenMessage(false);
             PrepareUtil.PrepareAction();
             Tick(() => GamingData.CardPlayers[(int)self].pai.mopai != null, "the deal and the first draw");
             ChangeThree(self);
