@@ -82,11 +82,12 @@ namespace Host
             }
         }
 
-        // The chat bubble: each seat's bubble, before and in the game, holds its text and its background,
-        // and is hidden until a message shows it.
+        // The chat bubble: its root's script removes it after its time; each seat's bubble, before and in
+        // the game, holds its text and its background, and is hidden until a message shows it.
         private static void SpeakBubbles()
         {
             Transform speak = Resources.Load<GameObject>("Prefabs/Game/Speak").transform;
+            speak.GetComponent<Speak>();
             foreach (string seat in new[] { "self", "right", "against", "left" })
             {
                 foreach (string bubble in new[] { "pre_" + seat, "game_" + seat })

@@ -340,6 +340,14 @@ namespace RenbeRio.Tests
             SitDirection self = SitDown(1);
             ClickBtnChatFace.OnClickChatItem("快点吧");
             Tick(() => Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "快点吧"), "the chat back");
+            // The bubble goes after 2.5 s of frames (one more for the rounding of the frame times).
+            float shown = Time.time;
+            while (Time.time < shown + 2.5f)
+            {
+                EngineLoop.Tick(0.05f);
+            }
+            EngineLoop.Tick(0.05f);
+            Assert.False(Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "快点吧"), "the bubble is still up");
         }
     }
 }
