@@ -10,7 +10,8 @@ namespace Host
     /// the face animation's atlas two blank frames of each chat face; the reward popup its VIP text,
     /// which the popup finds by a path through the scene; the mail list's row and the mail's item
     /// cell their scripts, which the lists fill; the lists whose cells the scene names (the hall's
-    /// banner, the match-room list, the official account's steps) their cell prefabs.
+    /// banner, the match-room list and a match room's awards, the official account's steps) their
+    /// cell prefabs.
     /// </summary>
     public static class BlankArt
     {
@@ -37,8 +38,9 @@ namespace Host
         }
 
         // The cell prefab each list's scene names, with the script the list fills: the banner's
-        // cell a button drawn by its image, the match-room list's cell a match room's, the coupon
-        // exchange's cell an exchange item's, the WeChat official account's steps an image's.
+        // cell a button drawn by its image, the match-room list's cell a match room's, a match
+        // room's award list's cell an award place's, the coupon exchange's cell an exchange item's,
+        // the WeChat official account's steps an image's.
         private static void ListCells()
         {
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_Hall").GetComponent<UIHallViewRef_New>().ActivityScrollRect, "ActivityItem");
@@ -48,6 +50,18 @@ namespace Host
             banner.transform.Find("Btn").GetComponent<Button>().targetGraphic = banner.transform.Find("Btn").GetComponent<Image>();
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>(), "MatchRoomItem");
             Resources.Load<GameObject>("Prefabs/UISlots/MatchRoomItem").GetComponent<UIHallRoomItem>().RoomTypes = UIHallRoomItem.RoomType.Match;
+            // UIMatchRoomViewRef and UIMatchRewardItem are internal too.
+            GameObject matchRoom = Resources.Load<GameObject>("Prefabs/UIPanel/Panel_MatchRoom");
+            matchRoom.GetComponent(typeof(JYScene).Assembly.GetType("UIMatchRoomViewRef", true));
+            LoopVerticalScrollRect awards = matchRoom.transform.Find("AwardScroll").GetComponent<LoopVerticalScrollRect>();
+            CellPrefab(awards, "MatchRewardItem");
+            // Its rows one under another, as high as the art's, in a view that holds several.
+            GridLayoutGroup rows = awards.content.GetComponent<GridLayoutGroup>();
+            rows.constraint = GridLayoutGroup.Constraint.FixedColumnCount;
+            rows.constraintCount = 1;
+            rows.cellSize = new Vector2(560f, 60f);
+            awards.viewport.sizeDelta = new Vector2(560f, 360f);
+            Resources.Load<GameObject>("Prefabs/UISlots/MatchRewardItem").GetComponent(typeof(JYScene).Assembly.GetType("UIMatchRewardItem", true));
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_CouponExchange").GetComponent<UICouponExchangeView_Ref>().ScrollRect, "CouponExchangeItem");
             Resources.Load<GameObject>("Prefabs/UISlots/CouponExchangeItem").GetComponent<UICouponExchangeItem>();
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_WechatOffical").transform.Find("UI/Steps").GetComponent<LoopHorizontalScrollRect>(), "OfficialImageItem");

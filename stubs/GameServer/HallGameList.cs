@@ -16,8 +16,9 @@ namespace GameServer
         /// <summary>
         /// The sub-games built into the client (the blood-flow mahjong, 4-player and 3-player
         /// dou-di-zhu), each with a room open to all and one for the rich, and their tables; the
-        /// mahjong has a match room too. They are queue rooms, as the client's enter and leave
-        /// expect of a room it plays straight from the room list.
+        /// mahjong has a match room too, with its fee, start rule and award places. They are queue
+        /// rooms, as the client's enter and leave expect of a room it plays straight from the room
+        /// list.
         /// </summary>
         public void AddBuiltInGames()
         {
@@ -31,7 +32,16 @@ namespace GameServer
             {
                 Rooms.Add(new HallRoom(1011, HallGame.XlchMahjongId, "血流成河新手场", 0) { QueueRoom = true });
                 Rooms.Add(new HallRoom(1012, HallGame.XlchMahjongId, "血流成河高手场", 10000) { QueueRoom = true });
-                Rooms.Add(new HallRoom(1013, HallGame.XlchMahjongId, "血流成河比赛场", 0) { MatchRoom = true, QueueRoom = true });
+                HallRoom match = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河比赛场", 0)
+                {
+                    MatchRoom = true, QueueRoom = true, MatchFee = 200, MatchStart = "满4人开赛", MatchTime = "10:00-22:00",
+                    MatchPeriod = "每日", MatchDes = "四人一桌，按积分排名发奖",
+                };
+                match.MatchAwards.Add(new AwardInfo { minRank = 1, maxRank = 1, AwardType = EM_AwardType.Gold, count = 5000 });
+                match.MatchAwards.Add(new AwardInfo { minRank = 1, maxRank = 1, AwardType = EM_AwardType.Coupon, count = 10 });
+                match.MatchAwards.Add(new AwardInfo { minRank = 2, maxRank = 2, AwardType = EM_AwardType.Gold, count = 2000 });
+                match.MatchAwards.Add(new AwardInfo { minRank = 3, maxRank = 10, AwardType = EM_AwardType.Gold, count = 500 });
+                Rooms.Add(match);
                 Rooms.Add(new HallRoom(1021, HallGame.Ddz4PId, "四人斗地主新手场", 0) { QueueRoom = true });
                 Rooms.Add(new HallRoom(1022, HallGame.Ddz4PId, "四人斗地主高手场", 10000) { QueueRoom = true });
                 Rooms.Add(new HallRoom(1031, HallGame.Ddz3PId, "三人斗地主新手场", 0, 10, 3) { QueueRoom = true });

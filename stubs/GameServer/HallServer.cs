@@ -216,6 +216,7 @@ namespace GameServer
             {
                 send(stream, Msg.WPServer_Login_UserData, loginUserData(account));
                 sendServerListEx(stream);
+                sendMatchInfo(stream);
                 sendCutUserReturn(stream, account);
                 replaceSessions(stream, account);
             }

@@ -21,7 +21,11 @@ namespace RenbeRio.Tests
         public bool InRoomList;
         public bool MatchListShown;
         public int MatchRoomsListed;
+        public string CellFee;
+        public string CellStart;
         public bool MatchViewShown;
+        public string MatchInfo;
+        public List<string> AwardCells = new List<string>();
         public bool TableEntered;
         public int RoomServerId;
         public List<string> Scenes = new List<string>();
@@ -57,8 +61,17 @@ namespace RenbeRio.Tests
                 result.MatchListShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoomList"), 10);
                 LoopVerticalScrollRect list = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoomList").transform.Find("UI/Content/ScrollMatch").GetComponent<LoopVerticalScrollRect>();
                 result.MatchRoomsListed = list.totalCount;
-                HostRuns.TapObject(host, list.content.GetChild(0).GetComponent<UIHallRoomItem>().MatchInfoBtn.gameObject);
+                UIHallRoomItem cell = list.content.GetChild(0).GetComponent<UIHallRoomItem>();
+                result.CellFee = cell.MatchFee.text;
+                result.CellStart = cell.MatchTime.text;
+                HostRuns.TapObject(host, cell.MatchInfoBtn.gameObject);
                 result.MatchViewShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_MatchRoom"), 10);
+                Transform view = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_MatchRoom").transform;
+                result.MatchInfo = view.Find("MatchInfo").GetComponent<Text>().text;
+                foreach (Transform award in view.Find("AwardScroll").GetComponent<LoopVerticalScrollRect>().content)
+                {
+                    result.AwardCells.Add(award.Find("RewardCount").GetComponent<Text>().text);
+                }
 
                 HostRuns.Tap(host, "Panel_MatchRoom", "Button_Enter");
                 result.TableEntered = host.RunUntil(() => SubGameScene.TableEntered(), 60);
@@ -75,8 +88,9 @@ namespace RenbeRio.Tests
     {
         /// <summary>
         /// The hall stand-in's match room: the room list shows the match tile, whose tap opens the
-        /// match room list holding it; the room's cell opens its view, whose enter button enters a
-        /// room of the game and plays it.
+        /// match room list holding it, its cell with the fee and start rule the hall pushed after the
+        /// login; the cell opens its view, with the match's info and its award places, whose enter
+        /// button enters a room of the game and plays it.
         /// </summary>
         [Fact]
         public void MatchTile_ListsTheMatchRoom_WhoseEnterButtonPlaysTheGame()
@@ -87,7 +101,11 @@ namespace RenbeRio.Tests
             Assert.True(shown.InRoomList, shown.Output);
             Assert.True(shown.MatchListShown, shown.Output);
             Assert.Equal(1, shown.MatchRoomsListed);
+            Assert.Equal("200金币", shown.CellFee);
+            Assert.Equal("满4人开赛", shown.CellStart);
             Assert.True(shown.MatchViewShown, shown.Output);
+            Assert.Equal("比赛时间：10:00-22:00  报名费：200金币  四人一桌，按积分排名发奖", shown.MatchInfo);
+            Assert.Equal(new[] { "×5000", "×10", "×2000", "×500" }, shown.AwardCells);
             Assert.True(shown.TableEntered, shown.Output);
             Assert.Equal(new[] { "Launch", "Loading", "Hall", "Room", "GameLoading", "XLCH" }, shown.Scenes);
             // The enter button's request (the smart method) names the game and no room: the
