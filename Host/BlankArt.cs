@@ -9,8 +9,9 @@ namespace Host
     /// each head the player can wear (Avatar_0..7) and its two backgrounds, as the atlas prefab would;
     /// the face animation's atlas two blank frames of each chat face; the reward popup its VIP text,
     /// which the popup finds by a path through the scene; the mail list's row and the mail's item
-    /// cell their scripts, which the lists fill; the lists whose cells the scene names (the hall's
-    /// banner, the match-room list, the official account's steps) their cell prefabs.
+    /// cell their scripts, which the lists fill; the shop's two tabs their group; the lists whose
+    /// cells the scene names (the hall's banner, the match-room list, the official account's steps)
+    /// their cell prefabs.
     /// </summary>
     public static class BlankArt
     {
@@ -23,6 +24,7 @@ namespace Host
             Resources.Load<GameObject>("Prefabs/UISlots/PropItem").GetComponent<JYPropItem>();
             Faces();
             ListCells();
+            ShopTabs();
             ImageTitle heads = Resources.Load<GameObject>("Prefabs/Atlas/" + Contants.ATLAS_AVATAR).GetComponent<ImageTitle>();
             if (heads.Images.Count > 0)
             {
@@ -50,8 +52,23 @@ namespace Host
             Resources.Load<GameObject>("Prefabs/UISlots/MatchRoomItem").GetComponent<UIHallRoomItem>().RoomTypes = UIHallRoomItem.RoomType.Match;
             CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_CouponExchange").GetComponent<UICouponExchangeView_Ref>().ScrollRect, "CouponExchangeItem");
             Resources.Load<GameObject>("Prefabs/UISlots/CouponExchangeItem").GetComponent<UICouponExchangeItem>();
-            CellPrefab(Resources.Load<GameObject>("Prefabs/UIPanel/Panel_WechatOffical").transform.Find("UI/Steps").GetComponent<LoopHorizontalScrollRect>(), "OfficialImageItem");
+            LoopHorizontalScrollRect steps = Resources.Load<GameObject>("Prefabs/UIPanel/Panel_WechatOffical").transform.Find("UI/Steps").GetComponent<LoopHorizontalScrollRect>();
+            CellPrefab(steps, "OfficialImageItem");
+            // The steps' grid lays them in one row, as a horizontal list's grid does.
+            GridLayoutGroup stepsGrid = steps.content.GetComponent<GridLayoutGroup>();
+            stepsGrid.constraint = GridLayoutGroup.Constraint.FixedRowCount;
+            stepsGrid.constraintCount = 1;
             Resources.Load<GameObject>("Prefabs/UISlots/OfficialImageItem").GetComponent(typeof(JYScene).Assembly.GetType("UIOfficialImageItem_Ref", true));
+        }
+
+        // The shop's recharge and shop tabs in one group on their strip, so that turning one on turns
+        // the other off.
+        private static void ShopTabs()
+        {
+            UI_ShopViewRef shop = Resources.Load<GameObject>("Prefabs/UIPanel/Panel_VipRecharge").GetComponent<UI_ShopViewRef>();
+            ToggleGroup tabs = shop.RechargeToggle.transform.parent.GetComponent<ToggleGroup>();
+            shop.RechargeToggle.group = tabs;
+            shop.ShopToggle.group = tabs;
         }
 
         private static void CellPrefab(LoopScrollRect list, string cell)

@@ -189,22 +189,25 @@ namespace UnityEngine.UI
 			RefillCells(index);
 		}
 
-		// Moves the content over a short time until item (a cell of item `index`) is centred in
-		// the view, then calls onComplete.
+		// Moves the content over a short time from item (the cell of item `index`, centred in the
+		// view) on to the next item, the first after the last, until that one is centred, then calls
+		// onComplete.
 		public void CarouselSrollToCell(int index, RectTransform item, Action onComplete)
 		{
 			StopAllCoroutines();
-			StartCoroutine(CenterCell(item, onComplete));
+			StartCoroutine(MoveOn(item, index + 1 < totalCount ? 1 : -index, onComplete));
 		}
 
-		private IEnumerator CenterCell(RectTransform item, Action onComplete)
+		private IEnumerator MoveOn(RectTransform item, int cells, Action onComplete)
 		{
 			if (item != null && m_Content != null)
 			{
 				Vector3[] corners = new Vector3[4];
 				item.GetWorldCorners(corners);
 				Vector3 itemCenter = viewRect.InverseTransformPoint((corners[0] + corners[2]) * 0.5f);
-				Vector2 delta = (Vector2)viewRect.rect.center - (Vector2)itemCenter;
+				// The cells follow one another a cell's size (with the spacing) apart, against GetVector.
+				Vector2 targetCenter = (Vector2)itemCenter - GetVector(GetSize(item) * cells);
+				Vector2 delta = (Vector2)viewRect.rect.center - targetCenter;
 				delta = GetVector(1f).x != 0f ? new Vector2(delta.x, 0f) : new Vector2(0f, delta.y);
 				Vector2 start = m_Content.anchoredPosition;
 				const float duration = 0.3f;
@@ -212,8 +215,11 @@ namespace UnityEngine.UI
 				while (elapsed < duration)
 				{
 					elapsed += Time.deltaTime;
-					m_Content.anchoredPosition = start + delta * Mathf.Clamp01(elapsed / duration);
+					Vector2 moved = start + delta * Mathf.Clamp01(elapsed / duration);
+					m_Content.anchoredPosition = moved;
 					yield return null;
+					// A cell added or removed at the start shifted the content to keep the cells in place.
+					start += m_Content.anchoredPosition - moved;
 				}
 			}
 			if (onComplete != null)

@@ -33,6 +33,7 @@ namespace RenbeRio.Tests
         public bool ExchangeItemShown;
         public int OfficialSteps;
         public string OfficialStep;
+        public List<string> OfficialLaterSteps = new List<string>();
         public bool FaceShown;
         public string FaceFrame;
         public List<string> FaceErrors = new List<string>();
@@ -140,7 +141,15 @@ namespace RenbeRio.Tests
                 Tap(host, "Panel_Hall", "Btn_wechatOffical");
                 LoopScrollRect steps = Panel("Panel_WechatOffical").transform.Find("UI/Steps").GetComponent<LoopScrollRect>();
                 result.OfficialSteps = host.RunUntil(() => steps.content.childCount > 0, 10) ? steps.totalCount : 0;
-                result.OfficialStep = Panel("Panel_WechatOffical").transform.Find("UI/Text_Step").GetComponent<Text>().text;
+                Text step = Panel("Panel_WechatOffical").transform.Find("UI/Text_Step").GetComponent<Text>();
+                result.OfficialStep = step.text;
+                // Every 5 s the steps move on by themselves.
+                for (int i = 0; i < 2; i++)
+                {
+                    string shown = step.text;
+                    host.RunUntil(() => step.text != shown, 8);
+                    result.OfficialLaterSteps.Add(step.text);
+                }
                 Tap(host, "Panel_WechatOffical", "Button_Close");
 
                 // The hall's mail button, the gold mail's row, its claim button, then the reward.
@@ -269,13 +278,14 @@ namespace RenbeRio.Tests
 
         /// <summary>
         /// The official account's steps list holds the steps NumberConfig counts, its first cell
-        /// drawn with the first step's label.
+        /// drawn with the first step's label; every 5 s it moves on to the next step by itself.
         /// </summary>
         [Fact]
         public void WechatOfficial_DrawsItsSteps()
         {
             Assert.Equal(5, result.OfficialSteps);
             Assert.Equal("步骤一", result.OfficialStep);
+            Assert.Equal(new[] { "步骤二", "步骤三" }, result.OfficialLaterSteps);
         }
 
         /// <summary>

@@ -27,6 +27,9 @@ namespace RenbeRio.Tests
         public int AccountIngotsLeft;
         public long ExchangeGold;
         public bool LackShown;
+        public string ListAfterLack;
+        public string ListAfterShopTab;
+        public string ListAfterRechargeTab;
         public int ExchangeResults;
         public bool AppHoldsOrder;
         public long GoldGainedUnpaid;
@@ -113,6 +116,18 @@ namespace RenbeRio.Tests
                     result.LackShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand") && GameObject.Find(LobbyScene.PanelRootPath + "/Panel_ConfirmLand/UI/Content/Text").GetComponent<Text>().text == HelperConfig.Get("vip_goldingot_lack"), 10);
                     HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
                     host.RunUntil(() => false, 1);
+                    // The confirm shows the recharge list; then one tap on each tab switches the lists.
+                    UI_ShopViewRef shop = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_VipRecharge").GetComponent<UI_ShopViewRef>();
+                    result.ListAfterLack = ShownList(shop);
+                    HostRuns.TapObject(host, shop.ShopToggle.gameObject);
+                    result.ListAfterShopTab = ShownList(shop);
+                    HostRuns.TapObject(host, shop.RechargeToggle.gameObject);
+                    result.ListAfterRechargeTab = ShownList(shop);
+                    // The shop closed and opened again on the recharge tab builds the recharge list anew.
+                    HostRuns.Tap(host, "Panel_VipRecharge", "Button_Close");
+                    host.RunUntil(() => !HostLoop.PanelIsShowing("Panel_VipRecharge"), 5);
+                    HostRuns.Tap(host, "Panel_Hall", "Btn_shop");
+                    host.RunUntil(() => HostLoop.PanelIsShowing("Panel_VipRecharge"), 30);
                     result.IngotsLeft = PermanentModel.SelfInfo.GoldIngots;
                     result.AccountIngotsLeft = account.GoldIngots;
                     gold = HallLogic.m_selfinfo.Gold;
@@ -152,6 +167,12 @@ namespace RenbeRio.Tests
                 result.Output = output.ToString();
             }
             return result;
+        }
+
+        // Which of the shop view's two lists is on screen.
+        private static string ShownList(UI_ShopViewRef shop)
+        {
+            return (shop.VipItemScrollRect.gameObject.activeInHierarchy ? "recharge" : "") + (shop.ShopItemScrollRect.gameObject.activeInHierarchy ? "shop" : "");
         }
 
         /// <summary>
@@ -209,7 +230,9 @@ namespace RenbeRio.Tests
         /// reaches the recharge way view (SHOP_ANDROID_CLIENT_OKAY), and the recharge raises the VIP
         /// grade, whose push shows the VIP view. An order left unpaid in the app comes back
         /// cancelled and pays nothing. The shop tab's item, tapped and confirmed, takes its ingots for
-        /// its gold; with too few ingots the lack dialog shows and nothing is sent.
+        /// its gold; with too few ingots the lack dialog shows and nothing is sent, and its confirm
+        /// shows the recharge list; then one tap on a tab switches the lists, and the shop opened
+        /// again shows the recharge list's item.
         /// </summary>
         [Fact]
         public void PhonePurchase_UnpaidUntilPaid_PaysItsGoldOnceAndRaisesTheVip()
@@ -221,6 +244,9 @@ namespace RenbeRio.Tests
             Assert.True(shown.ShopItemDrawn, shown.Output);
             Assert.Equal(100000, shown.ExchangeGold);
             Assert.True(shown.LackShown, shown.Output);
+            Assert.Equal("recharge", shown.ListAfterLack);
+            Assert.Equal("shop", shown.ListAfterShopTab);
+            Assert.Equal("recharge", shown.ListAfterRechargeTab);
             Assert.Equal(50, shown.IngotsLeft);
             Assert.Equal(50, shown.AccountIngotsLeft);
             Assert.Equal(1, shown.ExchangeResults);

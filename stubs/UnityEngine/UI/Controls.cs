@@ -130,14 +130,12 @@ namespace UnityEngine.UI
                 {
                     return;
                 }
-                // In a group one toggle stays on: the last one cannot be switched off.
-                if (!value && m_Group != null && IsActive() && !m_Group.OtherIsOn(this))
-                {
-                    return;
-                }
                 m_IsOn = value;
-                if (m_IsOn && m_Group != null && IsActive())
+                // In a group one toggle stays on: the last one switched off stays on, and its event
+                // still fires (on), as for a tap on the group's toggle that is on.
+                if (m_Group != null && IsActive() && (m_IsOn || !m_Group.OtherIsOn(this)))
                 {
+                    m_IsOn = true;
                     m_Group.TurnOthersOff(this);
                 }
                 onValueChanged.Invoke(m_IsOn);
