@@ -41,6 +41,7 @@ namespace GameServer
                     return;
                 }
                 game.Stream = stream;
+                seatPlayed(server, stream, room, table, chair);
                 MjGameStateType state = game.Chosen != null ? MjGameStateType.Change3Cards : MjGameStateType.PlayCard;
                 bool mine = state == MjGameStateType.PlayCard && game.Turn == game.Self && game.Offered == 0;
 

@@ -62,6 +62,7 @@ namespace GameServer
                 {
                     mGames[account.UserId] = game;
                 }
+                seatPlayed(server, stream, room, table, chair);
                 lock (game)
                 {
                     start(game);
@@ -225,6 +226,7 @@ namespace GameServer
                 grab(game, MjBaseDef.MJ_GRABTYPE_PENG);
                 game.Turn = game.Self;
                 sendTurn(game, game.Self);
+                sendPlayWaits(game);
             }
             else if (msg is MsgMjUserGang)
             {
@@ -317,6 +319,7 @@ namespace GameServer
             game.Rivers[(int)seat].Add(card);
             if (seat == game.Self)
             {
+                sendHand(game);
                 playOn(game, next(seat));
             }
         }
@@ -422,6 +425,7 @@ namespace GameServer
         {
             List<byte> hand = game.Hands[(int)game.Self];
             sendTurn(game, game.Self);
+            sendPlayWaits(game);
 
             MsgMjOperFlag flag = new MsgMjOperFlag();
             List<byte> an = new List<byte>();
@@ -638,6 +642,7 @@ namespace GameServer
                 results[seat].ExtendDefine.TotalScore = results[seat].Score;
                 hands[seat] = new MjUICardList(game.Hands[seat].ToArray());
             }
+            showHu(game, winner, results);
             MsgMjGameResult result = new MsgMjGameResult();
             result.HuRstList = results;
             result.CardHand = hands;
