@@ -59,6 +59,7 @@ namespace Host
             Prefab("Prefabs/Clock", typeof(Clock));
             Prefab("Prefabs/Game/Change3Cards", typeof(Change3Cards));
             Prefab("Prefabs/Game/DiceAni", typeof(DiceAnimation));
+            DiceRoll();
             Prefab("Prefabs/Game/Count", typeof(Count));
             Prefab("Prefabs/Game/CountOther", typeof(Count));
             PlayerCard();
@@ -79,6 +80,21 @@ namespace Host
             foreach (string effect in new[] { "Oper/pa/fx_peng", "Oper/pa/fx_gang", "Oper/pa/fx_hu", "Oper/pa/fx_zimo", "GuaFeng/fx_xuanfen", "XiaYu/fx_xiayu" })
             {
                 Resources.Load<GameObject>("Atlases/Ani/" + effect);
+            }
+        }
+
+        // The dice's roll: its sprite animation plays the roll's frames (two blank ones) once, then the
+        // dice show their numbers.
+        private static void DiceRoll()
+        {
+            UISpriteAnimation roll = Resources.Load<GameObject>("Prefabs/Game/DiceAni").GetComponent<DiceAnimation>().SpriteAni;
+            roll.loop = false;
+            UIAtlas frames = roll.GetComponent<UISprite>().atlas;
+            for (int frame = frames.spriteList.Count + 1; frame <= 2; frame++)
+            {
+                UISpriteData sprite = new UISpriteData();
+                sprite.name = "dice_roll_" + frame;
+                frames.spriteList.Add(sprite);
             }
         }
 

@@ -41,17 +41,13 @@ public class UserHeaderUtil
     private static GameObject s_CurrentUserInfoPanel = null;
     private static int s_CurrentUserInfoPanelIndex = -1;
 
+    /// <summary>
+    /// 新的一局或新的牌桌前：收起信息面板和庄家标记，回到准备的摆法。四家的头像留着（一局开始时仍在桌上），由 comeIn 重画。
+    /// </summary>
     public static void ini()
     {
         HideUserInfoPanel();
-        for (int i = 0; i < s_Heads.Length; i++)
-        {
-            if (s_Heads[i] != null)
-            {
-                GameObject.Destroy(s_Heads[i].gameObject);
-            }
-            s_Heads[i] = null;
-        }
+        SetBank(false);
         currentType = UserHeaderPositionType.prepare;
     }
 

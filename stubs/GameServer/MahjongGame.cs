@@ -49,6 +49,17 @@ namespace GameServer
         /// </summary>
         public bool Trust;
 
+        /// <summary>
+        /// The room's base score, what a win takes from each seat that pays.
+        /// </summary>
+        public uint BaseScore;
+
+        /// <summary>
+        /// The client answers the round's begin with a ready of its own (Count.HideCount starts the
+        /// next round by itself); until that has come, the player's ready is that answer.
+        /// </summary>
+        public bool BeginUnanswered;
+
         public MahjongGame(HallServer server, NetworkStream stream, SitDirection self, Random random)
         {
             Server = server;

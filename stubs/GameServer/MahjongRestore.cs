@@ -1,7 +1,8 @@
 // Stand-in for the game server's XLCH mahjong table: a player who comes back to his seat while his
 // game is on (he logged in again after a drop) is sent the game as it stands - the extended
-// information (banker, state, turn, his clock), his pending claim on a discard, every seat's hand, sets and
-// discards, the change-three step and the game's state - and the game goes on with his new connection.
+// information (banker, base score, state, turn, his clock), his pending claim on a discard, every seat's hand,
+// sets and discards, the change-three step, the tiles left in the wall and the game's state - and the game
+// goes on with his new connection.
 using System.Net.Sockets;
 using Eldeto.Game.MaJiang.Base;
 
@@ -9,11 +10,6 @@ namespace GameServer
 {
     public partial class MahjongTable
     {
-        /// <summary>
-        /// The stand-in scores one a win, so its base score is one.
-        /// </summary>
-        private const uint BASE_SCORE = 1;
-
         public bool InRound(HallServer server, HallRoom room, uint userId, byte table, byte chair)
         {
             MahjongGame game = gameOf(userId);
@@ -41,12 +37,14 @@ namespace GameServer
                     return;
                 }
                 game.Stream = stream;
+                // The begin's answer, if still to come, went with the old connection.
+                game.BeginUnanswered = false;
                 MjGameStateType state = game.Chosen != null ? MjGameStateType.Change3Cards : MjGameStateType.PlayCard;
                 bool mine = state == MjGameStateType.PlayCard && game.Turn == game.Self && game.Offered == 0;
 
                 MsgMjExtendInfo info = new MsgMjExtendInfo();
                 info.Banker = game.Self;
-                info.BaseScore = BASE_SCORE;
+                info.BaseScore = game.BaseScore;
                 info.ProcID = (byte)state;
                 info.Turn = game.Turn;
                 info.LeftTimeOut = mine ? TURN_SECONDS : 0;
@@ -77,6 +75,7 @@ namespace GameServer
                 change.ModuleProcess = game.Chosen != null ? MsgChangCardUserComeIn2.ProcessState.WaitingChoose : MsgChangCardUserComeIn2.ProcessState.End;
                 change.ChangeCards = chosen != null ? toCards(chosen) : new MjUICardType[0];
                 send(game, change);
+                sendWallNum(game);
                 sendState(game, state);
                 if (mine)
                 {

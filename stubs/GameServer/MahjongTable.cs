@@ -57,16 +57,27 @@ namespace GameServer
                 {
                     return false;
                 }
+                if (readyBefore(account.UserId))
+                {
+                    return true;
+                }
                 MahjongGame game = new MahjongGame(server, stream, (SitDirection)(chair - 1), mRandom);
+                game.BaseScore = room.BaseScore;
                 lock (mGames)
                 {
                     mGames[account.UserId] = game;
                 }
                 lock (game)
                 {
+                    sendReady(game);
                     start(game);
                 }
                 return true;
+            }
+            if (idMain == Msg.WPMain && idSub == Msg.WPServer_RoomLeft)
+            {
+                leave(account.UserId);
+                return false;
             }
             if (idMain == Msg.WPMain && idSub == Msg.WPServer_HALL_UserChat)
             {
@@ -148,11 +159,13 @@ namespace GameServer
         private void start(MahjongGame game)
         {
             game.Server.TableGame(true, game.Stream);
+            sendBegin(game);
             sendState(game, MjGameStateType.Begin);
             MsgBanker banker = new MsgBanker();
             banker.Banker = game.Self;
             send(game, banker);
             sendState(game, MjGameStateType.DealBaseCard);
+            sendDice(game);
             for (int seat = 0; seat < SEATS; seat++)
             {
                 List<byte> hand = game.Hands[seat];
@@ -164,6 +177,7 @@ namespace GameServer
                 deal.MyCards = new MjUICardList(seat == (int)game.Self ? hand.ToArray() : backs(hand.Count));
                 send(game, deal);
             }
+            sendWallNum(game);
             selfDraw(game, true);
         }
 
@@ -341,6 +355,7 @@ namespace GameServer
                 drawn.Turn = seat;
                 drawn.Card = MjUICardType.NULL;
                 send(game, drawn);
+                sendWallNum(game);
                 sendTurn(game, seat);
                 discard(game, seat, card);
                 if (offer(game, seat, card))
@@ -409,6 +424,7 @@ namespace GameServer
             drawn.Turn = game.Self;
             drawn.Card = (MjUICardType)card;
             send(game, drawn);
+            sendWallNum(game);
             hand.Add(card);
             if (first)
             {
@@ -605,8 +621,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Ends the game: a winner on a discard takes one from the discarder, a self-drawn win one
-        /// from each other seat; when the wall runs out nobody scores. Every hand is shown.
+        /// Ends the game: a winner on a discard takes the base score from the discarder, a self-drawn
+        /// win the base score from each other seat; when the wall runs out nobody scores. Every hand
+        /// is shown.
         /// </summary>
         private static void finish(MahjongGame game, SitDirection? winner)
         {
@@ -627,8 +644,8 @@ namespace GameServer
                 {
                     if (seat != (int)winner.Value && (selfDrawn || seat == (int)game.OfferedFrom))
                     {
-                        results[seat].Score = -1;
-                        win.Score++;
+                        results[seat].Score = -(int)game.BaseScore;
+                        win.Score += (int)game.BaseScore;
                     }
                 }
             }

@@ -193,8 +193,9 @@ namespace RenbeRio.Tests
 
             // The ready button.
             PrepareUtil.PrepareAction();
+            // The round's begin gives each seat a new hand.
+            Tick(() => GamingData.CardPlayers[(int)self].pai.mopai != null, "the deal and the first draw");
             MajiangFu hand = GamingData.CardPlayers[(int)self].pai;
-            Tick(() => hand.mopai != null, "the deal and the first draw");
             Assert.Equal(13, hand.shouzhong.MjList.Count);
             Assert.Equal(self, GamingData.Banker);
 
@@ -316,8 +317,9 @@ namespace RenbeRio.Tests
         {
             SitDirection self = SitDown(7);
             PrepareUtil.PrepareAction();
+            // The round's begin gives each seat a new hand.
+            Tick(() => GamingData.CardPlayers[(int)self].pai.mopai != null, "the deal and the first draw");
             MajiangFu hand = GamingData.CardPlayers[(int)self].pai;
-            Tick(() => hand.mopai != null, "the deal and the first draw");
 
             // The top bar's robot button; from here the table changes, discards and claims for
             // the player.

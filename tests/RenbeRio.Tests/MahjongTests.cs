@@ -476,10 +476,8 @@ namespace RenbeRio.Tests
             dice.Dice2 = dice2;
             Receive(dice);
             Assert.True(PanelRootChild("DiceAni(Clone)").activeSelf);
-            // The roll's frames are art the placeholder lacks, so the roll is ended here as its
-            // last frame ends it.
-            DiceUtil.handler();
-            for (int frame = 0; frame < 40; frame++)
+            // The roll plays its frames, the dice show their numbers for 3 s, then the heaps turn.
+            for (int frame = 0; frame < 80; frame++)
             {
                 EngineLoop.Tick(0.1f);
             }
