@@ -55,7 +55,7 @@ namespace RenbeRio.Tests
             Play = Host.SubGameScene.Ddz3PTable();
             mScene.AddRange(UnityEngine.Object.FindObjectsOfType<GameObject>().Where(go => go.transform.parent == null && !before.Contains(go)));
 
-            NetMsgDispatcher.Singleton.OnStart();
+            HallPasswordTests.StartDispatcher();
             Tick(() => Play.StationNode != null, "the table's Start");
         }
 

@@ -110,7 +110,7 @@ namespace RenbeRio.Tests
         public void RankList_ListsTheAccountsWithTheirMoneyAndPlaceReward()
         {
             JYRankController rank = JYRankController.Instance;
-            NetMsgDispatcher.Singleton.OnStart();
+            HallPasswordTests.StartDispatcher();
             fixture.Server.RankRewardGold.Add(5000);
 
             // JYRankView's gold tab.

@@ -11,13 +11,27 @@ using RenbeRio.Helper;
 using RenbeRio.Modules;
 using UnityEngine;
 using Xunit;
+using Xunit.Abstractions;
 
 // CommModule, HallModule and NetMsgQueue are process-wide singletons holding one hall connection,
 // so test classes that log in must not run side by side.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+// They share the engine's and those singletons' state, so they run in one order, by class name,
+// rather than in the runner's new order each run.
+[assembly: TestCollectionOrderer("RenbeRio.Tests.CollectionsByName", "RenbeRio.Tests")]
 
 namespace RenbeRio.Tests
 {
+    public sealed class CollectionsByName : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            List<ITestCollection> ordered = new List<ITestCollection>(testCollections);
+            ordered.Sort((x, y) => string.CompareOrdinal(x.DisplayName, y.DisplayName));
+            return ordered;
+        }
+    }
+
     /// <summary>
     /// A hall stand-in holding one account with a safe box password, mails, coupons and an exchange
     /// record, two rooms, an exchange catalogue and a share rule, and a client logged in to it the
@@ -190,7 +204,8 @@ namespace RenbeRio.Tests
         {
             Type type = typeof(HallController).Assembly.GetType(name, false) ?? typeof(HallController).Assembly.GetType("RenbeRio.Modules." + name, true);
             ModuleController controller = (ModuleController)type.GetField("Singleton").GetValue(null);
-            NetMsgDispatcher.Singleton.OnStart();
+            // Tests run in any order: the first may find no dispatcher yet, or one an engine reset ended.
+            HallPasswordTests.StartDispatcher();
             return controller;
         }
 
