@@ -70,15 +70,11 @@ namespace GameServer
                 Hands[seat] = new List<byte>();
                 Rivers[seat] = new List<byte>();
             }
-            foreach (MaJiangPaiTypes type in new[] { MaJiangPaiTypes.Wan, MaJiangPaiTypes.Tiao, MaJiangPaiTypes.Tong })
+            foreach (byte card in MahjongTable.TILES)
             {
-                for (int value = 1; value <= 9; value++)
+                for (int i = 0; i < 4; i++)
                 {
-                    byte card = (byte)MaJiangPai.Convert(new MaJiangPai(type, (MaJiangPaiValues)value));
-                    for (int i = 0; i < 4; i++)
-                    {
-                        Wall.Add(card);
-                    }
+                    Wall.Add(card);
                 }
             }
             lock (random)

@@ -26,7 +26,7 @@ namespace GameServer
         /// <summary>
         /// The 27 tiles of the wall, each once.
         /// </summary>
-        private static readonly byte[] TILES = tiles();
+        internal static readonly byte[] TILES = tiles();
 
         private static byte[] tiles()
         {

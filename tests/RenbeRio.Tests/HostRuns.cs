@@ -131,6 +131,21 @@ namespace RenbeRio.Tests
         }
 
         /// <summary>
+        /// The host's loop with --play gameId, started for the saved player1, and the hall's taps on to
+        /// that game's table; false when the hall or the table is not reached in time.
+        /// </summary>
+        public static bool ToTable(string urlPrefix, int serverPort, string persistent, ushort gameId, TextWriter output, out HostLoop host)
+        {
+            HostSettings settings = Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.PlayGameId = gameId;
+            settings.FillDefaults();
+            HostLoop loop = new HostLoop(settings, output);
+            host = loop;
+            loop.Start();
+            return loop.RunUntil(() => loop.HallIsUp, 60) && new PlayGame(gameId, output).Run(loop, 60);
+        }
+
+        /// <summary>
         /// From the hall, the host's own --play taps until the Table scene shows the room's tables.
         /// </summary>
         public static bool ToTableList(HostLoop host, ushort gameId, TextWriter output)

@@ -36,9 +36,6 @@ namespace RenbeRio.Tests
         public RoundStartResult Run(string urlPrefix, int serverPort, string persistent)
         {
             System.IO.StringWriter output = new System.IO.StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.PlayGameId = HallGame.XlchMahjongId;
-            settings.FillDefaults();
             RoundStartResult result = new RoundStartResult();
             UnityEngine.Application.LogCallback onLog = (condition, stackTrace, type) =>
             {
@@ -48,9 +45,8 @@ namespace RenbeRio.Tests
                 }
             };
             UnityEngine.Application.logMessageReceived += onLog;
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
-            if (host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60))
+            HostLoop host;
+            if (HostRuns.ToTable(urlPrefix, serverPort, persistent, HallGame.XlchMahjongId, output, out host))
             {
                 SitDirection self = GamingData.CurrentIdx;
                 result.Self = self.ToString();

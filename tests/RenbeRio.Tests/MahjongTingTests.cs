@@ -41,13 +41,9 @@ namespace RenbeRio.Tests
         public TingResult Play(string urlPrefix, int serverPort, string persistent)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.PlayGameId = HallGame.XlchMahjongId;
-            settings.FillDefaults();
             TingResult result = new TingResult();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
-            if (host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60))
+            HostLoop host;
+            if (HostRuns.ToTable(urlPrefix, serverPort, persistent, HallGame.XlchMahjongId, output, out host))
             {
                 GameObject root = GameObject.Find("/PanelRoot");
                 root.SendMessage("Prepare", SendMessageOptions.RequireReceiver);

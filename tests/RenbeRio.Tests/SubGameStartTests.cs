@@ -71,9 +71,6 @@ namespace RenbeRio.Tests
         public PlayResult PlayRound(string urlPrefix, int serverPort, string persistent, ushort gameId)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.PlayGameId = gameId;
-            settings.FillDefaults();
             PlayResult result = new PlayResult();
             UnityEngine.Application.LogCallback onLog = (condition, stackTrace, type) =>
             {
@@ -83,9 +80,8 @@ namespace RenbeRio.Tests
                 }
             };
             UnityEngine.Application.logMessageReceived += onLog;
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
-            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(gameId, output).Run(host, 60);
+            HostLoop host;
+            result.TableEntered = HostRuns.ToTable(urlPrefix, serverPort, persistent, gameId, output, out host);
             if (result.TableEntered && gameId == HallGame.Ddz4PId)
             {
                 PlayControl play = PlayControl.GetInstance();
@@ -128,13 +124,9 @@ namespace RenbeRio.Tests
         public PlayResult ClaimRound(string urlPrefix, int serverPort, string persistent)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.PlayGameId = HallGame.XlchMahjongId;
-            settings.FillDefaults();
             PlayResult result = new PlayResult();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
-            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60);
+            HostLoop host;
+            result.TableEntered = HostRuns.ToTable(urlPrefix, serverPort, persistent, HallGame.XlchMahjongId, output, out host);
             if (result.TableEntered)
             {
                 UnityEngine.GameObject root = UnityEngine.GameObject.Find("/PanelRoot");
@@ -176,13 +168,9 @@ namespace RenbeRio.Tests
         public PlayResult Leave(string urlPrefix, int serverPort, string persistent, string when)
         {
             StringWriter output = new StringWriter();
-            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
-            settings.PlayGameId = HallGame.XlchMahjongId;
-            settings.FillDefaults();
             PlayResult result = new PlayResult();
-            HostLoop host = new HostLoop(settings, output);
-            host.Start();
-            result.TableEntered = host.RunUntil(() => host.HallIsUp, 60) && new PlayGame(HallGame.XlchMahjongId, output).Run(host, 60);
+            HostLoop host;
+            result.TableEntered = HostRuns.ToTable(urlPrefix, serverPort, persistent, HallGame.XlchMahjongId, output, out host);
             if (result.TableEntered && when != "before")
             {
                 UnityEngine.GameObject.Find("/PanelRoot").SendMessage("Prepare", UnityEngine.SendMessageOptions.RequireReceiver);
