@@ -30,22 +30,27 @@ public class Speak : MonoBehaviour
         Orientation orientation = GamingData.translateTheDir(direction);
         bool type = UserHeaderUtil.currentType.Equals(UserHeaderUtil.UserHeaderPositionType.gaming);
         string name = string.Empty;
+        Action<GameObject> keep = null;
         switch (orientation)
         {
             case Orientation.Self:
                 temp = Self;
+                keep = bubble => Self = bubble;
                 name = type ? "game_self" : "pre_self";
                 break;
             case Orientation.Right:
                 temp = Right;
+                keep = bubble => Right = bubble;
                 name = type ? "game_right" : "pre_right";
                 break;
             case Orientation.Against:
                 temp = Against;
+                keep = bubble => Against = bubble;
                 name = type ? "game_against" : "pre_against";
                 break;
             case Orientation.Left:
                 temp = Left;
+                keep = bubble => Left = bubble;
                 name = type ? "game_left" : "pre_left";
                 break;
 
@@ -55,6 +60,7 @@ public class Speak : MonoBehaviour
             Destroy(temp);
 
         GameObject obj = Instantiate(Resources.Load("Prefabs/Game/Speak", typeof(GameObject))) as GameObject;
+        keep(obj);
         obj.transform.parent = UICamera.mainCamera.transform;
         obj.transform.localScale = new Vector3(1, 1, 1);
         obj.transform.localPosition = new Vector3(0, 0, -20);

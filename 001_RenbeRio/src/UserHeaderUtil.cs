@@ -14,7 +14,22 @@ public class UserHeaderUtil
         gaming,
     }
 
-    public static UserHeaderPositionType currentType = UserHeaderPositionType.prepare;
+    private static UserHeaderPositionType s_CurrentType = UserHeaderPositionType.prepare;
+
+    /// <summary>
+    /// 当前摆法。开局（MsgGameBegin2）设为 gaming、结算设为 prepare 时，四家头像随即挪到新的摆法。
+    /// </summary>
+    public static UserHeaderPositionType currentType
+    {
+        get { return s_CurrentType; }
+        set
+        {
+            if (s_CurrentType != value)
+            {
+                assignUser(value);
+            }
+        }
+    }
 
     /// <summary>信息面板的 z，在牌之上</summary>
     private const float PANEL_Z = -30f;
@@ -48,7 +63,7 @@ public class UserHeaderUtil
     {
         HideUserInfoPanel();
         SetBank(false);
-        currentType = UserHeaderPositionType.prepare;
+        s_CurrentType = UserHeaderPositionType.prepare;
     }
 
     /// <summary>
@@ -64,7 +79,7 @@ public class UserHeaderUtil
     /// </summary>
     public static void assignUser(UserHeaderPositionType type)
     {
-        currentType = type;
+        s_CurrentType = type;
         for (int i = 0; i < 4; i++)
         {
             comeIn(i);

@@ -1,10 +1,13 @@
 // Stand-in for the game server's XLCH mahjong table: what it tells the player of the round beside
 // the play - each seat's ready (the player's, then the table's own seats, which are always ready),
-// the round's begin with its banker and the room's base score, the two dice thrown at the deal,
+// the round's begin with its banker and the room's base score a moment after the readies (their
+// hints are on the table until then), the two dice thrown at the deal,
 // and the tiles left in the wall after the deal and after each draw. A ready while the player's
 // round is on, or the one the client answers the begin with, is not taken; a player who leaves his
 // seat ends his game.
 using System;
+using System.IO;
+using System.Threading;
 using Eldeto.Game.MaJiang.Base;
 
 namespace GameServer
@@ -24,6 +27,11 @@ namespace GameServer
         /// own, so that a seeded table's wall and change of three stay its seed's.
         /// </summary>
         private readonly Random mDealDice = new Random();
+
+        /// <summary>
+        /// How long the seats' readies stay on the table before the round begins.
+        /// </summary>
+        private const int BEGIN_PAUSE_MS = 1000;
 
         /// <summary>
         /// The player has left his seat (the hall answers his leave): his game ends with it, and his
@@ -70,6 +78,33 @@ namespace GameServer
                 ready.Idx = (SitDirection)(((int)game.Self + i) % SEATS);
                 send(game, ready);
             }
+        }
+
+        /// <summary>
+        /// The round begins a moment after the readies, unless the player has left his seat or said
+        /// ready again by then; a player gone in between finds it on when he comes back.
+        /// </summary>
+        private void beginLater(uint userId, MahjongGame game)
+        {
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                Thread.Sleep(BEGIN_PAUSE_MS);
+                if (gameOf(userId) != game)
+                {
+                    return;
+                }
+                lock (game)
+                {
+                    game.Over = false;
+                    try
+                    {
+                        start(game);
+                    }
+                    catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)
+                    {
+                    }
+                }
+            });
         }
 
         /// <summary>

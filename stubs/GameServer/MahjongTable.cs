@@ -3,8 +3,8 @@
 // deals from a shuffled wall of 108 tiles, changes three tiles of one suit between the seats
 // (its seats give three of their shortest suit, the dice say where they go), sends the deal,
 // turn, new-card and operation-flag messages, takes the player's play, peng, gang, hu and pass,
-// plays for him while he is trusted, and sends the game result when someone wins or the wall
-// runs out. Messages are 001's own Msg* classes on main 18, sub 54; the table's chat (main 4,
+// plays for him while he is trusted (a trust may come before the round begins), and sends the
+// game result when someone wins or the wall runs out. Messages are 001's own Msg* classes on main 18, sub 54; the table's chat (main 4,
 // sub 86) comes back to the player from him.
 using System;
 using System.Collections.Generic;
@@ -63,6 +63,8 @@ namespace GameServer
                 }
                 MahjongGame game = new MahjongGame(server, stream, (SitDirection)(chair - 1), mRandom);
                 game.BaseScore = room.BaseScore;
+                // Not on until the round begins, a moment after the readies.
+                game.Over = true;
                 lock (mGames)
                 {
                     mGames[account.UserId] = game;
@@ -71,8 +73,8 @@ namespace GameServer
                 lock (game)
                 {
                     sendReady(game);
-                    start(game);
                 }
+                beginLater(account.UserId, game);
                 return true;
             }
             if (idMain == Msg.WPMain && idSub == Msg.WPServer_RoomLeft)
@@ -194,7 +196,7 @@ namespace GameServer
 
         private void play(MahjongGame game, MsgBase msg)
         {
-            if (game.Over && !(msg is MsgTrustBtn && !((MsgTrustBtn)msg).IsTrust))
+            if (game.Over && !(msg is MsgTrustBtn))
             {
                 return;
             }
@@ -206,7 +208,7 @@ namespace GameServer
                 trust.IsTrust = ((MsgTrustBtn)msg).IsTrust;
                 send(game, trust);
                 game.Trust = trust.IsTrust;
-                if (game.Trust)
+                if (game.Trust && !game.Over)
                 {
                     autoPlay(game);
                 }
@@ -498,6 +500,10 @@ namespace GameServer
                 {
                     choose(game, (SitDirection)seat, shortestSuit(game.Hands[seat]));
                 }
+            }
+            if (game.Trust)
+            {
+                autoPlay(game);
             }
         }
 

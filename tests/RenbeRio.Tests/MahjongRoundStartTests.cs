@@ -17,6 +17,9 @@ namespace RenbeRio.Tests
         public bool Fell;
         public string Self;
         public List<bool> Ready = new List<bool>();
+        public int HintsBeforeDeal;
+        public int HintsAfterDeal;
+        public List<string> HeadsOutOfGamingPlace = new List<string>();
         public List<string> Dice = new List<string>();
         public List<string> BankerMarks = new List<string>();
         public string HeadLayout;
@@ -50,10 +53,23 @@ namespace RenbeRio.Tests
             {
                 SitDirection self = GamingData.CurrentIdx;
                 result.Self = self.ToString();
-                UnityEngine.GameObject.Find("/PanelRoot").SendMessage("Prepare", UnityEngine.SendMessageOptions.RequireReceiver);
+                UnityEngine.Transform panelRoot = UnityEngine.GameObject.Find("/PanelRoot").transform;
+                Func<int> hints = () =>
+                {
+                    int shown = 0;
+                    foreach (UnityEngine.Transform child in panelRoot)
+                    {
+                        shown += child.name.StartsWith("PreparedHint") ? 1 : 0;
+                    }
+                    return shown;
+                };
+                panelRoot.gameObject.SendMessage("Prepare", UnityEngine.SendMessageOptions.RequireReceiver);
+                host.RunUntil(() => hints() == 4 || Change3Cards.HasShowHeapNum == 3, 30);
+                result.HintsBeforeDeal = hints();
                 result.Dealt = host.RunUntil(() => Change3Cards.HasShowHeapNum == 3, 30);
                 // A few frames for the dice to show their numbers.
                 host.RunUntil(() => false, 0.2);
+                result.HintsAfterDeal = hints();
                 foreach (UserInfo player in GamingData.CardPlayers)
                 {
                     result.Ready.Add(player.prepared);
@@ -67,6 +83,10 @@ namespace RenbeRio.Tests
                     if (head.transform.parent.name == "PanelRoot" && head.Maker.activeSelf)
                     {
                         result.BankerMarks.Add(head.SitDir.ToString());
+                    }
+                    if (head.transform.parent.name == "PanelRoot" && head.transform.localPosition != UserHeaderUtil.GetGamingHeaderPos(head.Orien))
+                    {
+                        result.HeadsOutOfGamingPlace.Add(head.Orien.ToString());
                     }
                 }
                 result.HeadLayout = UserHeaderUtil.currentType.ToString();
@@ -89,8 +109,8 @@ namespace RenbeRio.Tests
     {
         /// <summary>
         /// --play 101 in the host's table scene, in a room whose base score is 5: after the ready every
-        /// seat is ready, the round begins with the player as banker and the heads in their game
-        /// layout, the dice are thrown at the deal, the top bar shows the 55 tiles left after the deal
+        /// seat's ready hint is on the table until the round begins with the player as banker and the
+        /// heads moved to their game places, the dice are thrown at the deal, the top bar shows the 55 tiles left after the deal
         /// and the banker's draw, and the count falls as the table draws on.
         /// </summary>
         [Fact]
@@ -103,11 +123,14 @@ namespace RenbeRio.Tests
             }, (hall, urlPrefix, persistent) => HostRuns.InOwnDomain<RoundStartRun, RoundStartResult>(run => run.Run(urlPrefix, hall.Port, persistent)));
 
             Assert.True(start.Dealt, start.Output + start.Exceptions);
+            Assert.Equal(4, start.HintsBeforeDeal);
+            Assert.Equal(0, start.HintsAfterDeal);
             Assert.Equal(new[] { true, true, true, true }, start.Ready);
             Assert.Single(start.Dice);
             Assert.Matches("^num_[1-6],num_[1-6]$", start.Dice[0]);
             Assert.Equal(new[] { start.Self }, start.BankerMarks);
             Assert.Equal("gaming", start.HeadLayout);
+            Assert.Empty(start.HeadsOutOfGamingPlace);
             Assert.Equal("5", start.BaseScore);
             Assert.Equal(108 - 4 * 13 - 1, start.Wall);
             Assert.Equal("55张", start.WallLabel);

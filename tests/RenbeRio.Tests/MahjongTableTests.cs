@@ -342,6 +342,10 @@ namespace RenbeRio.Tests
             SitDirection self = SitDown(1);
             ClickBtnChatFace.OnClickChatItem("快点吧");
             Tick(() => Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "快点吧"), "the chat back");
+            // The seat's next message takes the place of its bubble.
+            ClickBtnChatFace.OnClickChatItem("等一下");
+            Tick(() => Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "等一下"), "the second chat back");
+            Assert.False(Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "快点吧"), "the first bubble is still up");
             // The bubble goes after 2.5 s of frames (one more for the rounding of the frame times).
             float shown = Time.time;
             while (Time.time < shown + 2.5f)
@@ -349,7 +353,7 @@ namespace RenbeRio.Tests
                 EngineLoop.Tick(0.05f);
             }
             EngineLoop.Tick(0.05f);
-            Assert.False(Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "快点吧"), "the bubble is still up");
+            Assert.False(Array.Exists(Object.FindObjectsOfType<UILabel>(), l => l.text == "等一下"), "the bubble is still up");
         }
     }
 }
