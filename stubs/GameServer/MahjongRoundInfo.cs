@@ -86,7 +86,7 @@ namespace GameServer
         /// </summary>
         private void beginLater(uint userId, MahjongGame game)
         {
-            ThreadPool.QueueUserWorkItem(state =>
+            new Thread(() =>
             {
                 Thread.Sleep(BEGIN_PAUSE_MS);
                 if (gameOf(userId) != game)
@@ -102,9 +102,10 @@ namespace GameServer
                     }
                     catch (Exception ex) when (ex is IOException || ex is ObjectDisposedException)
                     {
+                        // His connection went in the pause: the round is on for his return (Restore).
                     }
                 }
-            });
+            }) { IsBackground = true, Name = "MahjongTable.begin" }.Start();
         }
 
         /// <summary>
