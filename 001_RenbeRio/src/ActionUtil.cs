@@ -225,6 +225,7 @@ public class ActionUtil
         {
             // For a concealed kong, objFenTX is reassigned to a rain effect, and the steps below
             // apply to that object.
+            GameObject.Destroy(objFenTX);
             prefabFenTX = Resources.Load("Atlases/Ani/XiaYu/fx_xiayu") as GameObject;
             //--创建对象--
             objFenTX = (GameObject)GameObject.Instantiate(prefabFenTX, Vector3.zero, Quaternion.identity);
