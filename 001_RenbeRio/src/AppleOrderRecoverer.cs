@@ -248,11 +248,19 @@ public static class AppleOrderRecoverer
 
     static List<AppleOrder> Deserialize(string json)
     {
-        if (json == null)
+        if (string.IsNullOrEmpty(json))
             return new List<AppleOrder>();
 
-        var container = JsonUtility.FromJson<UtilSerialization<AppleOrder>>(json);
-        var result = container.ToList();
+        UtilSerialization<AppleOrder> container = null;
+        try
+        {
+            container = JsonUtility.FromJson<UtilSerialization<AppleOrder>>(json);
+        }
+        catch (Exception e)
+        {
+            DebugLog.Log("AppleOrderRecoverer Deserialize failed: {0}", e.Message);
+        }
+        var result = container != null ? container.ToList() : null;
 
         if (result == null)
             result = new List<AppleOrder>();
