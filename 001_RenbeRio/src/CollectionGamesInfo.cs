@@ -68,7 +68,7 @@ public class CollectionGamesInfo : GameUIInfo
             ResourcePools.Instance.ReturnObjectToPool(GameSlots[i].gameObject);
         }
 
-        for (int i = 0; i < mSlotParent.childCount; i++)
+        for (int i = mSlotParent.childCount - 1; i >= 0; i--)
         {
             var child = mSlotParent.GetChild(i);
             Singleton<HelperClick>.Instance.RemoveOnClickEvent(child.gameObject);
