@@ -71,7 +71,7 @@ public class CreatAtlas
 
         foreach (Texture tex in textures)
         {
-            Texture2D oldTex = (Texture2D)tex;
+            Texture2D oldTex = tex as Texture2D;
 
             if (oldTex == null)
                 oldTex = tex as Texture2D;
@@ -219,8 +219,9 @@ public class CreatAtlas
             // Padding is required to avoid edge artifacts when stretching the image
 
             // Strange Unity bug -- for some textures you get a 1px offset, other times you don't.
-            // This should fix it, but this fix would break textures if it was a Unity bug.
-            if (Mathf.RoundToInt(rect.width) != textures[i].width) return;
+            // A size mismatch is reported as a warning and the packed rect is still used.
+            if (Mathf.RoundToInt(rect.width) != textures[i].width)
+                Debug.LogWarning("Sprite " + sprites[i].name + " was scaled down to fit into the atlas.");
 
             SpriteEntry se = sprites[i];
             se.x = Mathf.RoundToInt(rect.x);
