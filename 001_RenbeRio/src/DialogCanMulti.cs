@@ -86,7 +86,7 @@ public class DialogCanMulti : MonoBehaviour {
     public void Show(string msg, ClickDelegate target, float deltaZ)
     {
         // Each instance opens at most one copy until it closes.
-        if (isShow) 
+        if (isShow && Obj != null) 
             return;
         
         // The prefab carries this same component. The spawned copy, not this instance, receives
