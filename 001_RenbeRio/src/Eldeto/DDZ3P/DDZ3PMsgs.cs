@@ -258,7 +258,7 @@ namespace Eldeto.DDZ3P
     /// </summary>
     public class _DDZ3_GameEnd20 : BasePacker
     {
-        public const int _SIZE = 200;
+        public const int _SIZE = 203;
         public Card[] UserCard;
         public byte[] UserCardNums;
         public int[] Score;

@@ -464,7 +464,7 @@ namespace Eldeto.DDZ3P
         public int IsRecalcuted;
         public int iMaxTotalMoney;
 
-        public const int _SIZE = 97;
+        public const int _SIZE = 100;
 
         protected override void packMsgBody()
         {
