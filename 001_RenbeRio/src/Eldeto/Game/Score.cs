@@ -160,6 +160,7 @@ public class Score : MonoBehaviour
             }
             tempObj = CreateNumObj(this.transform, atlas, tempStr, ref vertPos);
             tempObj.name = baseIndex.ToString();
+            this.numberSprites[baseIndex] = tempObj.GetComponent<UISprite>();
             // The prefix gets an extra trans_dis1 gap, and 15 more for piao_no_jiao, before the
             // sign or digits.
             vertPos += tempObj.transform.localScale.x / 2f + trans_dis1 + baseLength;
@@ -185,6 +186,7 @@ public class Score : MonoBehaviour
         {
             tempObj = CreateNumObj(this.transform, atlas, tempStr, ref vertPos);
             tempObj.name = baseIndex.ToString();
+            this.numberSprites[baseIndex] = tempObj.GetComponent<UISprite>();
             vertPos += tempObj.transform.localScale.x / 2f + baseLength;
             baseIndex++;
         }
@@ -196,6 +198,7 @@ public class Score : MonoBehaviour
             if (!addFlag)
                 tempStr += ".1";
             tempObj = CreateNumObj(this.transform, atlas, tempStr, ref vertPos);
+            this.numberSprites[i] = tempObj.GetComponent<UISprite>();
             tempObj.name = baseIndex.ToString();
             vertPos += tempObj.transform.localScale.x / 2f + baseLength;
         }
