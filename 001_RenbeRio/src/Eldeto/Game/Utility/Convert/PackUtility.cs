@@ -171,6 +171,10 @@ namespace Eldeto.Game.Utility.Convert
             // throws before anything is written.
             if (PackFormatTypes.Len(sizeFormat) == 1)
             {
+                if (strBuff.Length > byte.MaxValue)
+                {
+                    throw new ArgumentException("string too long for format=" + sizeFormat);
+                }
                 buff[offset] = (byte)strBuff.Length;
                 ++offset;
             }
