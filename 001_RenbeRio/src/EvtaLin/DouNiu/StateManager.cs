@@ -93,7 +93,7 @@ namespace EvtaLin.DouNiu
            
             if (CurrentState != null)
             {
-                CurrentState.ParentState = CurrentState; 
+                StateMap[newStateID].ParentState = CurrentState; 
                 //这个方法准备离开上一个状态
                 CurrentState.OnLeave();
             }
