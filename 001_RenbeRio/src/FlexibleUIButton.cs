@@ -54,6 +54,7 @@ public class FlexibleUIButton : FlexibleUI
         button = GetComponent<Button>();
         if(text != null)
             outline = text.GetComponent<SeltanoTextOutLine>();
+        base.Awake();
     }
 
 
