@@ -80,6 +80,7 @@ public class GameLoadingSceneController : BaseSceneController
                 SetLoadingPercentage(original);
                 yield return new WaitForEndOfFrame();
             }
+            yield return null;
         }
 
         //让进度走满
