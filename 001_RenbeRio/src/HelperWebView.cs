@@ -178,7 +178,7 @@ public class HelperWebView
             mWebView.OnPageFinished += OnPageFinished;
             mWebView.OnPageErrorReceived += OnPageErrorReceived;
             mWebView.OnWebContentProcessTerminated += OnWebContentProcessTerminated;
-            mWebView.Frame = edgeInsets;
+            mWebView.Frame = new Rect(edgeInsets.y, edgeInsets.x, Screen.width - edgeInsets.y - edgeInsets.height, Screen.height - edgeInsets.x - edgeInsets.width);
             mWebView.BackgroundColor = Contants.TransparentColor;
             mWebView.SetBackButtonEnabled(false);
             mWebView.SetShowSpinnerWhileLoading(false);
