@@ -41,6 +41,12 @@ public class HttpManager : MonoBehaviour {
         WWW www = new WWW(url, GetEncoding().GetBytes(postDataStr));
         yield return www;
 
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogError("Http post failed: " + www.error);
+            yield break;
+        }
+
         //请求完毕后将响应文本交给回调处理
         callback.Invoke(www.text);
     }
