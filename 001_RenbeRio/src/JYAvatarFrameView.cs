@@ -212,6 +212,8 @@ public class JYAvatarFrameView : BaseView
             _obj.GetComponent<JYAvatarFrameItem>().SetInfo(AvatarFrameDataManager.Instance.items[i], i);
         }
 
+        SetMoreHide(AvatarFrameDataManager.Instance.items.Count);
+
         // Handlers read the item's data when clicked, not when registered, so they follow the
         // latest SetInfo.
         for (int i = 0; i < objList.Count; i++)
@@ -279,6 +281,8 @@ public class JYAvatarFrameView : BaseView
             {
                 UseFrameId = HallLogic.m_selfinfo.AvatarFrameId.ToString();
             }
+
+            if (!objList[i].activeSelf) continue;
 
             // If no item matches, nothing is selected and curSelectData keeps its previous value.
             if (objList[i].GetComponent<JYAvatarFrameItem>().data.Id == int.Parse(UseFrameId))
