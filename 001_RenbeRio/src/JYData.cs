@@ -210,6 +210,7 @@ public class JYPropItem : MonoInject
             case EM_RewardType.PointCardType:
                 // Point cards use the reward type number as the sprite name, not the item id.
                 // Their size limit is shrunk to 86%.
+                Prop_icon.gameObject.SetActive(true);
                 UtilAtlas.SetSpriteName(Prop_icon, data.PropType.ToString(), "PropAtlas");
                 CommonIconAdjuster.AdjustWithLimitParam(CommonIconAdjuster.LimitVect * 0.86f);
                 break;
@@ -266,6 +267,7 @@ public class JYPropItem : MonoInject
                 break;
             //1是点券类型
             case EM_RewardType.PointCardType:
+                Prop_icon.gameObject.SetActive(true);
                 UtilAtlas.SetSpriteName(Prop_icon, ((int)data.rewardType).ToString(), "PropAtlas");
                 Prop_num.text = data.mViewName;
                 CommonIconAdjuster.AdjustWithLimitParam(CommonIconAdjuster.LimitVect * 0.86f);
