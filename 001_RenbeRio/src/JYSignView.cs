@@ -242,6 +242,10 @@ public class JYSignView : BaseView
     void SetButtonState()
     {
         curSignData = GetCurData();
+        if (curSignData == null)
+        {
+            return;
+        }
         // isSign 1 enables the claim button, and 3 shows the AlSignIn label.
         mButtonEnableEffect.SetInteractable(curSignData.isSign == 1);
         PlayerPrefs.SetInt(CommonManager.Key_IsSignToday(), curSignData.isSign);
