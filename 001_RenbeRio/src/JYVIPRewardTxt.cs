@@ -20,8 +20,9 @@ public class JYVIPRewardTxt : MonoInject
     /// <summary>
     /// SetValue moves the text back to this position before each replay.
     /// </summary>
-    void Start()
+    new void Awake()
     {
+        base.Awake();
         startPos = Txt.transform.localPosition;
     }
 
