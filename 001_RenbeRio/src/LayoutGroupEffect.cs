@@ -46,7 +46,7 @@ class LayoutGroupEffect : MonoBehaviour
         {
             return;
         }
-        objList.Clear();
+        objList = new List<Transform>();
         if (tweenList != null)
         {
             // The passed list is used by reference, so later changes to it affect the running
