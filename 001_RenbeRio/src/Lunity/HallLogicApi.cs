@@ -290,8 +290,10 @@ namespace Lunity {
 			if (canvasGroup == null)
 				canvasGroup = obj.AddComponent<CanvasGroup>();
 			
-			// The object is activated before fading. Alpha is not reset, so the fade runs from the
-			// current alpha; it is invisible if the alpha is already 1.
+			// The object is activated before fading. A hidden object starts from alpha 0; a shown
+			// one fades from its current alpha, so the fade is invisible if the alpha is already 1.
+			if (!obj.activeSelf)
+				canvasGroup.alpha = 0f;
 			obj.SetActive(true);
 			Tweener t = canvasGroup.DOFade(1f, duration).SetDelay(delay);
 			t.onComplete += callback;
