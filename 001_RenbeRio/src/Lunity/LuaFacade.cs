@@ -218,6 +218,7 @@ namespace Lunity
         public void Clear()
         {
             logList.Clear();
+            log = string.Empty;
         }
 
         void OnGUI()
