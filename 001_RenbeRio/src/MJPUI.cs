@@ -426,11 +426,13 @@ public class MJPUI
 		Orientation direct = TurnSite(info.own);
 		
 		// This must run before the position and scale are set. It fills info.scale, and for
-		// claimed melds it also shifts info.postion.
+		// claimed melds it also shifts info.postion, which is put back once the object is placed.
+		Vector3 basePos = info.postion;
 		info.obj = CreateMjObj(info);
 
         //设置position
         info.obj.transform.localPosition = info.postion;
+        info.postion = basePos;
 
         foreach (Transform child in info.obj.transform)
         {
