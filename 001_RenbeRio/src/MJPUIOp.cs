@@ -325,14 +325,14 @@ public class MJPUIOp : MonoBehaviour
     {
         if (obj.transform.localPosition.y > 0)
         {
-            // The event carries the pressed tile, while the raise or lower is applied to obj.
-            SendEvent(MJPUIEvent.EVENT.UNSELECT, transform.parent.gameObject);
+            // The event carries the same tile that the raise or lower is applied to.
+            SendEvent(MJPUIEvent.EVENT.UNSELECT, obj);
             obj.transform.localPosition -= mSelectPosition;
             Focus(null);
         }
         else
         {
-            SendEvent(MJPUIEvent.EVENT.SELECT, transform.parent.gameObject);
+            SendEvent(MJPUIEvent.EVENT.SELECT, obj);
             obj.transform.localPosition += mSelectPosition;
             Focus(GetMjByObj(obj));
         }
