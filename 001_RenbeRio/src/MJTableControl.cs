@@ -488,14 +488,20 @@ public class MJTableControl: MonoBehaviour
             SetMP(value, 1);
             return;
         }
+        bool filled = false;
         for (int i = 0; i < Player1.Count; i++)
         {
             if (Player1[i] == 0)//有碰杠牌
             {
                 Player1[i] = value;
+                filled = true;
+                break;
             }
         }
-        Player1.Add(value);
+        if (!filled)
+        {
+            Player1.Add(value);
+        }
         // Every call overwrites isWatcher, so the last card decides the mode.
         isWatcher = isWa;
         if (Player1.Count == 13)
