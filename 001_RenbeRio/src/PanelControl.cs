@@ -531,8 +531,10 @@ public class PanelControl : MonoBehaviour
             // When ShowTime runs out, the dialog closes and counts as a cancel.
             HelperTimer.Wait(ShowTime, delegate ()
             {
+                if (panel == null)
+                    return;
                 CancelInvoke();
-                Destroy(root_panel.transform.Find("Panel_Tip").gameObject);
+                Destroy(panel);
                 if (cancleAction != null)
                     cancleAction();
             }, "null");
@@ -606,8 +608,10 @@ public class PanelControl : MonoBehaviour
             InvokeRepeating("ChangeDialogConfirmButton", 0.0f, 1f);
             HelperTimer.Wait(ShowTime, delegate ()
             {
+                if (panel == null)
+                    return;
                 CancelInvoke();
-                Destroy(root_panel.transform.Find("Panel_Tips_ShowMsg_TwoBtn").gameObject);
+                Destroy(panel);
                 if (cancleAction != null)
                     cancleAction();
             }, "null");
@@ -724,8 +728,10 @@ public class PanelControl : MonoBehaviour
             // When showTime runs out, the message closes and okAction runs, as if confirmed.
             HelperTimer.Wait(showTime, delegate ()
             {
+                if (panel == null)
+                    return;
                 CancelInvoke();
-                Destroy(root_panel.transform.Find("Panel_Tips_ShowMsg").gameObject);
+                Destroy(panel);
                 if (okAction != null)
                     okAction();
             }, "null");
@@ -749,9 +755,9 @@ public class PanelControl : MonoBehaviour
         {
             endTO = "30";
         }
-        // The value is loaded only when no countdown is left, so a repeated call keeps the running
-        // count instead of restarting it.
-        if (lastTime == 0)
+        // The value is loaded when the rank panel is not open or no countdown is left, so a
+        // repeated call while it is open keeps the running count instead of restarting it.
+        if (lastTime == 0 || !root_panel.transform.Find("Panel_MatchRank"))
         {
             lastTime = int.Parse(endTO.ToString());
         }
@@ -1166,7 +1172,7 @@ public class PanelControl : MonoBehaviour
     {
         object keyO = null;
         info.TryGetValue("key", out keyO);
-        Debug.LogError("获取排行信息：" + keyO.ToString());
+        Debug.LogError("获取排行信息：" + keyO);
         // Clearing happens before the key check, so the root is emptied even when the call returns
         // below without showing a panel.
         ClearRootNode();
