@@ -604,8 +604,12 @@ public class PanelControlDDZ3P : MonoBehaviour
 			HelperTimer.Wait(ShowTime, () =>
 			{
 				/* 执行间隔操作 */
+				if (!panel)
+				{
+					return;
+				}
 				CancelInvoke();
-				Destroy(root_panel.transform.Find("Panel_Tip_DDZ3P").gameObject);
+				Destroy(panel);
 				if (cancleAction != null)
 				{
 					cancleAction();
@@ -735,8 +739,12 @@ public class PanelControlDDZ3P : MonoBehaviour
 			HelperTimer.Wait(ShowTime, () =>
 			{
 				/* 执行间隔操作 */
+				if (!panel)
+				{
+					return;
+				}
 				CancelInvoke();
-				Destroy(root_panel.transform.Find("Panel_Tips_ShowMsg_TwoBtn_DDZ3P").gameObject);
+				Destroy(panel);
 				if (cancleAction != null)
 				{
 					cancleAction();
@@ -862,8 +870,12 @@ public class PanelControlDDZ3P : MonoBehaviour
 			HelperTimer.Wait(showTime, () =>
 			{
 				/* 执行间隔操作 */
+				if (!panel)
+				{
+					return;
+				}
 				CancelInvoke();
-				Destroy(root_panel.transform.Find("Panel_Tips_ShowMsg_DDZ3P").gameObject);
+				Destroy(panel);
 
 			}, "null");
 		}
@@ -885,9 +897,9 @@ public class PanelControlDDZ3P : MonoBehaviour
 			lbt = "30";
 		}
 
-		// lastTime is taken from lbt only when it is exactly 0. A value left over from another
-		// countdown dialog is used as it stands.
-		if (lastTime == 0)
+		// lastTime is taken from lbt when it is 0 or the ranking panel is not open yet, so a value
+		// left over from another countdown dialog is replaced.
+		if (lastTime == 0 || !root_panel.transform.Find("Panel_MatchRank"))
 		{
 			lastTime = int.Parse(lbt.ToString());
 		}
@@ -947,7 +959,7 @@ public class PanelControlDDZ3P : MonoBehaviour
 		panel.transform.Find("Label/Text_myRank").GetComponent<Text>().text = myR.ToString();
 		panel.transform.Find("Label/Text_allRank").GetComponent<Text>().text = string.Format("/{0}",totalU.ToString());
 		// The waiting word sprites are swapped only for type 2 with no countdown. lastTime is 0
-		// here only if it was already 0 and lbt parsed to 0.
+		// here only if lbt parsed to 0.
 		if (type == 2 && lastTime == 0) {
 			GameObject btnWait = panel.transform.Find("Waiting").gameObject;
 			btnWait.transform.Find ("word_1").GetComponent<Image>().sprite = PlayControlDDZ3P.GetInstance().OtherImage.Get("bi");
@@ -1297,7 +1309,7 @@ public class PanelControlDDZ3P : MonoBehaviour
 		{
 
 		}
-		Debug.LogError("获取排行信息：" + key.ToString());
+		Debug.LogError("获取排行信息：" + key);
 		// Panels are cleared before waitTbN is checked, so a message without waitTbN still closes
 		// open panels and shows nothing.
 		ClearRootNode();
