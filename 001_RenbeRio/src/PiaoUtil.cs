@@ -188,7 +188,7 @@ public class PiaoUtil : MonoBehaviour
 		GameObject temp = null;
 		// The first child of an existing container is used as the template. Otherwise a new
 		// container is made and the prefab is loaded.
-		Transform hulaListParent = GameRootPanel.Instance.transform.Find(PiaoHuaNumsName);
+		Transform hulaListParent = UICamera.mainCamera.transform.Find(PiaoHuaNumsName);
 		if (hulaListParent != null)
 		{
 			temp = hulaListParent.GetChild(0).gameObject;
