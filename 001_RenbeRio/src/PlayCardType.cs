@@ -212,8 +212,9 @@ public class PlayCardType : MonoBehaviour
             }
         }
 
-        // The key is the card count, so a longer bomb gets a larger key.
-        _iKeyValue = temp.Count;
+        // The key puts the card count before the rank, so a longer bomb gets a larger key and
+        // bombs of equal length compare by rank.
+        _iKeyValue = temp.Count * 100 + cardnum;
         return true;
     }
 
@@ -474,6 +475,12 @@ public class PlayCardType : MonoBehaviour
             return false;
         }
 
+        //三张与对子的数量须相同
+        if (list.Count != list2.Count)
+        {
+            return false;
+        }
+
         //排除12飞机
         if (list.Count == 2)
         {
@@ -530,8 +537,9 @@ public class PlayCardType : MonoBehaviour
         //如果长度为2
         if (temp.Count == 2)
         {
-            // Two cards are compared by raw value in the given order, not by sorted rank.
-            if (temp[1] - temp[0] == 1 || temp[1] - temp[0] == 12)
+            // Two cards are compared by sorted rank.
+            int iDiff = newtemp.Last() % 100 - newtemp.First() % 100;
+            if (iDiff == 1 || iDiff == 12)
             {
                 return true;
             }
