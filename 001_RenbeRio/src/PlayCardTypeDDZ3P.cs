@@ -340,6 +340,7 @@ public class PlayCardTypeDDZ3P : MonoBehaviour
 
             if (pai[0] % 100 == 1 && pai[1] % 100 == 13)
             {
+                _iKeyValue = 14;
                 return true;
             }
         }
@@ -460,6 +461,7 @@ public class PlayCardTypeDDZ3P : MonoBehaviour
             }
         }
 
+        ThreeCard.Sort();
         // Distinct wing ranks may not outnumber the triples, so two triples with four different
         // single wings are rejected.
         if (ThreeCard.Count < (SingleCard.Count + DoubleCard.Count))
