@@ -2103,12 +2103,13 @@ public class PlayControl : MonoBehaviour {
             _lCardList.Add(NewObject); 
             distance = distance + CardDis;
             CardCreateNew CardNew = NewObject.GetComponent<CardCreateNew>();
-            CardNew.CreateCardPlayed(Player1[index]);
+            CardNew.CreateCardByPoint(Player1[index]);
         }
         foreach (GameObject iCard in _lCardList)
         {
             CardControl control = iCard.GetComponent<CardControl>();
             iCard.transform.localPosition = new Vector3((control.Index - wmdhs + isplit) * CardDis, iCard.transform.localPosition.y, iCard.transform.localPosition.z);
+            control.setNowPosition();
 
         }
 
@@ -2721,7 +2722,7 @@ public class PlayControl : MonoBehaviour {
     private void AddUser(int station, User user)
     {
         // users is keyed by local position, and re-adding a position replaces the old user.
-        user.Direct = (Oritation)getStation(station); 
+        user.Direct = (Oritation)station; 
         if (users.ContainsKey(station))
         { 
             users.Remove(station);
