@@ -1929,7 +1929,7 @@ public class PlayControlDDZ3P : MonoBehaviour
 	/// </summary>
 	private void AddUser(int station, User user)
 	{
-		user.Direct = (Oritation)getStation(station);
+		user.Direct = (Oritation)station;
 		if (users.ContainsKey(station))
 		{
 			users.Remove(station);
