@@ -24,10 +24,12 @@ public class PopMessageUtil
 			if (scriptPopMssage != null)
 			{
                 scriptPopMssage.repeat = repeat;
-				scriptPopMssage.Replace(message);
-				return;
+				if (scriptPopMssage.Replace(message))
+				{
+					return;
+				}
 			}
-			// A leftover object without PopMessage is discarded and rebuilt.
+			// A leftover object without a PopMessage that can take the text is discarded and rebuilt.
 			UnityEngine.Object.Destroy(popMessageObject);
 		}
 		
