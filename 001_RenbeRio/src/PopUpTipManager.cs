@@ -139,7 +139,6 @@ public class PopUpTipManager : RenbeRio.Singleton<PopUpTipManager>
             case EM_PopUpTipType.GameServerCut:
             {
                 PopUpTipAfterChangeScene tip = new PopUpTip_GameServerCut(content, delegate {
-                    this.RemoveTip();
                     this.ShowTip();
                 }, title, leftBtnDes, rightBtnDes, ok, cancle);
                 this.AddTip(tip);
@@ -148,7 +147,6 @@ public class PopUpTipManager : RenbeRio.Singleton<PopUpTipManager>
             case EM_PopUpTipType.BeKickedOut:
             {
                 PopUpTipAfterChangeScene tip2 = new PopUpTip_BeKickedOut(content, delegate {
-                    this.RemoveTip();
                     this.ShowTip();
                 }, title, leftBtnDes, rightBtnDes, ok, cancle);
                 this.AddTip(tip2);
@@ -168,7 +166,6 @@ public class PopUpTipManager : RenbeRio.Singleton<PopUpTipManager>
                     }
                 }
                 PopUpTipAfterChangeScene tip3 = new PopUpTip_VersionUpdate(content, delegate {
-                    this.RemoveTip();
                     this.ShowTip();
                 }, title, leftBtnDes, rightBtnDes, ok, cancle);
                 this.AddTip(tip3);
