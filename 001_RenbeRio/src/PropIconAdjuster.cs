@@ -31,10 +31,10 @@ public class PropIconAdjuster : MonoBehaviour
             return;
         }
 
-        // Divides by the longer side, e.g. a 200x100 icon with a 100x100 limit gives ratio 2 and
+        // Divides by the larger side-to-limit ratio, e.g. a 200x100 icon with a 100x100 limit gives ratio 2 and
         // size 100x50.
         float ratio = w / limitVe.x;
-        if (w < h)
+        if (h / limitVe.y > ratio)
         {
             ratio = h / limitVe.y;
         }
