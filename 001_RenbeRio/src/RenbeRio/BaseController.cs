@@ -124,7 +124,7 @@ namespace RenbeRio
 
         public static void DelNotifyHandler(NotifyType notifyType, Delegate handler)
         {
-            if (mDictNotify.ContainsKey(notifyType))
+            if (mDictNotify.ContainsKey(notifyType) && mDictNotify[notifyType] != null)
             {
                 Delegate[] dels = mDictNotify[notifyType].GetInvocationList();
                 foreach (var del in dels)
