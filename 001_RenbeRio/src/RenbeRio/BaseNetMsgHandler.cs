@@ -669,7 +669,7 @@ namespace RenbeRio
 
         private static void ON_WPM_ID_HALL_UPDATE_BONUS_POOL(MsgItem item)
         {
-            Messenger.Broadcast<GS_Update_Bonus_Pool>(NetMsgType.WPM_ID_HALL_SET_BONUS_POOL, (GS_Update_Bonus_Pool)item.msg);
+            Messenger.Broadcast<GS_Update_Bonus_Pool>(NetMsgType.WPM_ID_HALL_UPDATE_BONUS_POOL, (GS_Update_Bonus_Pool)item.msg);
         }
 
         private static void ON_WPM_ID_BIND_MAC_RESP(MsgItem item)
