@@ -1,6 +1,7 @@
 using RenbeRio;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading;
 namespace RenbeRio.Helper
 {
@@ -20,6 +21,7 @@ namespace RenbeRio.Helper
         private List<DelayedQueueItem> _delayed = new List<DelayedQueueItem>();
         private List<QueueItem> m_CurrentActions = new List<QueueItem>();
         private List<DelayedQueueItem> m_CurrentDelayed = new List<DelayedQueueItem>();
+        private static readonly Stopwatch clock = Stopwatch.StartNew();
 
         public AsyncModel()
         {
@@ -91,7 +93,7 @@ namespace RenbeRio.Helper
                 else
                 {
                     Action<object> task = (Action<object>)obj[0];
-                    task(obj);
+                    task(obj[1]);
                 }
             }
             finally
@@ -133,7 +135,7 @@ namespace RenbeRio.Helper
             {
                 m_CurrentDelayed.Clear();
                 //把_delayed中时间到了的元素放到 m_CurrentDelayed中
-                int time = DateTime.Now.Millisecond;
+                float time = clock.ElapsedMilliseconds;
                 // Due items are collected first and removed in a second pass, so _delayed is not
                 // changed while it is being indexed.
                 for (int i = 0; i < Instance._delayed.Count; i++)
@@ -182,7 +184,7 @@ namespace RenbeRio.Helper
                 {
                     Instance._delayed.Add(new DelayedQueueItem()
                     {
-                        time = DateTime.Now.Millisecond + delayTime,
+                        time = clock.ElapsedMilliseconds + delayTime,
                         action = callBack,
                         para = null
                     });
@@ -213,7 +215,7 @@ namespace RenbeRio.Helper
                 {
                     Instance._delayed.Add(new DelayedQueueItem()
                     {
-                        time = DateTime.Now.Millisecond + time_,
+                        time = clock.ElapsedMilliseconds + time_,
                         action = callBack,
                         para = paraes
                     });
