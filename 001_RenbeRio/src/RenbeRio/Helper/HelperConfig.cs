@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace RenbeRio.Helper
@@ -122,7 +123,7 @@ namespace RenbeRio.Helper
         {
             if (mConfig.ContainsKey(key))
             {
-                return float.Parse(mConfig[key]);
+                return float.Parse(mConfig[key], CultureInfo.InvariantCulture);
             }
             return 0f;
         }
@@ -135,7 +136,7 @@ namespace RenbeRio.Helper
                 List<float> floats = new List<float>();
                 foreach (var s in datas)
                 {
-                    floats.Add(float.Parse(s));
+                    floats.Add(float.Parse(s, CultureInfo.InvariantCulture));
                 }
                 return floats.ToArray();
             }
