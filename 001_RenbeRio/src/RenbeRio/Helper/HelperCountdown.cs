@@ -228,6 +228,10 @@ namespace RenbeRio.Helper
 
             public static void Return(CountdownData data)
             {
+                if (!data.IsInUse)
+                {
+                    return;
+                }
                 data.IsInUse = false;
                 unusedList.Enqueue(data);
                 inUseList.Remove(data);
@@ -276,7 +280,7 @@ namespace RenbeRio.Helper
                 {
                     try
                     {
-                        StepCallback(SecondsToCountdown - elapsedSeconds);
+                        StepCallback(elapsedSeconds < SecondsToCountdown ? SecondsToCountdown - elapsedSeconds : 0);
                     }
                     catch (System.Exception e)
                     {
