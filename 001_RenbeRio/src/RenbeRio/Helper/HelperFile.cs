@@ -536,7 +536,10 @@ namespace RenbeRio.Helper
             if (list.Contains(remove))
             {
                 list.Remove(remove);
-                SaveStringArrayToPlayerPrefs(key,list.ToArray());
+                if (list.Count == 0)
+                    ObscuredPrefs.SetString(key, string.Empty);
+                else
+                    SaveStringArrayToPlayerPrefs(key,list.ToArray());
             }
         }
 
