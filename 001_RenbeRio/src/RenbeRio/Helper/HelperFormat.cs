@@ -55,7 +55,7 @@ namespace RenbeRio.Helper
         /// </summary>
         public static string FormatMoney(long value, long minForPoint = NUM_WAN, bool hasSign = false, bool isRound = true, bool hasDecimal = true)
         {
-            bool isForPoint = value >= minForPoint && hasDecimal;
+            bool isForPoint = (value >= minForPoint || value <= -minForPoint) && hasDecimal;
             string format = hasSign ? (isForPoint ? "+#.00;-#.00;0" : "+#;-#;0") : (isForPoint ? "#0.00" : "#0");
             double absValue = Mathf.Abs(value);
 
