@@ -15,6 +15,7 @@ namespace BestHTTP
 		private OnRequestFinishedDelegate callback;
 		private int rangeFrom = -1;
 		private int rangeTo = -1;
+		private volatile bool aborted;
 
 		public HTTPRequest(Uri uri, OnRequestFinishedDelegate callback)
 			: this(uri, HTTPMethods.Get, true, callback)
@@ -82,10 +83,33 @@ namespace BestHTTP
 			return this;
 		}
 
+		// As BestHTTP's: a request not yet finished stops reading, and its callback hears it once
+		// more, as Aborted, and nothing after.
+		public void Abort()
+		{
+			if (aborted || State >= HTTPRequestStates.Finished)
+			{
+				return;
+			}
+			aborted = true;
+			State = HTTPRequestStates.Aborted;
+			HTTPManager.Enqueue(() =>
+			{
+				if (callback != null)
+				{
+					callback(this, null);
+				}
+			});
+		}
+
 		private void Report(HTTPRequestStates state, HTTPResponse response, Action before)
 		{
 			HTTPManager.Enqueue(() =>
 			{
+				if (aborted)
+				{
+					return;
+				}
 				State = state;
 				if (before != null)
 				{
@@ -102,6 +126,10 @@ namespace BestHTTP
 		{
 			HTTPManager.Enqueue(() =>
 			{
+				if (aborted)
+				{
+					return;
+				}
 				State = state;
 				Exception = e;
 				if (callback != null)
@@ -173,7 +201,7 @@ namespace BestHTTP
 						byte[] buffer = new byte[Math.Max(StreamFragmentSize, 1024)];
 						long downloaded = 0;
 						int read;
-						while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
+						while (!aborted && (read = stream.Read(buffer, 0, buffer.Length)) > 0)
 						{
 							if (watch.Elapsed > Timeout)
 							{

@@ -117,13 +117,23 @@ namespace RenbeRio.Helper {
             var uri = new Uri(url);
              DebugLog.Log( "DownLoadFile : path:{0}, url:{1},Uri:{2},host:{3},", info.ToString(), url,uri,uri.Host ,uri.Port);
             HTTPRequest request = null;
+            bool writeFailed = false;
             request = new HTTPRequest(new Uri(url),  (req, resp) =>
                     {
+                        if (writeFailed)
+                            return;
                         switch (req.State)
                         {
                             // The request is currently processed. With StreamFragments we can process the so far downloaded bytes.
                             case HTTPRequestStates.Processing:
-                                ProcessFragments(resp.GetStreamedFragments(),info.DownloadPathFullName);
+                                if (!TryProcessFragments(resp.GetStreamedFragments(),info.DownloadPathFullName))
+                                {
+                                    writeFailed = true;
+                                    request =null;
+                                    req.Abort();
+                                    if (failCB != null)
+                                        failCB(new HttpDownloadResultInfo() { Result = HttpDownloadResult.Exception, StatusCode = 10001 });
+                                }
                                 break;
 
                             // The request finished without any problem.
@@ -131,7 +141,14 @@ namespace RenbeRio.Helper {
                                 if (resp.IsSuccess)
                                 {
                                     // Process the last fragments
-                                    ProcessFragments(resp.GetStreamedFragments(),info.DownloadPathFullName);
+                                    if (!TryProcessFragments(resp.GetStreamedFragments(),info.DownloadPathFullName))
+                                    {
+                                        writeFailed = true;
+                                        request =null;
+                                        if (failCB != null)
+                                            failCB(new HttpDownloadResultInfo() { Result = HttpDownloadResult.Exception, StatusCode = 10001 });
+                                        break;
+                                    }
 
                                     // To be sure here is a check for it.
                                     if (resp.IsStreamingFinished)
@@ -286,6 +303,20 @@ namespace RenbeRio.Helper {
             catch (System.Exception e)
             {
                 DebugLog.LogException(" ProcessFragments exp  ", e);
+                throw;
+            }
+        }
+
+        private bool TryProcessFragments(System.Collections.Generic.List<byte[]> fragments, string downloadPathFullName)
+        {
+            try
+            {
+                ProcessFragments(fragments, downloadPathFullName);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 
@@ -561,13 +592,16 @@ namespace RenbeRio.Helper {
                 request.KeepAlive = false;
 
                 byte[] data = Encoding.UTF8.GetBytes(jsonArgs);
-                request.ContentLength = data.Length;
-                using (Stream str = request.GetRequestStream())
+                if (request.Method != "GET")
                 {
+                    request.ContentLength = data.Length;
+                    using (Stream str = request.GetRequestStream())
+                    {
 
-                    str.Write(data, 0, data.Length);
-                    str.Flush();
-                    str.Close();
+                        str.Write(data, 0, data.Length);
+                        str.Flush();
+                        str.Close();
+                    }
                 }
                 using (HttpWebResponse mResponse = request.GetResponse() as HttpWebResponse)
                 {
