@@ -151,11 +151,10 @@ namespace RenbeRio.Helper
         {
             //屏幕坐标转为相对于某个RectTransform的相对坐标
             Vector2 result;
-            // No camera is passed, so ScreenPointToRay uses its fallback ray.
-            Camera camera = null;
-            // The Vector2 conversion drops the world point's z. Its x and y are then cast along +z
-            // onto relativeRt's plane.
-            ScreenPointToLocalPointInRectangle(relativeRt, worldPoint, camera, out result);
+            // The canvas camera projects the world point to the screen. An overlay canvas uses no camera.
+            Camera camera = canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
+            // The screen point is then cast from the camera onto relativeRt's plane.
+            ScreenPointToLocalPointInRectangle(relativeRt, WorldToScreenPoint(camera, worldPoint), camera, out result);
             return result;
         }
 
@@ -167,9 +166,9 @@ namespace RenbeRio.Helper
         /// <returns></returns>
         public static Vector3 WorldToLocalPoint(RectTransform relativeRt, Vector3 worldPoint)
         {
-            // TransformPoint reads the input as a point in relativeRt's local space and returns
-            // its world position.
-            return relativeRt.TransformPoint(worldPoint);
+            // InverseTransformPoint reads the input as a world point and returns its position in
+            // relativeRt's local space.
+            return relativeRt.InverseTransformPoint(worldPoint);
         }
 
         /// <summary>
@@ -193,9 +192,8 @@ namespace RenbeRio.Helper
         /// <returns></returns>
         public static Vector3 LocalToWorldPoint(RectTransform relativeRt, Vector3 localPoint)
         {
-            // TransformVector applies rotation and scale but not position. Local (10,0,0) under
-            // scale 2 gives (20,0,0) wherever relativeRt sits.
-            return relativeRt.TransformVector(localPoint);
+            // TransformPoint applies position, rotation and scale.
+            return relativeRt.TransformPoint(localPoint);
         }
 
         /// <summary>
@@ -206,8 +204,8 @@ namespace RenbeRio.Helper
         /// <returns></returns>
         public static Vector3 InverseLocalToWorldPoint(RectTransform relativeRt, Vector3 localPoint)
         {
-            // InverseTransformVector also ignores position, so only rotation and scale are undone.
-            return relativeRt.InverseTransformVector(localPoint);
+            // A point in the parent's space is mapped to world space; without a parent it is already world space.
+            return relativeRt.parent != null ? relativeRt.parent.TransformPoint(localPoint) : localPoint;
         }
 
         /// <summary>
