@@ -11,7 +11,7 @@ namespace RenbeRio.Helper
         {
             //   RenderTexture针对摄像机   Texture2D针对图片
             //创建一个RenderTexture对象   
-            RenderTexture rt = new RenderTexture((int)r.width, (int)r.height, 0);
+            RenderTexture rt = new RenderTexture(Screen.width, Screen.height, 0);
             //临时设置相关相机的targetTexture为rt, 并手动渲染相关相机   
             came.targetTexture = rt;
             // Render draws the camera into rt immediately, outside the normal frame loop.
