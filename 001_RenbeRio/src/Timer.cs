@@ -56,9 +56,8 @@ class Timer : MonoBehaviour
     public void Add(float time, TimerHandle func)
     {
         TimerData data = new TimerData();
-        // Converts seconds to 100 ns ticks: 1.5 gives 15,000,000. The result must fit in an int,
-        // which keeps delays under about 214.7 s.
-        data.time = DateTime.Now.Ticks + (int)(time * 10000000);
+        // Converts seconds to 100 ns ticks: 1.5 gives 15,000,000.
+        data.time = DateTime.Now.Ticks + (long)((double)time * 10000000);
         data.func = func;
 
         mAdd.Add(data);

@@ -87,9 +87,9 @@ namespace RenbeRio.Helper
         {
             TimerData data = new TimerData();
             data.id = ++UpdateID;
-            // One second is 10,000,000 ticks, so 1.5 s gives 15,000,000. The int cast holds at
-            // most about 214.7 s.
-            data.time = DateTime.Now.Ticks + (int)(time * 10000000);
+            // One second is 10,000,000 ticks, so 1.5 s gives 15,000,000. The long cast holds
+            // delays far beyond any practical timeout.
+            data.time = DateTime.Now.Ticks + (long)((double)time * 10000000);
             data.func = func;
             data.flag = flag;
             mAdd.Add(data);
