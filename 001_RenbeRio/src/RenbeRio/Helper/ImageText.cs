@@ -50,7 +50,7 @@ namespace RenbeRio.Helper
 				if (mGameObjects.Count > 0)
 				{
 					localPosition += mGameObjects[mGameObjects.Count - 1].rectTransform.localPosition.x;
-					if (CharIsUnit(words[mGameObjects.Count - 1]))
+					if (CharIsUnit(mGameObjects[mGameObjects.Count - 1].name))
 					{
 						localPosition += (mGameObjects[mGameObjects.Count - 1].rectTransform.sizeDelta.x + Gap) * UnitScale;
 					}
