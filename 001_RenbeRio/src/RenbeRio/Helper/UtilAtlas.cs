@@ -71,7 +71,7 @@ namespace RenbeRio.Helper
                 DebugLog.LogErr("SetSpriteName ERROR ： image is null !!!!");
                 return string.Empty;
             }
-            return image.sprite.texture.name;
+            return image.sprite.name;
         }
 
         /// <summary>
