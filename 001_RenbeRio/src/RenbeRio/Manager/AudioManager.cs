@@ -217,7 +217,7 @@ namespace RenbeRio.Manager
 
             controller.ReleaseAction = () =>
             {
-                ReleaseAudioPrefab(controller, true);
+                ReleaseAudioPrefab(controller, true, audioName);
 
                 // For background tracks, the music reference and the dictionary entry are also
                 // cleared on release.
@@ -393,6 +393,10 @@ namespace RenbeRio.Manager
                 iter.Current.Value.Stop();
                 ReleaseAudioPrefab(iter.Current.Value);
                 mNeedStopAudioDic[iter.Current.Value.AudioName] = true;
+                if (iter.Current.Value == music)
+                {
+                    music = null;
+                }
             }
             mAudioDic.Clear();
             iter.Dispose();
@@ -424,6 +428,10 @@ namespace RenbeRio.Manager
                     ReleaseAudioPrefab(iter.Current.Value);
                     mNeedStopAudioDic[iter.Current.Value.AudioName] = true;
                     mNeedDeleteAudioList.Add(iter.Current.Value.AudioName);
+                    if (iter.Current.Value == music)
+                    {
+                        music = null;
+                    }
                 }
             }
 
