@@ -194,8 +194,8 @@ namespace RenbeRio.Modules
         {
             get { return mContent; }
             // Turns literal backslash-n pairs from the service into real newlines. A null Content
-            // throws here.
-            set { mContent = value.Replace(@"\n","\n"); }
+            // is stored as null.
+            set { mContent = value == null ? null : value.Replace(@"\n","\n"); }
         }
     }
 
