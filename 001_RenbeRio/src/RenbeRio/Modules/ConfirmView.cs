@@ -147,6 +147,8 @@ namespace RenbeRio.Modules
         {
             DebugLog.Log("ConfirmView ListenToggle");
             mToggle.gameObject.SetActive(true);
+            if (this.mToggleOnValueChanged != null)
+                mToggle.onValueChanged.RemoveListener(this.mToggleOnValueChanged);
             this.mToggleOnValueChanged = callBack;
             mToggle.onValueChanged.AddListener(this.mToggleOnValueChanged);
             mToggle.isOn = isOn;
@@ -245,6 +247,7 @@ namespace RenbeRio.Modules
                 {
                     DebugLog.Log("ConfirmView|ClickBtnRight| mOnRightAction == null ? ", mOnRightAction == null);
                     CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.TIP,BuryingID.EM_ViewId.CONFIRMVIEW,BuryingID.EM_ButtonId.CONFIRMVIEW_click_right,string.Empty);
+                    HelperTimer.Kill(this.mTimer);
                     if (mAutoClose)
                     {
                         Show(isShow: false, action: () =>
