@@ -158,7 +158,12 @@ namespace RenbeRio.Modules
                 return false;
             }
             // An 11-digit number is far below long.MaxValue (about 9.2e18).
-            mPhone = long.Parse(content);
+            if (!long.TryParse(content, out mPhone))
+            {
+                mPhone = 0;
+                mPhoneCorrect = false;
+                return false;
+            }
             return true;
         }
 
