@@ -33,6 +33,8 @@ namespace RenbeRio.Modules
         }
         void Start()
         {
+            currentTexture = normalTexture;
+            EventData = new PointerEventData(EventSystem.current);
             if (Raycaster == null)
             {
                 Raycaster =
