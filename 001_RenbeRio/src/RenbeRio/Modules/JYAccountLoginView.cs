@@ -432,7 +432,7 @@ namespace RenbeRio.Modules
                     {
                         InitAccountInput();
                     }
-                    else
+                    else if (LoginModel.Singleton.LoginAccountRecords[mCurLoginAccountType].Count > 0)
                     {
                         InitAccountRecordsDropDown();
                     }
