@@ -36,17 +36,18 @@ namespace RenbeRio.Modules
         /// </summary>
         public void RefreshTaskData()
         {
-            for (int i = 0; i < coupons.Count; i++)
+            List<CouponTaskStruct> snapshot = new List<CouponTaskStruct>(coupons);
+            for (int i = 0; i < snapshot.Count; i++)
             {
-                CouponTaskStruct cstruct = coupons[i];
+                CouponTaskStruct cstruct = snapshot[i];
                 if (cstruct.taskType == CouponTaskType.Sign && !CommonManager.IsSignToday())
                 {
-                    coupons.RemoveAt(i);
+                    coupons.Remove(cstruct);
                     coupons.Insert(coupons.Count, cstruct);
                 }
                 if (cstruct.taskType == CouponTaskType.BindWechat && PermanentModel.SelfInfo.IsBindWechat)
                 {
-                    coupons.RemoveAt(i);
+                    coupons.Remove(cstruct);
                     coupons.Insert(coupons.Count, cstruct);
                 }
             }
