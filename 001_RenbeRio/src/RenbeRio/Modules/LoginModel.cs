@@ -235,7 +235,11 @@ namespace RenbeRio.Modules
             {
                 parms = str.Split(',');
 
-                AccountInfo info = new AccountInfo(long.Parse(parms[2]), parms[0], parms[1]);
+                long ticks;
+
+                if (parms.Length < 3 || !long.TryParse(parms[parms.Length - 1], out ticks)) continue;
+
+                AccountInfo info = new AccountInfo(ticks, parms[0], string.Join(",", parms, 1, parms.Length - 2));
 
                 infos.Add(info);
             }
