@@ -50,6 +50,10 @@ namespace RenbeRio.Modules
                     {
                         // The URL is built only once the serial number arrives, so the page opens
                         // after that callback.
+                        if (!IsShowing())
+                        {
+                            return;
+                        }
                         string url = UtilPartUrl.ModifyLoginPswUrl(sn);
                         HelperWebView.Show(url, mWebViewRectTransform, delegate(bool success, int code, string str)
                             {
