@@ -50,7 +50,7 @@ namespace RenbeRio.Modules
         }
         
         /// <summary>
-        /// Only logs. Handlers in mNotifyTable are not removed here.
+        /// Logs, then removes the handlers in mNotifyTable from BaseController.
         /// </summary>
         private void OnDestroy()
         {
@@ -58,6 +58,11 @@ namespace RenbeRio.Modules
             {
                 this
             });
+            foreach (KeyValuePair<NotifyType, Delegate> entry in this.mNotifyTable)
+            {
+                BaseController.DelNotifyHandler(entry.Key, entry.Value);
+            }
+            this.mNotifyTable.Clear();
         }
         
         public void AddNotifyHandler(NotifyType notifyType, NotifyHandler<NotifyType> handler)
