@@ -20,12 +20,18 @@ namespace RenbeRio.Modules
 
         private float horizontalDuration;
         private float verticalDuration;
+        private Sequence sequence;
 
         void Start()
         {
             init();
 
             playAnim();
+        }
+
+        void OnDestroy()
+        {
+            sequence?.Kill();
         }
 
         private void init()
@@ -56,7 +62,7 @@ namespace RenbeRio.Modules
         {
             // The scale tween is joined to the horizontal move and runs beside it. The vertical
             // leg starts only after both finish.
-            var sequence = DOTween.Sequence();
+            sequence = DOTween.Sequence();
             sequence.Append(horizontalMove());
             sequence.Join(horizontalScale());
 
