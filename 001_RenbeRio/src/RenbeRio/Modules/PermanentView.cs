@@ -731,6 +731,7 @@ namespace RenbeRio.Modules
                 CommonManager.MsgBuryingPoint(BuryingID.EM_ModuleId.INGAME, BuryingID.EM_ViewId.VIPUPDATE, BuryingID.EM_MsgId.PUSHMSG_vip_uplevel);
 
                 RenbeRio.Singleton<UIViewManager>.Instance.ShowUI<JYVipUpdateView>("Panel_VipUpdate", false);
+                CommonManager.IsVipUpdate = false;
             }
         }
 
