@@ -155,6 +155,7 @@ namespace RenbeRio.Modules
                 // the iOS waiting tip the next time the shop opens.
                 mHasReceiveRechargeResult = false;
                 mWaitingForGoldIngotFromServer = false;
+                mWaitingForGoldFromServer = false;
                 // Closing the shop tells other listeners and brings the hall panel back up.
                 ShopController.Singleton.Notify(NotifyType.SHOP_UI_CLOSE);
                 Singleton<UIViewManager>.Instance.ShowPop<JYHallView>(this, "Panel_Hall");

@@ -104,7 +104,7 @@ namespace RenbeRio.Modules
                 // one.
                 mHasReceiveRechargeResult = false;
                 mWaitingForGoldIngotFromServer = false;
-                mWaitingForGoldFromServer = true;
+                mWaitingForGoldFromServer = false;
             }
         }
 
