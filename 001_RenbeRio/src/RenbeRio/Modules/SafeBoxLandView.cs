@@ -365,6 +365,7 @@ namespace RenbeRio.Modules
                 if (safeBoxLandRef.GetInputField.text == "0")
                 {
                     RenbeRio.Helper.HelperCountdown.Kill(did);
+                    safeBoxLandRef.Get_btn.enabled = true;
                     ToastMgr.Show(RenbeRio.Helper.HelperConfig.Get("safebox_draw_verify_zero"));
                 }
 
@@ -375,6 +376,7 @@ namespace RenbeRio.Modules
             if (!VerifyPwd(true))
             {
                 RenbeRio.Helper.HelperCountdown.Kill(did);
+                safeBoxLandRef.Get_btn.enabled = true;
                 return;
             }
 
