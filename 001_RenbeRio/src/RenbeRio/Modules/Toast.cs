@@ -70,8 +70,6 @@ namespace RenbeRio.Modules
             m_Text.text = oldText;
 
             SHOW_WAIT_TIME = showTime;
-
-            SHOW_WAIT_TIME = 1;
         }
 
         /// <summary>
