@@ -80,11 +80,11 @@ namespace RenbeRio.Modules
             toast.Init((string)hashtable[Toast.KEY_MSG], (float)hashtable[Toast.KEY_RATIO], (float)hashtable[Toast.KEY_YPOS],
                 (float)hashtable[Toast.KEY_SHOWTIME], () =>
                 {
-                    // Runs after the toast fades out and removes the head of ShowQueue, the oldest
-                    // tracked toast.
+                    // Runs after the toast fades out and removes this toast from ShowQueue, if it
+                    // is tracked.
                     if (ShowQueue.Count > 0)
                     {
-                        ShowQueue.RemoveAt(0);
+                        ShowQueue.Remove(toast);
                     }
 
                 });
@@ -219,6 +219,7 @@ namespace RenbeRio.Modules
             catch (Exception e)
             {
                 DebugLog.LogException("ToastCheck| initPrefab exp",e);
+                GameObject.Destroy(tObj);
                 return null;
             }
 
