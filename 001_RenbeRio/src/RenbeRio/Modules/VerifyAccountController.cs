@@ -30,11 +30,17 @@ namespace RenbeRio.Modules
 					DebugLog.LogWar("**** VerifyAccountController TaskType.VERIFY_ACCOUNT ****");
 					CommModule.LogTime("**** VerifyAccountController TaskType.VERIFY_ACCOUNT ****");
 					var account = obj as string;
-					// An account equal to the last server-verified one is skipped with no
-					// notification. obj must be a non-null string, or Equals throws.
+					// An account equal to the last server-verified one is not sent again; the
+					// cached server result is published instead. obj must be a non-null string, or Equals throws.
 					if (!account.Equals(lastVerifiedAccount))
 					{
 						verifyAccount(account);
+					}
+					else
+					{
+						ControllerResult.Singleton.Success = lastAccountVerificationResult;
+						ControllerResult.Singleton.FailInfo = string.Empty;
+						Notify(NotifyType.VERIFY_ACCOUNT_RESULT, ControllerResult.Singleton);
 					}
 					break;
 			}
