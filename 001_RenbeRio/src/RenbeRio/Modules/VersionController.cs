@@ -153,9 +153,9 @@ namespace RenbeRio.Modules
         {
             get
             {
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetLong(KEY_LAST_CHECKED_TIME, 10000);
+                long ticks = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetLong(KEY_LAST_CHECKED_TIME, 10000);
                 int startTime = HelperConfig.Load("NumberConfig").GetInt("version_update_day_start_time");
-                return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, startTime, 0, 0);
+                return new DateTime(ticks);
             }
             set
             {
