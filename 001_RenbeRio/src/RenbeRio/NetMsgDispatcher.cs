@@ -167,7 +167,8 @@ namespace RenbeRio
                 mHandlers.Clear ();
                 // Static handlers are added first, so they run before screen handlers for every
                 // message.
-                mHandlers.AddRange (mStaticUiMsgHandler.GetInvocationList ());
+                if (mStaticUiMsgHandler != null)
+                    mHandlers.AddRange (mStaticUiMsgHandler.GetInvocationList ());
                 foreach (UiMsgHandler item in m_uiMsgHandler.GetInvocationList())
                 {
                     // PS: 能分发消息的对象至少应该是 MonoBehaviour，这里有这种情况说明对象已经被销毁但是注册的事件函数没有注销
@@ -301,13 +302,14 @@ namespace RenbeRio
                     }
                 
 
-                for (int i = 0; i < mHandlers.Count; i++)
+                object[] handlers = mHandlers.ToArray();
+                for (int i = 0; i < handlers.Length; i++)
                 {
                     // Each handler has its own try, so one throwing handler does not stop the rest
                     // from getting the message.
                     try
                     {
-                        ((UiMsgHandler)mHandlers[i])(item);
+                        ((UiMsgHandler)handlers[i])(item);
                     }
                     catch (System.Exception ex)
                     {
