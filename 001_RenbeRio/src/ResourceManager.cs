@@ -59,12 +59,13 @@ public class ResourceManager : Singleton<ResourceManager>
         foreach (var data in this.BundleAssets)
         {
             // Unload(true) also destroys every asset already loaded from these bundles, so the
-            // sprite and sound caches that point at them are emptied with it.
+            // sprite, sound and prefab caches that point at them are emptied with it.
             data.Value.obj.Unload(true);
         }
         this.BundleAssets.Clear();
         this.SoundBundleAssets.Clear();
         this.SpriteBundleAssets.Clear();
+        this.PrefabBundleAssets.Clear();
     }
 
     public void ClearResourceAssetsCache()
@@ -284,9 +285,13 @@ public class ResourceManager : Singleton<ResourceManager>
         if(tempobj != null)
         {
             DebugLog.Log("Success load from assetbundle:{0}", "Sounds/hall@sounds__allsound");
-            this.SoundBundleAssets.Add(name, (tempobj as AssetBundle).LoadAsset<AudioClip>(name));
-            DebugLog.Log("Success load from audio assetbundle:{0}", name);
-            return this.SoundBundleAssets[name];
+            AudioClip bundleClip = (tempobj as AssetBundle).LoadAsset<AudioClip>(name);
+            if (bundleClip != null)
+            {
+                this.SoundBundleAssets.Add(name, bundleClip);
+                DebugLog.Log("Success load from audio assetbundle:{0}", name);
+                return bundleClip;
+            }
         }
 
         // name[0] is safe because empty names returned earlier. The leading "/" is removed only
@@ -349,7 +354,7 @@ public class ResourceManager : Singleton<ResourceManager>
         }
 
         // Bundles take priority over Resources for the same name and path.
-        UnityEngine.Object assetBundleObj = LoadFromAssetBundle(name, path, isSprite);
+        UnityEngine.Object assetBundleObj = LoadFromAssetBundle(name, path, false, isSprite);
         if(assetBundleObj != null)
         {
             return assetBundleObj;
