@@ -84,8 +84,8 @@ public class SeltanoTextOutLine_hhdn : BaseMeshEffect
         Transform parentTransform = this.transform.parent;
         Canvas rootCanvas = null;
         CanvasScaler canvasScaler = null;
-        // Needs an ancestor Canvas whose root canvas has a CanvasScaler; the loop stops at the
-        // first Canvas found.
+        // Looks for an ancestor Canvas and the CanvasScaler on its root canvas, if any; the loop
+        // stops at the first Canvas found.
         while (true)
         {
             if (parentTransform == null)
@@ -95,6 +95,8 @@ public class SeltanoTextOutLine_hhdn : BaseMeshEffect
             {
                 rootCanvas = rootCanvas.rootCanvas;
                 canvasScaler = rootCanvas.GetComponent<CanvasScaler>();
+                if (canvasScaler == null)
+                    break;
                 float value = (float)Screen.width / Screen.height;
                 float value2 = canvasScaler.referenceResolution.x / canvasScaler.referenceResolution.y;
                 width = canvasScaler.referenceResolution.x / Screen.width;
@@ -160,7 +162,7 @@ public class SeltanoTextOutLine_hhdn : BaseMeshEffect
             float showScale = 1;
             // The tangent carries the triangle's uv bounds (min x, min y, max x, max y); the first
             // three are adjusted for scale the same way as the color below.
-            if (canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ScaleWithScreenSize)
+            if (canvasScaler != null && canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ScaleWithScreenSize)
             {
                 if (rootCanvas.renderMode == RenderMode.ScreenSpaceOverlay)
                 {
@@ -175,7 +177,7 @@ public class SeltanoTextOutLine_hhdn : BaseMeshEffect
                     showScale = max_uv.x / transform.lossyScale.z * rootCanvas.transform.localScale.z;
                 }
             }
-            else if (canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ConstantPixelSize)
+            else if (canvasScaler != null && canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ConstantPixelSize)
             {
                 showWidth = min_uv.x / transform.lossyScale.x;
                 showHeight = min_uv.y / transform.lossyScale.y;
@@ -220,7 +222,7 @@ public class SeltanoTextOutLine_hhdn : BaseMeshEffect
                 v.uv0 = v.uv0 + forward / side_len * displacement_x * sign1;
                 v.uv0 = v.uv0 + forward2 / side2_len * displacement_y * sign2;
                 v.tangent = tangent;
-                if (canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ScaleWithScreenSize)
+                if (canvasScaler != null && canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ScaleWithScreenSize)
                 {
                     if (rootCanvas.renderMode == RenderMode.ScreenSpaceOverlay)
                     {
@@ -237,7 +239,7 @@ public class SeltanoTextOutLine_hhdn : BaseMeshEffect
                         v.normal.z = m_effectColor.b / transform.lossyScale.z * rootCanvas.transform.localScale.z;
                     }
                 }
-                else if (canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ConstantPixelSize)
+                else if (canvasScaler != null && canvasScaler.uiScaleMode == CanvasScaler.ScaleMode.ConstantPixelSize)
                 {
                     v.normal.x = m_effectColor.r / transform.lossyScale.x;
                     v.normal.y = m_effectColor.g / transform.lossyScale.y;
