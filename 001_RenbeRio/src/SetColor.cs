@@ -84,8 +84,8 @@ public class SetColor : MonoBehaviour
     public static string GetColor16(string key)
     {
         Color color = GetColor(key);
-        // Each channel is written in hex without padding. (10,200,255) gives "AC8FF".
-        return ((int)(color.r * 255)).ToString("X") + ((int)(color.g * 255)).ToString("X") + ((int)(color.b * 255)).ToString("X");
+        // Each channel is written as two hex digits. (10,200,255) gives "0AC8FF".
+        return ((int)(color.r * 255)).ToString("X2") + ((int)(color.g * 255)).ToString("X2") + ((int)(color.b * 255)).ToString("X2");
     }
 	
 	public static bool HasColor(string key)
