@@ -115,13 +115,13 @@ public class StringUtil
     {
 
         // a - b is the number of wide characters. "ab中" with length 6 pads and keeps 5 characters,
-        // filling 6 columns. Substring throws if length is below a - b or beyond the padded text.
+        // filling 6 columns. Substring throws if length is beyond the padded text.
         int a = getRealLength(input);
         int b = input.Length;
 
         input += "                                 ";              
 
-        string c = input.Substring(0, length - (a - b));
+        string c = input.Substring(0, Math.Max(0, length - (a - b)));
         return c;
     }
 
@@ -139,7 +139,7 @@ public class StringUtil
         if (a > length)
         {
             // Example: "中文ab" with length 4 keeps 4 - 2 = 2 characters, "中文".
-            input = input.Substring(0, length - (a - b));
+            input = input.Substring(0, Math.Max(0, length - (a - b)));
         }
 
         return input;
