@@ -134,11 +134,11 @@ public class TaskManager : RenbeRio.Singleton<TaskManager>
         {
             while (mInCircle == true)
             {
-                // The global pause only adds a one-frame wait before the step below; the step
-                // itself still runs.
+                // The global pause idles every task one frame at a time until it is cleared.
                 if (TaskManager.Instance.Pause == true)//如果整个游戏处于暂停状态
                 {
                     yield return null;
+                    continue;
                 }
                 if (mPaused == true)
                 {
