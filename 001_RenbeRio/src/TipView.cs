@@ -164,13 +164,13 @@ public class TipView : BaseView
 
         // The text keeps its preferred width if it fits before the right edge with padding and
         // margin. Otherwise it is narrowed to the remaining space.
-        if (adaptedScreenWidth > position.x + (contentWidth + xOffset*2 + mBarginWidth))
+        if (adaptedScreenWidth > position.x / xWidthRatio + (contentWidth + xOffset*2 + mBarginWidth))
         {
             mContentRectTransform.sizeDelta = new Vector2(contentWidth, mBgRectTransform.sizeDelta.y);
         }
         else
         {
-            float contentHeigh = adaptedScreenWidth - position.x - xOffset*2 - mBarginWidth;
+            float contentHeigh = adaptedScreenWidth - position.x / xWidthRatio - xOffset*2 - mBarginWidth;
             mContentRectTransform.sizeDelta = new Vector2(contentHeigh, mBgRectTransform.sizeDelta.y);
         }
 
