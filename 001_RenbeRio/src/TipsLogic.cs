@@ -541,7 +541,7 @@ public class TipsLogic : MonoBehaviour
             {
                 for (int i = 0; i <= pair.Value - playCardMaxValue; i++)
                 {
-                    int add = sourceFirstKey + playCardMaxValue - 1 - i;
+                    int add = sourceFirstKey + playCardMaxValue - 1 + i;
                     if (add == 14) add = 1;
                     Match.Add(add, playCardMaxValue);
                 }
@@ -550,16 +550,16 @@ public class TipsLogic : MonoBehaviour
             {
                 for (int i = 0; i < pair.Value - playCardMaxValue; i++)
                 {
-                    int add = sourceFirstKey + playCardMaxValue - i;
+                    int add = sourceFirstKey + playCardMaxValue + i;
                     if (add == 14) add = 1;
                     Match.Add(add, playCardMaxValue);
                 }
             }
             else if (sourceFirstKey < playCardFirstKey && pair.Value - playCardMaxValue > playCardFirstKey - sourceFirstKey)
             {
-                for (int i = 0; i < pair.Value - playCardMaxValue - playCardFirstKey + sourceFirstKey - 1; i++)
+                for (int i = 0; i <= pair.Value - playCardMaxValue - playCardFirstKey + sourceFirstKey - 1; i++)
                 {
-                    int add = playCardFirstKey + 1 + i;
+                    int add = playCardFirstKey + playCardMaxValue + i;
                     if (add == 14) add = 1;
                     Match.Add(add, playCardMaxValue);
                 }
@@ -573,6 +573,7 @@ public class TipsLogic : MonoBehaviour
         foreach (KeyValuePair<int, int> pair in Match)
         {
             List<int> Player = new List<int>();
+            nocheck = true;
             List<int> playCard100 = new List<int>();
             // Working on a copy keeps handCard intact for the next candidate.
             for (int i = 0; i < handCard.Count; i++)
@@ -582,6 +583,10 @@ public class TipsLogic : MonoBehaviour
             for (int i = 0; i < pair.Value; i++)
             {
                 int index = pair.Key - i;
+                if (index <= 0)
+                {
+                    index = index + 13;
+                }
                 Player.Add(index);
                 Player.Add(index);
                 Player.Add(index);
@@ -638,7 +643,7 @@ public class TipsLogic : MonoBehaviour
     {
         // Returns null when no played card has a rank of 13 or lower. Otherwise a hand group beats
         // the play if it has more cards, or the same number of cards with a higher rank. Ranks 1
-        // and 2 are raised by 100 on the hand side.
+        // and 2 are raised by 100 on both sides.
         bool card13 = true;
         foreach (int num in playCard)
         {
@@ -662,7 +667,7 @@ public class TipsLogic : MonoBehaviour
             }
             else
             {
-                playHelp = playCard[0];
+                playHelp = playCard[0] % 100 + 100;
             }
 
             foreach (KeyValuePair<int, int> pair in two)
