@@ -641,10 +641,10 @@ public class TipsLogicDDZ3P : MonoBehaviour {
 
             // Keys stored in deli are the top rank of each candidate plane, not the start.
             // Example: 333444 plus wings gives max 4, MaxDif 2 and begin 3. Hand triples 5 to 7
-            // (key 7, length 3) give maxValue 5 and tops 6 and 5.
+            // (key 7, length 3) give maxValue 5 and tops 6 and 7.
             if (maxValue > begin && item.Value >= MaxDif) {
                 for (int i = 0; i <= item.Value - MaxDif; i++) {
-                    int p = maxValue + MaxDif - 1 - i;
+                    int p = maxValue + MaxDif - 1 + i;
                     if (p == 14) {
                         p = 1;
                     }
@@ -653,7 +653,7 @@ public class TipsLogicDDZ3P : MonoBehaviour {
             }
             else if (maxValue == begin && item.Value > MaxDif) {
                 for (int i = 0; i < item.Value - MaxDif; i++) {
-                    int p = maxValue + MaxDif - i;
+                    int p = maxValue + MaxDif + i;
                     if (p == 14) {
                         p = 1;
                     }
@@ -661,8 +661,8 @@ public class TipsLogicDDZ3P : MonoBehaviour {
                 }
             }
             else if ((maxValue < begin) && (item.Value - MaxDif) > (begin - maxValue)) {
-                for (int i = 0; i < (item.Value - MaxDif - (begin - maxValue)) - 1; i++) {
-                    int p = begin + 1 + i;
+                for (int i = 0; i < (item.Value - MaxDif - (begin - maxValue)); i++) {
+                    int p = begin + MaxDif + i;
                     if (p == 14) {
                         p = 1;
                     }
@@ -680,6 +680,7 @@ public class TipsLogicDDZ3P : MonoBehaviour {
         int playBringCount = (playCard.Count - 3 * MaxDif) / MaxDif;
         foreach (var item in deli) {
             List<int> planeBringlist = new List<int>();
+            isNoAviable = true;
             // Works on a copy of the hand so the plane's cards can be removed without changing
             // handCard. Three cards per rank are removed, matched by % 100, before wings are
             // searched.
@@ -689,7 +690,10 @@ public class TipsLogicDDZ3P : MonoBehaviour {
             }
             for (int i = 0; i < item.Value; i++) {
                 // Builds the plane downward from the top rank stored in deli.
-                int p = item.Key - i;
+                int p = (item.Key == 1 ? 14 : item.Key) - i;
+                if (p == 14) {
+                    p = 1;
+                }
 
                 planeBringlist.Add(p);// 飞机外包牌
 
@@ -766,7 +770,7 @@ public class TipsLogicDDZ3P : MonoBehaviour {
             max = playCard[0] % 100;
         }
         else {
-            max = playCard[0];
+            max = playCard[0] % 100 + 100;
         }
         foreach (var item in handli) {
             int key = item.Key;
@@ -837,10 +841,10 @@ public class TipsLogicDDZ3P : MonoBehaviour {
             }
 
 
-            if (item.Value > playCard.Count) {
+            if (item.Value > 4) {
                 li.Add(item.Key, item.Value);
             }
-            else if (item.Value == playCard.Count && key > max) {
+            else if (item.Value == 4 && key > max) {
                 li.Add(item.Key, item.Value);
             }
         }
@@ -850,7 +854,7 @@ public class TipsLogicDDZ3P : MonoBehaviour {
         
         foreach (var item in li) {
             List<int> ali = new List<int>();
-            List<int> removeList = handCard;
+            List<int> removeList = new List<int>(handCard);
             for (int i = 0; i < item.Value; i++) {
                 int p = item.Key;
 
@@ -865,8 +869,8 @@ public class TipsLogicDDZ3P : MonoBehaviour {
             }
 
 
-            Dictionary<int, int> doublehand = Type.FindCardByCount(handCard, 2);
-            Dictionary<int, int> singlehand = Type.FindCardByCount(handCard, 1);
+            Dictionary<int, int> doublehand = Type.FindCardByCount(removeList, 2);
+            Dictionary<int, int> singlehand = Type.FindCardByCount(removeList, 1);
             if (bringSize == 4) {
                 if (doublehand.Count >= 2) {
                     int num1 = 0;
