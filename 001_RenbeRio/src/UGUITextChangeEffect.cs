@@ -92,7 +92,7 @@ public class UGUITextChangeEffect : MonoBehaviour
         {
 			time = Time.time;
 			curValue = Mathf.Lerp(mOldCount,mNewCount,t);
-			t += time - startTime;
+			t = time - startTime;
             // Negative values are shown as 0.
             if (curValue < 0)
             {
