@@ -64,7 +64,8 @@ class UIActivityItem : MonoBehaviour
             {
               CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.ACTIVITY,
               BuryingID.EM_ViewId.ACTIVITY, BuryingID.EM_ButtonId.ACTIVITY_click_activity, string.Empty, args);
-                if (Btn.image.sprite == null)
+                Image image = GetComponent<Image>();
+                if (image == null || image.sprite == null)
                 {
                     return;
                 }
