@@ -122,6 +122,7 @@ public class UIPanel_ShareTexture : MonoBehaviour
 		// Pivot at the bottom-left; SetNativeSize then sizes BG to the screenshot's pixel size.
 		BG.sprite = Sprite.Create(mScreenShot, new Rect(0, 0, mScreenShot.width, mScreenShot.height), Vector2.zero);
 		BG.SetNativeSize();
+		ResizeContent();
 	}
 
 	/// <summary>
