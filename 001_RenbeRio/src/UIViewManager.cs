@@ -543,6 +543,7 @@ class UIViewManager : Singleton<UIViewManager>
             if (u == null) continue;
             u.Dispose();
         }
+        mCollections.Remove(name);
 
         IsDestroyingPanels = false;
     }
