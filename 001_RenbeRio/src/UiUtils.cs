@@ -21,7 +21,7 @@ public class UiUtils
     public static float GetLabelWidth(UILabel label, float staticWidth, string text)
     {
 
-        return NGUIText.CalculatePrintedSize(label.text).x * staticWidth;
+        return NGUIText.CalculatePrintedSize(text).x * staticWidth;
     }
 
     /// <summary>
