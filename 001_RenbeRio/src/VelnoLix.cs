@@ -74,6 +74,10 @@ public class VelnoLix
     /// </summary>
     public static bool LastIsGameScene()
     {
+        if (LastSceneName == null)
+        {
+            return false;
+        }
         return !LastSceneName.Equals("Hall") && !LastSceneName.Equals("Loading") && !LastSceneName.Equals("Launch") && !LastSceneName.Equals("Table") && !LastSceneName.Equals("HallVersionCheck") && !LastSceneName.Equals("GameLoading") && !LastSceneName.Equals("Room");
     }
 
