@@ -980,6 +980,7 @@ public class VersionManager : Singleton<VersionManager>
         this.InitView.UpdateProgress(100, string.Empty, string.Empty, message);
 
         string path = Path.Combine(Application.persistentDataPath, HelperFile.GetRuntimePlatform());
+        bool decompressFailed = false;
         Singleton<AsyncModel>.Instance.RunAsyncWithCB(() =>
         {
             for (int i = 0; i < this.mNeedDownLoad.Count; i++)
@@ -1000,12 +1001,19 @@ public class VersionManager : Singleton<VersionManager>
                 catch (Exception e)
                 {
                     DebugLog.LogException("patch error fail", e);
+                    decompressFailed = true;
+                    break;
                 }
             }
             return true;
 
         }, (args) =>
         {
+            if (decompressFailed)
+            {
+                DialogMgr.ShowConfirmViewTwoBtn(HelperConfig.Get("hotfix_download_fail_retry"), this.UpdateResource, Application.Quit, HelperConfig.Get("title_updateFail"));
+                return;
+            }
 
             CommonManager.EventBuryingPoint(BuryingID.EM_ModuleId.HOTFIX, BuryingID.EM_ViewId.NONE, BuryingID.EM_EventId.HOTFIX_DOWNLOAD_PATCH_ALL_SUCCESS, BuryingID.EM_ViewId.NONE, "");
             HelperFile.DeleteFile(this.mServerVersionPath);
