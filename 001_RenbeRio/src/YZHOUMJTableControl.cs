@@ -393,14 +393,18 @@ public class YZHOUMJTableControl : MonoBehaviour {
             this.SetMP(value, 1);
             return;
         }
+        bool _filled = false;
         for (int i = 0; i < Player1.Count; i++) {
             if (this.Player1[i] == 0) {
                 this.Player1[i] = value;
+                _filled = true;
                 break;
             }
         }
 
-        this.Player1.Add(value);
+        if (!_filled) {
+            this.Player1.Add(value);
+        }
         //开启替换模式
         isWatcher = isWa;
 
