@@ -25,6 +25,16 @@ namespace BuryingPoint.BuryingNode
                 msg.ID_SUB);
         }
 
+        void IButtonNode.OnClick(uint uid, int viewId, int btnId, int moduleId, string des)
+        {
+            OnClick(uid, viewId, moduleId, btnId, des);
+        }
+
+        void IButtonNode.OnClick<T>(uint uid, int viewId, int btnId, int moduleId, string des, T data)
+        {
+            OnClick(uid, viewId, moduleId, btnId, des, data);
+        }
+
         public void OnClick<T>(uint uid, int viewId, int moduleId, int btnId, string des = "", T data = default(T))
         {
             var msg = new ReqButtonBRMsg<T>(uid, viewId, moduleId, btnId, des, data);
