@@ -572,7 +572,7 @@ namespace BuryingPoint
                 int size = Utils.CalculateEnumSize(tp);
                 byte[] ret = new byte[size];
                 //转换为int行，小端转换
-                int vl = (int)obj;
+                int vl = Convert.ToInt32(obj);
                 for (int i = 0; i < size; ++i)
                 {
                     // Little-endian: the lowest byte comes first.
