@@ -685,9 +685,8 @@ namespace Eldeto.Common
             if (loginInfo.PswEncrypted)
             {
                 m_password_md5 = loginInfo.PasswordMd5;
-                // The MD5 request is built with m_newName rather than the account chosen above, so
-                // the name sent is whatever the last modify request stored.
-                items[5] = new MsgCmdItem(2050, new WPServer_Login_MD5(m_newName, loginInfo.PasswordMd5, false, loginInfo.LoginCode,
+                // The MD5 request is built with the account chosen above.
+                items[5] = new MsgCmdItem(2050, new WPServer_Login_MD5(sAccount, loginInfo.PasswordMd5, false, loginInfo.LoginCode,
                     loginInfo.LoginWithCodeType == EM_LoginWithCodeType.MobileCode),
                     OnLoginRet, 60000, MsgCmdItem.CmdType.MSG, false);
             }
@@ -1271,7 +1270,7 @@ namespace Eldeto.Common
                         HandleUiMessages(1, 252, new SCMTaskResult(false, 163, "进房间失败！", "0", null));
                     }
 
-                    Debug.LogTime("EnterRoomThread[{0}] Exit. CurrentThread[{1}]", (m_threadEnterRoom.ManagedThreadId), (Thread.CurrentThread.ManagedThreadId));
+                    Debug.LogTime("EnterRoomThread[{0}] Exit. CurrentThread[{1}]", (Thread.CurrentThread.ManagedThreadId), (Thread.CurrentThread.ManagedThreadId));
                 });
                 // The stop event must be reset before Start. Otherwise the new thread would see
                 // the signal left by StopTaskEnterRoom and quit at once.
@@ -1547,7 +1546,7 @@ namespace Eldeto.Common
                         HandleUiMessages(1, 252, new SCMTaskResult(false, 163, "进房间失败！", "0", null));
                     }
 
-                    Debug.LogTime("EnterRoomThread[{0}] Exit. CurrentThread[{1}]", (m_threadEnterRoom.ManagedThreadId), (Thread.CurrentThread.ManagedThreadId));
+                    Debug.LogTime("EnterRoomThread[{0}] Exit. CurrentThread[{1}]", (Thread.CurrentThread.ManagedThreadId), (Thread.CurrentThread.ManagedThreadId));
                 });
                 this.m_evtStopEnterRoomThread.Reset();
                 m_threadEnterRoom.Start();
@@ -1649,7 +1648,7 @@ namespace Eldeto.Common
                                   HandleUiMessages(1, 252, new SCMTaskResult(false, 163, "进房间失败！", "0", null));
                               }
             
-                              Debug.LogTime("EnterRoomThread[{0}] Exit. CurrentThread[{1}]", (m_threadEnterRoom.ManagedThreadId), (Thread.CurrentThread.ManagedThreadId));
+                              Debug.LogTime("EnterRoomThread[{0}] Exit. CurrentThread[{1}]", (Thread.CurrentThread.ManagedThreadId), (Thread.CurrentThread.ManagedThreadId));
                           });
                           this.m_evtStopEnterRoomThread.Reset();
                           m_threadEnterRoom.Start();
@@ -2158,15 +2157,19 @@ namespace Eldeto.Common
 
             VarFastReg vfr = (VarFastReg)MsgCmdManager.Singleton.Var;
 
-            // The default failure text is replaced by the server text once the first reply is
-            // read. The cast throws if that reply is of another type.
+            // The default failure text is replaced by the server text once the registration
+            // reply is found among the task's steps.
             vfr.FailInfo = string.Format("快速注册失败!" + Environment.NewLine + "（连接服务器出错或通信超时）");
             MsgCmdItem item = taskResult.Dequeue();
-            WRServer_Register_TGIDFast_Res res = (WRServer_Register_TGIDFast_Res)item.msgRecvAry[0];
-            vfr.LoginName = res.LoginName;
-            vfr.NickName = res.NickName;
-            vfr.FailInfo = res.FailInfo;
-            vfr.Sex = res.Sex;
+            while (taskResult.Count > 0 && !(item.msgRecvAry != null && item.msgRecvAry.Count > 0 && item.msgRecvAry[0] is WRServer_Register_TGIDFast_Res)) { item = taskResult.Dequeue(); }
+            if (item.msgRecvAry != null && item.msgRecvAry.Count > 0 && item.msgRecvAry[0] is WRServer_Register_TGIDFast_Res)
+            {
+                WRServer_Register_TGIDFast_Res res = (WRServer_Register_TGIDFast_Res)item.msgRecvAry[0];
+                vfr.LoginName = res.LoginName;
+                vfr.NickName = res.NickName;
+                vfr.FailInfo = res.FailInfo;
+                vfr.Sex = res.Sex;
+            }
 
             // A clone is handed to the UI so that later tasks reusing Var do not change it.
             fastRegResult.ResData = VarFastReg.Clone(vfr);
@@ -2227,7 +2230,8 @@ namespace Eldeto.Common
 
             vfr.FailInfo = string.Format("注册失败!" + Environment.NewLine + "（连接服务器出错或通信超时）");
             MsgCmdItem item = taskResult.Dequeue();
-            if (item.msgRecvAry != null)
+            while (taskResult.Count > 0 && !(item.msgRecvAry != null && item.msgRecvAry.Count > 0 && (item.msgRecvAry[0] is WRServer_RegisterQuickly_Res || item.msgRecvAry[0] is WRServer_Reg_Resp))) { item = taskResult.Dequeue(); }
+            if (item.msgRecvAry != null && item.msgRecvAry.Count > 0)
             {
                 if (item.msgRecvAry[0] is WRServer_RegisterQuickly_Res)
                 {
