@@ -54,8 +54,13 @@ namespace Eldeto.Common
                     iBonusTemp = m_iMaxTotalAmount - m_iTotalAmount;
                     m_iDifBonus += iBonusTemp;
                 }
-                // If the pool was already at or over the cap, it is set to the cap and the full
-                // requested bonus is still returned.
+                else
+                {
+                    iBonusTemp = 0;
+                    m_iDifBonus += m_iMaxTotalAmount - m_iTotalAmount;
+                }
+                // If the pool was already at or over the cap, it is set to the cap and nothing is
+                // reported as added.
                 m_iTotalAmount = m_iMaxTotalAmount;
             }
             else
