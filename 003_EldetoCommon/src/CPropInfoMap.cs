@@ -337,6 +337,16 @@ namespace Eldeto.Common
             {
                 // 优先交换有效期内的鲜花
                 prNode = m_map[(ushort)9] as PropNumRecord13;
+                if (prNode == null)
+                {
+                    PropNumRecord13 prNodeOwn = m_map[wPropId] as PropNumRecord13;
+                    if (iPropNum > 0 && prNodeOwn != null && prNodeOwn.iNum >= iPropNum)
+                    {
+                        prNodeOwn.iNum -= iPropNum;
+                        prNodeOwn.iDifUseNum -= iPropNum;
+                        return prop_def.GS_PROP_SUCCESS;
+                    }
+                }
             }
             else
             {
@@ -368,9 +378,8 @@ namespace Eldeto.Common
                             if (iPropNum > 0 && prNode.iNum + prNodePrivate.iNum >= iPropNum)
                             {
                                 iReceivedRoseNum = prNode.iNum;
-                                // This overwrites rather than adds, so earlier pending use on item
-                                // 9 is lost.
-                                prNode.iDifUseNum = -prNode.iNum;
+                                // This adds to any earlier pending use on item 9.
+                                prNode.iDifUseNum -= prNode.iNum;
                                 prNode.iNum = 0;
 
                                 prNodePrivate.iNum -= iPropNum - iReceivedRoseNum;
@@ -393,8 +402,8 @@ namespace Eldeto.Common
         /// </summary>
         internal void CalcExpireTime(uint dwValidTime, int iPropNum, ref double dExpireTime, double dDifTime)
         {
-            // dNowTime stays 0 and is never read from the clock, so "now" here is just dDifTime.
-            double dNowTime = 0;
+            // dNowTime is read from the clock, so "now" here is the local time plus dDifTime.
+            double dNowTime = DateTime.Now.ToLocalTime().ToOADate();
             double dValidTime = 0;
 
             if (dwValidTime != 0)
