@@ -293,7 +293,7 @@ namespace Eldeto.Common
             var jsonStrPart1 = "";
             var jsonStrPart2 = "";
             int jsonStrLen = jsonString.Length;
-            for (int i = 0, count = (jsonStrLen / 255) + 1; i < count; jsonStrLen -= 200, i++)
+            for (int i = 0, count = (jsonStrLen / 200) + 1; i < count; jsonStrLen -= 200, i++)
             {
                 switch (i)
                 {
@@ -780,7 +780,7 @@ namespace Eldeto.Common
             var jsonStrPart1 = "";
             var jsonStrPart2 = "";
             int jsonStrLen = jsonString.Length;
-            for (int i = 0, count = (jsonStrLen / 255) + 1; i < count; jsonStrLen -= 200, i++)
+            for (int i = 0, count = (jsonStrLen / 200) + 1; i < count; jsonStrLen -= 200, i++)
             {
                 switch (i)
                 {
