@@ -59,8 +59,9 @@ namespace Eldeto.Common
             }
             set 
             {
-                // The encoded bytes are copied over the start of the fixed buffer. Input longer
-                // than 16 bytes throws. Shorter input leaves any older bytes after it in place.
+                // The fixed buffer is cleared, then the encoded bytes are copied over its start.
+                // Input longer than 16 bytes throws.
+                Array.Clear(sPhone, 0, sPhone.Length);
                 Utils.Utf8StringToUtf8Bytes(value).CopyTo(sPhone, 0);
             }
         }
@@ -73,6 +74,7 @@ namespace Eldeto.Common
             set
             {
                 // Same copy rule, with a 97 byte buffer (32*3+1).
+                Array.Clear(sName, 0, sName.Length);
                 Utils.Utf8StringToUtf8Bytes(value).CopyTo(sName, 0);
             }
         }
@@ -86,6 +88,7 @@ namespace Eldeto.Common
             set
             {
                 // Same copy rule, with a 49 byte buffer (16*3+1).
+                Array.Clear(sCity, 0, sCity.Length);
                 Utils.Utf8StringToUtf8Bytes(value).CopyTo(sCity, 0);
             }
         }
@@ -99,6 +102,7 @@ namespace Eldeto.Common
             set
             {
                 // Same copy rule, with a 97 byte buffer.
+                Array.Clear(sCitySub, 0, sCitySub.Length);
                 Utils.Utf8StringToUtf8Bytes(value).CopyTo(sCitySub, 0);
             }
         }
@@ -424,13 +428,14 @@ namespace Eldeto.Common
         {
             get
             {
-                // A null or empty dictionary gives null. A non-empty one without the requested
-                // type throws KeyNotFoundException.
+                // A null or empty dictionary gives null, as does one without the requested
+                // type.
                 if (ExchangeItemsDic == null || ExchangeItemsDic.Count <= 0)
                 {
                     return null;
                 }
-                return ExchangeItemsDic[type];
+                List<ExchangeItem> list;
+                return ExchangeItemsDic.TryGetValue(type, out list) ? list : null;
             }
         }
     }
@@ -657,6 +662,7 @@ namespace Eldeto.Common
             //排行榜数据
             RankData[msg.RankType][msg.SubType] = msg.UserInfo;
             //我的排名
+            MyRankData[msg.RankType][msg.SubType] = new HallRankUserInfo();
             HallRankUserInfo temp = null;//当前遍历的userInfo数据
             // The tie buffer is a field reused across calls, so it is emptied first. Otherwise
             // users left over from an earlier list would receive new secRankNo values.
