@@ -191,13 +191,18 @@ namespace Eldeto.Common
             }
 
             // 背景线程对象不为空时，终止上一个任务为下一个任务做准备
-            if(m_thread != null)
+            Thread lastThread = m_thread;
+            if(lastThread != null)
             {
                 // Stop clears the queue, marks a user cancel and polls for the worker for up to
                 // about 550 ms. It returns even if the worker is still running.
                 Stop();
                 m_thread = null;
                 Thread.Sleep(200);
+                if (lastThread != Thread.CurrentThread)
+                {
+                    lastThread.Join();
+                }
             }
 
             // 主线程等待背景线程完成这次调用前的操作后退出
@@ -230,9 +235,16 @@ namespace Eldeto.Common
                 try
                 {
                     // 依次发送任务队列中的每一个消息包
-                    while (m_queue.Count > 0)
+                    while (true)
                     {
-                        lastItem = m_queue.Dequeue();
+                        lock (m_queue)
+                        {
+                            if (m_queue.Count == 0)
+                            {
+                                break;
+                            }
+                            lastItem = m_queue.Dequeue();
+                        }
                         // A stop request or a failed send drops the remaining items and fails the
                         // task.
                         if (m_areStop.WaitOne(0) || !sendCmd(lastItem))
@@ -304,6 +316,11 @@ namespace Eldeto.Common
                         m_areTaskDone.Set();
 
                     }
+                    else
+                    {
+                        isDoingTask = false;
+                        m_areTaskDone.Set();
+                    }
                     // After this, isRunning is false.
                     m_thread = null;
                     Debugger.LogTime("=== 1");
@@ -329,7 +346,10 @@ namespace Eldeto.Common
                 // its 50 ms slice.
                 MsgRecvEvent.Set();
 
-                m_queue.Clear();               
+                lock (m_queue)
+                {
+                    m_queue.Clear();
+                }
                 m_cancelByUser = true;
                 Debugger.Log("StopTask: m_queue.Clear()");
             }
