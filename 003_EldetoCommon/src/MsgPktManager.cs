@@ -55,9 +55,12 @@ namespace Eldeto.Common
             try {
                 // Exceptions from the message handlers are logged together with the unpack state
                 // and then swallowed, so they never reach the caller.
-                msgPkt.Unpack(SyComPacker.Singleton.handleMessages,
-                        SyComPacker.Singleton.handleMessagesUnknown
-                    );
+                lock (this)
+                {
+                    msgPkt.Unpack(SyComPacker.Singleton.handleMessages,
+                            SyComPacker.Singleton.handleMessagesUnknown
+                        );
+                }
             }
             catch (Exception ex)
             {
