@@ -754,6 +754,7 @@ namespace Eldeto.Common
 
 		protected override void unpackMsgBody()
 		{
+			unpackField(ref ToUserId);
 			unpackField(ref wPropId);
 			unpackField(ref sNum);
 		}
@@ -769,6 +770,7 @@ namespace Eldeto.Common
 
 		protected override void unpackMsgBody()
 		{
+			unpackField(ref ToUserId);
 			unpackField(ref wPropId);
 			unpackField(ref sNum);
 			unpackField(ref byResult);
@@ -1040,7 +1042,7 @@ namespace Eldeto.Common
 
 	public class Prop_Use_LittleSpeaker : BasePacker 	//使用小喇叭
 	{
-		public const int _SIZE = 263;
+		public const int _SIZE = 265;
 		public uint			userId;
 		public ushort			wPropId;
 		public byte			r;
