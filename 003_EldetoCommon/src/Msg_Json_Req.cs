@@ -24,8 +24,8 @@ namespace Eldeto.Common
             msg.Serialize();
             this.iCmdLen = (short) msg.iCmdLen;
             this.sCmd = msg.sCmd;
-            // _SIZE follows the encoded body length, e.g. 100 bytes gives 106.
-            this._SIZE = 6 + this.sCmd.Length;
+            // _SIZE follows the encoded body length, e.g. 100 bytes gives 108.
+            this._SIZE = 8 + this.sCmd.Length;
         }
 
         /// <summary>
