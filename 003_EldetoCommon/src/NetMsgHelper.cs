@@ -246,10 +246,10 @@ namespace Eldeto.Common
                 appId, code, Utils.msNowString, tgid);
 
             // The JSON is split into chunks of 200, 200 and 127 characters, so at most 527
-            // characters are carried. For a 300-character string loopNum is 300/255+1 = 2: name
+            // characters are carried. For a 300-character string loopNum is 300/200+1 = 2: name
             // gets characters 0 to 199, psw gets 200 to 299, and gameData stays empty.
             int ilen = jsonValue.Length;
-            int loopNum = ilen / 255 + 1;
+            int loopNum = ilen / 200 + 1;
 
             String name = "";
             String psw = "";
