@@ -209,7 +209,10 @@ namespace Eldeto.Common
 
         public static void Clear()
         {
-            mQueue.Clear();
+            lock (mQueue)
+            {
+                mQueue.Clear();
+            }
         }
 
         /// <summary>
