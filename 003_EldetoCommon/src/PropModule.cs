@@ -795,7 +795,7 @@ namespace Eldeto.Common
                     return S_OK;
 
                 //更新本地数据
-                m_MyPropInfoMap.PresentProp(resp.wPropId, resp.iNum, GPIS.dwValidTime, 0);
+                m_MyPropInfoMap.PresentProp(resp.wPropId, -resp.iNum, GPIS.dwValidTime, 0);
 
                 // Roses also raise the local charm total by the same count, compared after casting
                 // the rose id to Byte.
