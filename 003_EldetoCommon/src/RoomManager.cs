@@ -119,6 +119,11 @@ namespace Eldeto.Common
                 // UpdateRoomScoreLimit would otherwise be overwritten by the incoming room's
                 // values.
                 ServerRoom oldRoom = DictNormalRoom[room.server_id];
+                HashSet<int> oldGameSet;
+                if (oldRoom.GameID != room.GameID && DictGameRoom.TryGetValue(oldRoom.GameID, out oldGameSet))
+                {
+                    oldGameSet.Remove(room.server_id);
+                }
                 int iLowLimit = oldRoom.iLowLimit;
                 int iHighLimit = oldRoom.iHighLimit;
                 oldRoom.CopyFrom(room);
@@ -149,7 +154,7 @@ namespace Eldeto.Common
             var newRoom = new ServerRoom(serverId);
             DictNormalRoom.Add(serverId, newRoom);
             // Registers under the GameID of a freshly constructed room. If SafeAddRoom later sets
-            // a different GameID, the server id ends up listed under both games.
+            // a different GameID, it moves the server id to that game.
             AddNewRoomToGameDic(newRoom.GameID, newRoom.server_id);
 
             return newRoom;
