@@ -19,8 +19,8 @@ namespace Eldeto.Common
         public UInt16 wMaxUsers;
         public UInt16 wFlagId;
         /// <summary>
-        /// Derived from wFlagId. It is only built in unpackMsgBody, so the room-type properties
-        /// need that path to have run.
+        /// Derived from wFlagId. It is built in unpackMsgBody and in the byte-array constructor,
+        /// once wFlagId has been read.
         /// </summary>
         private ServerNodeFlag SNF;
         public UInt16 wActID;
@@ -41,6 +41,7 @@ namespace Eldeto.Common
             wActID = (UInt16) unpackShort(data, ref ptr);
             wGameID = (UInt16) unpackShort(data, ref ptr);
             unpackByteAry(data, strName, 64, ref ptr);
+            SNF = new ServerNodeFlag(wFlagId);
         }
 
         protected override void unpackMsgBody()
