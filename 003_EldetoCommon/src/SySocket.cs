@@ -126,7 +126,7 @@ namespace Eldeto.Common
 				Debugger.Log ("No IpList Found! Uset the TEST data.");
 				return;
 			}
-			string[] strIpNPorts = strIpList.Split (new char[]{';'});
+			string[] strIpNPorts = strIpList.Split (new char[]{';'}, StringSplitOptions.RemoveEmptyEntries);
 			// The list is cleared only once a saved value exists, so stored entries replace the
 			// current ones.
 			IpPortsSaved.Clear ();
@@ -694,8 +694,9 @@ namespace Eldeto.Common
 			Debugger.LogTime (">>> m_thread[{0}] <- null", m_thread == null ? 0 : m_thread.ManagedThreadId);
 			// Cleared before Close, so Close does not abort the thread that is calling it.
 			m_thread = null;
+			Socket sktRecv = mSocket;
 			Close ();
-			mSocket = null;
+			Interlocked.CompareExchange (ref mSocket, null, sktRecv);
 		}
 
 		// -------------------------------------
