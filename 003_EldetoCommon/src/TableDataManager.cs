@@ -64,6 +64,7 @@ namespace Eldeto.Common{
         internal void Release()
         {
             m_tableList.Clear();
+            m_iMaxTables = 0;
 
             m_bYouLeftQueueRoom = false;
             m_tableIDOfLeftQueue = 0;
