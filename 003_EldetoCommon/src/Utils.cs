@@ -57,7 +57,7 @@ namespace Eldeto.Common
         }
         public static void ArrayCopy(System.Array sourceArray, System.Array destinationArray, int length)
         {
-            length = System.Math.Min(sourceArray.Length, destinationArray.Length);
+            length = System.Math.Min(length, System.Math.Min(sourceArray.Length, destinationArray.Length));
             Utils.ArrayCopy(sourceArray, 0, destinationArray, 0, length);
         }
         public static void ArrayCopy(System.Array sourceArray, System.Array destinationArray)
@@ -306,7 +306,7 @@ namespace Eldeto.Common
             }
             else if (obj is System.ValueType)
             {
-                return sizeOf(obj);
+                return (int)typeof(Utils).GetMethod("sizeOf", BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null).MakeGenericMethod(tp).Invoke(null, null);
             }
             return SizeOfStruct(tp);
         }
