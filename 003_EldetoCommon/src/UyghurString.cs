@@ -373,7 +373,7 @@ namespace Eldeto.Common
 
             if (symbol == ' ')
             {
-                _offsetTmp = 0;
+                _offsetTmp = -1;
                 strBuilder.Insert(index, symbol);
             }
             else if (symbol == '\n')
