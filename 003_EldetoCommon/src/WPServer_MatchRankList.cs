@@ -35,7 +35,7 @@ namespace Eldeto.Common
 
     public class RankInfo : BasePacker
     {
-        public const int _SIZE = sizeof(uint) + sizeof(ushort) + sizeof(uint) + sizeof(byte);
+        public const int _SIZE = sizeof(uint) + sizeof(ushort) + sizeof(uint) + 33 * sizeof(byte);
 
         public uint dwUserID;
         public string NickName { get; set; }            //昵称
