@@ -17,16 +17,25 @@ namespace Eldeto.Common
         /// over a longer one can leave trailing bytes. Each instance is set only once, in the
         /// constructor.
         /// </summary>
-        public string LoginName { get { return Utils.Utf8BytesToUtf8String(strLoginName); } set { Utils.Utf8StringToUtf8Bytes(value).CopyTo(strLoginName, 0); } }
+        public string LoginName { get { return Utils.Utf8BytesToUtf8String(strLoginName); } set { CopyTerminated(value, strLoginName); } }
+
+        private static void CopyTerminated(string value, byte[] dest)
+        {
+            byte[] src = Utils.Utf8StringToUtf8Bytes(value);
+            int n = System.Math.Min(src.Length, dest.Length - 1);
+            while (n > 0 && n < src.Length && (src[n] & 0xC0) == 0x80) n--;
+            System.Array.Copy(src, dest, n);
+            dest[n] = 0;
+        }
 
         public byte[] strNickName = new byte[49];
-        public string NickName { get { return Utils.Utf8BytesToUtf8String(strNickName); } set { Utils.Utf8StringToUtf8Bytes(value).CopyTo(strNickName, 0); } }
+        public string NickName { get { return Utils.Utf8BytesToUtf8String(strNickName); } set { CopyTerminated(value, strNickName); } }
 
         public byte[] strPassWord = new byte[33];
-        public string Password { get { return Utils.Utf8BytesToUtf8String(strPassWord); } set { Utils.Utf8StringToUtf8Bytes(value).CopyTo(strPassWord, 0); } }
+        public string Password { get { return Utils.Utf8BytesToUtf8String(strPassWord); } set { CopyTerminated(value, strPassWord); } }
 
         public byte[] strPassWordOld = new byte[33];
-        public string PasswordOld { get { return Utils.Utf8BytesToUtf8String(strPassWordOld); } set { Utils.Utf8StringToUtf8Bytes(value).CopyTo(strPassWordOld, 0); } }
+        public string PasswordOld { get { return Utils.Utf8BytesToUtf8String(strPassWordOld); } set { CopyTerminated(value, strPassWordOld); } }
 
         /// <summary>
         /// All six fields are set here. The packet is send-only and has no unpackMsgBody.
