@@ -30,6 +30,7 @@ namespace Eldeto.Common
 
         protected override void unpackMsgBody()
         {
+            this.unpackField(ref this.iSaveValue);
             this.unpackField(ref this.byResult);
         }
 
