@@ -153,11 +153,9 @@ namespace Eldeto.Common{
                     HallLogic.UserData ud = HallLogic.m_hallUserDataManager.GetUser(m_UserIds[i]);
                     if (ud != null)
                     {
-                        // Subtracts the ready bit 0x80 and the playing bit 0x20 on the assumption
-                        // both are set; a player who never readied would have the wrong state bits
-                        // left behind.
-                        ud.bState -= 0x80;
-                        ud.bState -= 0x20;
+                        // Clears the ready bit 0x80 and the playing bit 0x20, also for a player
+                        // who never readied.
+                        ud.bState = new TByteState((byte)(ud.bState & ~(0x80 + 0x20)));
                     }
                 }
             }
@@ -258,7 +256,7 @@ namespace Eldeto.Common{
                     // from 1 to 8 or the array index fails.
                     if( m_UserIds[ud.chairID-1] != 0 )
                     {
-                        ud.bState -= (0x80 + 0x20) ;
+                        ud.bState = new TByteState((byte)(ud.bState & ~(0x80 + 0x20)));
                     }
                     m_UserIds[ud.chairID-1] = 0;
                     m_useridList.Remove(userid);
