@@ -284,6 +284,30 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void AppleOrder_EmptyOrdersFile_ReadsAsNoOrdersAndIsWrittenAnew()
+        {
+            // The orders file as an interrupted write leaves it: there, but empty.
+            string path = (string)typeof(AppleOrderRecoverer).GetField("filePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, string.Empty);
+            AppleOrderRecoverer.orderList = null;
+            try
+            {
+                Assert.False(AppleOrderRecoverer.Synchronize());
+
+                // A later purchase is kept in the file and read back by the next start.
+                AppleOrderRecoverer.AddOrder(new AppleOrder { orderId = "ios-empty-file", uid = fixture.Account.UserId, productId = "ingot_6", price = 6, receipt = "not-paid" }, true);
+                AppleOrderRecoverer.orderList = null;
+                Assert.True(AppleOrderRecoverer.Synchronize());
+                Assert.Equal("ios-empty-file", Assert.Single(AppleOrderRecoverer.orderList).orderId);
+            }
+            finally
+            {
+                AppleOrderRecoverer.ClearOrders(true, true);
+            }
+        }
+
+        [Fact]
         public void RealReward_TakesTheCouponsAndGoesToTheAddress()
         {
             ModuleController exchange = ControllerOf("CouponExchangeController");
