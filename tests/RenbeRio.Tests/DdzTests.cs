@@ -157,6 +157,29 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void PlayCardType4P_TripleWithSixPairsIsNoPlane()
+        {
+            var type = new GameObject("PlayCardType").AddComponent<PlayCardType>();
+
+            // One triple takes one pair: three threes with the pairs four to nine is no play.
+            Assert.Equal(CARDType4P.ctError, type.IsCanPlay(Cards(103, 203, 303, 104, 204, 105, 205, 106, 206, 107, 207, 108, 208, 109, 209)));
+        }
+
+        [Fact]
+        public void PlayCardType3P_PlaneKeyIsSetForThisPlay()
+        {
+            var type = new GameObject("PlayCardTypeDDZ3P").AddComponent<PlayCardTypeDDZ3P>();
+
+            // Aces with kings rank above the kings, whatever the play checked before.
+            Assert.Equal(CARDType3P.ctOne, type.IsCanPlay(Cards(305)));
+            Assert.Equal(CARDType3P.ctPlane, type.IsCanPlay(Cards(101, 201, 301, 113, 213, 313)));
+            Assert.Equal(14, type.Value);
+            // Threes to fives with a five, a seven and an eight as wings are keyed by the threes.
+            Assert.Equal(CARDType3P.ctPlaneTwo, type.IsCanPlay(Cards(103, 203, 303, 104, 204, 304, 105, 205, 305, 405, 107, 108)));
+            Assert.Equal(3, type.Value);
+        }
+
+        [Fact]
         public void Tips4P_OffersBeatingPlaysThenBombs()
         {
             var table = Table(typeof(PlayCardType), typeof(TipsLogic));
@@ -536,6 +559,34 @@ namespace RenbeRio.Tests
             play.sendSelectMode(0);
             Ddz4PTableFixture.TickUntil(() => play._GAME_STATE_ == emGameStateDDZ.gsPlaying && PanelShown("ActionPanel"), "the banker's lead");
             return game;
+        }
+
+        [Fact]
+        public void TimedYesNo_ConfirmedInTime_ItsTimeLeavesTheNextDialog()
+        {
+            // A plain panel root, which (unlike the scene's stand-in) makes no child on a look-up.
+            PanelControl panel = play._script_panel;
+            GameObject panels = panel.root_panel;
+            panel.root_panel = new GameObject("Panels");
+            Transform root = panel.root_panel.transform;
+            try
+            {
+                int cancels = 0;
+                panel.CreateYesNoDialog("first", null, () => cancels++, 0.3f);
+                root.Find("Panel_Tip/Btn_Confirm").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                Ddz4PTableFixture.TickUntil(() => !root.Find("Panel_Tip"), "the first dialog closed");
+
+                // The first dialog's time runs out while a second one, without time, is open.
+                panel.CreateYesNoDialog("second", null, () => { }, 0f);
+                EngineLoop.TickUntil(() => false, 0.02f, 0.6f);
+                Assert.True(root.Find("Panel_Tip"));
+                Assert.Equal(0, cancels);
+            }
+            finally
+            {
+                UnityEngine.Object.Destroy(panel.root_panel);
+                panel.root_panel = panels;
+            }
         }
 
         [Fact]
