@@ -669,6 +669,41 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void News_AreKeptWhenOneHasNoContent()
+        {
+            string resources = EngineLoop.ResourcesPath;
+            WebResult result = null;
+            NotifyHandler<WebResult> onResult = r => result = r;
+            ForgetPartIdConfig();
+            EngineLoop.ResourcesPath = Path.GetDirectoryName(ProjectConfigs());
+            try
+            {
+                using (ActivityWebServer web = new ActivityWebServer(new Uri(UtilPartUrl.WebActivityUrl).Port))
+                {
+                    web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告", Content = "周二维护" });
+                    web.News.Add(new NewsInfo { NewsId = 43, Title = "新版上线" });
+                    web.Start();
+                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
+
+                    ActivityController.Singleton.DoTask(TaskType.GET_ACTIVITY_TAB_INFO);
+                    RunFramesUntil(() => result != null, "the activity list");
+                }
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
+                ForgetPartIdConfig();
+                EngineLoop.ResourcesPath = resources;
+            }
+
+            Assert.Equal(EM_HttpResult.Success, result.Result);
+            Assert.Equal(2, ActivityModel.Singleton.NewsInfos.Count);
+            Assert.Null(ActivityModel.Singleton.NewsInfos[1].Content);
+        }
+
+        [Fact]
         public void Feedback_ReachesTheServerWithItsSubjectAndPhone()
         {
             // As FeedbackView's submit button sends it.
