@@ -4,6 +4,7 @@ using System.Threading;
 using Eldeto.Common;
 using GameServer;
 using RenbeRio;
+using RenbeRio.Helper;
 using RenbeRio.Modules;
 using UnityEngine;
 using Xunit;
@@ -155,6 +156,20 @@ namespace RenbeRio.Tests
             Assert.True(bound.Success, bound.FailInfo);
             Assert.Equal(newPhone, state.Mobile);
             Assert.Equal(newPhone, PermanentModel.SelfInfo.BindMobieNum);
+        }
+
+        [Fact]
+        public void Countdowns_BegunAfterOneEndedByItsOwnKill_EachEnd()
+        {
+            // As JYBindPhoneView's resend countdown ends: its end (UpdateUI) kills its own flag.
+            bool firstEnded = false;
+            HelperCountdown.Begin(0, "Time", null, null, () => { firstEnded = true; HelperCountdown.KillByFlag("Time"); });
+            HallTests.RunFramesUntil(() => firstEnded, "the first countdown's end");
+
+            List<string> ended = new List<string>();
+            HelperCountdown.Begin(0, "Time", null, null, () => ended.Add("Time"));
+            HelperCountdown.Begin(0, "NetTip", null, null, () => ended.Add("NetTip"));
+            HallTests.RunFramesUntil(() => ended.Count == 2, "both countdowns' ends", 2000);
         }
 
         [Fact]
