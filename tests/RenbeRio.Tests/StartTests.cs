@@ -201,5 +201,31 @@ namespace RenbeRio.Tests
                 return true;
             });
         }
+
+        /// <summary>
+        /// A saved password with a comma in it: the next start reads the record back and logs in
+        /// by itself.
+        /// </summary>
+        [Fact]
+        public void SavedPasswordWithAComma_NextStartLogsInByItself()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
+            string persistent = Path.Combine(scratch, "persistent");
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "se,cret", 700200u, "Player", 1000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+
+                StartResult first = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "se,cret");
+                Assert.True(first.HallUp, first.Output);
+
+                StartResult next = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, null, null);
+                Assert.True(next.HallUp, next.Output);
+                Assert.Empty(next.Unhandled);
+            }
+            Directory.Delete(scratch, true);
+        }
     }
 }
