@@ -43,6 +43,8 @@ namespace RenbeRio.Tests
         public bool MailRewardShown;
         public int MailRewardItems;
         public List<string> MailErrors = new List<string>();
+        public int DialogConfirms;
+        public int DialogCancels;
         public string Output;
     }
 
@@ -166,6 +168,12 @@ namespace RenbeRio.Tests
                 result.MailClaimed = !MailDataManager.Instance.MailItems.Exists(m => m.Id == 1);
                 result.MailRewardItems = Array.FindAll(Panel("Panel_GetReward").GetComponentsInChildren<JYPropItem>(), i => i.gameObject.activeSelf).Length;
                 Tap(host, "Panel_GetReward", "BG_Mask");
+
+                // A two-button dialog that closes itself after a second, confirmed before then.
+                DialogMgr.ShowConfirmViewTwoBtn("继续吗？", () => result.DialogConfirms++, () => result.DialogCancels++, showTime: 1f);
+                host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 5);
+                Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
+                host.RunUntil(() => false, 2);
 
                 // At the mahjong table, a face from the chat's face list.
                 mErrors = result.FaceErrors;
@@ -300,6 +308,17 @@ namespace RenbeRio.Tests
             Assert.True(result.MailRewardShown, result.Output);
             Assert.Equal(1, result.MailRewardItems);
             Assert.Empty(result.MailErrors);
+        }
+
+        /// <summary>
+        /// A dialog with a show time, confirmed before it runs out: its time running out later
+        /// does not cancel it too.
+        /// </summary>
+        [Fact]
+        public void TimedDialog_ConfirmedIsNotCancelledWhenItsTimeRunsOut()
+        {
+            Assert.Equal(1, result.DialogConfirms);
+            Assert.Equal(0, result.DialogCancels);
         }
 
         /// <summary>
