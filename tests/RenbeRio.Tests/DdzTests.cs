@@ -219,6 +219,48 @@ namespace RenbeRio.Tests
             Assert.Empty(hints);
         }
 
+        [Fact]
+        public void Tips4P_PlanesAboveThePlayAndBombsOverAces()
+        {
+            var table = Table(typeof(PlayCardType), typeof(TipsLogic));
+            var tips = table.GetComponent<TipsLogic>();
+            var plane = Cards(103, 203, 303, 104, 204, 304, 107, 207, 108, 208);
+
+            // Triples 5 to 7 over 333444: the planes 5-6 and 6-7, each with the pairs 9-10 as wings.
+            var hints = tips.GetTipsPlaneWithWingCard(Cards(105, 205, 305, 106, 206, 306, 107, 207, 307, 109, 209, 110, 210), plane);
+            Assert.Equal(new[] { Cards(6, 6, 6, 5, 5, 5, 10, 10, 9, 9), Cards(7, 7, 7, 6, 6, 6, 10, 10, 9, 9) }, hints);
+
+            // Kings and aces: the plane K-A.
+            hints = tips.GetTipsPlaneWithWingCard(Cards(113, 213, 313, 101, 201, 301, 109, 209, 110, 210), plane);
+            Assert.Equal(new[] { Cards(1, 1, 1, 13, 13, 13, 10, 10, 9, 9) }, hints);
+
+            // Four twos beat four aces.
+            hints = tips.GetCardListFromHandByList(Cards(102, 202, 302, 402, 105), Cards(401, 301, 201, 101), CARDType4P.ctBomb4);
+            Assert.Equal(new[] { Cards(2, 2, 2, 2) }, hints);
+        }
+
+        [Fact]
+        public void Tips3P_PlanesFourWithTwoAndBombsAboveThePlay()
+        {
+            var table = Table(typeof(PlayCardTypeDDZ3P), typeof(TipsLogicDDZ3P));
+            var tips = table.GetComponent<TipsLogicDDZ3P>();
+
+            // Triples 5 to 7 over 333444 with two pairs: the planes 5-6 and 6-7, with the pairs 9 and 10.
+            var hints = tips.GetCardListFromHandByList(Cards(105, 205, 305, 106, 206, 306, 107, 207, 307, 109, 209, 110, 210),
+                Cards(103, 203, 303, 104, 204, 304, 107, 207, 108, 208), CARDType3P.ctPlaneTwo);
+            Assert.Equal(new[] { Cards(6, 6, 6, 5, 5, 5, 9, 9, 10, 10), Cards(7, 7, 7, 6, 6, 6, 9, 9, 10, 10) }, hints);
+
+            // Four fives with two singles: the nines with two singles, then the nines as a bomb; the hand stays whole.
+            var hand = Cards(109, 209, 309, 409, 106, 107, 111);
+            hints = tips.GetCardListFromHandByList(hand, Cards(105, 205, 305, 405, 103, 104), CARDType3P.ctBombBringTwo);
+            Assert.Equal(new[] { Cards(9, 9, 9, 9, 6, 7), Cards(9, 9, 9, 9) }, hints);
+            Assert.Equal(Cards(109, 209, 309, 409, 106, 107, 111), hand);
+
+            // Four twos beat four aces.
+            hints = tips.GetCardListFromHandByList(Cards(102, 202, 302, 402, 105), Cards(401, 301, 201, 101), CARDType3P.ctBomb4);
+            Assert.Equal(new[] { Cards(2, 2, 2, 2) }, hints);
+        }
+
         /// <summary>
         /// A pickled message with no fields but its id, as the Lua side derives them.
         /// </summary>
