@@ -119,6 +119,22 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void Login_WithPasswordMd5_LogsInTheAccountGiven()
+        {
+            Pub.SetProxyIpPort("127.0.0.1", fixture.Server.Port);
+            NetMsgQueue.Clear();
+            LoginInfo info = NameLogin(HallServerFixture.Account.Name, "");
+            info.PswEncrypted = true;
+            info.PasswordMd5 = MD5Helper.GetMD5Str(HallServerFixture.Account.Password);
+            CommModule.Login(info);
+
+            SCMLoginResult result = WaitLoginResult();
+
+            Assert.True(result.Success, result.ToString());
+            Assert.Equal(HallServerFixture.Account.UserId, result.UserData.userID);
+        }
+
+        [Fact]
         public void Login_WithoutFixedProxy_TakesTheProxyTheCenterNames()
         {
             // A login of another test class saves its own stand-in as today's center server: this one names its own.
