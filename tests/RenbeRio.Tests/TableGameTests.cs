@@ -93,6 +93,36 @@ namespace RenbeRio.Tests
         }
     }
 
+    /// <summary>
+    /// The host's loop up to the table list, where the other player's round at his table begins
+    /// and ends: whether the list then takes him for ready (its ready mark, UIHallTableUser).
+    /// </summary>
+    public sealed class TableReadyMarkRun : MarshalByRefObject
+    {
+        public string Run(string urlPrefix, int serverPort, string persistent, OtherPlayerGame other, byte otherTable, uint otherId)
+        {
+            StringWriter output = new StringWriter();
+            HostSettings settings = HostRuns.Settings(urlPrefix, serverPort, persistent, "player1", "secret");
+            settings.FillDefaults();
+            HostLoop host = new HostLoop(settings, output);
+            host.Start();
+            string shown = "no table list";
+            if (HostRuns.ToTableList(host, HallGame.XlchMahjongId, output))
+            {
+                table_data others = TableModel.Singleton.GetTableDataByTable(otherTable);
+                other.Set(otherTable, true);
+                host.RunUntil(others.IsPlaying, 30);
+                other.Set(otherTable, false);
+                host.RunUntil(() => !others.IsPlaying(), 30);
+                HallLogic.UserData user = HallLogic.m_hallUserDataManager.GetUser(otherId);
+                shown = user == null ? "no user" : "ready " + user.IsReady();
+            }
+            host.Shutdown();
+            System.Threading.Thread.Sleep(500);
+            return shown;
+        }
+    }
+
     public class TableGameTests
     {
         /// <summary>
@@ -126,6 +156,34 @@ namespace RenbeRio.Tests
                 Assert.True(shown.OwnTablePlaying, shown.Output);
                 Assert.True(shown.OwnTableEnded, shown.Output);
                 Assert.Empty(room.PlayingTables());
+            }
+            Directory.Delete(scratch, true);
+        }
+
+        /// <summary>
+        /// The other player at table 1 never said he was ready; after his table's round begins and
+        /// ends, the table list does not take him for ready.
+        /// </summary>
+        [Fact]
+        public void TableRoom_AfterARoundEnds_NoPlayerWhoNeverReadiedShowsReady()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "TableGameTests-" + Guid.NewGuid().ToString("N"));
+            HallAccount other = new HallAccount("player2", "secret", 700201u, "Other", 1000);
+            using (FileServer download = new FileServer(Path.Combine(HostRuns.Bin, "files"), 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000), other }))
+            {
+                download.Start();
+                HallRoom room = new HallRoom(1013, HallGame.XlchMahjongId, "血流成河", 0, 3, 4);
+                room.TableRoom = true;
+                room.SeatAt(other.UserId, 1, 1);
+                HostRuns.AddMahjongRooms(hall, room);
+                hall.Start();
+                OtherPlayerGame otherGame = new OtherPlayerGame(hall, room);
+
+                string shown = HostRuns.InOwnDomain<TableReadyMarkRun, string>(run =>
+                    run.Run(download.Url + "mobile/", hall.Port, Path.Combine(scratch, "persistent"), otherGame, 1, other.UserId));
+
+                Assert.Equal("ready False", shown);
             }
             Directory.Delete(scratch, true);
         }
