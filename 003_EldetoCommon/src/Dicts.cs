@@ -530,7 +530,7 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.MS_Msg_WebService_Resp", Msg.WMain, Msg.MS_Msg_WebService_Resp, false),
             new TMsgNameIds("Eldeto.Common.Msg_Json_New_Match_Info", Msg.WPMain, Msg.WPServer_NewMatchInfo, false),
             new TMsgNameIds("Eldeto.Common.GS_HALL_Find_Seat_Req", Msg.WPMain, Msg.GS_HALL_Find_Seat_Req, false),
-            // Hall requests the controllers send, and hall messages 003 reads, that had no entry (issue 7).
+            // Hall requests the controllers send, and hall messages 003 reads, that had no entry.
             new TMsgNameIds("Eldeto.Common.WPServer_RandomDesc_Req", Msg.WMain, 22, false), // WpMsgs2.WP_MSG_ID_TASK_RANDOMDESC_REQ
             new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketFetchReq", Msg.WMain, 26, false), // WpMsgs2.WP_MSG_ID_REDPACKET_FETCH_REQ
             new TMsgNameIds("Eldeto.Common.WPServer2_RedPacketRankListReq", Msg.WMain, 28, false), // WpMsgs2.WP_MSG_ID_REDPACKET_RANKLIST_REQ
@@ -591,7 +591,7 @@ namespace Eldeto.Common
             new TMsgNameIds("Eldeto.Common.WPServer_VipModify_NickNameResp", Msg.WPMain, WpMsgs.WP_MSG_ID_VIP_MODIFY_NICKNAME_RESP, false),
             new TMsgNameIds("Eldeto.Common.WPServer_Dashifeng_Update", Msg.WPMain, WpMsgs.WP_MSG_ID_USER_DASHIFENG_UPDATE, false),
             new TMsgNameIds("Eldeto.Common.WPServer_ShopBuyWithStrReq", Msg.WPMain, WpMsgs.WP_MSG_ID_SHOP_BUY_WITH_STR_REQ, false),
-            // Hall replies read by 001's controllers (issue 7). Main 3 subs are WpMsgs2's values (that table
+            // Hall replies read by 001's controllers. Main 3 subs are WpMsgs2's values (that table
             // is in 001); where no table holds an id, the comment says so.
             new TMsgNameIds("Eldeto.Common.WPServer_Picture_Req", Msg.WPMain, WpMsgs.WP_MSG_ID_REQ_PICTURE, false,
                             null,
