@@ -98,7 +98,7 @@ public class HelperImageUrl
     {
         // Replies 4/140 are claimed (returns true) even when unsuccessful. On failure the queued
         // callbacks stay in ActionList and nothing is cached.
-        if (msg.idMain == 4 && msg.idSub == 140)
+        if (msg.idMain == Msg.WPMain && msg.idSub == WpMsgs.WP_MSG_ID_RESP_PICTURE)
         {
             WPServer_Picture_Resp p = (WPServer_Picture_Resp) msg.msg;
             if (p.Success)

@@ -16,7 +16,7 @@ public class HelperWebSN
         // Installed lazily on the first NewSN; mIsInit keeps it from being added twice.
         NetMsgDispatcher.AddStaticUiMsgHandler(msg =>
         {
-            if ((msg.idMain == 3) && (msg.idSub == 54))
+            if ((msg.idMain == Msg.WMain) && (msg.idSub == Msg.WP_WPServerGetWebSnResp))
             {
                 WP_WPServerGetWebSnResp p = (WP_WPServerGetWebSnResp) msg.msg;
                 if (p.ResType == WP_WPServerGetWebSnResp.RES_TYPE.Success)

@@ -26,7 +26,7 @@ namespace RenbeRio.Modules
 			// mark them consumed.
 			UiMsgHandler uiMsgHandler = new UiMsgHandler((msg) =>
 			{
-				if(msg.idMain == 3 && msg.idSub == 85)
+				if(msg.idMain == Msg.WMain && msg.idSub == WpMsgs2.WP_MSG_ID_GAME_CHECK_COMMON_VERSION_RESP)
 				{
 					WPServer_Game_Check_Common_Version_Info_Resp resp = (WPServer_Game_Check_Common_Version_Info_Resp)msg.msg;
 
