@@ -23,7 +23,7 @@ public abstract class BaseSceneController
     {
         return GetType().Name;
     }
-    public string CurSceneName { get { return VelnoLix.GetCurrentSceneName(); } }
+    public string CurSceneName { get { return HelperScene.GetCurrentSceneName(); } }
 
     /// <summary>
     /// 进入该场景

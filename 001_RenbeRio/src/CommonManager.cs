@@ -195,7 +195,7 @@ internal class CommonManager
     {
         // The hall stops listening for messages before the scene changes.
         HallController.Singleton.ListenMessage(false);
-        VelnoLix.LoadScenes("Table");
+        HelperScene.LoadScenes("Table");
     }
 
     public static void EnterGame(string sceneName, string pkgName)
@@ -204,7 +204,7 @@ internal class CommonManager
         // Set before LoadScenes, so anything reading them during loading sees this game.
         JYHallModel.Singleton.LastGameScene = sceneName;
         JYHallModel.Singleton.LastGamePkgName = pkgName;
-        VelnoLix.LoadScenes("GameLoading");
+        HelperScene.LoadScenes("GameLoading");
     }
 
     public static void EnterLuaGame(string gameName, string pkgName)
@@ -354,7 +354,7 @@ internal class CommonManager
             return;
         }
 
-        if (!VelnoLix.CurrentIsHallScene() && !VelnoLix.CurrentIsRoomScene())
+        if (!HelperScene.CurrentIsHallScene() && !HelperScene.CurrentIsRoomScene())
         {//不在大厅或场次界面
             ToastMgr.Show(HelperConfig.Get("avatar_frame_not_inhall"), 0.2f, 20f, 2f);
             return;

@@ -49,13 +49,13 @@ internal class HallVersionCheckSceneController : BaseSceneController
                 if (Application.internetReachability != NetworkReachability.NotReachable)
                 {
                     DialogMgr.HideConfirmPanel();
-                    Singleton<UIViewManager>.Instance.ShowUI<BriroRel>("Panel_Init");
+                    Singleton<UIViewManager>.Instance.ShowUI<StartupView>("Panel_Init");
                 }
             }, string.Empty, okBtnDes);
         }
         else
         {
-            Singleton<UIViewManager>.Instance.ShowUI<BriroRel>("Panel_Init");
+            Singleton<UIViewManager>.Instance.ShowUI<StartupView>("Panel_Init");
         }
     }
 

@@ -10,7 +10,7 @@ public class HallVersionChecker : MonoBehaviour
     {
         Debug.LogError("HallVersionChecker Awake");
         //显示更新地图框
-        RenbeRio.Singleton<UIViewManager>.Instance.ShowUI<BriroRel>(UIViewName.Panel_Init.ToString(),false);
+        RenbeRio.Singleton<UIViewManager>.Instance.ShowUI<StartupView>(UIViewName.Panel_Init.ToString(),false);
 
     }
 

@@ -37,7 +37,7 @@ public class JYScene : MonoBehaviour
         }
 
         //初始化场景Model
-        switch (VelnoLix.GetCurrentSceneName())
+        switch (HelperScene.GetCurrentSceneName())
         {
             // Every scene using this component must be listed here, since the lines below
             // dereference mSceneController.
@@ -65,14 +65,14 @@ public class JYScene : MonoBehaviour
 
         // The controller is registered and given SceneObj and SceneMono before OnEnter, so OnEnter
         // can rely on them.
-        VelnoLix.RegisterSceneController(mSceneController);
+        HelperScene.RegisterSceneController(mSceneController);
         mSceneController.SceneObj = this.gameObject;
         mSceneController.SceneMono = this;
 
         DebugLog.Log("{0}| [[[[[[[[[[[[[[[[   OnEnter", mSceneController.GetTAG());
 
         // Event data is "previous>current", e.g. leaving Loading for Hall gives "Loading>Hall".
-        string eventdata = StringUtils.Contact(VelnoLix.LastSceneName, ">", VelnoLix.GetCurrentSceneName());
+        string eventdata = StringUtils.Contact(HelperScene.LastSceneName, ">", HelperScene.GetCurrentSceneName());
         CommonManager.EventBuryingPoint<string>(BuryingID.EM_ModuleId.SCENE, BuryingID.EM_ViewId.NONE, BuryingID.EM_EventId.SCENE_enter,
             BuryingID.EM_ViewId.NONE, "扩展参数：上个场景-》当前场景", eventdata);
 
@@ -102,7 +102,7 @@ public class JYScene : MonoBehaviour
         {
             // The exit event is recorded before the controller tears down its views and assets.
             CommonManager.EventBuryingPoint<string>(BuryingID.EM_ModuleId.SCENE, BuryingID.EM_ViewId.NONE, BuryingID.EM_EventId.SCENE_exit,
-             BuryingID.EM_ViewId.NONE, "扩展参数：当前场景名", VelnoLix.GetCurrentSceneName());
+             BuryingID.EM_ViewId.NONE, "扩展参数：当前场景名", HelperScene.GetCurrentSceneName());
 
             mSceneController.OnDestroy();
 

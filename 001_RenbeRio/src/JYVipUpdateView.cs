@@ -40,7 +40,7 @@ public class JYVipUpdateView : BaseView
         mRef.Use_btn.onClick.AddListener(() =>
         {
             // Does nothing in a game scene, which matches SetUpdateData hiding the button there.
-            if (VelnoLix.CurrentIsGameScene())
+            if (HelperScene.CurrentIsGameScene())
             {
                 return;
             }
@@ -96,8 +96,8 @@ public class JYVipUpdateView : BaseView
     {
         VipDataManager.VipItem info = BaseSingleton<VipDataManager>.Instance.GetItemById(PermanentModel.SelfInfo.CurVipLv);
         
-        mRef.Use_btn.gameObject.SetActive(!VelnoLix.CurrentIsGameScene() && PermanentModel.SelfInfo.IsBindWechat);
-        mRef.Use_btn.gameObject.SetActive(!VelnoLix.CurrentIsGameScene());
+        mRef.Use_btn.gameObject.SetActive(!HelperScene.CurrentIsGameScene() && PermanentModel.SelfInfo.IsBindWechat);
+        mRef.Use_btn.gameObject.SetActive(!HelperScene.CurrentIsGameScene());
 
         CreateVIPUpdateList(info.props);
     }

@@ -96,7 +96,7 @@ public class Launcher : MonoBehaviour
         // version check required and no pending return-to-login type.
         VersionModel.Singleton.NeedCheckVersion_BeforeLoginMustCheck = true;
         LoginModel.Singleton.ReturnToLoginType = EM_ReturnToLoginType.None;
-        VelnoLix.LoadScenes("Loading");
+        HelperScene.LoadScenes("Loading");
 
         UniWebViewLogger.Instance.LogLevel = UniWebViewLogger.Level.Off;
     }

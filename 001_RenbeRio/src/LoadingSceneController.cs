@@ -64,19 +64,19 @@ public class LoadingSceneController : BaseSceneController
                     if (Application.internetReachability != NetworkReachability.NotReachable)
                     {
                         DialogMgr.HideConfirmPanel();//很重要
-                        Singleton<UIViewManager>.Instance.ShowUI<BriroRel>("Panel_Init");
+                        Singleton<UIViewManager>.Instance.ShowUI<StartupView>("Panel_Init");
                     }
                 }, string.Empty, okBtnDes);
             }
             else
             {
-                Singleton<UIViewManager>.Instance.ShowUI<BriroRel>("Panel_Init");
+                Singleton<UIViewManager>.Instance.ShowUI<StartupView>("Panel_Init");
             }
         }
         else
         {
             // Any init view still showing is hidden so the login views do not stack on it.
-            var view1 = Singleton<UIViewManager>.Instance.Get<BriroRel>("Panel_Init");
+            var view1 = Singleton<UIViewManager>.Instance.Get<StartupView>("Panel_Init");
             if (view1 != null && view1.IsShowing())
             {
                 view1.Show(false);

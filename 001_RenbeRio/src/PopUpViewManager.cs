@@ -44,7 +44,7 @@ public class PopUpViewManager : Singleton<PopUpViewManager>
         mPops.Add(view.PopType, view);
 
 		//这个判断的意义是，如果在大厅的时候，就直接弹出弹窗，否则就等一会弹出，在进入游戏的时候不弹出
-		if (!Singleton<UIViewManager>.Instance.HasStackView && VelnoLix.CurrentIsHallScene() &&
+		if (!Singleton<UIViewManager>.Instance.HasStackView && HelperScene.CurrentIsHallScene() &&
 		    !Singleton<UIViewManager>.Instance.IsDestroyingPanels && !Singleton<UIViewManager>.Instance.IsHidingAllUI &&
 		    Singleton<UIViewManager>.Instance.GetShowingUIs().Count <= 1  && CanPop)
 		{

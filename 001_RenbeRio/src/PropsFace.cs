@@ -39,7 +39,7 @@ public class PropsFace
     public static bool ShowFace(Transform parent, string namePrefix, Vector3 position, Vector3 scale, ref GameObject obj)
     {
         // Outside a game scene nothing is shown and false is returned.
-        if (!VelnoLix.IsGameScene(VelnoLix.GetCurrentSceneName()))
+        if (!HelperScene.IsGameScene(HelperScene.GetCurrentSceneName()))
         {
             return false;
         }

@@ -367,7 +367,7 @@ public class SubGameManager : Singleton<SubGameManager>
             UpdateCache();
             // Opens the game automatically only when the hall scene shows at most one UI and no
             // view is stacked, being destroyed or hidden. Otherwise the download just finishes.
-            if (!UIViewManager.Instance.HasStackView && (VelnoLix.CurrentIsHallScene() && !UIViewManager.Instance.IsDestroyingPanels && !UIViewManager.Instance.IsHidingAllUI && UIViewManager.Instance.GetShowingUIs().Count <= 1))
+            if (!UIViewManager.Instance.HasStackView && (HelperScene.CurrentIsHallScene() && !UIViewManager.Instance.IsDestroyingPanels && !UIViewManager.Instance.IsHidingAllUI && UIViewManager.Instance.GetShowingUIs().Count <= 1))
             {
                 CommonManager.JumpGameAfterDownload(subGame.GameId.ToString());
             }
@@ -387,7 +387,7 @@ public class SubGameManager : Singleton<SubGameManager>
         switch (subGame.SubgameView)
         {
             case EM_SubgameView.RoomsShow:
-                VelnoLix.LoadScenes("Room");
+                HelperScene.LoadScenes("Room");
                 break;
 
             case EM_SubgameView.RoomsHide:

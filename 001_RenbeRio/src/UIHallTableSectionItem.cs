@@ -51,9 +51,9 @@ public class UIHallTableSectionItem : MonoBehaviour
 
     private void OnClick(params object[] args)
     {
-        if (VelnoLix.TableSceneControl != null)
+        if (HelperScene.TableSceneControl != null)
         {
-            VelnoLix.TableSceneControl.OnClickTableSection(this.mTableSetting);
+            HelperScene.TableSceneControl.OnClickTableSection(this.mTableSetting);
         }
         else
         {

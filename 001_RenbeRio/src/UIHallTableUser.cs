@@ -72,7 +72,7 @@ public class UIHallTableUser : MonoBehaviour
         {
             CommonManager.ButtonBuryingClickAccount<short>(BuryingID.EM_ModuleId.TABLE_LIST,BuryingID.EM_ViewId.TABLE,BuryingID.EM_ButtonId.TABLE_click_table,PermanentModel.CurrentRoom.GameID.ToString(),mTableData.TableLevel);
         }
-        if (VelnoLix.TableSceneControl != null)
+        if (HelperScene.TableSceneControl != null)
         {
             // This value is the negation of IsEmpty, so OnClickTable receives true when a player
             // or subscriber is on the seat.
@@ -84,7 +84,7 @@ public class UIHallTableUser : MonoBehaviour
             // drawn.
             bool subscribe = HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame();
             bool quene = HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene();
-            VelnoLix.TableSceneControl.OnClickTable(isEmpty, isLocked, tableData, userPos, subscribe, quene);
+            HelperScene.TableSceneControl.OnClickTable(isEmpty, isLocked, tableData, userPos, subscribe, quene);
         }
         else
         {

@@ -359,7 +359,7 @@ class UIViewManager : Singleton<UIViewManager>
         T t = CreateUI<T>(name);
         if (t != null)
         {
-            if(t is RenbeRio.Modules.JYAutoLoginView || t is RenbeRio.Modules.BriroRel)
+            if(t is RenbeRio.Modules.JYAutoLoginView || t is RenbeRio.Modules.StartupView)
             {
                 DebugLog.Log("{0}| {1}",typeof(T),  new StackTrace());
             }
@@ -520,7 +520,7 @@ class UIViewManager : Singleton<UIViewManager>
         {
             // With an empty stack outside the game scene, falls back to showing
             // alternativeViewPrefab as a T.
-            if (!VelnoLix.CurrentIsGameScene())
+            if (!HelperScene.CurrentIsGameScene())
             {
                 ShowUI<T>(alternativeViewPrefab);
             }

@@ -53,7 +53,7 @@ public class VersionManager : Singleton<VersionManager>
 
     List<DownLoadInfo> mNeedDownLoad = new List<DownLoadInfo>();
 
-    BriroRel mView;
+    StartupView mView;
 
     public bool VersionChecked = false;
 
@@ -74,11 +74,11 @@ public class VersionManager : Singleton<VersionManager>
         }
     }
 
-    BriroRel InitView
+    StartupView InitView
     {
         get
         {
-            return Singleton<UIViewManager>.Instance.GetOrCreate<BriroRel>("Panel_Init");
+            return Singleton<UIViewManager>.Instance.GetOrCreate<StartupView>("Panel_Init");
         }
     }
 

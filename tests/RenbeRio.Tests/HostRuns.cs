@@ -154,7 +154,7 @@ namespace RenbeRio.Tests
             return host.RunUntil(() => host.HallIsUp, 60) && host.RunUntil(() =>
             {
                 play.Step();
-                return VelnoLix.TableSceneControl != null && TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count > 0;
+                return HelperScene.TableSceneControl != null && TableModel.Singleton.GetTableDatasBySection(SectionType.Normal).Count > 0;
             }, 60);
         }
 

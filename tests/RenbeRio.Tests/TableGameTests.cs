@@ -71,7 +71,7 @@ namespace RenbeRio.Tests
                 result.OtherTablePlaying.Add(!host.RunUntil(() => !others.IsPlaying(), 30));
 
                 table_data data = TableModel.Singleton.GetTableDataByTable(table);
-                VelnoLix.TableSceneControl.OnClickTable(false, data.IsLocked(), data, chair,
+                HelperScene.TableSceneControl.OnClickTable(false, data.IsLocked(), data, chair,
                     HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
                 result.TableEntered = host.RunUntil(SubGameScene.TableEntered, 60);
                 if (result.TableEntered)

@@ -48,7 +48,7 @@ namespace RenbeRio.Tests
             {
                 SetPassword(password);
                 table_data data = TableModel.Singleton.GetTableDataByTable(table);
-                VelnoLix.TableSceneControl.OnClickTable(false, data.IsLocked(), data, chair,
+                HelperScene.TableSceneControl.OnClickTable(false, data.IsLocked(), data, chair,
                     HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
                 result.TableEntered = host.RunUntil(SubGameScene.TableEntered, 60);
             });
@@ -92,7 +92,7 @@ namespace RenbeRio.Tests
             return Run(urlPrefix, serverPort, persistent, (host, result) =>
             {
                 table_data data = TableModel.Singleton.GetTableDataByTable(table);
-                VelnoLix.TableSceneControl.OnClickTable(data.HasUserInChair(chair), data.IsLocked(), data, chair,
+                HelperScene.TableSceneControl.OnClickTable(data.HasUserInChair(chair), data.IsLocked(), data, chair,
                     HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
                 // The info panel's watch button gets the project's click relay, which finds its view when it starts.
                 GameObject watch = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_OtherUserInfo").transform.Find("Button_Watch").gameObject;

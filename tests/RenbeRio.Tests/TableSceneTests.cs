@@ -46,7 +46,7 @@ namespace RenbeRio.Tests
                 table_data data = TableModel.Singleton.GetTableDataByTable(table);
                 result.OtherPlayerShown = data.HasUserInChair(1);
                 // The chair's click as UIHallTableUser hands it to the scene.
-                VelnoLix.TableSceneControl.OnClickTable(false, data.IsLocked(), data, chair,
+                HelperScene.TableSceneControl.OnClickTable(false, data.IsLocked(), data, chair,
                     HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
                 result.TableEntered = host.RunUntil(SubGameScene.TableEntered, 60);
             }

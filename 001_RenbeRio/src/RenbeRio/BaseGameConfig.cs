@@ -221,7 +221,7 @@ public class BaseGameConfig : IGameConfig {
         { 
             // The rejoin popup is offered only from the Loading scene and only for a room that
             // RoomManager knows. A nonzero serverID means the user is still in a room.
-            if(VelnoLix.GetCurrentSceneName()== "Loading" && Eldeto.Common.RoomManager.Instance.GetRoomById((int)msg.UserData.serverID) != null)
+            if(HelperScene.GetCurrentSceneName()== "Loading" && Eldeto.Common.RoomManager.Instance.GetRoomById((int)msg.UserData.serverID) != null)
             {
                      Singleton<PopUpViewManager>.Instance.AddView(new BackToLockRoomPopView(true, (int)msg.UserData.serverID));
             }
@@ -232,7 +232,7 @@ public class BaseGameConfig : IGameConfig {
         {
             // _IsGaming is updated only when not reconnecting. Otherwise it keeps its previous
             // value.
-            _IsGaming = VelnoLix.CurrentIsGameScene();
+            _IsGaming = HelperScene.CurrentIsGameScene();
         }
 
          //检查是否存在未完成订单

@@ -421,7 +421,7 @@ namespace RenbeRio
                         // DontShowPopUpView.
                         if (!Singleton<UIViewManager>.Instance.HasStackView)
                         {
-                            if (VelnoLix.CurrentIsHallScene())
+                            if (HelperScene.CurrentIsHallScene())
                             {
                                 if (!Singleton<UIViewManager>.Instance.IsDestroyingPanels)
                                 {

@@ -290,7 +290,7 @@ namespace RenbeRio
                         // After a missed heartbeat or a disconnect in a game scene, only
                         // SCMDisconnectOrHeartMissed is let through. The exception is when
                         // GameModel is already handling the loss.
-                        if (VelnoLix.CurrentIsGameScene())
+                        if (HelperScene.CurrentIsGameScene())
                         {
                             if (!(Modules.GameModel.Singleton.IsHandlingHeartMissedMsg) && !(item.msg is SCMDisconnectOrHeartMissed))
                             {
@@ -341,7 +341,7 @@ namespace RenbeRio
         public void Stop()
         {
 
-            CommModule.LogTime("NetMsgDispatcher Stop --L-- "+VelnoLix.GetCurrentSceneName());
+            CommModule.LogTime("NetMsgDispatcher Stop --L-- "+HelperScene.GetCurrentSceneName());
             m_stop = true;
             ClearTask();
 

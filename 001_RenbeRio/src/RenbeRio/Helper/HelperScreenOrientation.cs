@@ -36,7 +36,7 @@ namespace RenbeRio.Helper
                 DebugLog.Log("上一个场景不是横屏的，要修改");
                 Screen.orientation = autoRotate ? ScreenOrientation.Landscape : ScreenOrientation.LandscapeLeft;
             }
-            else if (!VelnoLix.CurrentIsGameScene())
+            else if (!HelperScene.CurrentIsGameScene())
             {
                 // Outside a game scene, the orientation is pinned to LandscapeLeft. In a game
                 // scene, the current orientation is left alone.

@@ -27,7 +27,7 @@ namespace RenbeRio.Helper
                 // found.
                 LoopTranslate[] loops = bg.CommonBG.GetComponentsInChildren<LoopTranslate>();
                 // Looping motion runs only in the "Hall" scene and is paused everywhere else.
-                bool pauseLoop = VelnoLix.GetCurrentSceneName() != "Hall";
+                bool pauseLoop = HelperScene.GetCurrentSceneName() != "Hall";
                 foreach (var item in loops)
                 {
                     item.Pause = pauseLoop;

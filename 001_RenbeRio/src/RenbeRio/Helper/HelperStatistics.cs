@@ -152,7 +152,7 @@ namespace RenbeRio.Helper
         /// </summary>
         internal static void LoadAppScenes(string sceneName)
         {
-            LoadAppScenes(VelnoLix.GetCurrentSceneName(), sceneName);
+            LoadAppScenes(HelperScene.GetCurrentSceneName(), sceneName);
         }
 
         internal static void LoadAppScenes( string fromSceneName, string sceneName)

@@ -327,7 +327,7 @@ namespace RenbeRio.Manager
                 {
                     lobbyMusic.StopWithoutReleaseClip();
                 }
-                else if (VelnoLix.CurrentIsGameScene() || VelnoLix.CurrentIsRoomScene() || VelnoLix.CurrentIsTableScene() || VelnoLix.GetCurrentSceneName() == "GameLoading") // 游戏中不响
+                else if (HelperScene.CurrentIsGameScene() || HelperScene.CurrentIsRoomScene() || HelperScene.CurrentIsTableScene() || HelperScene.GetCurrentSceneName() == "GameLoading") // 游戏中不响
                 {
                     lobbyMusic.StopWithoutReleaseClip();
                 }

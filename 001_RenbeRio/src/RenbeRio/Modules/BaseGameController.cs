@@ -855,7 +855,7 @@ namespace RenbeRio.Modules
 			GameModel.Singleton.Reset();
 			CommModule.Singleton.Stop();
 
-            VelnoLix.LoadScenes("Loading");
+            HelperScene.LoadScenes("Loading");
 		}
 
 		private void DisconnetGameServerAndReturnToHall(bool disconnectGameServer)

@@ -324,7 +324,7 @@ namespace RenbeRio.Modules
             ShowConfirmViewTwoBtnColorReverse(HelperConfig.Get("quit_login"), delegate {
                 // Acts only while a login is in progress and the current scene is "Loading". In
                 // any other state, confirming merely closes the dialog.
-                if (PermanentModel.IsLogining && (VelnoLix.GetCurrentSceneName() == "Loading"))
+                if (PermanentModel.IsLogining && (HelperScene.GetCurrentSceneName() == "Loading"))
                 {
                     PermanentModel.IsLogining = false;
                     CommModule.Singleton.Stop();

@@ -129,7 +129,7 @@ namespace RenbeRio.Modules
             LoginModel.Singleton.ReturnToLoginType = RenbeRio.Helper.EM_ReturnToLoginType.LoginOut;
 
             Singleton<PopUpViewManager>.Instance.ClearQueue();
-            VelnoLix.LoadScenes("Loading");
+            HelperScene.LoadScenes("Loading");
         }
 
         /// <summary>
@@ -594,19 +594,19 @@ namespace RenbeRio.Modules
             BaseSubGame subGame = JYHallModel.Singleton.CurSelectSubGame;
             if (subGame == null)
             {
-                VelnoLix.LoadScenes("Hall");
+                HelperScene.LoadScenes("Hall");
             }
             else {
                 switch (subGame.SubgameView)
                 {
                     case EM_SubgameView.RoomsShow:
                         {
-                            VelnoLix.LoadScenes("Room");
+                            HelperScene.LoadScenes("Room");
                         }
                         break;
                     case EM_SubgameView.RoomsHide:
                         {
-                            VelnoLix.LoadScenes("Hall");
+                            HelperScene.LoadScenes("Hall");
                         }
                         break;
                 }
@@ -616,7 +616,7 @@ namespace RenbeRio.Modules
         public void GameToTable()
         {
             StopMessenger();
-            VelnoLix.LoadScenes("Table");
+            HelperScene.LoadScenes("Table");
         }
 
         public void Reset()

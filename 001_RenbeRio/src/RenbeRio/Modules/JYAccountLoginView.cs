@@ -548,7 +548,7 @@ namespace RenbeRio.Modules
             TSingleton<TLogin>.Singleton.LoginWithThirdLoginInterface = false;
 
             // 在 loading scene 开始验证
-            if (VelnoLix.GetCurrentSceneName() == "Loading")
+            if (HelperScene.GetCurrentSceneName() == "Loading")
             {
                 // In the Loading scene, JYAutoLoginView starts the LOGIN task when it becomes
                 // active. In other scenes the task starts here.

@@ -46,7 +46,7 @@ namespace RenbeRio.Modules
         
         public override void OnActive(bool v)
         {
-            if (v && VelnoLix.GetCurrentSceneName() == "Loading")
+            if (v && HelperScene.GetCurrentSceneName() == "Loading")
             {
                 LoadingViewInit();
             }
@@ -55,7 +55,7 @@ namespace RenbeRio.Modules
         private void LoadingViewInit()
         {
             // Repeats the scene check so a call from anywhere else does nothing.
-            if (VelnoLix.GetCurrentSceneName() != "Loading")
+            if (HelperScene.GetCurrentSceneName() != "Loading")
             {
                 return;
             }
@@ -115,9 +115,9 @@ namespace RenbeRio.Modules
                 DebugLog.Log("loginResult.IsCutUserReturn = {0}", loginResult.IsCutUserReturn);
 
                 // When already in Hall, the scene is not reloaded.
-                if (VelnoLix.GetCurrentSceneName() != "Hall")
+                if (HelperScene.GetCurrentSceneName() != "Hall")
                 {
-                    VelnoLix.LoadScenes("Hall");
+                    HelperScene.LoadScenes("Hall");
                 }
             }
             else

@@ -847,7 +847,7 @@ namespace RenbeRio.Modules {
                         }
                         // The VIP level check comes first. The safe box is then refused inside a
                         // table scene while in a match room.
-                        if(VelnoLix.CurrentIsTableScene() && PermanentModel.IsMatchRoom) {
+                        if(HelperScene.CurrentIsTableScene() && PermanentModel.IsMatchRoom) {
                             ToastMgr.Show(HelperConfig.Get("safebox_match_room"));
                             return;
                         }
@@ -865,7 +865,7 @@ namespace RenbeRio.Modules {
                             }, null, "查看特权");
                             return;
                         }
-                        if(VelnoLix.CurrentIsTableScene() && PermanentModel.IsMatchRoom) {
+                        if(HelperScene.CurrentIsTableScene() && PermanentModel.IsMatchRoom) {
                             ToastMgr.Show(HelperConfig.Get("safebox_match_room"));
                             return;
                         }

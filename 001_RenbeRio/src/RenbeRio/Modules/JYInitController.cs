@@ -111,13 +111,13 @@ namespace RenbeRio.Modules
 
             NetMsgDispatcher.Singleton.OnStart();
             // Reuses the existing loading scene controller, or loads the scene when there is none.
-            if (VelnoLix.LoadingSceneControl != null)
+            if (HelperScene.LoadingSceneControl != null)
             {
-                VelnoLix.LoadingSceneControl.Start();
+                HelperScene.LoadingSceneControl.Start();
             }
             else
             {
-                VelnoLix.LoadScenes("Loading");
+                HelperScene.LoadScenes("Loading");
             }
         }
     }

@@ -188,7 +188,7 @@ namespace RenbeRio.Modules
             TSingleton<TLogin>.Singleton.LoginWithThirdLoginInterface = true;
 
             // 在 loading scene 开始验证
-            if (VelnoLix.GetCurrentSceneName() == "Loading")
+            if (HelperScene.GetCurrentSceneName() == "Loading")
             {
                 ShowAutoLoginView();
             }

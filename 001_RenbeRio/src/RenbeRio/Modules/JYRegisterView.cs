@@ -161,7 +161,7 @@ namespace RenbeRio.Modules
 				ToastMgr.Show("无网络信号，请检查您的网络");
 				Show(false);
 			}
-			else if (VelnoLix.GetCurrentSceneName() == "Loading")
+			else if (HelperScene.GetCurrentSceneName() == "Loading")
 			{
 				// In the Loading scene the view stack is cleared and the auto-login panel does the
 				// login. Elsewhere the login task is started directly.

@@ -166,7 +166,7 @@ namespace RenbeRio.Modules
         {
             // The hall background is switched only in the hall scene. In other scenes it is left
             // as it is.
-            if (VelnoLix.CurrentIsHallScene())
+            if (HelperScene.CurrentIsHallScene())
             {
                 UIBG bg = Singleton<UIViewManager>.Instance.GetUIBG();
                 if (bg != null)

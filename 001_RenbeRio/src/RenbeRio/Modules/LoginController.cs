@@ -116,7 +116,7 @@ namespace RenbeRio.Modules
             }
             else
             {
-                bool isInGame = VelnoLix.CurrentIsGameScene();
+                bool isInGame = HelperScene.CurrentIsGameScene();
 
                 // A failed result after a main-server cut is swallowed once: the flag is cleared
                 // and neither LOGIN_RESULT is sent nor IsLogining reset.
@@ -169,7 +169,7 @@ namespace RenbeRio.Modules
                     break;
 
                 case WP_Bank_Server_Cut.OP.EM_CUT_MAINSERVER:
-                    if (VelnoLix.CurrentIsGameScene())
+                    if (HelperScene.CurrentIsGameScene())
                     {
                         return;
                     }
@@ -338,10 +338,10 @@ namespace RenbeRio.Modules
                 case TaskType.LOGIN:
                     // Outside the Loading scene the connection is stopped and the Loading scene
                     // loaded; no login starts here and false is returned.
-                    if (VelnoLix.GetCurrentSceneName() != "Loading")
+                    if (HelperScene.GetCurrentSceneName() != "Loading")
                     {
                         CommModule.Singleton.Stop();
-                        VelnoLix.LoadScenes("Loading");
+                        HelperScene.LoadScenes("Loading");
                         return false;
                     }
 
@@ -358,7 +358,7 @@ namespace RenbeRio.Modules
                 // true.
                 case TaskType.LOGIN_WITH_CODE:
                     CommModule.Singleton.Stop();
-                    VelnoLix.LoadScenes("Loading");
+                    HelperScene.LoadScenes("Loading");
                     break;
             }
 
@@ -400,7 +400,7 @@ namespace RenbeRio.Modules
             }
 
             // The Loading scene gets 30 seconds, every other scene 10.
-            if (VelnoLix.GetCurrentSceneName() == "Loading")
+            if (HelperScene.GetCurrentSceneName() == "Loading")
             {
                 mLoginTimeOut = 30;
             }

@@ -382,7 +382,7 @@ namespace RenbeRio.Modules
 					});
 					// In the "Loading" scene, a failure sends the player back to the manual login
 					// panel. In any other scene, confirming the dialog retries the server login.
-					if (VelnoLix.GetCurrentSceneName() == "Loading")
+					if (HelperScene.GetCurrentSceneName() == "Loading")
 					{
 						DialogMgr.ShowConfirmViewOneBtn(contexts, delegate
 						{
@@ -398,7 +398,7 @@ namespace RenbeRio.Modules
 						}, string.Empty, string.Empty, true, true, TextAnchor.MiddleCenter, 0f, null, null);
 					}
 				}
-				else if (VelnoLix.GetCurrentSceneName() == "Loading")
+				else if (HelperScene.GetCurrentSceneName() == "Loading")
 				{
 					ToastMgr.Show(HelperConfig.Get("third_login_cancle", new object[0]), 0.2f, 20f, 2f, new object[0]);
 					UIViewManager.Instance.HideUI<JYAutoLoginView>("Panel_AutoLogin", false);
@@ -424,7 +424,7 @@ namespace RenbeRio.Modules
 				// replies arrive.
 				TSingleton<TLogin>.Singleton.CurLoginType3rd = loginType;
 				TSingleton<TLogin>.Singleton.LoginWithThirdLoginInterface = true;
-				if (VelnoLix.GetCurrentSceneName() == "Loading")
+				if (HelperScene.GetCurrentSceneName() == "Loading")
 				{
 					UIViewManager.Instance.HideUI<JYLoginView>("Panel_Login", false);
 					JYAutoLoginView autoLoginView = UIViewManager.Instance.Get<JYAutoLoginView>("Panel_AutoLogin");
@@ -449,7 +449,7 @@ namespace RenbeRio.Modules
 		private void ParseThirdLoginSDKFail(string content)
 		{
 			ToastMgr.Show(content, 0.2f, 20f, 2f, new object[0]);
-			if (VelnoLix.GetCurrentSceneName() == "Loading")
+			if (HelperScene.GetCurrentSceneName() == "Loading")
 			{
 				UIViewManager.Instance.HideUI<JYAutoLoginView>("Panel_AutoLogin", false);
 				UIViewManager.Instance.ShowUI<JYLoginView>("Panel_Login", false);

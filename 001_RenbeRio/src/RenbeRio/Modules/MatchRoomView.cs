@@ -161,7 +161,7 @@ namespace RenbeRio.Modules
                 return;
             if (returnToHall)
             {
-                VelnoLix.LoadScenes("Hall");
+                HelperScene.LoadScenes("Hall");
             }
             else
             {

@@ -151,7 +151,7 @@ namespace RenbeRio.Modules
             {
                 PermanentModel.CutUserReturn = msg;
                 // Inside a game scene only the message is stored and no scene change is started.
-                if (!VelnoLix.CurrentIsGameScene())
+                if (!HelperScene.CurrentIsGameScene())
                 {
                     var gameData = JYHallModel.Singleton.CurSelectSubGame;
                     if (gameData != null)

@@ -81,7 +81,7 @@ namespace RenbeRio.Modules
 		{
 			DebugLog.Log( "{0}|OnNetworkError", TAG );
 
-			if (VelnoLix.GetCurrentSceneName () != "Loading")
+			if (HelperScene.GetCurrentSceneName () != "Loading")
 			{
                 if (this.mPaused)
                 {
@@ -153,7 +153,7 @@ namespace RenbeRio.Modules
             // that value, so they stay silent instead of racing this return to login.
             if (pawasreloginhintmsg)
             {
-                if (VelnoLix.CurrentIsGameScene())
+                if (HelperScene.CurrentIsGameScene())
                 {
                     return;
                 }
@@ -169,14 +169,14 @@ namespace RenbeRio.Modules
                 this.HintMsgJusgeMoneyHint(msg);
             }
 			//账户在别处登录
-			else if ( msg.IsLoginReplace == true && !VelnoLix.CurrentIsGameScene() ) 
+			else if ( msg.IsLoginReplace == true && !HelperScene.CurrentIsGameScene() ) 
 			{
 				RenbeRio.Singleton<PopUpViewManager>.Instance.AddView( new DuplicateAccountPopView(true) );
 			}
             //被锁在房间
             else if (msg.IsLockInRoom)
             {
-                if (!VelnoLix.CurrentIsGameScene())
+                if (!HelperScene.CurrentIsGameScene())
                 {
                     CommonManager.BackToLockRoom(msg.LockRoomServerId);
                 }
@@ -209,7 +209,7 @@ namespace RenbeRio.Modules
                 }
 
                 //以下为断线的不需要强开的提示
-                if (VelnoLix.CurrentIsGameScene()
+                if (HelperScene.CurrentIsGameScene()
                     || msg.StyleId == EM_HTEX_STYLEID.HTEXS_DISCONNECT
                     )
                 {
@@ -218,8 +218,8 @@ namespace RenbeRio.Modules
                 //余额不足，去充值
                 if (msg.StrId == EM_HTEX_STRID.HTEX_JUDGEMONEY)
                 {
-                    if (!VelnoLix.CurrentIsHallScene()
-                        && !VelnoLix.CurrentIsRoomScene())
+                    if (!HelperScene.CurrentIsHallScene()
+                        && !HelperScene.CurrentIsRoomScene())
                     {
                         return;
                     }
@@ -239,15 +239,15 @@ namespace RenbeRio.Modules
         /// </summary>
         private void HintMsgJusgeMoneyHint(WP_WPServer_Hint_Msg_Ex msg)
         {
-            if (VelnoLix.CurrentIsTableScene())
+            if (HelperScene.CurrentIsTableScene())
             {
                 return;
             }
-            if (VelnoLix.CurrentIsGameScene())
+            if (HelperScene.CurrentIsGameScene())
             {
                 return;
             }
-            if (VelnoLix.CurrentIsRoomScene())
+            if (HelperScene.CurrentIsRoomScene())
             {
                 return;
             }
@@ -322,11 +322,11 @@ namespace RenbeRio.Modules
                                 if (!jyshopView.IsShowing())
                                 {
                                     BaseView view = null;
-                                    if (VelnoLix.CurrentIsRoomScene())
+                                    if (HelperScene.CurrentIsRoomScene())
                                     {
                                         view = RenbeRio.Singleton<UIViewManager>.Instance.Get<RoomListView>("Panel_Rooms");
                                     }
-                                    if (VelnoLix.CurrentIsHallScene())
+                                    if (HelperScene.CurrentIsHallScene())
                                     {
                                         view = RenbeRio.Singleton<UIViewManager>.Instance.Get<JYHallView>("Panel_Hall");
                                     }
@@ -393,7 +393,7 @@ namespace RenbeRio.Modules
         private void OnGameServerCut()
         {
             DialogMgr.HideWaiting();
-            if (VelnoLix.GetCurrentSceneName() == "Table")
+            if (HelperScene.GetCurrentSceneName() == "Table")
             {
 
                 string strMsg = HelperConfig.Get("game_server_cut_tip");
@@ -419,7 +419,7 @@ namespace RenbeRio.Modules
                     HallController.Singleton.GameToHall();
                 }
             }
-            else if (!VelnoLix.CurrentIsGameScene())
+            else if (!HelperScene.CurrentIsGameScene())
             {
                 PermanentModel.GameServerCutReason = EM_GameServerCutReason.Other;
             }
@@ -431,7 +431,7 @@ namespace RenbeRio.Modules
         /// </summary>
         private void OnMainServerCut()
         {
-            if (VelnoLix.CurrentIsGameScene())
+            if (HelperScene.CurrentIsGameScene())
             {
                 return;
             }
@@ -473,7 +473,7 @@ namespace RenbeRio.Modules
         {
             DebugLog.Log("{0}| ReturnToLogin({1})", TAG, strMsg);
 
-            if (VelnoLix.CurrentIsGameScene())
+            if (HelperScene.CurrentIsGameScene())
             {
                 return;
             }
@@ -505,22 +505,22 @@ namespace RenbeRio.Modules
         {
             RenbeRio.Singleton<RenbeRio.Manager.AudioManager>.Instance.StopMusic(); //返回主页时关闭背景音乐 
             RenbeRio.Singleton<RenbeRio.Manager.AudioManager>.Instance.PlayLobbyMusic(); //播放大厅的背景音
-            if (VelnoLix.GetCurrentSceneName() != "Loading")
+            if (HelperScene.GetCurrentSceneName() != "Loading")
             {
-                VelnoLix.LoadScenes("Loading");
+                HelperScene.LoadScenes("Loading");
             }
             else
             {//如果是再loading场景则直接启动自动登录
-                if (VelnoLix.LoadingSceneControl != null)
+                if (HelperScene.LoadingSceneControl != null)
                 {
                     JYAutoLoginView autoLoginView = RenbeRio.Singleton<UIViewManager>.Instance.Get<JYAutoLoginView>("Panel_AutoLogin");
                     if(autoLoginView != null && autoLoginView.IsShowing())
                         autoLoginView.Show(false);
-                    VelnoLix.LoadingSceneControl.Start();
+                    HelperScene.LoadingSceneControl.Start();
                 }
                 else
                 {
-                    VelnoLix.LoadScenes("Loading");
+                    HelperScene.LoadScenes("Loading");
                 }
             }
         }
@@ -715,12 +715,12 @@ namespace RenbeRio.Modules
         //收到电视掉线消息
         private void OnUserData22(NotifyType type)
         {
-            HelperLog.I(TAG, string.Format("OnUserData22 Cut State:{0},Current Scene:{1}", PermanentModel.IsCutReturn, VelnoLix.GetCurrentSceneName()));
-            if (VelnoLix.GetCurrentSceneName() == "Launch" || VelnoLix.GetCurrentSceneName() == "Loading")
+            HelperLog.I(TAG, string.Format("OnUserData22 Cut State:{0},Current Scene:{1}", PermanentModel.IsCutReturn, HelperScene.GetCurrentSceneName()));
+            if (HelperScene.GetCurrentSceneName() == "Launch" || HelperScene.GetCurrentSceneName() == "Loading")
             {
                 //给电视发送断线回复指令
                 CommModule.Singleton.SendCutGameServer();
-                VelnoLix.LoadScenes("Hall");
+                HelperScene.LoadScenes("Hall");
             }
         }
 

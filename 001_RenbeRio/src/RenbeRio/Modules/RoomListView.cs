@@ -130,7 +130,7 @@ namespace RenbeRio.Modules
         private void InitRooms()
         {
             RandomMatchRoomInfo rMMatchRoomInfo = HallLogicApi.GetRMMatchRoomInfo(HallLogic.CurrentRoomId);
-            if (rMMatchRoomInfo != null && (VelnoLix.LastIsGameScene() || VelnoLix.LastSceneName == "Table") && this.InitRMRoomsInfo())
+            if (rMMatchRoomInfo != null && (HelperScene.LastIsGameScene() || HelperScene.LastSceneName == "Table") && this.InitRMRoomsInfo())
             {
                 return;
             }
@@ -338,7 +338,7 @@ namespace RenbeRio.Modules
             }
             if (returnToHall)
             {
-                VelnoLix.LoadScenes("Hall");
+                HelperScene.LoadScenes("Hall");
             }
         }
 
@@ -500,7 +500,7 @@ namespace RenbeRio.Modules
         {
             if (this.mViewType == RoomListView.EM_RoomViewType.CurrencyKind)
             {
-                VelnoLix.LoadScenes("Hall");
+                HelperScene.LoadScenes("Hall");
                 return;
             }
             // A game that opens straight into the RM list (same test as InitRooms) has no currency
@@ -510,7 +510,7 @@ namespace RenbeRio.Modules
                 BaseSubGame curSelectSubGame = JYHallModel.Singleton.CurSelectSubGame;
                 if (!curSelectSubGame.HasExperienceRoom && curSelectSubGame.OnlyGoldRoom && curSelectSubGame.HasRMRoom)
                 {
-                    VelnoLix.LoadScenes("Hall");
+                    HelperScene.LoadScenes("Hall");
                     return;
                 }
                 this.InitKindRoomsInfo();

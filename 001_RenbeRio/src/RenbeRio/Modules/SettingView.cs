@@ -380,7 +380,7 @@ namespace RenbeRio.Modules
                         CommModule.Disconnect();
                         VersionModel.Singleton.NeedCheckVersion_BeforeLoginMustCheck = true;
                         LoginModel.Singleton.ReturnToLoginType = EM_ReturnToLoginType.None;
-                        VelnoLix.LoadScenes("Loading");
+                        HelperScene.LoadScenes("Loading");
                     }
                     break;
                 case VersionManager.HotFixMode.HasFullApp_AlternativeUpdate:
@@ -389,7 +389,7 @@ namespace RenbeRio.Modules
                         CommModule.Disconnect();
                         VersionModel.Singleton.NeedCheckVersion_BeforeLoginMustCheck = true;
                         LoginModel.Singleton.ReturnToLoginType = EM_ReturnToLoginType.None;
-                        VelnoLix.LoadScenes("Loading");
+                        HelperScene.LoadScenes("Loading");
                     }
                     break;
                 case VersionManager.HotFixMode.ResUpdateMode:
@@ -398,7 +398,7 @@ namespace RenbeRio.Modules
                         CommModule.Disconnect();
                         VersionModel.Singleton.NeedCheckVersion_BeforeLoginMustCheck = true;
                         LoginModel.Singleton.ReturnToLoginType = EM_ReturnToLoginType.None;
-                        VelnoLix.LoadScenes("Loading");
+                        HelperScene.LoadScenes("Loading");
                     }
                     break;
                 // Error changes nothing apart from clearing the wait flag below.

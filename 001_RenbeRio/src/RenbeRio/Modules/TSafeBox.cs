@@ -48,7 +48,7 @@ namespace RenbeRio.Modules
             {
                 // Chips are used only when the current scene is "Table" and the room is a jetton
                 // room. Every other scene uses gold, even in a jetton room.
-                if (VelnoLix.GetCurrentSceneName() == "Table" && PermanentModel.IsJettonRoom)
+                if (HelperScene.GetCurrentSceneName() == "Table" && PermanentModel.IsJettonRoom)
                     return mJettonSafeBox;
 
                 return mGoldSafeBox;

@@ -534,7 +534,7 @@ namespace RenbeRio.Modules
             HelperTimer.Kill(this.mTimtOutTimer);
             base.mIsHandlingHeartMissedMsg = false;
             base.StopMessenger();
-            VelnoLix.LoadScenes("Hall");
+            HelperScene.LoadScenes("Hall");
         }
 
         protected override void ResetWhenHeartMissed()

@@ -163,7 +163,7 @@ namespace RenbeRio.Modules
                                 }
                                 // The safe box can't be opened from a match room while in the
                                 // table scene; this is checked after the VIP limit.
-                                if (VelnoLix.CurrentIsTableScene() && PermanentModel.IsMatchRoom)
+                                if (HelperScene.CurrentIsTableScene() && PermanentModel.IsMatchRoom)
                                 {
                                     ToastMgr.Show(HelperConfig.Get("safebox_match_room"));
                                     return;
@@ -192,7 +192,7 @@ namespace RenbeRio.Modules
                                         }, null, "查看特权");
                                     return;
                                 }
-                                if (VelnoLix.CurrentIsTableScene() && PermanentModel.IsMatchRoom)
+                                if (HelperScene.CurrentIsTableScene() && PermanentModel.IsMatchRoom)
                                 {
                                     ToastMgr.Show(HelperConfig.Get("safebox_match_room"));
                                     return;
@@ -421,9 +421,9 @@ namespace RenbeRio.Modules
             {
                 table_data tbData = HallLogic.m_tableDataManager.GetTableData((ushort)mTableModel.FindSeatInfo.Table);
 
-                if (VelnoLix.TableSceneControl != null)
+                if (HelperScene.TableSceneControl != null)
                 {
-                    VelnoLix.TableSceneControl.OnClickTable(false, tbData.IsLocked(), tbData, mTableModel.FindSeatInfo.Chair, HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
+                    HelperScene.TableSceneControl.OnClickTable(false, tbData.IsLocked(), tbData, mTableModel.FindSeatInfo.Chair, HallLogic.m_tableDataManager.m_GameServerInfo.IsSubscribeSeatGame(), HallLogic.m_tableDataManager.m_GameServerInfo.CanQuene());
                 }
             }
         }
@@ -465,7 +465,7 @@ namespace RenbeRio.Modules
             BaseSubGame game = JYHallModel.Singleton.CurSelectSubGame;
             if (this.mGameIdsList.Contains(game.GameId))
             {
-                if (!VelnoLix.LastIsGameScene() && VelnoLix.LastSceneName != "Loading")
+                if (!HelperScene.LastIsGameScene() && HelperScene.LastSceneName != "Loading")
                 {
                     if (this.mTableModel.TableSettings != null && this.mTableModel.TableSettings.Count > 0)
                     {

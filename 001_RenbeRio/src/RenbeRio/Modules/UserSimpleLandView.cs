@@ -91,7 +91,7 @@ namespace RenbeRio.Modules
                 case "Button_SafeBox":
                     // The safe box cannot be opened from a match-room table; a toast is shown
                     // instead.
-                    if (VelnoLix.CurrentIsTableScene() && PermanentModel.IsMatchRoom)
+                    if (HelperScene.CurrentIsTableScene() && PermanentModel.IsMatchRoom)
                     {
                         ToastMgr.Show(HelperConfig.Get("safebox_match_room"), 0.2f, 20, 2f);
                         return;
@@ -121,7 +121,7 @@ namespace RenbeRio.Modules
                 case "Button_Avatar":
                     // The profile only opens outside table scenes; at a table the button does
                     // nothing.
-                    if (!VelnoLix.CurrentIsTableScene())
+                    if (!HelperScene.CurrentIsTableScene())
                     {
                         Singleton<UIViewManager>.Instance.ShowUI<JYUserInfoView>("Panel_UserCenter").Init(mBottomView);
                     }
@@ -152,11 +152,11 @@ namespace RenbeRio.Modules
         /// </summary>
         private void OnClickBack()
         {
-            if (VelnoLix.CurrentIsTableScene())
+            if (HelperScene.CurrentIsTableScene())
             {
                 CommonManager.EnterHallFromTable();
             }
-            else if (VelnoLix.CurrentIsRoomScene())
+            else if (HelperScene.CurrentIsRoomScene())
             {
                 RoomListView roomListView = Singleton<UIViewManager>.Instance.Get<RoomListView>("Panel_Rooms");
                 if (roomListView != null && roomListView.IsShowing())
@@ -190,7 +190,7 @@ namespace RenbeRio.Modules
         {
             this.mUserSimpleInfo.SetGold(PermanentModel.SelfInfo.Gold);
             this.mUserSimpleInfo.SetCoupon(PermanentModel.SelfInfo.Coupon);
-            if (VelnoLix.CurrentIsTableScene())
+            if (HelperScene.CurrentIsTableScene())
             {
                 this.mUserSimpleInfo.Title.text = PermanentModel.CurrentRoom.server_name;
                 UtilGameObject.SetActiveself(this.mUserSimpleInfo.BtnRecharge, false);
@@ -218,7 +218,7 @@ namespace RenbeRio.Modules
                     return;
                 }    //积分场
             }
-            else if (VelnoLix.CurrentIsRoomScene())
+            else if (HelperScene.CurrentIsRoomScene())
             {
                 var subGame = JYHallModel.Singleton.CurSelectSubGame;
                 // Falls back to the sub-game's own name when the game list has no node for its id.

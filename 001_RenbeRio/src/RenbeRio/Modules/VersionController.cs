@@ -379,7 +379,7 @@ namespace RenbeRio.Modules
             Singleton<AudioManager>.Instance.PlayLobbyMusic();
             GameModel.Singleton.Reset();
 
-            VelnoLix.LoadScenes("Loading");
+            HelperScene.LoadScenes("Loading");
         }
 
         protected void ShowDisconnectTip()
@@ -416,7 +416,7 @@ namespace RenbeRio.Modules
 
             // A login result in the Loading scene, or during a normal login, is not a reconnect
             // and is ignored here.
-            if (VelnoLix.GetCurrentSceneName() == "Loading")
+            if (HelperScene.GetCurrentSceneName() == "Loading")
             {
                 return;
             }

@@ -10,7 +10,7 @@ namespace RenbeRio.Modules
     /// <summary>
     /// Startup screen with a tip text, a download progress panel and a hidden server chooser.
     /// </summary>
-    public class BriroRel : BaseView
+    public class StartupView : BaseView
     {
         private Slider mProgress;       //进度条
         private Text mTipText;          //进度条下方文字
@@ -29,7 +29,7 @@ namespace RenbeRio.Modules
         /// </summary>
         private float mSmooth = 100f;//每帧进度条递增/递减大小
 
-        public BriroRel(string name)
+        public StartupView(string name)
             : base(name)
         {
         }

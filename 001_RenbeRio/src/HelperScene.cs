@@ -1,7 +1,7 @@
 /// <summary>
 /// 场景管理器
 /// </summary>
-public class VelnoLix
+public class HelperScene
 {
     public static string LastSceneName{ get; private set; }
  
