@@ -1,231 +1,238 @@
 using System;
-using Eldeto.Common;
+using System.Collections.Generic;
+using System.Xml.Serialization;
 using RenbeRio.Helper;
 using UnityEngine;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json;
 
 namespace RenbeRio.Modules
-{   
-    /// <summary>
-    /// Filled from the service JSON. Because this is a struct, a copy taken from a list must be
-    /// stored back for setter side effects to persist.
-    /// </summary>
-    public struct ActivityTabInfo
+{
+    public class ActivityModel : BaseModel
     {
-        public string ID;
-        [Newtonsoft.Json.JsonProperty("ActiveName")]
-        public string ADName;
-        [Newtonsoft.Json.JsonProperty("IsBlackAD")]
-        public bool IsSensative;
-        private string link;
-        private string url;
-        public string SortId;
-        public string PartId;
-        public UniWebUrlParseMsg Msg;
-        public EM_ActivityType ActivityType;
-        public EM_ActivityRecoType ActivityRecoType;
+        public static readonly ActivityModel Singleton = new ActivityModel();
 
-        /// <summary>
-        /// Setting the link recomputes PartId, Msg and ActivityType. Json.NET assigns members in
-        /// JSON order, so whichever of PartId and ImgLink comes later wins.
-        /// </summary>
-        public string ImgLink
-        {
-            get { return link; }
-            set 
-            {
-                link = value; 
-                ParseLink(); 
-            }
-        }
+        public bool IsReqActivityData;
 
-        public string ImgUrl
-        {
-            get { return url; }
-            // The stored value is always the fixed image base plus the given name, never the raw
-            // value.
-            set { url = StringUtils.Contact("http://www.assets.example/Files/images/", value); }
-        }
+        public List<string> ActivityTabIds = new List<string>();
 
-        private string mExtends1;
-        public string Extends1
+        public List<string> NewsTabIds = new List<string>();
+
+        public ActivityInfo Activity;
+
+        public string ActivityDetailPartId { get; set; }
+
+        public Dictionary<string, ActivityInfo> AllActivities;
+
+        #region allactivities
+        private ActivityModel() { }
+
+        public ActivityInfo this[string id]
         {
             get
             {
-                return mExtends1;
-            }
-            set
-            {
-                mExtends1 = value;
-                // Matching is case-sensitive. Unknown or null values leave ActivityRecoType
-                // unchanged, which is the enum default on a fresh struct.
-                switch(mExtends1)
+                ActivityInfo d = null;
+                if (AllActivities == null || AllActivities.Count <= 0)
                 {
-                    case "hot":
-                        ActivityRecoType = EM_ActivityRecoType.Hot;
-                        break;
-                    case "common":
-                        ActivityRecoType = EM_ActivityRecoType.Common;
-                        break;
-                    case "new":
-                        ActivityRecoType = EM_ActivityRecoType.New;
-                        break;
-                    case "active":
-                        ActivityRecoType = EM_ActivityRecoType.Active;
-                        break;
-                    default:
-                        break;
+                    return null;
                 }
+
+                AllActivities.TryGetValue(id, out d);
+
+                return d;
             }
         }
 
-        /// <summary>
-        /// 分析link父参数
-        /// </summary>
-        public void ParseLink()
+        public List<ActivityInfo> CustomActivities
         {
-            // Cleared first so links without a recognised key end with an empty PartId.
-            PartId = string.Empty;
-            if (string.IsNullOrEmpty(link))
+            get
             {
-                ActivityType = EM_ActivityType.None;
-                return;
+                if (AllActivities == null)
+                {
+                    return null;
+                }
+
+                return RefreshActivities();
+            }
+        }
+
+        public List<ActivityInfo> RefreshActivities()
+        {
+            List<ActivityInfo> l = null;
+            if (AllActivities != null)
+            {
+                foreach (KeyValuePair<string, ActivityInfo> kv in AllActivities)
+                {
+                    if (kv.Value.NeedShow == false)
+                    {
+                        continue;
+                    }
+
+                    if (l == null)
+                    {
+                        l = new List<ActivityInfo>();
+                    }
+
+                    l.Add(kv.Value);
+                }
             }
 
-            Msg = UtilPartUrl.ParseWebUrlToUniMsg(link);
+            return l;
+        }
 
-            //增加一个p2p游戏类型的web活动 
-            if (Msg.args.ContainsKey("partId"))
+        public static string ConvertDateStringToJsonDate(Match m)
+        {
+            string result = string.Empty;
+            DateTime dt = DateTime.Parse(m.Groups[0].Value);
+            dt = dt.ToUniversalTime();
+            TimeSpan ts = dt - DateTime.Parse("1970-01-01");
+            result = string.Format("\\/Date({0}+0800)\\/", ts.TotalMilliseconds);
+            return result;
+        }
+
+        #endregion
+
+        //活动列表
+        private Dictionary<string, ActivityTabInfo> mActivityTabDic = new Dictionary<string, ActivityTabInfo>();
+
+        private List<ActivityTabInfo> mActivityTabInfos = null;
+        public List<ActivityTabInfo> ActivityTabInfos
+        {
+            set
             {
-                PartId = Msg.args["partId"];
-                ActivityType = EM_ActivityType.Web;
+                mActivityTabInfos = value;
+                RefreshActivityTab();
             }
-            else if (Msg.args.ContainsKey("roomId"))
+            get
             {
-                PartId = Msg.args["roomId"];
-                ActivityType = EM_ActivityType.JumpRoom;
+                return mActivityTabInfos;
             }
-            else if (Msg.args.ContainsKey("gameId"))
+        }
+
+        private void RefreshActivityTab()
+        {
+            ActivityTabIds.Clear();
+            if (mActivityTabInfos == null || mActivityTabInfos.Count <= 0)
             {
-                PartId = Msg.args["gameId"];
-                ActivityType = EM_ActivityType.JumpGame;
-            }
-            else if (Msg.args.ContainsKey("keyword"))
-            {
-                // An unrecognised keyword still ends up in PartId, but the type becomes None.
-                // Comparisons are case-sensitive.
-                PartId = Msg.args["keyword"];
-                if (PartId.Equals("recharge"))
-                {
-                    ActivityType = EM_ActivityType.Recharge;
-                }
-                else if (PartId.Equals("share"))
-                {
-                    ActivityType = EM_ActivityType.Share;
-                }
-                else if (PartId.Equals("bind"))
-                {
-                    ActivityType = EM_ActivityType.BindWechat;
-                }
-                else if (PartId.Equals("wechatOffical"))
-                {
-                    ActivityType = EM_ActivityType.WechatOffical;
-                }
-                else
-                {
-                    ActivityType = EM_ActivityType.None;
-                }
+                mActivityTabDic = null;
             }
             else
             {
-                ActivityType = EM_ActivityType.None;
+                if (mActivityTabDic == null)
+                {
+                    mActivityTabDic = new Dictionary<string, ActivityTabInfo>();
+                }
+
+                mActivityTabDic.Clear();
+
+                for (int i = 0; i < mActivityTabInfos.Count; i++)
+                {
+                    if (string.IsNullOrEmpty(mActivityTabInfos[i].ID))
+                    {
+                        continue;
+                    }
+
+                    if (!PermanentModel.SelfInfo.IsRicherUser)
+                    {
+                        if (mActivityTabInfos[i].IsSensative)
+                        {
+                            continue;
+                        }
+                    }
+
+                    mActivityTabDic.Add(mActivityTabInfos[i].ID, mActivityTabInfos[i]);
+                    ActivityTabIds.Add(mActivityTabInfos[i].ID);
+                }
             }
         }
-    }
 
-    public class NewsInfo
-    {
-        private long mId = 0;
-        public string ID;
-        [Newtonsoft.Json.JsonProperty("NewsId")]
-        public long NewsId
+        public Dictionary<string, ActivityTabInfo> ActivityTabDic
         {
-            get {return mId; }
+            get
+            {
+                return mActivityTabDic;
+            }
+        }
+
+        public ActivityTabInfo? GetActivityTabInfoById(string id)
+        {
+            return mActivityTabDic != null && mActivityTabDic.ContainsKey(id) ? (ActivityTabInfo?)(mActivityTabDic[id]) : null;
+        }
+
+        public bool HasWebActivityData
+        {
+            get
+            {
+                return ActivityTabDic != null && ActivityTabDic.Count > 0;
+            }
+        }
+
+        public bool ActivityMainTabRedPointNeedShow = false;
+
+        #region news
+        //预告
+        private List<NewsInfo> mNewsInfos = null;
+        public List<NewsInfo> NewsInfos
+        {
             set
             {
-                mId = value;
-                // ID mirrors NewsId as decimal text, so 42 becomes "42".
-                ID = mId+string.Empty;
+                mNewsInfos = value;
+                RefreshNewsDic();
             }
-        }
-        private string mTitle;
-        [Newtonsoft.Json.JsonProperty("NewsTitle")]
-        public string Title
-        {
-            get { return mTitle; }
-            set
+            get
             {
-                mTitle = value;
-                if (string.IsNullOrEmpty(value))
-                {
-                    mTitle = string.Empty;
-                    RealTitle = string.Empty;
-                    return;
-                }
-                // The title is cut at the first full-width opening parenthesis, so "Sale（x）" gives
-                // "Sale". If the parenthesis is missing or at index 0, the whole title is kept.
-                int index = mTitle.IndexOf('（');
-                if (index <= 0)
-                {
-                    RealTitle = mTitle;
-                    return;
-                }
-                RealTitle = mTitle.Substring(0, index);
-            }
-        }
-        public string RealTitle;
-        public string NewsLink;
-        [Newtonsoft.Json.JsonProperty("POPID")]
-        public int PopId = 0;
-        [Newtonsoft.Json.JsonProperty("addtime")]
-        public string AddTime;
-        private string mContent;
-        [Newtonsoft.Json.JsonProperty("Content")]
-        public string Content
-        {
-            get { return mContent; }
-            // Turns literal backslash-n pairs from the service into real newlines. A null Content
-            // is stored as null.
-            set { mContent = value == null ? null : value.Replace(@"\n","\n"); }
-        }
-    }
-
-    public class ActivityInfo
-    {
-        public string Image;
-        public DateTime StartDate;
-        public DateTime EndDate;
-        public string PartId;
-        public string Title;
-        public bool CanShow;
-        [Newtonsoft.Json.JsonProperty("Type")]
-        public EM_ActivityType ActivityType;
-        public bool IsInBlackList;
-
-        [Newtonsoft.Json.JsonIgnore]
-        public bool NeedShow
-        {
-            get {
-                if (!CanShow)
-                {
-                    return false;
-                }
-                return EndDate > DateTime.Now;
+                return mNewsInfos;
             }
         }
 
-        public override string ToString()
+        private Dictionary<string, NewsInfo> mNewsDic = new Dictionary<string, NewsInfo>();
+        private void RefreshNewsDic()
         {
-            return string.Format("Image: {0}, StartDate: {1}, EndDate: {2}, PartId: {3}, Title: {4}, CanShow: {5}, ActivityType: {6}, IsInBlackList: {7}, NeedShow: {8}", Image, StartDate, EndDate, PartId, Title, CanShow, ActivityType, IsInBlackList, NeedShow);
+            NewsTabIds.Clear();
+            mNewsDic.Clear();
+            if (mNewsInfos == null || mNewsInfos.Count <= 0)
+            {
+                mNewsInfos = null;
+            }
+            else
+            {
+                if (mNewsDic == null)
+                {
+                    mNewsDic = new Dictionary<string, NewsInfo>();
+                }
+
+                mNewsDic.Clear();
+                for (int i = 0; i < mNewsInfos.Count; i++)
+                {
+                    if (string.IsNullOrEmpty(mNewsInfos[i].ID))
+                    {
+                        continue;
+                    }
+
+                    mNewsDic.Add(mNewsInfos[i].ID, mNewsInfos[i]);
+                    NewsTabIds.Add(NewsInfos[i].ID);
+                }
+            }
         }
+
+        public Dictionary<string, NewsInfo> NewsDic
+        {
+            get
+            {
+                return mNewsDic;
+            }
+        }
+
+        public bool HasNewsData
+        {
+            get
+            {
+                return NewsDic != null && NewsDic.Count > 0;
+            }
+        }
+
+        public bool NewsMainTabRedPointNeedShow = false;
+
+        #endregion
     }
 }
