@@ -74,9 +74,6 @@ public class CreatAtlas
             Texture2D oldTex = tex as Texture2D;
 
             if (oldTex == null)
-                oldTex = tex as Texture2D;
-
-            if (oldTex == null)
                 continue;
 
             // With neither trimming nor PMA, the texture is used as it is and its pixels are never

@@ -154,7 +154,6 @@ namespace RenbeRio.Modules
             get
             {
                 long ticks = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetLong(KEY_LAST_CHECKED_TIME, 10000);
-                int startTime = HelperConfig.Load("NumberConfig").GetInt("version_update_day_start_time");
                 return new DateTime(ticks);
             }
             set
