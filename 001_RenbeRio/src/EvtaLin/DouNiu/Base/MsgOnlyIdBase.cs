@@ -20,7 +20,7 @@ namespace EvtaLin.DouNiu.Base
 
         /// <summary>
         /// Builds a pickle-format string for an instance of m_PyClassName in m_PyNamespace, whose
-        /// dict has one entry: "MsgID" set to the id.
+        /// dict has one entry: "nMsgID" set to the id.
         /// </summary>
         public string Dumps()
         {
