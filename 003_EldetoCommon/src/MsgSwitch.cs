@@ -1056,7 +1056,8 @@ namespace Eldeto.Common
 		}
 		public int GetFreeSize()
 		{
-			return 256 - strDat.Length - 1;
+			int len = Array.IndexOf(strDat, (byte)0);
+			return 256 - (len < 0 ? strDat.Length : len) - 1;
 		}
 		protected override void unpackMsgBody()
 		{

@@ -52,5 +52,15 @@ namespace RenbeRio.Tests
             Assert.Equal(HallServer.GameSub, head.idSub);
             Assert.Equal(body, frame.Skip(MsgPacket.HEAD_SIZE).ToArray());
         }
+
+        [Fact]
+        public void LittleSpeaker_FreeSizeIsWhatTheTextLeavesOfItsBuffer()
+        {
+            Prop_Use_LittleSpeaker msg = new Prop_Use_LittleSpeaker();
+            Utils.Utf8StringToGBKBytes("hello", msg.strDat);
+
+            // 256 bytes, less the 5 of the text and its closing zero.
+            Assert.Equal(250, msg.GetFreeSize());
+        }
     }
 }
