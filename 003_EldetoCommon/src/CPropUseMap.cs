@@ -107,10 +107,9 @@ namespace Eldeto.Common
         }
 
         /// <summary>
-        /// Accepts only IDs 300 and 301. strNicks is a by-value string parameter, so the assignment
-        /// below is not visible to the caller, and maxLen is ignored.
+        /// Accepts only IDs 300 and 301. The nicks come back cut to at most maxLen characters.
         /// </summary>
-        internal bool Get(uint userID, uint propID, ref short num, ref Int64 tLast, string strNicks, int maxLen)
+        internal bool Get(uint userID, uint propID, ref short num, ref Int64 tLast, ref string strNicks, int maxLen)
         {
             if (300u != propID
                 && 301u != propID)
@@ -128,7 +127,7 @@ namespace Eldeto.Common
                 // The count is narrowed to short, so values above 32767 wrap.
                 num = (short)tPropUseRecord.iUseNum;
                 tLast = tPropUseRecord.tLast;
-                strNicks = tPropUseRecord.nicks;
+                strNicks = tPropUseRecord.nicks.Length > maxLen ? tPropUseRecord.nicks.Substring(0, maxLen) : tPropUseRecord.nicks;
                 return true;
             }
             else
