@@ -291,6 +291,15 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void Pickle_ListOfListsCountsEachListSeperator()
+        {
+            // [[1, 2], [3, 4]] pickled: the first inner list starts right after the outer one's.
+            byte[] data = { 0x80, 0x02, 0x5d, 0x71, 0x00, 0x28, 0x5d, 0x71, 0x01, 0x28, 0x4b, 0x01, 0x4b, 0x02, 0x65,
+                0x5d, 0x71, 0x02, 0x28, 0x4b, 0x03, 0x4b, 0x04, 0x65, 0x65, 0x2e };
+            Assert.Equal(3, PickleUtility.GetListSeperatorNum(data, 0, 0));
+        }
+
+        [Fact]
         public void NiuNiu_MessagePackedAndReadBackThroughMsgFactory()
         {
             var sent = new Msg_Buttom_BroadCast { Seat = 3, Bottom = 0x01020380 };

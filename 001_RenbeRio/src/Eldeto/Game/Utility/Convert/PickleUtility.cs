@@ -411,10 +411,9 @@ namespace Eldeto.Game.Utility.Convert
                 index = GetListSeperatorPos(data, index, end);
                 if (index > 0)
                 {
+                    // The next search starts at the returned position, just past the match, where a
+                    // nested list's separator may follow at once.
                     ++num;
-                    // The next search starts four bytes after the returned position, eight bytes
-                    // past the match start.
-                    index += 4;
                 }
                 else
                 {
