@@ -79,8 +79,8 @@ public class HuUtil
 					msgResult.tableScore.Add((SitDirection)(byte)i, tableScore);
 				}
 
-				// A positive score marks a winner. With several winners, pai and DstTurn end up
-				// holding the last winner's values.
+				// A positive score marks a winner. With several winners, pai, DstTurn and userName
+				// end up holding the last winner's values.
 				if(every_result.Score > 0)
 				{
 					HuResult.SubHuResult huRst = new HuResult.SubHuResult();
@@ -99,12 +99,12 @@ public class HuUtil
 						msgResult.DstTurn = (SitDirection)(byte)every_result.FangPao;
 
 					huRst.OprTurn = (SitDirection)(byte)i;
+					msgResult.userName = GamingData.CardPlayers[i].Nickname.Trim();
 					msgResult.subHuList.Add(huRst);
 				}
 			}
 		}
 
-		msgResult.userName = GamingData.CardPlayers[(int)(byte)msgResult.DstTurn].Nickname.Trim();
 		return msgResult;
 	}
 

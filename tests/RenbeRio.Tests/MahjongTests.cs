@@ -652,6 +652,29 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void UserHu_WinOnADiscardNamesTheWinner()
+        {
+            // South wins on West's discard: the discard's seat is West, the name South's.
+            NewTable(MjGameStateType.PlayCard);
+            for (int i = 0; i < 4; i++)
+            {
+                GamingData.CardPlayers[i].Nickname = "player" + i;
+            }
+            MjBaseResult win = new MjBaseResult();
+            win.Score = 6;
+            win.HuType = HuTypes.BASE;
+            win.HuCard = Card(MaJiangPaiTypes.Tiao, 5);
+            win.FangPao = (int)SitDirection.West;
+            MjBaseResult lose = new MjBaseResult();
+            lose.Score = -6;
+
+            HuResult result = HuUtil.dealWithHuMsg(new[] { null, win, lose, null });
+
+            Assert.Equal(SitDirection.West, result.DstTurn);
+            Assert.Equal("player1", result.userName);
+        }
+
+        [Fact]
         public void UnknownOrCutFrame_GivesNoMessage()
         {
             MsgMjPlayCard play = new MsgMjPlayCard();
