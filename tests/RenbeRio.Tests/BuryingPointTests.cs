@@ -203,6 +203,33 @@ namespace RenbeRio.Tests
             Assert.True(SocketManager.Instance.IsConnected);
         }
 
+        [Fact]
+        public void LaunchRecordNotYetSentGoesFirstOverNewConnection()
+        {
+            LunachNode.Singleton.LaunchBR("860000000000031", "", "", "", "sort-9", "华为 P40", "Android 11", "10.1.2.4",
+                "1.2.4", false, EM_Platform.Android, EM_NetType.WIFI);
+            byte[] head, body;
+            server.ReadFrame(out head, out body);
+            // As when the launch record's send failed: it waits for the next connection.
+            typeof(Common).GetField("SendLaunchInfoSuccess", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+
+            var dropped = server.Client;
+            dropped.LingerState = new LingerOption(true, 0);
+            dropped.Close();
+            var watch = Stopwatch.StartNew();
+            while (SocketManager.Instance.IsConnected && watch.ElapsedMilliseconds < 5000)
+                Thread.Sleep(50);
+            Thread.Sleep(300);
+
+            ButtonNode.Singleton.OnClick(78u, 3, 4, 6, "启动");
+
+            server.Client = server.Accept();
+            server.ReadFrame(out head, out body);
+            Assert.Equal("860000000000031", (string)ReadRecord(head, body, 0x11, 1)["imei1"]);
+            server.ReadFrame(out head, out body);
+            Assert.Equal(78u, (uint)ReadRecord(head, body, 0x12, 2)["uid"]);
+        }
+
         private const uint UserId = 800123u;
 
         /// <summary>

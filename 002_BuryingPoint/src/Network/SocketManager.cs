@@ -117,6 +117,8 @@ namespace BuryingPoint.Network
                         return false;
                     }
 
+                    // Connected before the launch record below, so its Send does not try to connect again.
+                    state = SocketState.Connect;
                     if (m_socket.Connected)
                     {
                         if (!Common.SendLaunchInfoSuccess)
@@ -133,7 +135,6 @@ namespace BuryingPoint.Network
                 }
 
 
-                state = SocketState.Connect;
                 Common.Log.Info("Connect Success");
 
                 currentIP = ip;
