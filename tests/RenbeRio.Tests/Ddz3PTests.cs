@@ -280,5 +280,25 @@ namespace RenbeRio.Tests
             Eldeto.DDZ3P._DDZ3_AddEnd read = (Eldeto.DDZ3P._DDZ3_AddEnd)Utils.BytesToStruct(frame, typeof(Eldeto.DDZ3P._DDZ3_AddEnd), 4);
             Assert.Equal(new byte[] { 0, 0, 2 }, read.dubScore);
         }
+
+        [Fact]
+        public void PCPlayCard_CardsAndSeatsReadBack()
+        {
+            // The played cards in their Card form (sub 37): three cards, their count and the seats read back as sent.
+            List<int> cards = new List<int> { 305, 405, 306 };
+            Eldeto.DDZ3P._DDZ3_UserPCPlayCard sent = new Eldeto.DDZ3P._DDZ3_UserPCPlayCard();
+            sent.PlayCard = Play.PokerToServerCard(cards);
+            sent.PlayCardNums = 3;
+            sent.user = 2;
+            sent.next = 0;
+            byte[] body = sent.ToBytes();
+            byte[] frame = new byte[MsgPacket.HEAD_SIZE + body.Length];
+            Array.Copy(body, 0, frame, MsgPacket.HEAD_SIZE, body.Length);
+            Eldeto.DDZ3P._DDZ3_UserPCPlayCard read = (Eldeto.DDZ3P._DDZ3_UserPCPlayCard)Utils.BytesToStruct(frame, typeof(Eldeto.DDZ3P._DDZ3_UserPCPlayCard), 4);
+            Assert.Equal(cards, read.PlayCard.Take(3).Select(Play.ServerCardsToPoker).ToList());
+            Assert.Equal(3, read.PlayCardNums);
+            Assert.Equal(2, read.user);
+            Assert.Equal(0, read.next);
+        }
     }
 }

@@ -505,7 +505,7 @@ namespace Eldeto.DDZ3P
         }
         protected override void packMsgBody()
         {
-            this.packField<Card>(this.PlayCard, 1, false);
+            this.packField<Card>(this.PlayCard, 20, false);
             this.packField(this.PlayCardNums);
             this.packField(this.user);
             this.packField(this.next);
