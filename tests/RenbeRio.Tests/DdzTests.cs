@@ -350,6 +350,7 @@ namespace RenbeRio.Tests
             var body = server.ReadGameFrame(out idSub);
             Assert.Equal(DDZ4PMsgs.DDZ_MSG_PLAYCARD, idSub);
             var play = (DDZ4PMsgs._DDZ_PlayCard)Eldeto.Common.Utils.BytesToStruct(body, typeof(DDZ4PMsgs._DDZ_PlayCard), 0);
+            Assert.Equal(DDZ4PMsgs._DDZ_PlayCard._SIZE, body.Length);
             // The fives (server point 2) of colours 3 and 4 fill slots 2*4+2 and 2*4+3.
             var slots = new byte[DDZ4PMsgs.dMaxCardVariety * 4];
             slots[10] = 1;

@@ -139,10 +139,10 @@ namespace Eldeto.DDZ4P
         {
 
             /// <summary>
-            /// CCardPile is 104 bytes and the two turn bytes are 2. Any change to CCardPile changes
-            /// this packet's length.
+            /// CCardPile is 104 bytes, the two turn bytes are 2 and the state enum 4. Any change to
+            /// CCardPile changes this packet's length.
             /// </summary>
-            public const int _SIZE = 114;
+            public const int _SIZE = 110;
 
             public CCardPile PlayedCards = new CCardPile();
             public byte byUser;
