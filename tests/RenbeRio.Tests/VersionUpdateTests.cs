@@ -40,7 +40,12 @@ namespace RenbeRio.Tests
             StringWriter output = new StringWriter();
             VersionUpdateResult result = new VersionUpdateResult();
             HostLoop host = HostRuns.Start(urlPrefix, serverPort, persistent, "player1", "secret", output);
-            if (mode != "current")
+            if (mode == "osx")
+            {
+                // A Mac player: set before the first frame, which wakes the Launcher.
+                EngineLoop.Platform = RuntimePlatform.OSXPlayer;
+            }
+            if (mode != "current" && mode != "osx")
             {
                 result.DialogShown = host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 30);
             }
@@ -91,12 +96,13 @@ namespace RenbeRio.Tests
             string scratch = Path.Combine(Path.GetTempPath(), "VersionUpdateTests-" + Guid.NewGuid().ToString("N"));
             string files = Path.Combine(scratch, "files");
             string shipped = Path.Combine(HostRuns.Bin, "files/mobile/windows/solravan");
+            string platform = mode == "osx" ? "osx" : "windows";
             using (FileServer download = new FileServer(files, 0))
             using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
             {
                 foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
                 {
-                    string copy = Path.Combine(files, "mobile/windows/solravan", file.Substring(shipped.Length + 1));
+                    string copy = Path.Combine(files, "mobile/" + platform + "/solravan", file.Substring(shipped.Length + 1));
                     Directory.CreateDirectory(Path.GetDirectoryName(copy));
                     if (file.EndsWith(".txt"))
                     {
@@ -192,6 +198,20 @@ namespace RenbeRio.Tests
             Assert.True(run.HallUp, run.Output);
             Assert.True(run.NewestShown, run.Output);
             Assert.Equal(2, served.FindAll(s => s == "200 /mobile/windows/solravan/1/VersionInfo.txt").Count);
+        }
+
+        /// <summary>
+        /// A Mac player's start asks for the version file and configs in the server's osx folder
+        /// (served here with the shipped files) and goes on to the hall.
+        /// </summary>
+        [Fact]
+        public void MacStartTakesTheOsxFolder()
+        {
+            List<string> served = new List<string>();
+            VersionUpdateResult run = Start(null, "osx", served);
+            Assert.True(run.HallUp, run.Output);
+            Assert.Contains("200 /mobile/osx/solravan/1/VersionInfo.txt", served);
+            Assert.Contains("200 /mobile/osx/solravan/1/GameListsConfig.txt", served);
         }
     }
 }

@@ -104,7 +104,7 @@ namespace RenbeRio.Helper
             if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
                 return PlatformWin;
             if (Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer)
-                return PlatformWin;
+                return PlatformOSX;
             return string.Empty;
         }
 
