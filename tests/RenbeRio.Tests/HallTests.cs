@@ -703,6 +703,55 @@ namespace RenbeRio.Tests
             Assert.Null(ActivityModel.Singleton.NewsInfos[1].Content);
         }
 
+        /// <summary>
+        /// The activity service's address answering with a page in place of its JSON, as a proxy's
+        /// error page would.
+        /// </summary>
+        private sealed class ErrorPageWebServer : WebServer
+        {
+            public ErrorPageWebServer(int port)
+                : base("web", port)
+            {
+            }
+
+            protected override string Answer(System.Net.HttpListenerRequest request, string body, System.Net.HttpListenerResponse response)
+            {
+                return "<html><body>Service Unavailable</body></html>";
+            }
+        }
+
+        [Fact]
+        public void Activities_AnErrorPageInPlaceOfTheListIsReportedAsAParseFailure()
+        {
+            string resources = EngineLoop.ResourcesPath;
+            WebResult result = null;
+            NotifyHandler<WebResult> onResult = r => result = r;
+            ForgetPartIdConfig();
+            EngineLoop.ResourcesPath = Path.GetDirectoryName(ProjectConfigs());
+            try
+            {
+                using (ErrorPageWebServer web = new ErrorPageWebServer(new Uri(UtilPartUrl.WebActivityUrl).Port))
+                {
+                    web.Start();
+                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
+
+                    ActivityController.Singleton.DoTask(TaskType.GET_ACTIVITY_TAB_INFO);
+                    RunFramesUntil(() => result != null, "the activity list's result");
+                }
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
+                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
+                ForgetPartIdConfig();
+                EngineLoop.ResourcesPath = resources;
+            }
+
+            Assert.Equal(EM_HttpResult.ParseRespException, result.Result);
+            Assert.False(result.WebStatusIsSuccess);
+        }
+
         [Fact]
         public void Feedback_ReachesTheServerWithItsSubjectAndPhone()
         {

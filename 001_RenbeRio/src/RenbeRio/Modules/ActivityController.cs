@@ -97,9 +97,9 @@ namespace RenbeRio.Modules
         /// <param name="postResult"></param>
         private  void ParseActivityResp(WebResult postResult)
         {
-            JObject obj = (JObject)JsonConvert.DeserializeObject(postResult.Resp);
             try
             {
+                JObject obj = (JObject)JsonConvert.DeserializeObject(postResult.Resp);
                 int resultCode = (int)obj["Code"];
                 postResult.Status = (string)obj["Message"];
                 // Only Code 0 counts as success, but Data is still parsed and the pop-up queued
