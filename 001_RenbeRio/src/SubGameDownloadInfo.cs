@@ -52,7 +52,7 @@ public class GameDownloadInfo : SubGameDownloadInfo
     /// </summary>
     public GameDownloadInfo(int result, string url, long size, string dir, string path)
     {
-        Order = EM_GameDownloadOrder.LobbyCommonDownloadInfo;
+        Order = EM_GameDownloadOrder.GameDownloadInfo;
         if (HelperFlag.flag_contain(result, 4))
         {
             DownloadInfo = new HelperHttp.HttpDownloadInfo() { ClearAllSubFiles = false, DownloadPathDirectory = dir, DownloadPathFullName = path, Size = size, Url = url };

@@ -4,5 +4,6 @@ namespace RenbeRio.Helper
     {
         LobbyCommonDownloadInfo,
         LobbyIndependentDownloadInfo,
+        GameDownloadInfo,
     }
 }
