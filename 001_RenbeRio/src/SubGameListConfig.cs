@@ -57,8 +57,5 @@ public class SubGameListConfig : BaseConfigInfo
         {
             DebugLog.LogErr("LoadLocalGamelistConfig -->Fail To Deserialize Persistent SubGamesConfig:{0}", strLocalGameLists);
         }
-
-        //释放本地的
-        HelperFile.DeleteFile(Path.Combine(Application.persistentDataPath, LocalConfigName));
     }
 }

@@ -227,5 +227,40 @@ namespace RenbeRio.Tests
             }
             Directory.Delete(scratch, true);
         }
+
+        /// <summary>
+        /// The game list a start downloaded stays on the device: the next start, whose download of it
+        /// fails (404), still lists the three games with their GameListsConfig entries.
+        /// </summary>
+        [Fact]
+        public void GameListFromTheLastStartServesWhenItsDownloadFails()
+        {
+            string scratch = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
+            string persistent = Path.Combine(scratch, "persistent");
+            string files = Path.Combine(scratch, "files");
+            string shipped = Path.Combine(HostRuns.Bin, "files");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(files, file.Substring(shipped.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            using (FileServer download = new FileServer(files, 0))
+            using (HallServer hall = new HallServer(new[] { new HallAccount("player1", "secret", 700200u, "Player", 1000) }))
+            {
+                download.Start();
+                hall.AddBuiltInGames();
+                hall.Start();
+
+                StartResult first = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, "player1", "secret");
+                Assert.True(first.HallUp, first.Output);
+
+                File.Delete(Path.Combine(files, "mobile/windows/solravan/1/GameListsConfig.txt"));
+                StartResult next = StartInOwnDomain(download.Url + "mobile/", hall.Port, persistent, null, null);
+                Assert.True(next.HallUp, next.Output);
+                Assert.Equal(new[] { "hbxlchmj:101:3:True", "ddz4p:102:2:True", "ddz:103:2:True" }, next.Games);
+            }
+            Directory.Delete(scratch, true);
+        }
     }
 }
