@@ -214,6 +214,16 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void PhoneNumber_IsElevenDigitsFromAOneAndNoMore()
+        {
+            // The register view's phone field, the match sign-up and the exchange forms check a number so.
+            UserInputValidator.PhoneNumberErrorCode code;
+            Assert.True(UserInputValidator.ValidatePhoneNumber(Phone, out code));
+            Assert.False(UserInputValidator.ValidatePhoneNumber(Phone + "2", out code));
+            Assert.Equal(UserInputValidator.PhoneNumberErrorCode.PhoneNumberFormatIncorrect, code);
+        }
+
+        [Fact]
         public void VerifyAccount_ATakenNameIsRefusedAndAFreeOneAccepted()
         {
             VerifyAccountController verify = VerifyAccountController.Singleton;

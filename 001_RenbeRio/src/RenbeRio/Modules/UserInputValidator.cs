@@ -492,7 +492,7 @@ namespace RenbeRio.Modules
         /// <summary>
         /// The regex for phone number.
         /// </summary>
-        static readonly string regex_phone_number = @"1[0-9]{10}";
+        static readonly string regex_phone_number = @"(^1[0-9]{10}$)";
 
         /// <summary>
         /// The regex for authentication code.
