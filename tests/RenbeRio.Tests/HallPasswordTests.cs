@@ -256,6 +256,31 @@ namespace RenbeRio.Tests
                 BaseController.DelNotifyHandler(NotifyType.VERIFY_ACCOUNT_RESULT, onResult);
             }
         }
+
+        [Fact]
+        public void VerifyAccount_ANameTypedWithinTheSecondIsCheckedOnceItIsOver()
+        {
+            VerifyAccountController verify = VerifyAccountController.Singleton;
+            StartDispatcher();
+            List<ControllerResult> results = new List<ControllerResult>();
+            NotifyHandler<ControllerResult> onResult = r => results.Add(new ControllerResult { Success = r.Success, FailInfo = r.FailInfo });
+            BaseController.AddNotifyHandler(NotifyType.VERIFY_ACCOUNT_RESULT, onResult);
+            try
+            {
+                // A taken name goes to the server; the free one typed next, within the second,
+                // is sent once the second is over.
+                Thread.Sleep(1100);
+                verify.DoTask(TaskType.VERIFY_ACCOUNT, fixture.Account.Name);
+                verify.DoTask(TaskType.VERIFY_ACCOUNT, "freshname8");
+                HallTests.RunFramesUntil(() => results.Count == 4, "the server's answer for the free name");
+                Assert.False(results[2].Success);
+                Assert.True(results[3].Success, results[3].FailInfo);
+            }
+            finally
+            {
+                BaseController.DelNotifyHandler(NotifyType.VERIFY_ACCOUNT_RESULT, onResult);
+            }
+        }
     }
 
     /// <summary>

@@ -16,6 +16,7 @@ namespace RenbeRio.Modules
 		private string lastVerifiedAccount;
 		private bool lastAccountVerificationResult;
 		private DateTime lastAccountVerificationRequestTime = DateTime.MinValue;
+		private uint pendingVerificationTimer;
 
 		private VerifyAccountController()
 		{
@@ -30,6 +31,7 @@ namespace RenbeRio.Modules
 					DebugLog.LogWar("**** VerifyAccountController TaskType.VERIFY_ACCOUNT ****");
 					CommModule.LogTime("**** VerifyAccountController TaskType.VERIFY_ACCOUNT ****");
 					var account = obj as string;
+					HelperTimer.Kill(pendingVerificationTimer);
 					// An account equal to the last server-verified one is not sent again; the
 					// cached server result is published instead. obj must be a non-null string, or Equals throws.
 					if (!account.Equals(lastVerifiedAccount))
@@ -73,8 +75,9 @@ namespace RenbeRio.Modules
 			if (validated)
 			{
 				DateTime now = DateTime.Now;
-				// A request within one second of the last one is dropped, not queued. The first
-				// call always passes because the stored time starts at DateTime.MinValue.
+				// A request within one second of the last one waits until that second is over, and
+				// is dropped if another request comes first. The first call always passes because the
+				// stored time starts at DateTime.MinValue.
 				if ((now - lastAccountVerificationRequestTime).TotalSeconds > TIME_INTERVAL_FOR_VERIFICATION)
 				{
 					DebugLog.LogWar("verifyAccount 如果账号跟上一次输入的不同，且时间以过了1秒，发送账号验证请求");
@@ -83,6 +86,15 @@ namespace RenbeRio.Modules
 					
 					DebugLog.LogWar("发送账号验证请求, 账号：{0}", account);
 					CommModule.SendVerifyAccountReq_afterLogin(account);
+				}
+				else
+				{
+					pendingVerificationTimer = HelperTimer.Wait((float)(lastAccountVerificationRequestTime.AddSeconds(TIME_INTERVAL_FOR_VERIFICATION) - now).TotalSeconds, () =>
+					{
+						lastAccountVerificationRequestTime = DateTime.Now;
+						lastAccountVerificationRequired = account;
+						CommModule.SendVerifyAccountReq_afterLogin(account);
+					});
 				}
 			}
 		}
