@@ -465,6 +465,23 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void ViewHandlers_TwoOfOneTypeAreBothRemoved()
+        {
+            CouponExchangeItemDetailView view = new CouponExchangeItemDetailView("Panel_ExchangeItemDetail");
+            List<string> heard = new List<string>();
+            NotifyHandler<int> first = n => heard.Add("first");
+            NotifyHandler<int> second = n => heard.Add("second");
+            view.AddNotifyHandler(NotifyType.SDK_SHARE_SUCCESS, first);
+            view.AddNotifyHandler(NotifyType.SDK_SHARE_SUCCESS, second);
+            view.DelNotifyHandler(NotifyType.SDK_SHARE_SUCCESS, first);
+            view.DelNotifyHandler(NotifyType.SDK_SHARE_SUCCESS, second);
+
+            // As PlatformHandle reports a share.
+            HallController.Singleton.Notify(NotifyType.SDK_SHARE_SUCCESS, 0);
+            Assert.Empty(heard);
+        }
+
+        [Fact]
         public void CouponExchange_GoldIsPaidForCouponsAndTooFewCouponsAreRefused()
         {
             ModuleController exchange = ControllerOf("CouponExchangeController");

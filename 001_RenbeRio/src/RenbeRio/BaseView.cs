@@ -701,7 +701,7 @@ namespace RenbeRio
         }
         
         /// <summary>
-        /// Does nothing unless the type is in mNotifyTable. The table entry is removed whichever
+        /// The handler is removed from BaseController, and the type's mNotifyTable entry whichever
         /// handler is passed.
         /// </summary>
         public void DelNotifyHandler<T>(NotifyType notifyType, NotifyHandler<T> handler)
@@ -709,8 +709,8 @@ namespace RenbeRio
             if (this.mNotifyTable.ContainsKey(notifyType))
             {
                 this.mNotifyTable.Remove(notifyType);
-                BaseController.DelNotifyHandler<T>(notifyType, handler);
             }
+            BaseController.DelNotifyHandler<T>(notifyType, handler);
         }
         
         public void DelNotifyHandler(NotifyType notifyType, NotifyHandler<NotifyType> handler)
@@ -718,8 +718,8 @@ namespace RenbeRio
             if (this.mNotifyTable.ContainsKey(notifyType))
             {
                 this.mNotifyTable.Remove(notifyType);
-                BaseController.DelNotifyHandler<NotifyType>(notifyType, handler);
             }
+            BaseController.DelNotifyHandler<NotifyType>(notifyType, handler);
         }
         
         public void DelNotifyHandler(NotifyType notifyType, Delegate handler)
@@ -727,8 +727,8 @@ namespace RenbeRio
             if (this.mNotifyTable.ContainsKey(notifyType))
             {
                 this.mNotifyTable.Remove(notifyType);
-                BaseController.DelNotifyHandler(notifyType, handler);
             }
+            BaseController.DelNotifyHandler(notifyType, handler);
         }
         
         public static string GetInputValue(string name)

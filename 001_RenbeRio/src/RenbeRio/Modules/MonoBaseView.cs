@@ -84,8 +84,8 @@ namespace RenbeRio.Modules
         }
         
         /// <summary>
-        /// Logs first, then acts only if the type is in the table, removing that entry whatever
-        /// handler is passed.
+        /// Logs first, then removes the type's table entry whatever handler is passed, and the
+        /// handler from BaseController.
         /// </summary>
         public void DelNotifyHandler(NotifyType notifyType, Delegate handler)
         {
@@ -98,8 +98,8 @@ namespace RenbeRio.Modules
             if (this.mNotifyTable.ContainsKey(notifyType))
             {
                 this.mNotifyTable.Remove(notifyType);
-                BaseController.DelNotifyHandler(notifyType, handler);
             }
+            BaseController.DelNotifyHandler(notifyType, handler);
         }
         
         protected virtual string GetTAG()
