@@ -67,11 +67,11 @@ public class JYMailView : BaseView
 
     public void OnGetMailList(NotifyType type)
     {
+        mailRef.Waiting.SetActive(false);
         if (!IsShowing())
         {
             return;
         }
-        mailRef.Waiting.SetActive(false);
         RefreshMailList();
     }
 

@@ -43,6 +43,7 @@ namespace RenbeRio.Tests
         public bool MailRewardShown;
         public int MailRewardItems;
         public List<string> MailErrors = new List<string>();
+        public List<bool> MailWaiting = new List<bool>();
         public int DialogConfirms;
         public int DialogCancels;
         public string Output;
@@ -154,8 +155,19 @@ namespace RenbeRio.Tests
                 }
                 Tap(host, "Panel_WechatOffical", "Button_Close");
 
-                // The hall's mail button, the gold mail's row, its claim button, then the reward.
+                // The hall's mail button before the mail list has come, the view closed, and the
+                // button again once the list has come.
                 mErrors = result.MailErrors;
+                MailDataManager.Instance.MailItems = null;
+                Tap(host, "Panel_Hall", "Btn_email");
+                result.MailWaiting.Add(Panel("Panel_Mail").GetComponent<JYMailRef>().Waiting.activeSelf);
+                Tap(host, "Panel_Mail", "Button_Close");
+                CommModule.SendGetMailListReq();
+                host.RunUntil(() => MailDataManager.Instance.MailItems != null, 10);
+                Tap(host, "Panel_Hall", "Btn_email");
+                result.MailWaiting.Add(Panel("Panel_Mail").GetComponent<JYMailRef>().Waiting.activeSelf);
+
+                // The hall's mail button, the gold mail's row, its claim button, then the reward.
                 Tap(host, "Panel_Hall", "Btn_email");
                 host.RunUntil(() => Panel("Panel_Mail").GetComponentInChildren<JYMailItem>() != null, 10);
                 Panel("Panel_Mail").GetComponentInChildren<JYMailItem>().Get_btn.onClick.Invoke();
@@ -308,6 +320,16 @@ namespace RenbeRio.Tests
             Assert.True(result.MailRewardShown, result.Output);
             Assert.Equal(1, result.MailRewardItems);
             Assert.Empty(result.MailErrors);
+        }
+
+        /// <summary>
+        /// The mail view opened before the mail list has come waits for it; closed while it waits
+        /// and opened again once the list has come, it shows the list without the waiting.
+        /// </summary>
+        [Fact]
+        public void MailView_ClosedWhileWaiting_DropsTheWaitingOnceTheListHasCome()
+        {
+            Assert.Equal(new[] { true, false }, result.MailWaiting);
         }
 
         /// <summary>
