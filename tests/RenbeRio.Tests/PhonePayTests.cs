@@ -23,6 +23,7 @@ namespace RenbeRio.Tests
         public bool HallUp;
         public bool RechargeWayShown;
         public bool ShopItemDrawn;
+        public string ExchangeCountAfterAdd;
         public int IngotsLeft;
         public int AccountIngotsLeft;
         public long ExchangeGold;
@@ -76,6 +77,7 @@ namespace RenbeRio.Tests
                 web.Catalogue.ExchangeGoldRate = 1000;
                 web.Catalogue.RechargeItems.Add(new RechargeItem { ProductId = "ingot_6", GoodName = "6元", Count = 6, Price = 6 });
                 web.Catalogue.ShopItems.Add(new ShopItem { ProductId = "gold_100", ItemId = "10001", GoodName = "十万金币", Count = 100000, Price = 100 });
+                web.Catalogue.ShopItems.Add(new ShopItem { ProductId = "gold_exchange", ItemId = "20001", GoodName = "金币", Count = 1000, Price = 10 });
                 web.Start();
 
                 HostSettings settings = HostRuns.Settings(urlPrefix, hall.Port, persistent, account.Name, account.Password);
@@ -106,6 +108,9 @@ namespace RenbeRio.Tests
                     host.RunUntil(() => HostLoop.PanelIsShowing("Panel_VipRecharge"), 30);
                     HostRuns.TapObject(host, GameObject.Find(LobbyScene.PanelRootPath + "/Panel_VipRecharge").GetComponent<UI_ShopViewRef>().ShopToggle.gameObject);
                     result.ShopItemDrawn = host.RunUntil(() => GameObject.Find("gold_100") != null, 30);
+                    // The gold exchange item's plus button, with the ingots for more than one.
+                    HostRuns.Tap(host, "Panel_VipRecharge", "Button_Add");
+                    result.ExchangeCountAfterAdd = GameObject.Find(LobbyScene.PanelRootPath + "/Panel_VipRecharge").GetComponent<UI_ShopViewRef>().ExchangeInputField.text;
                     HostRuns.TapObject(host, GameObject.Find("gold_100"));
                     host.RunUntil(() => HostLoop.PanelIsShowing("Panel_ConfirmLand"), 10);
                     HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
@@ -230,8 +235,9 @@ namespace RenbeRio.Tests
         /// reaches the recharge way view (SHOP_ANDROID_CLIENT_OKAY), and the recharge raises the VIP
         /// grade, whose push shows the VIP view. An order left unpaid in the app comes back
         /// cancelled and pays nothing. The shop tab's item, tapped and confirmed, takes its ingots for
-        /// its gold; with too few ingots the lack dialog shows and nothing is sent, and its confirm
-        /// shows the recharge list; then one tap on a tab switches the lists, and the shop opened
+        /// its gold (the gold exchange item's plus button counts one up first); with too few ingots
+        /// the lack dialog shows and nothing is sent, and its confirm shows the recharge list; then
+        /// one tap on a tab switches the lists, and the shop opened
         /// again shows the recharge list's item.
         /// </summary>
         [Fact]
@@ -242,6 +248,7 @@ namespace RenbeRio.Tests
             Assert.True(shown.HallUp, shown.Output);
             Assert.True(shown.RechargeWayShown, shown.Output);
             Assert.True(shown.ShopItemDrawn, shown.Output);
+            Assert.Equal("1", shown.ExchangeCountAfterAdd);
             Assert.Equal(100000, shown.ExchangeGold);
             Assert.True(shown.LackShown, shown.Output);
             Assert.Equal("recharge", shown.ListAfterLack);

@@ -359,8 +359,8 @@ namespace RenbeRio.Modules
 
         private void InitShopItem()
         {
-            // Cleared on every shop rebuild. The exchange-count helpers read it and need it set
-            // again before use.
+            // Cleared on every shop rebuild and set again from the items below. The
+            // exchange-count helpers read it.
             mExchangeGoldShopItem = null;
             if (ShopModel.Singleton.TRechargeInfo == null)
             {
@@ -379,10 +379,12 @@ namespace RenbeRio.Modules
             int indexTemp = 0;
             foreach (var item in ShopModel.Singleton.TRechargeInfo.ShopItems)
             {
-                // Items with this ItemId are left out of the shop list. indexTemp is not advanced
-                // for them, so the visible slots stay contiguous.
+                // The item with this ItemId is the gold exchange item: it is kept for the
+                // exchange-count helpers and left out of the shop list. indexTemp is not advanced
+                // for it, so the visible slots stay contiguous.
                 if (item.ItemId == "20001")
                 {
+                    mExchangeGoldShopItem = item;
                     continue;
                 }
                 AddShopItem(item, indexTemp);
