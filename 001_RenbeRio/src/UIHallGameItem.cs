@@ -195,10 +195,10 @@ public class UIHallGameItem : MonoInject
     public void ResetDownloadProgress()
     {
         DownloadProgress.SetActiveself(false);
-        // Resetting hides the name label as well as the bar.
+        // Resetting hides the bar and shows the name label again in its place.
         if (Name != null)
         {
-            Name.gameObject.SetActiveself(false);
+            Name.gameObject.SetActiveself(true);
         }
         if (ProgressSprite != null)
         {

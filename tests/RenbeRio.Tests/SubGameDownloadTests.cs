@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using DownloadServer;
 using GameServer;
@@ -23,6 +24,7 @@ namespace RenbeRio.Tests
         public bool FailTipShown;
         public bool FailEnded;
         public bool NeedsDownloadAfterFail;
+        public bool SlotNameAfterFail;
         public bool TipShown;
         public bool Downloaded;
         public bool NeedsDownloadAfter;
@@ -65,6 +67,9 @@ namespace RenbeRio.Tests
                 HostRuns.Tap(host, "Panel_ConfirmLand", "UI/Content/Buttons/Button_Right");
                 result.FailEnded = host.RunUntil(() => !manager.IsDownloading && !game.DownloadingProgress.IsDownloading, 30);
                 result.NeedsDownloadAfterFail = game.NeedDownloadGame();
+                // The game's slot in the hall, its progress bar gone: its name label.
+                UIHallGameItem slot = Array.Find(UnityEngine.Object.FindObjectsOfType<UIHallGameItem>(), s => s.PkgName == SubGameDownloadTests.Pkg);
+                result.SlotNameAfterFail = slot != null && ((Component)typeof(UIHallGameItem).GetField("Name", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(slot)).gameObject.activeSelf;
 
                 File.Copy(stagedPack, servedPack);
                 new PlayGame(SubGameDownloadTests.GameId, output).Step();
@@ -119,9 +124,10 @@ namespace RenbeRio.Tests
         /// <summary>
         /// A Lua game the game list config names with a newer version than the player has: on mobile
         /// data the slot's tap asks first (its size is over 20), and the tip's confirm fetches the
-        /// pack from the download stand-in. While the pack is not there the download fails and the
-        /// game still needs it; once it is, the pack is unpacked into the game's folder, the game
-        /// counts as downloaded at the server's version, and the hall goes on to its rooms.
+        /// pack from the download stand-in. While the pack is not there the download fails, the
+        /// game still needs it and its slot shows its name again; once it is, the pack is unpacked
+        /// into the game's folder, the game counts as downloaded at the server's version, and the
+        /// hall goes on to its rooms.
         /// </summary>
         [Fact]
         public void ConfirmedTipDownloadsTheGameAndTheHallGoesOnToItsRooms()
@@ -147,6 +153,7 @@ namespace RenbeRio.Tests
                 Assert.True(run.FailTipShown, run.Output);
                 Assert.True(run.FailEnded, run.Output);
                 Assert.True(run.NeedsDownloadAfterFail);
+                Assert.True(run.SlotNameAfterFail, run.Output);
                 Assert.True(run.TipShown, run.Output);
                 Assert.True(run.Downloaded, run.Output);
                 Assert.False(run.NeedsDownloadAfter);
