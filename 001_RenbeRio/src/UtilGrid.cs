@@ -31,8 +31,9 @@ public static class UtilGrid
             return;
         }
 
-        // For every constraint type, startAxis decides which side is fixed. For example, 7 items
-        // with constraintCount 3 on Horizontal gives 3 columns and 3 rows.
+        // For Flexible, startAxis decides which side is fixed; a fixed column or row count fixes
+        // that side on either axis. For example, 7 items with constraintCount 3 on Horizontal
+        // gives 3 columns and 3 rows.
         int row = 1;
         int column = 1;
         switch(grid.constraint)
@@ -59,8 +60,8 @@ public static class UtilGrid
                         row = Mathf.CeilToInt((float)itemCount / (float)column);
                         break;
                     case(GridLayoutGroup.Axis.Vertical):
-                        row = grid.constraintCount;
-                        column = Mathf.CeilToInt((float)itemCount / (float)row);
+                        column = grid.constraintCount;
+                        row = Mathf.CeilToInt((float)itemCount / (float)column);
                         break;
                 }
                 break;
@@ -69,8 +70,8 @@ public static class UtilGrid
                 switch(grid.startAxis)
                 {
                     case(GridLayoutGroup.Axis.Horizontal):
-                        column = grid.constraintCount;
-                        row = Mathf.CeilToInt((float)itemCount / (float)column);
+                        row = grid.constraintCount;
+                        column = Mathf.CeilToInt((float)itemCount / (float)row);
                         break;
                     case(GridLayoutGroup.Axis.Vertical):
                         row = grid.constraintCount;
