@@ -274,6 +274,21 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void ShareViewsCloseIsSentAsItsCloseButton()
+        {
+            // ShareView (internal to 001): its close button.
+            BaseView share = (BaseView)Activator.CreateInstance(typeof(ConfirmView).Assembly.GetType("RenbeRio.Modules.ShareView", true), "Panel_Share");
+            share.OnClick(new UnityEngine.GameObject("Button_Close"), null);
+
+            byte[] head, body;
+            server.ReadFrame(out head, out body);
+            JObject json = ReadRecord(head, body, 0x12, 2);
+            Assert.Equal((int)EM_ViewId.SHARE, (int)json["viewId"]);
+            Assert.Equal((int)EM_ModuleId.WECHAT_SHARE, (int)json["moduleId"]);
+            Assert.Equal((int)EM_ButtonId.SHARE_click_close, (int)json["btnId"]);
+        }
+
+        [Fact]
         public void HallGameIconEventIsSentWithItsFromViewAndData()
         {
             // JYHallView's game slot, when the game is there to show.

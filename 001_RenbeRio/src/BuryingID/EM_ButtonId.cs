@@ -166,5 +166,7 @@ namespace BuryingID
         WEBVIEW_goto_shop,
         WECHATOFFICAL_click_close,
         WECHATOFFICAL_click_copy,
+        // After the list, so the values above keep their places.
+        SHARE_click_close,
     }
 }

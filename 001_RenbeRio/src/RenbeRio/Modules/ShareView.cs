@@ -59,7 +59,7 @@ namespace RenbeRio.Modules
                 case "BG_Mask":
                 case "Button_Close":
                     {
-                        CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.WECHAT_SHARE, BuryingID.EM_ViewId.SHARE, BuryingID.EM_ButtonId.SHARE_click_timeline);
+                        CommonManager.ButtonBuryingClickAccount(BuryingID.EM_ModuleId.WECHAT_SHARE, BuryingID.EM_ViewId.SHARE, BuryingID.EM_ButtonId.SHARE_click_close);
                         Show(false);
                     }
                     break;
