@@ -41,7 +41,7 @@ public class UIHallTableSectionItem : MonoBehaviour
         {
             return;
         }
-        this.BaseScore.text = tableSetting.iServiceFee.ToString();
+        this.BaseScore.text = tableSetting.iRangeMoney.ToString();
 
         // Condition shows sit-down money plus service fee, e.g. 1000 + 200 = 1200.
         this.Condition.Format(tableSetting.iMinSitDownMoney + tableSetting.iServiceFee);
