@@ -639,29 +639,25 @@ namespace RenbeRio.Tests
             throw new DirectoryNotFoundException("001_RenbeRio/Resources/Config above " + AppDomain.CurrentDomain.BaseDirectory);
         }
 
-        [Fact]
-        public void Activities_ComeFromTheWebServiceForTheClientsSort()
+        /// <summary>
+        /// Asks for the activity tabs, as BaseGameConfig.OnLoginSuccess does, from the web service
+        /// made on the fixed port that the project's PartIdConfig names, and gives the result.
+        /// </summary>
+        private static WebResult FetchActivityTabs(Func<int, WebServer> makeServer)
         {
             string resources = EngineLoop.ResourcesPath;
             WebResult result = null;
             NotifyHandler<WebResult> onResult = r => result = r;
-            // ActivityController reads the service's address from the project's PartIdConfig,
-            // which names the stand-in's fixed port.
             ForgetPartIdConfig();
             EngineLoop.ResourcesPath = Path.GetDirectoryName(ProjectConfigs());
             try
             {
-                using (ActivityWebServer web = new ActivityWebServer(new Uri(UtilPartUrl.WebActivityUrl).Port))
+                using (WebServer web = makeServer(new Uri(UtilPartUrl.WebActivityUrl).Port))
                 {
-                    string sort = UtilPartUrl.SortId.ToString();
-                    web.Activities.Add(new WebActivity { ID = "1", ActiveName = "新手场送金币", ImgLink = "jump?gameId=20", ImgUrl = "a1.png", SortId = sort, Extends1 = "hot" });
-                    web.Activities.Add(new WebActivity { ID = "2", ActiveName = "别的渠道", ImgLink = "jump?keyword=share", ImgUrl = "a2.png", SortId = sort + "0" });
-                    web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告（周二）", Content = "周二维护", AddTime = "2026-12-01" });
                     web.Start();
                     BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
                     BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
 
-                    // As BaseGameConfig.OnLoginSuccess asks for the activity tabs.
                     ActivityController.Singleton.DoTask(TaskType.GET_ACTIVITY_TAB_INFO);
                     RunFramesUntil(() => result != null, "the activity list");
                 }
@@ -673,6 +669,21 @@ namespace RenbeRio.Tests
                 ForgetPartIdConfig();
                 EngineLoop.ResourcesPath = resources;
             }
+            return result;
+        }
+
+        [Fact]
+        public void Activities_ComeFromTheWebServiceForTheClientsSort()
+        {
+            WebResult result = FetchActivityTabs(port =>
+            {
+                ActivityWebServer web = new ActivityWebServer(port);
+                string sort = UtilPartUrl.SortId.ToString();
+                web.Activities.Add(new WebActivity { ID = "1", ActiveName = "新手场送金币", ImgLink = "jump?gameId=20", ImgUrl = "a1.png", SortId = sort, Extends1 = "hot" });
+                web.Activities.Add(new WebActivity { ID = "2", ActiveName = "别的渠道", ImgLink = "jump?keyword=share", ImgUrl = "a2.png", SortId = sort + "0" });
+                web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告（周二）", Content = "周二维护", AddTime = "2026-12-01" });
+                return web;
+            });
 
             Assert.True(result.WebStatusIsSuccess, result.ToString());
             ActivityTabInfo activity = Assert.Single(ActivityModel.Singleton.ActivityTabInfos);
@@ -688,32 +699,13 @@ namespace RenbeRio.Tests
         [Fact]
         public void News_AreKeptWhenOneHasNoContent()
         {
-            string resources = EngineLoop.ResourcesPath;
-            WebResult result = null;
-            NotifyHandler<WebResult> onResult = r => result = r;
-            ForgetPartIdConfig();
-            EngineLoop.ResourcesPath = Path.GetDirectoryName(ProjectConfigs());
-            try
+            WebResult result = FetchActivityTabs(port =>
             {
-                using (ActivityWebServer web = new ActivityWebServer(new Uri(UtilPartUrl.WebActivityUrl).Port))
-                {
-                    web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告", Content = "周二维护" });
-                    web.News.Add(new NewsInfo { NewsId = 43, Title = "新版上线" });
-                    web.Start();
-                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
-                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
-
-                    ActivityController.Singleton.DoTask(TaskType.GET_ACTIVITY_TAB_INFO);
-                    RunFramesUntil(() => result != null, "the activity list");
-                }
-            }
-            finally
-            {
-                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
-                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
-                ForgetPartIdConfig();
-                EngineLoop.ResourcesPath = resources;
-            }
+                ActivityWebServer web = new ActivityWebServer(port);
+                web.News.Add(new NewsInfo { NewsId = 42, Title = "维护公告", Content = "周二维护" });
+                web.News.Add(new NewsInfo { NewsId = 43, Title = "新版上线" });
+                return web;
+            });
 
             Assert.Equal(EM_HttpResult.Success, result.Result);
             Assert.Equal(2, ActivityModel.Singleton.NewsInfos.Count);
@@ -740,30 +732,7 @@ namespace RenbeRio.Tests
         [Fact]
         public void Activities_AnErrorPageInPlaceOfTheListIsReportedAsAParseFailure()
         {
-            string resources = EngineLoop.ResourcesPath;
-            WebResult result = null;
-            NotifyHandler<WebResult> onResult = r => result = r;
-            ForgetPartIdConfig();
-            EngineLoop.ResourcesPath = Path.GetDirectoryName(ProjectConfigs());
-            try
-            {
-                using (ErrorPageWebServer web = new ErrorPageWebServer(new Uri(UtilPartUrl.WebActivityUrl).Port))
-                {
-                    web.Start();
-                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
-                    BaseController.AddNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
-
-                    ActivityController.Singleton.DoTask(TaskType.GET_ACTIVITY_TAB_INFO);
-                    RunFramesUntil(() => result != null, "the activity list's result");
-                }
-            }
-            finally
-            {
-                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_RESULT, onResult);
-                BaseController.DelNotifyHandler(NotifyType.ACTIVITY_WEB_FAIL, onResult);
-                ForgetPartIdConfig();
-                EngineLoop.ResourcesPath = resources;
-            }
+            WebResult result = FetchActivityTabs(port => new ErrorPageWebServer(port));
 
             Assert.Equal(EM_HttpResult.ParseRespException, result.Result);
             Assert.False(result.WebStatusIsSuccess);
