@@ -366,9 +366,10 @@ namespace BuryingPoint.Network
         {
             while (state == SocketState.Connect)
             {
-                if (m_socket != null)
+                var socket = m_socket;
+                if (socket != null)
                 {
-                    if (m_socket.Connected)
+                    if (socket.Connected)
                     {
                         try
                         {
