@@ -282,6 +282,20 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void GameEnd20_RoomScoresReadBack()
+        {
+            // The game end carries the room's scores after the doubling record; a seat's score reads back as sent.
+            Eldeto.DDZ3P._DDZ3_GameEnd20 sent = new Eldeto.DDZ3P._DDZ3_GameEnd20();
+            sent.sRoomScores.iScore[2] = -6;
+            byte[] body = sent.ToBytes();
+            byte[] frame = new byte[MsgPacket.HEAD_SIZE + body.Length];
+            Array.Copy(body, 0, frame, MsgPacket.HEAD_SIZE, body.Length);
+            Eldeto.DDZ3P._DDZ3_GameEnd20 read = (Eldeto.DDZ3P._DDZ3_GameEnd20)Utils.BytesToStruct(frame, typeof(Eldeto.DDZ3P._DDZ3_GameEnd20), 4);
+            Assert.Equal(Eldeto.DDZ3P._DDZ3_GameEnd20._SIZE, body.Length);
+            Assert.Equal(-6, read.sRoomScores.iScore[2]);
+        }
+
+        [Fact]
         public void PCPlayCard_CardsAndSeatsReadBack()
         {
             // The played cards in their Card form (sub 37): three cards, their count and the seats read back as sent.

@@ -254,7 +254,7 @@ namespace Eldeto.DDZ3P
 
     /// <summary>
     /// The array lengths fix the body layout: 60 cards (three hands of 20), then three counts,
-    /// three scores, Double and six DoubleRecord entries.
+    /// three scores, Double, six DoubleRecord entries and the room scores.
     /// </summary>
     public class _DDZ3_GameEnd20 : BasePacker
     {
@@ -283,6 +283,7 @@ namespace Eldeto.DDZ3P
             this.packField<int>(this.Score, 0, false);
             this.packField(this.Double);
             this.packField<int>(this.DoubleRecord, 0, false);
+            this.packField(this.sRoomScores);
         }
         protected override void unpackMsgBody()
         {
