@@ -327,6 +327,13 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void GameDataDraleren4P_PacksToItsSize()
+        {
+            // The snapshot with each seat's doubling packs isDouble where the other layout packs nBaseMoney.
+            Assert.Equal(DDZ4PMsgs._DDZ_GameData_Draleren._SIZE, new DDZ4PMsgs._DDZ_GameData_Draleren().ToBytes().Length);
+        }
+
+        [Fact]
         public void Bid4P_CallGoesOutAsDdzCall()
         {
             Assert.True(MessageSendInterface.Singleton.sendCall(2));

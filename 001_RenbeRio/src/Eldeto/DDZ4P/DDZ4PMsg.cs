@@ -507,7 +507,7 @@ namespace Eldeto.DDZ4P
             /// Differs from _DDZ_GameData by the extra isDouble array and the missing nBaseMoney.
             /// The pack order here is its own and must not be copied from the other layout.
             /// </summary>
-            public const int _SIZE = 676;
+            public const int _SIZE = 672;
 
             // 游戏信息
             public GAMEDataType gameDataType;
