@@ -173,6 +173,13 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void Csv_EmptyQuotedFieldReadsEmpty()
+        {
+            List<string[]> rows = HelperCsv.ReadCSV("a,\"\",\"b,c\"\n");
+            Assert.Equal(new[] { "a", "", "b,c" }, rows[0]);
+        }
+
+        [Fact]
         public void RealName_IsCheckedAndThenLetsTheNameBeChanged()
         {
             ControllerOf("UserInfoController");

@@ -105,13 +105,13 @@ namespace RenbeRio.Helper
             string s = line.Substring(iWordStart, iEnd - iWordStart);
             // Skips the delimiter that ended the field.
             iWordStart = iEnd + 1;
-            // Unescaping happens before the outer quotes are stripped: "a,""b""" becomes "a,"b""
-            // and then a,"b".
-            s = s.Replace("\"\"", "\"");
+            // The outer quotes are stripped before unescaping: "a,""b""" becomes a,""b"" and then
+            // a,"b", and "" becomes an empty field.
             if (s.Length > 1 && s[0] == '"' && s[s.Length - 1] == '"')
             {
                 s = s.Substring(1, s.Length - 2);
             }
+            s = s.Replace("\"\"", "\"");
             list.Add(s);
         }
     }
