@@ -66,7 +66,7 @@ public class Lua_RenbeRio_Helper_UtilAtlas : LuaObject {
 		try {
 			UnityEngine.UI.Image a1;
 			checkType(l,1,out a1);
-			System.Int32 a2;
+			System.Single a2;
 			checkType(l,2,out a2);
 			RenbeRio.Helper.UtilAtlas.SetAlpha(a1,a2);
 			pushValue(l,true);

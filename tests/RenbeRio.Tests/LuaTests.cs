@@ -115,6 +115,21 @@ Lunity.Messenger.AddListener('ChangeMusicVolume', function(v) heard = v end)
         }
 
         [Fact]
+        public void ScriptSetsAHalfAlphaOnAnImage()
+        {
+            Image image = new GameObject("alpha").AddComponent<Image>();
+            try
+            {
+                RunScript("RenbeRio.Helper.UtilAtlas.SetAlpha(image, 0.5)", state => state["image"] = image);
+                Assert.Equal(0.5f, image.color.a);
+            }
+            finally
+            {
+                UnityEngine.Object.Destroy(image.gameObject);
+            }
+        }
+
+        [Fact]
         public void WrongArgumentTypeComesBackAsLuaError()
         {
             object ret = RunScript(@"

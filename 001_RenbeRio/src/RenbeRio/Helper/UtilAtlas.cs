@@ -159,7 +159,7 @@ namespace RenbeRio.Helper
         /// </summary>
         /// <param name="image">image对象</param>
         /// <param name="alpha">透明度值</param>
-        public static void SetAlpha(this Image image, int alpha)
+        public static void SetAlpha(this Image image, float alpha)
         {
             if (image == null)
             {
