@@ -173,6 +173,31 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void VipRecharge_AtTheTopLevelIsNone()
+        {
+            byte type = HallLogic.m_selfinfo.byType;
+            List<VIPLevelItem> levels = HallLogic.m_vipLevelManager.vip_level_list;
+            List<VIPLevelItem> held = new List<VIPLevelItem>(levels);
+            // The low nibble 12 is grade 7; the server lists levels 1 to 7.
+            HallLogic.m_selfinfo.byType = 12;
+            levels.Clear();
+            for (int i = 1; i <= 7; i++)
+            {
+                levels.Add(new VIPLevelItem { iVIPLevel = i, iNeedPoint = i * 100, iNeedMoney = i * 10 });
+            }
+            try
+            {
+                Assert.Equal(0, PermanentModel.SelfInfo.UpVipNeedRecharge);
+            }
+            finally
+            {
+                HallLogic.m_selfinfo.byType = type;
+                levels.Clear();
+                levels.AddRange(held);
+            }
+        }
+
+        [Fact]
         public void Csv_EmptyQuotedFieldReadsEmpty()
         {
             List<string[]> rows = HelperCsv.ReadCSV("a,\"\",\"b,c\"\n");

@@ -527,6 +527,9 @@ namespace RenbeRio.Modules
 
             public static int UpVipNeedRecharge {
                 get {
+                    if (CurVipLv == 7) {
+                        return 0;
+                    }
                     int needMoney = HallLogic.m_vipLevelManager.vip_level_list[CurVipLv].iNeedMoney;
                     int needPoint = HallLogic.m_vipLevelManager.vip_level_list[CurVipLv].iNeedPoint;
                     int lackPoint = needMoney - Mathf.CeilToInt((float)needMoney / needPoint * CurVipExp);
