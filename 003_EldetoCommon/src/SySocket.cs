@@ -105,6 +105,7 @@ namespace Eldeto.Common
 			SetConnPhase (SocketConnPhase.CREATE);
             mSocket = new Socket (AddressFamily.InterNetwork, 
                 SocketType.Stream, ProtocolType.Tcp);
+			sOwner = this;
 
 			if (mSocket == null) {
 				Debugger.Log ("==-> SOCKET Create Error: NULL");
@@ -330,6 +331,7 @@ namespace Eldeto.Common
 		ManualResetEvent m_mreTimeout = new ManualResetEvent (false);	// Timeout，连接超时，……
 		static ManualResetEvent m_evtStopped = new ManualResetEvent(false);
 		static Socket mSocket = null;
+		static SySocket sOwner = null;	// the instance that made mSocket
 
 		static Thread m_thread = null;
 		static string _ConnError = "";	// 标准字符串格式
@@ -400,6 +402,7 @@ namespace Eldeto.Common
 					SocketType.Stream, ProtocolType.Tcp);
 				// The socket is IPv4 only, even though the log line above prints InterNetworkV6.
 				mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+				sOwner = this;
 				Debugger.LogTime ("<=== Connect {0}", mSocket);
 				if (mSocket == null) {
 					_ConnError = "SOCKET Create Error: NULL";
@@ -703,8 +706,11 @@ namespace Eldeto.Common
 		// finalizer
 		~SySocket()
 		{
-			// Because the stop event is static, finalizing any instance also signals the shared
-			// receive loop to stop.
+			// The stop event and socket are static, so only the instance that made the socket
+			// stops the shared receive loop and closes it.
+			if (sOwner != this) {
+				return;
+			}
 			m_evtWillStop.Set();
 			Close();
 		}

@@ -177,6 +177,25 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void DiscardedSecondSocket_Finalized_LeavesTheLoggedInConnectionUp()
+        {
+            Pub.SetProxyIpPort("127.0.0.1", fixture.Server.Port);
+            NetMsgQueue.Clear();
+            CommModule.Login(NameLogin(HallServerFixture.Account.Name, HallServerFixture.Account.Password));
+            Assert.True(WaitLoginResult().Success);
+
+            // A second SySocket that never connects, made and dropped on a thread of its own.
+            Type sySocket = typeof(SyComPacker).Assembly.GetType("Eldeto.Common.SySocket");
+            System.Threading.Thread maker = new System.Threading.Thread(() => Activator.CreateInstance(sySocket, null, null, null, null, null));
+            maker.Start();
+            maker.Join();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            Assert.True(SyComPacker.Singleton.Connected);
+        }
+
+        [Fact]
         public void Framing_RepliesSplitAcrossReadsOrSharingOne_AreEachDecodedOnce()
         {
             WPServer_Login_Ret ret = new WPServer_Login_Ret();
