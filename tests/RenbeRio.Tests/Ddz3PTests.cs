@@ -296,6 +296,21 @@ namespace RenbeRio.Tests
         }
 
         [Fact]
+        public void UserRunAway_EachSeatsScoreReadBack()
+        {
+            // The escape result carries the runaway seat and three four-byte scores; all three read back as sent.
+            Eldeto.DDZ3P._DDZ3_UserRunAway sent = new Eldeto.DDZ3P._DDZ3_UserRunAway();
+            sent.user = 1;
+            sent.score = new int[] { -60, 30, 30 };
+            byte[] body = sent.ToBytes();
+            byte[] frame = new byte[MsgPacket.HEAD_SIZE + body.Length];
+            Array.Copy(body, 0, frame, MsgPacket.HEAD_SIZE, body.Length);
+            Eldeto.DDZ3P._DDZ3_UserRunAway read = (Eldeto.DDZ3P._DDZ3_UserRunAway)Utils.BytesToStruct(frame, typeof(Eldeto.DDZ3P._DDZ3_UserRunAway), 4);
+            Assert.Equal(1, read.user);
+            Assert.Equal(new[] { -60, 30, 30 }, read.score);
+        }
+
+        [Fact]
         public void PCPlayCard_CardsAndSeatsReadBack()
         {
             // The played cards in their Card form (sub 37): three cards, their count and the seats read back as sent.

@@ -240,7 +240,7 @@ namespace Eldeto.DDZ3P
 
     public class _DDZ3_GameEnd : BasePacker
     {
-        public const int _SIZE = 3;
+        public const int _SIZE = 12;
         public int[] Score = new int[3];
         protected override void packMsgBody()
         {
@@ -303,7 +303,7 @@ namespace Eldeto.DDZ3P
 
     public class _DDZ3_UserRunAway : BasePacker
     {
-        public const int _SIZE = 0x4;
+        public const int _SIZE = 13;
         public byte user;
         public int[] score = new int[3];
         protected override void packMsgBody()
