@@ -359,14 +359,17 @@ public class GameRootPanel : MonoBehaviour
             HelperTimer.KillByFlag("HallTipTimer");
             Destroy(ins);
         }));
-        // Always armed here, even for ShowTime 0. On expiry the panel closes and cancleAction
+        // Armed only for a positive ShowTime. On expiry the panel closes and cancleAction
         // runs, as for a cancel.
-        HelperTimer.Wait(ShowTime, () =>
+        if (ShowTime > 0)
         {
-            Destroy(ins);
-            if (null != cancleAction)
-                cancleAction();
-        }, "HallTipTimer");
+            HelperTimer.Wait(ShowTime, () =>
+            {
+                Destroy(ins);
+                if (null != cancleAction)
+                    cancleAction();
+            }, "HallTipTimer");
+        }
     }
 
     class CheckMjHelper

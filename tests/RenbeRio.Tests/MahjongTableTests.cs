@@ -336,6 +336,26 @@ namespace RenbeRio.Tests
             Assert.False(TopBar.isTrust);
         }
 
+        /// <summary>
+        /// The hall tips' panel given no time stays up, and its cancel runs only when tapped.
+        /// </summary>
+        [Fact]
+        public void HallTips_WithNoTime_StayUpUntilCancelIsTapped()
+        {
+            MahjongScene.Build();
+            bool cancelled = false;
+            GameRootPanel.CreateHallTipsPanel("要离开牌桌吗？", null, () => cancelled = true);
+            for (int i = 0; i < 20; i++)
+            {
+                EngineLoop.Tick(0.05f);
+            }
+            Transform tips = GameObject.Find("PanelRoot").transform.Find("Panel_Tips_Hall");
+            Assert.NotNull(tips);
+            Assert.False(cancelled);
+            tips.Find("Btn_cancel").gameObject.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
+            Assert.True(cancelled);
+        }
+
         [Fact]
         public void TableChat_ComesBackFromThePlayer()
         {
