@@ -46,6 +46,7 @@ class UIActivityItem : MonoBehaviour
             mWebImage = gameObject.AddComponent<HelperWebImage>();
         }
         mInfo = info;
+        mWebImage.Replace(info.Image);
     }
 
     void Start()

@@ -738,6 +738,33 @@ namespace RenbeRio.Tests
             Assert.False(result.WebStatusIsSuccess);
         }
 
+        /// <summary>
+        /// A room banner cell filled with an activity, as its scroll list fills it, shows the
+        /// activity's picture (a banner without one opens nothing when tapped).
+        /// </summary>
+        [Fact]
+        public void RoomBanner_ShowsTheActivitysPicture()
+        {
+            string png = Path.Combine(Path.GetTempPath(), "banner-" + Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllBytes(png, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+            GameObject cell = new GameObject("ActivityItem");
+            UnityEngine.UI.Button button = cell.AddComponent<UnityEngine.UI.Button>();
+            button.targetGraphic = cell.AddComponent<UnityEngine.UI.Image>();
+            // UIActivityItem is internal to the game's scripts.
+            cell.AddComponent(typeof(JYScene).Assembly.GetType("UIActivityItem", true));
+            ActivityInfo info = new ActivityInfo { Image = new Uri(png).AbsoluteUri, PartId = "20", Title = "新手场送金币" };
+            try
+            {
+                cell.SendMessage("ScrollCellContent", info, SendMessageOptions.RequireReceiver);
+                RunFramesUntil(() => button.image.sprite != null, "the banner's picture");
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(cell);
+                File.Delete(png);
+            }
+        }
+
         [Fact]
         public void Feedback_ReachesTheServerWithItsSubjectAndPhone()
         {
