@@ -172,19 +172,26 @@ namespace RenbeRio.Tests
             Assert.Equal((int)EM_NetType.WIFI, (int)json["network"]);
         }
 
-        [Fact]
-        public void RecordAfterServerDropsConnectionGoesOverNewConnection()
+        /// <summary>
+        /// The server resets the connection; waits until the client sees it, then lets the receive
+        /// and heartbeat threads finish after the reset.
+        /// </summary>
+        private void DropServerConnection()
         {
             var dropped = server.Client;
             dropped.LingerState = new LingerOption(true, 0);
             dropped.Close();
-
             var watch = Stopwatch.StartNew();
             while (SocketManager.Instance.IsConnected && watch.ElapsedMilliseconds < 5000)
                 Thread.Sleep(50);
-            Assert.False(SocketManager.Instance.IsConnected);
-            // lets the receive and heartbeat threads finish after the reset
             Thread.Sleep(300);
+        }
+
+        [Fact]
+        public void RecordAfterServerDropsConnectionGoesOverNewConnection()
+        {
+            DropServerConnection();
+            Assert.False(SocketManager.Instance.IsConnected);
 
             ButtonNode.Singleton.OnClick(77u, 3, 4, 5, "再试一次");
 
@@ -213,13 +220,7 @@ namespace RenbeRio.Tests
             // As when the launch record's send failed: it waits for the next connection.
             typeof(Common).GetField("SendLaunchInfoSuccess", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 
-            var dropped = server.Client;
-            dropped.LingerState = new LingerOption(true, 0);
-            dropped.Close();
-            var watch = Stopwatch.StartNew();
-            while (SocketManager.Instance.IsConnected && watch.ElapsedMilliseconds < 5000)
-                Thread.Sleep(50);
-            Thread.Sleep(300);
+            DropServerConnection();
 
             ButtonNode.Singleton.OnClick(78u, 3, 4, 6, "启动");
 

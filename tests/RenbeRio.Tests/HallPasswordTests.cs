@@ -223,14 +223,24 @@ namespace RenbeRio.Tests
             Assert.Equal(UserInputValidator.PhoneNumberErrorCode.PhoneNumberFormatIncorrect, code);
         }
 
+        /// <summary>
+        /// Starts the dispatcher and collects each VERIFY_ACCOUNT_RESULT; the caller removes onResult.
+        /// </summary>
+        private List<ControllerResult> ListenForVerifyResults(out NotifyHandler<ControllerResult> onResult)
+        {
+            StartDispatcher();
+            List<ControllerResult> results = new List<ControllerResult>();
+            onResult = r => results.Add(new ControllerResult { Success = r.Success, FailInfo = r.FailInfo });
+            BaseController.AddNotifyHandler(NotifyType.VERIFY_ACCOUNT_RESULT, onResult);
+            return results;
+        }
+
         [Fact]
         public void VerifyAccount_ATakenNameIsRefusedAndAFreeOneAccepted()
         {
             VerifyAccountController verify = VerifyAccountController.Singleton;
-            StartDispatcher();
-            List<ControllerResult> results = new List<ControllerResult>();
-            NotifyHandler<ControllerResult> onResult = r => results.Add(new ControllerResult { Success = r.Success, FailInfo = r.FailInfo });
-            BaseController.AddNotifyHandler(NotifyType.VERIFY_ACCOUNT_RESULT, onResult);
+            NotifyHandler<ControllerResult> onResult;
+            List<ControllerResult> results = ListenForVerifyResults(out onResult);
             try
             {
                 // The register view's account field: a local check, then the server's.
@@ -261,10 +271,8 @@ namespace RenbeRio.Tests
         public void VerifyAccount_ANameTypedWithinTheSecondIsCheckedOnceItIsOver()
         {
             VerifyAccountController verify = VerifyAccountController.Singleton;
-            StartDispatcher();
-            List<ControllerResult> results = new List<ControllerResult>();
-            NotifyHandler<ControllerResult> onResult = r => results.Add(new ControllerResult { Success = r.Success, FailInfo = r.FailInfo });
-            BaseController.AddNotifyHandler(NotifyType.VERIFY_ACCOUNT_RESULT, onResult);
+            NotifyHandler<ControllerResult> onResult;
+            List<ControllerResult> results = ListenForVerifyResults(out onResult);
             try
             {
                 // A taken name goes to the server; the free one typed next, within the second,
